@@ -1,0 +1,266 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using System.Drawing;
+
+/// <summary>
+/// Little-endian (platform BitConverter) helpers; strings are UTF-16 with an Int32 prefix that
+/// counts characters, and bitmaps use an Int32 prefix that counts bytes.
+/// </summary>
+internal static class BinaryCodec
+{
+
+   public static byte[] ReadBytes(FileStream stream, ref long position, int count)
+   {
+      // Returns null only when position is at or past the end; a read that starts inside the file
+      // but runs past the end leaves the tail zero-filled and still advances by count.
+      if (position > stream.Length - 1L)
+      {
+         return null;
+      }
+      stream.Seek(position, SeekOrigin.Begin);
+      byte[] array = new byte[count];
+      stream.Read(array, 0, count);
+      position += (long)count;
+      return array;
+   }
+
+   public static int ReadInt32(FileStream stream, ref long position)
+   {
+      byte[] array = BinaryCodec.ReadBytes(stream, ref position, 4);
+      // A null result at end of stream makes BitConverter throw here, unlike ReadGuid, which
+      // returns Guid.Empty.
+      return BitConverter.ToInt32(array, 0);
+   }
+
+   public static long ReadInt64(FileStream stream, ref long position)
+   {
+      byte[] array = BinaryCodec.ReadBytes(stream, ref position, 8);
+      return BitConverter.ToInt64(array, 0);
+   }
+
+   public static string ReadString(FileStream stream, ref long position, int length)
+   {
+      // Rejects a negative length or one longer than the remaining bytes; the multiplication is
+      // done in long, so a large length cannot overflow. For example, length 10 needs 20 bytes.
+      if (length < 0 || (long)length * 2L > Math.Max(stream.Length - position, 0L))
+      {
+         throw new InvalidDataException();
+      }
+      byte[] data = BinaryCodec.ReadBytes(stream, ref position, length * 2);
+      UnicodeEncoding unicodeEncoding = new UnicodeEncoding();
+      return unicodeEncoding.GetString(data);
+   }
+
+   public static Guid ReadGuid(FileStream stream, ref long position)
+   {
+      byte[] array = BinaryCodec.ReadBytes(stream, ref position, 16);
+      if (array != null)
+      {
+         return new Guid(array);
+      }
+      return Guid.Empty;
+   }
+
+   public static void WriteBytes(FileStream stream, ref long position, byte[] data)
+   {
+      stream.Seek(position, SeekOrigin.Begin);
+      stream.Write(data, 0, data.Length);
+      position += (long)data.Length;
+   }
+
+   public static void WriteInt64(FileStream stream, ref long position, long value)
+   {
+      byte[] buffer = BitConverter.GetBytes(value);
+      BinaryCodec.WriteBytes(stream, ref position, buffer);
+   }
+
+   public static void WriteGuid(FileStream stream, ref long position, Guid value)
+   {
+      byte[] buffer = value.ToByteArray();
+      BinaryCodec.WriteBytes(stream, ref position, buffer);
+   }
+
+   public static byte[] GetUnicodeBytes(string text)
+   {
+      UnicodeEncoding unicodeEncoding = new UnicodeEncoding();
+      return unicodeEncoding.GetBytes(text);
+   }
+
+   /// <summary>
+   /// Layout is a 4-byte count followed by the data; for example, 3 bytes become 7, with 03 00 00
+   /// 00 first.
+   /// </summary>
+   public static byte[] PrefixLength(byte[] data)
+   {
+      int num = 4;
+      byte[] array = new byte[num + data.Length];
+      byte[] bytes = BitConverter.GetBytes(data.Length);
+      bytes.CopyTo(array, 0);
+      data.CopyTo(array, 4);
+      return array;
+   }
+
+   /// <summary>
+   /// The prefix is the character count, not the byte count; "ab" becomes 8 bytes: 02 00 00 00
+   /// followed by the 4 UTF-16 bytes.
+   /// </summary>
+   public static byte[] EncodeString(string text)
+   {
+      int num = 4;
+      byte[] array = new byte[num + text.Length * 2];
+      byte[] bytes = BitConverter.GetBytes(text.Length);
+      bytes.CopyTo(array, 0);
+      byte[] array2 = BinaryCodec.GetUnicodeBytes(text);
+      array2.CopyTo(array, 4);
+      return array;
+   }
+
+   public static byte[] EncodeBitmap(Bitmap bitmap)
+   {
+      byte[] array = GdiNative.bsd(bitmap);
+      int num = 4;
+      byte[] array2 = new byte[num + array.Length];
+      byte[] bytes = BitConverter.GetBytes(array.Length);
+      bytes.CopyTo(array2, 0);
+      array.CopyTo(array2, 4);
+      return array2;
+   }
+
+   public static byte[] ToBytesInt32(int value)
+   {
+      return BitConverter.GetBytes(value);
+   }
+
+   public static byte[] ToBytesInt64(long value)
+   {
+      return BitConverter.GetBytes(value);
+   }
+
+   public static byte[] ToBytesDateTime(DateTime value)
+   {
+      return BitConverter.GetBytes(value.Ticks);
+   }
+
+   public static byte[] ToBytesBool(bool value)
+   {
+      byte[] array = new byte[1];
+      int num = 0;
+      array[num] = (value ? (byte)1 : (byte)0);
+      return array;
+   }
+
+   public static byte[] ToBytesGuid(Guid value)
+   {
+      return value.ToByteArray();
+   }
+
+   /// <summary>
+   /// Reverses EncodeString: reads the character count, then 2 bytes per character, and moves
+   /// offset past both.
+   /// </summary>
+   public static string ReadStringFromBuffer(byte[] buffer, ref int offset)
+   {
+      int charCount = BitConverter.ToInt32(buffer, offset);
+      offset += 4;
+      UnicodeEncoding unicodeEncoding = new UnicodeEncoding();
+      string @string = unicodeEncoding.GetString(buffer, offset, charCount * 2);
+      offset += charCount * 2;
+      return @string;
+   }
+
+   public static Bitmap ReadBitmapFromBuffer(byte[] buffer, ref int offset)
+   {
+      int num = BitConverter.ToInt32(buffer, offset);
+      offset += 4;
+      // Checks the byte count against the remaining buffer before copying, so corrupt data throws
+      // InvalidDataException instead of IndexOutOfRange.
+      if (num < 0 || num > buffer.Length - offset)
+      {
+         throw new InvalidDataException();
+      }
+      byte[] array = new byte[num];
+      for (int j = 0; j <= num - 1; j++)
+      {
+         array[j] = buffer[j + offset];
+      }
+      return GdiNative.hg(array);
+   }
+
+   public static int ReadIntFromBuffer(byte[] buffer, ref int offset)
+   {
+      int result = BitConverter.ToInt32(buffer, offset);
+      offset += 4;
+      return result;
+   }
+
+   public static long ReadLongFromBuffer(byte[] buffer, ref int offset)
+   {
+      long result = BitConverter.ToInt64(buffer, offset);
+      offset += 8;
+      return result;
+   }
+
+   public static DateTime ReadDateTimeFromBuffer(byte[] buffer, ref int offset)
+   {
+      long ticks = BitConverter.ToInt64(buffer, offset);
+      offset += 8;
+      return new DateTime(ticks);
+   }
+
+   /// <summary>
+   /// Only the value 1 reads as true; any other byte is false.
+   /// </summary>
+   public static bool ReadBoolFromBuffer(byte[] buffer, ref int offset)
+   {
+      bool result = false;
+      if (buffer[offset] == 1)
+      {
+         result = true;
+      }
+      offset++;
+      return result;
+   }
+
+   /// <summary>
+   /// Sums UTF-16 code units and wraps silently on overflow in an unchecked context; the result
+   /// does not depend on character order, so "ab" and "ba" both give 195.
+   /// </summary>
+   public static int ChecksumString(string text)
+   {
+      int num = 0;
+      for (int j = 0; j <= text.Length - 1; j++)
+      {
+         num += (int)text[j];
+      }
+      return num;
+   }
+
+   public static byte[] ConcatBuffers(List<byte[]> buffers)
+   {
+      long num = 0L;
+      using (List<byte[]>.Enumerator enumerator = buffers.GetEnumerator())
+      {
+         while (enumerator.MoveNext())
+         {
+            byte[] current = enumerator.Current;
+            num += (long)current.Length;
+         }
+      }
+      // An int-sized total beyond array limits makes this allocation throw; a null element would
+      // already have thrown in the first pass.
+      byte[] array = new byte[num];
+      int num2 = 0;
+      using (List<byte[]>.Enumerator enumerator2 = buffers.GetEnumerator())
+      {
+         while (enumerator2.MoveNext())
+         {
+            byte[] current2 = enumerator2.Current;
+            current2.CopyTo(array, num2);
+            num2 += current2.Length;
+         }
+      }
+      return array;
+   }
+}

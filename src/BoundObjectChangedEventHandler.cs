@@ -1,0 +1,6 @@
+using MultiViewTree;
+
+/// <summary>
+/// Callback carrying text event arguments.
+/// </summary>
+internal delegate void ItemEventHandler(object sender, TextEventArgs e);

@@ -1,0 +1,141 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Windows.Forms.VisualStyles;
+
+/// <summary>
+/// Column header with text, width, alignment style and an optional sort arrow.
+/// </summary>
+internal sealed class ColumnHeader : HeaderBase
+{
+	private bool showSortInfo;
+	private SortOrder sortOrder;
+	private HeaderStyle type;
+	private int width = 100;
+	private int imageInfoWidth = 20;
+	
+	
+	public ColumnHeader(string text, object tag, int width, HeaderStyle type, bool showSortInfo) : base(text, tag)
+	{
+		this.width = width;
+		this.type = type;
+		this.showSortInfo = showSortInfo;
+	}
+	
+	
+	public int GetWidth()
+	{
+		return this.width;
+	}
+	
+	public void SetWidth(int value)
+	{
+		this.width = value;
+	}
+	
+	/// <summary>
+	/// The minimum width starts at 20 pixels.
+	/// </summary>
+	public int GetMinimumWidth()
+	{
+		return this.imageInfoWidth;
+	}
+	
+	public void SetMinimumWidth(int value)
+	{
+		this.imageInfoWidth = value;
+	}
+	
+	public HeaderStyle GetStyle()
+	{
+		return this.type;
+	}
+	
+	public void SetStyle(HeaderStyle value)
+	{
+		this.type = value;
+	}
+	
+	public bool GetShowSortArrow()
+	{
+		return this.showSortInfo;
+	}
+	
+	public void SetShowSortArrow(bool value)
+	{
+		this.showSortInfo = value;
+	}
+	
+	public SortOrder GetSortOrder()
+	{
+		return this.sortOrder;
+	}
+	
+	public void SetSortOrder(SortOrder value)
+	{
+		this.sortOrder = value;
+	}
+	
+	public void PaintHeader(Graphics g, Rectangle dirtyArea)
+	{
+		RenderPalette colors = this.ListView.GetPainter();
+		int textX = this.Bounds.X + 4;
+		int textY = this.Bounds.Y;
+		// Text gets 4 pixels of padding each side and 1 for the separator line, and 14 more are
+		// reserved when the sort arrow is shown.
+		int textWidth = this.Bounds.Width - 8 - 1;
+		if (this.showSortInfo)
+			textWidth -= 14;
+		Rectangle textBounds = new Rectangle(textX, textY, textWidth, this.Bounds.Height);
+		Color textColor = this.ListView.GetHoverTextColor();
+		
+		TextFormatFlags textFlags = TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix |
+			TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter |
+			TextFormatFlags.PreserveGraphicsTranslateTransform;
+		DisplayFormatter.ApplyAlignment(this.type, ref textFlags);
+		
+		TextRenderer.DrawText(g, this.Text, this.ListView.Font, textBounds, textColor, textFlags);
+		
+		int checkBoxX = this.Bounds.Right - 9 - 5;
+		int checkBoxY = this.Bounds.Top + this.Bounds.Height / 2 - 4;
+		if (this.showSortInfo)
+		{
+			// The sort order value picks the icon by position: blank, up arrow, down arrow.
+			Bitmap bitmapToDraw = (Bitmap)Helpers.GetElement((int)this.sortOrder, new object[] { ToolIcons.BlankIcon(),
+			                                                 ToolIcons.ArrowUpIcon(), ToolIcons.ArrowDownIcon() });
+			g.DrawImageUnscaled(bitmapToDraw, checkBoxX, checkBoxY);
+		}
+		
+		g.DrawLine(colors.GetLinePen(), this.Bounds.Right, this.Bounds.Top, this.Bounds.Right, this.Bounds.Bottom);
+	}
+	
+	public bool HitTestHeader(int x, int y, ref FolderViewState outsHitInfo)
+	{
+		// The right 2 pixels are the resize grip and are tested before the body; only the x
+		// position is checked there.
+		int separatorX1 = this.Bounds.Right - 2;
+		if (NumericHelper.IsInRange(x, separatorX1, this.Bounds.Right, true))
+		{
+			outsHitInfo.SortMode = this;
+			outsHitInfo.RememberSettings = true;
+			return true;
+		}
+		
+		if (this.Bounds.Contains(x, y))
+		{
+			outsHitInfo.SortMode = this;
+			if (this.showSortInfo)
+			{
+				// This box sits 1 pixel right of where the arrow is drawn and is grown by 3 pixels
+				// each way to ease clicking.
+				int checkBoxX = this.Bounds.Right - 9 - 4;
+				int checkBoxY = this.Bounds.Top + this.Bounds.Height / 2 - 4;
+				Rectangle checkBoxBounds = new Rectangle(checkBoxX, checkBoxY, 9, 9);
+				checkBoxBounds = GdiNative.MakeThemRectangleBigger(checkBoxBounds, 3, 3);
+				outsHitInfo.ShowTips = checkBoxBounds.Contains(x, y);
+			}
+			return true;
+		}
+		return false;
+	}
+}

@@ -1,0 +1,45 @@
+/// <summary>
+/// Formats and compares entries by their creation time.
+/// </summary>
+internal sealed class DateSorter : IItemFormatter
+{
+    // See the interface.
+    public string ID
+    {
+        get { return "DateModified"; }
+    }
+
+    // See the interface.
+    public string DisplayName
+    {
+        get { return CursorResources.DateSorterName; }
+    }
+
+    // See the interface.
+    public int Width
+    {
+        get { return 150; }
+    }
+
+    // See the interface.
+    public HeaderStyle Alignment
+    {
+        get { return HeaderStyle.Left; }
+    }
+
+    // See the interface.
+    public string FormatName(FileEntry entry)
+    {
+        // The cell shows the creation time formatted under the current culture, although the ID
+        // names modification.
+        return entry.CreationTime2.ToString();
+    }
+
+    // See the interface.
+    public int Compare(FileEntry entry, FileEntry other)
+    {
+        // Ordering uses the time value itself, so it does not depend on the culture-specific text
+        // shown.
+        return entry.CreationTime2.CompareTo(other.CreationTime2);
+    }
+}

@@ -1,0 +1,399 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+
+/// <summary>
+/// Handlers behind the file manager's context menu. Each one reads the current selection from the
+/// view and returns early, doing nothing, when the selection is empty.
+/// </summary>
+static class FileActions
+{
+	public static bool SaveItemAs(FileBrowserView view)
+	{
+		string s = view.GetSelectedName();
+
+		if (String.IsNullOrEmpty(s)) return false;
+
+		// The default name is offered to the user in the save dialog and may be edited there
+		// before the path is built.
+		string fileName = CursorResources.NewPrefixText() + ResourceStrings.GetString(102195186) + CursorResources.TextDocumentText();
+
+		if (Program.ShowSaveDialog(ref fileName) != DialogResult.OK)
+			return false;
+
+		// The selected name is used as the parent folder, so the new file lands inside the
+		// selected item.
+		fileName = Path.Combine(s, fileName);
+
+		// Returns false both when nothing is selected and when the dialog is cancelled, so callers
+		// cannot tell those cases from a failed create.
+		return FileTransfer.CreateFile(Program.GetMainForm(), fileName);
+	}
+
+	public static void OpenItemPath(FileBrowserView view)
+	{
+		string s = view.GetSelectedName();
+
+		if (String.IsNullOrEmpty(s)) return;
+
+		FileTransfer.CreateDirectory(s);
+	}
+
+	/// <summary>
+	/// Builds a default file name from the entry's title, or from its key when the title is empty,
+	/// and then dispatches on the entry kind. Any kind not listed in the switch does nothing.
+	/// </summary>
+	public static void CreateFileFromTemplate(FileBrowserView view, MenuEntry entry)
+	{
+		string s = view.GetSelectedName();
+
+		if (String.IsNullOrEmpty(s)) return;
+
+		string fileName = String.Empty;
+
+		if (!String.IsNullOrEmpty(entry.GetTitle()))
+			fileName = entry.GetTitle() + ResourceStrings.GetString(102193039) + entry.GetCommand();
+		else
+			fileName = String.Concat(CursorResources.NewPrefixText(),
+				ResourceStrings.GetString(102195186), entry.GetKey(), ResourceStrings.GetString(102193039), entry.GetCommand());
+
+		if (Program.ShowOpenDialog(ref fileName) != DialogResult.OK)
+			return;
+
+		string destinationPath = Path.Combine(s, fileName);
+
+		// All four branches get the same destination path and differ only in how the content is
+		// produced.
+		switch (entry.GetKind())
+		{
+			case NewItemKind.Empty:
+				CreateFile(destinationPath);
+				break;
+
+			case NewItemKind.TemplateFile:
+				CreateFile(destinationPath, entry.GetValue().ToString());
+				break;
+
+			case NewItemKind.Data:
+				CreateFile(destinationPath, entry.GetValue());
+				break;
+
+			case NewItemKind.Command:
+				RunCreateCommand(destinationPath, entry.GetValue().ToString());
+				break;
+		}
+	}
+
+	/// <summary>
+	/// An existing file is never overwritten; the user sees a warning instead.
+	/// </summary>
+	private static void CreateFile(string destinationPath)
+	{
+		if (!File.Exists(destinationPath))
+		{
+			try
+			{
+				string destination = destinationPath;
+				FileStream fileStream = File.Create(destination);
+				fileStream.Close();
+				fileStream.Dispose();
+			}
+			catch (Exception x)
+			{
+				MessageHelper.ShowWarning(String.Format(CursorResources.WriteErrorFormat(), destinationPath, x.Message));
+			}
+		}
+		else
+		{
+			MessageHelper.ShowWarning(String.Format(CursorResources.AlreadyExistsFormat(), destinationPath));
+		}
+	}
+
+	/// <summary>
+	/// Looks for the template in the user templates folder first, then the common templates folder,
+	/// then a folder under the Windows directory. If none has it, the method returns without any
+	/// message.
+	/// </summary>
+	private static void CreateFile(string destinationPath, string sourceFile)
+	{
+		string templateDirectory = FileTransfer.GetFolderPath(FileTransfer.FolderKind.Templates);
+		string sourcePath = Path.Combine(templateDirectory, sourceFile);
+
+		if (!File.Exists(sourcePath))
+		{
+			templateDirectory = FileTransfer.GetFolderPath(FileTransfer.FolderKind.CommonTemplates);
+			sourcePath = Path.Combine(templateDirectory, sourceFile);
+		}
+
+		if (!File.Exists(sourcePath))
+			sourcePath = Path.Combine(Path.Combine(FileSystemHelper.GetWindowsFolderPath(), ResourceStrings.GetString(102195194)), sourceFile);
+
+		if (!File.Exists(sourcePath)) return;
+
+		if (!File.Exists(destinationPath))
+		{
+			try
+			{
+				// The existence check above does not cover a file appearing before the copy;
+				// passing false makes that case throw and end in the warning.
+				File.Copy(sourcePath, destinationPath, false);
+			}
+			catch (Exception x)
+			{
+				MessageHelper.ShowWarning(String.Format(CursorResources.WriteErrorFormat(), destinationPath, x.Message));
+			}
+		}
+		else
+		{
+			MessageHelper.ShowWarning(String.Format(CursorResources.AlreadyExistsFormat(), destinationPath));
+		}
+	}
+
+	/// <summary>
+	/// Accepts only a byte array or a string. Strings are written as ASCII, so characters outside
+	/// ASCII are replaced. Any other type leaves bytes null, and the Write call then throws into
+	/// the warning handler after the empty file has already been created.
+	/// </summary>
+	private static void CreateFile(string destinationPath, object value)
+	{
+		if (!File.Exists(destinationPath))
+		{
+			try
+			{
+				string destination = destinationPath;
+				var fileStream = File.Create(destination);
+				byte[] bytes = null;
+
+				if (value is byte[])
+				{
+					bytes = (byte[])value;
+				}
+				else if (value is String)
+				{
+					string s = value.ToString();
+					var ascii = new System.Text.ASCIIEncoding();
+
+					bytes = ascii.GetBytes(s);
+				}
+
+				fileStream.Write(bytes, 0, bytes.Length);
+				fileStream.Close();
+				fileStream.Dispose();
+			}
+			catch (Exception x)
+			{
+				MessageHelper.ShowWarning(String.Format(CursorResources.WriteErrorFormat(), destinationPath, x.Message));
+			}
+		}
+		else
+		{
+			MessageHelper.ShowWarning(String.Format(CursorResources.AlreadyExistsFormat(), destinationPath));
+		}
+	}
+
+	/// <summary>
+	/// Environment variables are expanded before the command line is split, so they may appear in
+	/// the program path as well as in the arguments.
+	/// </summary>
+	private static void RunCreateCommand(string destinationPath, string command)
+	{
+		command = Environment.ExpandEnvironmentVariables(command);
+
+		string program, arguments, verb, parameters;
+
+		CommandLine.SplitCommandLine(command, out program, out arguments, out verb, out parameters);
+
+		// The program must either exist on disk or match one resource name, compared
+		// case-insensitively. Otherwise nothing runs.
+		if (String.Compare(program, ResourceStrings.GetString(102195083), true) != 0 && !File.Exists(program))
+			return;
+
+		// Placeholders in the parameters are replaced with the destination path. If that
+		// replacement fails, no process is started.
+		bool resultValue = CommandLine.ReplacePlaceholders(ref parameters, destinationPath);
+
+		if (!resultValue)
+			return;
+
+		Helpers.StartProcess(program, arguments + ResourceStrings.GetString(102195186) + parameters, false, 0);
+	}
+
+	public static bool RenameItem(FileBrowserView view)
+	{
+		if (!view.IsFocusedItemSelected()) return false;
+
+		// Drives cannot be renamed from here.
+		if (view.GetSelectedItem().GetData() is DriveFolder) return false;
+
+		string path = view.GetSelectedPathOrNull();
+		// Only the last path segment is edited, and the new name is joined back onto the original
+		// directory.
+		string name = Path.GetFileName(path);
+		bool isFile = view.GetSelectedItem().GetData() is FileEntry;
+
+		if (Program.ShowFileDialog(ref name, isFile) == DialogResult.OK)
+		{
+			string directory = Path.GetDirectoryName(path);
+			string newPath = Path.Combine(directory, name);
+
+			return FileTransfer.Rename(Program.GetMainForm(), path, newPath);
+		}
+
+		return false;
+	}
+
+	public static void CopyItemsTo(FileBrowserView view)
+	{
+		string[] entries = view.GetSelectedPaths();
+
+		if (Helpers.IsNullOrEmpty(entries)) return;
+
+		// Every batch action asks the view for confirmation before the folder picker or the shell
+		// operation runs.
+		if (!view.ConfirmItems(entries)) return;
+
+		string current = view.GetFirstSelectedPath();
+		// The picker opens at the first selected path.
+		string destination = FileSystemHelper.BrowseForFolder(CursorResources.SelectFolderText(), false, current);
+
+		if (String.IsNullOrEmpty(destination)) return;
+
+		FileTransfer.Copy(Program.GetMainForm(), entries, destination, false);
+	}
+
+	public static void MoveItemsTo(FileBrowserView view)
+	{
+		string[] entries = view.GetSelectedPaths();
+
+		if (Helpers.IsNullOrEmpty(entries)) return;
+
+		if (!view.ConfirmItems(entries)) return;
+
+		string current = view.GetFirstSelectedPath();
+		string destination = FileSystemHelper.BrowseForFolder(CursorResources.SelectFolderText(), false, current);
+
+		if (String.IsNullOrEmpty(destination)) return;
+
+		FileTransfer.Move(Program.GetMainForm(), entries, destination, false);
+	}
+
+	public static void ApplyItemsOption(FileBrowserView view, bool permanent)
+	{
+		string[] entries = view.GetSelectedPaths();
+
+		if (Helpers.IsNullOrEmpty(entries)) return;
+
+		if (!view.ConfirmItems(entries)) return;
+
+		FileTransfer.Delete(Program.GetMainForm(), entries, permanent);
+	}
+
+	public static void OpenSelection(FileBrowserView view)
+	{
+		// A single item is opened by its path. Several items go through one call tied to the main
+		// window handle. With no selection, nothing happens.
+		if (view.GetSelectedItems().Count == 1)
+		{
+			string path = view.GetSelectedPathOrNull();
+
+			if (String.IsNullOrEmpty(path)) return;
+
+			FileTransfer.Open(path);
+			return;
+		}
+
+		if (view.GetSelectedItems().Count > 1)
+			FileTransfer.OpenItems(Program.GetMainForm().Handle, view.GetSelectedPaths());
+	}
+
+	public static void RecycleItem(FileBrowserView view)
+	{
+		string path = view.GetSelectedPathOrNull();
+
+		if (String.IsNullOrEmpty(path)) return;
+
+		FileTransfer.Recycle(path);
+	}
+
+	public static void StartItemProcess(FileBrowserView view)
+	{
+		string path = view.GetSelectedPathOrNull();
+
+		if (String.IsNullOrEmpty(path)) return;
+
+		Helpers.StartProcess(path, null, false, 0);
+	}
+
+	/// <summary>
+	/// When options are enabled, the program is started, with a 10000 ms argument, only if extra
+	/// arguments are set or no process with its name is found. Launch then runs every time, whether
+	/// or not the program was started.
+	/// </summary>
+	public static void LaunchItem(FileBrowserView view, Options options)
+	{
+		if (options.IsEnabled())
+		{
+			bool start = !String.IsNullOrEmpty(options.FifthText());
+
+			if (!start)
+			{
+				string processName = Path.GetFileNameWithoutExtension(options.FourthText()).ToUpper();
+				Process[] processes = Process.GetProcessesByName(processName);
+				start = Helpers.IsNullOrEmpty(processes);
+			}
+
+			if (start)
+				Helpers.StartProcess(options.FourthText(), options.FifthText() + ResourceStrings.GetString(102195186) + options.SeventhText(), true, 10000);
+
+			ShellLauncher.Launch(options.NinthText(), options.TenthText(), options.EighthText());
+			return;
+		}
+
+		Helpers.StartProcess(options.FourthText(), options.FifthText() + ResourceStrings.GetString(102195186) + options.SeventhText(), false, 0);
+	}
+
+	public static void AssignItemsTo(FileBrowserView view, string target)
+	{
+		if (String.IsNullOrEmpty(target)) return;
+
+		string[] entries = view.GetSelectedPaths();
+
+		if (Helpers.IsNullOrEmpty(entries)) return;
+
+		FileTransfer.AssignTo(entries, target);
+	}
+
+	public static void EjectDrive(FileBrowserView view)
+	{
+		if (!view.IsFocusedItemSelected()) return;
+
+		// Only CD-ROM drives are ejected; other drive types are ignored without a message.
+		if (!(view.GetSelectedItem().GetData() is DriveFolder)) return;
+
+		DriveFolder drive = view.GetSelectedItem().GetData() as DriveFolder;
+
+		if (drive.GetDriveType() == DriveType.CDRom)
+			NativeMethods.EjectMedia(drive.GetFullPath());
+	}
+
+	public static bool IsCdDrive(FileBrowserView view)
+	{
+		if (!view.IsFocusedItemSelected()) return false;
+
+		if (!(view.GetSelectedItem().GetData() is DriveFolder)) return false;
+
+		DriveFolder drive = view.GetSelectedItem().GetData() as DriveFolder;
+
+		return drive.GetDriveType() == DriveType.CDRom;
+	}
+
+	public static void ShowDriveProperties(FileBrowserView view)
+	{
+		if (!view.IsFocusedItemSelected()) return;
+
+		// The cast with as gives null for data that is not a PathNode, and the GetFullPath call
+		// would then throw.
+		RenameDialog.ShowRenameDialog((view.GetSelectedItem().GetData() as PathNode).GetFullPath());
+	}
+}

@@ -1,0 +1,219 @@
+using System;
+using System.IO;
+
+/// <summary>
+/// Holds a snapshot of one file's metadata; the values only change on Refresh or through the
+/// setters.
+/// </summary>
+internal sealed class FileEntry : PathNode
+{
+    private DateTime creationTime;
+    private DateTime lastWriteTime;
+    private DateTime lastAccessTime;
+    private long size;
+    private System.IO.FileAttributes attributes;
+    private string extension;
+    private string attributeText;
+    private string shortName;
+    private string displayName;
+    private string shortNameWithoutExtension;
+    private string shortExtension;
+    private FileKind fileKind;
+
+    public FileEntry(string path)
+    {
+        this.Refresh(path);
+    }
+
+    /// <summary>
+    /// Returns false on any failure and leaves the fields that were already set, so a partly
+    /// updated entry is possible.
+    /// </summary>
+    public bool Refresh(string path)
+    {
+        try
+        {
+            System.IO.FileInfo info = new System.IO.FileInfo(path);
+            this.name = info.Name;
+            this.shortName = Path.GetFileName(FileSystemHelper.GetShortPath(path));
+            // An empty short name means the short form equals the long name.
+            if (this.shortName == this.name)
+            {
+                this.shortName = string.Empty;
+            }
+            this.extension = StringHelper.TrimPrefix(info.Extension, ResourceStrings.GetString(102193039));
+            this.creationTime = info.CreationTime;
+            this.lastWriteTime = info.LastWriteTime;
+            this.lastAccessTime = info.LastAccessTime;
+            this.size = info.Length;
+            this.attributes = info.Attributes;
+            return true;
+        }
+        catch
+        {
+        }
+        return false;
+    }
+
+    public DateTime CreationTime2()
+    {
+        return this.creationTime;
+    }
+
+    public void CreationTime2(DateTime value)
+    {
+        this.creationTime = value;
+    }
+
+    public DateTime LastWriteTime2()
+    {
+        return this.lastWriteTime;
+    }
+
+    public void LastWriteTime2(DateTime value)
+    {
+        this.lastWriteTime = value;
+    }
+
+    public DateTime LastAccessTime2()
+    {
+        return this.lastAccessTime;
+    }
+
+    public void LastAccessTime2(DateTime value)
+    {
+        this.lastAccessTime = value;
+    }
+
+    public long Size2()
+    {
+        return this.size;
+    }
+
+    public void Size2(long value)
+    {
+        this.size = value;
+    }
+
+    public System.IO.FileAttributes Attributes2()
+    {
+        return this.attributes;
+    }
+
+    /// <summary>
+    /// Built lazily and cached; an entry with no marked attributes gives empty text and is rebuilt
+    /// on every call.
+    /// </summary>
+    public string AttributeText()
+    {
+        // Refresh does not clear this cache, so text from earlier attributes may be returned.
+        if (string.IsNullOrEmpty(this.attributeText))
+        {
+            this.BuildAttributeText();
+        }
+        return this.attributeText;
+    }
+
+    public string FileName()
+    {
+        return this.shortName;
+    }
+
+    public string DisplayName()
+    {
+        if (string.IsNullOrEmpty(this.displayName))
+        {
+            this.displayName = Path.GetFileNameWithoutExtension(this.name);
+        }
+        return this.displayName;
+    }
+
+    /// <summary>
+    /// Based on the short name, which is empty when it equals the long name, so the result is then
+    /// empty.
+    /// </summary>
+    public string NameWithoutExtension()
+    {
+        if (string.IsNullOrEmpty(this.shortNameWithoutExtension))
+        {
+            this.shortNameWithoutExtension = Path.GetFileNameWithoutExtension(this.shortName);
+        }
+        return this.shortNameWithoutExtension;
+    }
+
+    public string FileExtension()
+    {
+        if (string.IsNullOrEmpty(this.shortExtension))
+        {
+            this.shortExtension = Path.GetExtension(this.shortName);
+        }
+        return this.shortExtension;
+    }
+
+    public FileKind FileType()
+    {
+        return this.fileKind;
+    }
+
+    public void FileType(FileKind value)
+    {
+        this.fileKind = value;
+    }
+
+    public bool IsSupported()
+    {
+        return ImageLoader.IsImageFile(this.name);
+    }
+
+    public string ExtensionLower()
+    {
+        return this.extension;
+    }
+
+    public override string GetFullPath()
+    {
+        return Path.Combine(this.parent.GetFullPath(), this.name);
+    }
+
+
+    private void BuildAttributeText()
+    {
+        this.attributeText = string.Empty;
+        if ((this.attributes & System.IO.FileAttributes.ReadOnly) == System.IO.FileAttributes.ReadOnly)
+        {
+            this.attributeText += CursorResources.ReadOnlyMark();
+        }
+        if ((this.attributes & System.IO.FileAttributes.Hidden) == System.IO.FileAttributes.Hidden)
+        {
+            this.attributeText += CursorResources.HiddenMark();
+        }
+        if ((this.attributes & System.IO.FileAttributes.System) == System.IO.FileAttributes.System)
+        {
+            this.attributeText += CursorResources.SystemMark();
+        }
+        if ((this.attributes & System.IO.FileAttributes.Archive) == System.IO.FileAttributes.Archive)
+        {
+            this.attributeText += CursorResources.ArchiveMark();
+        }
+        if ((this.attributes & System.IO.FileAttributes.Compressed) == System.IO.FileAttributes.Compressed)
+        {
+            this.attributeText += CursorResources.CompressedMark();
+        }
+        if ((this.attributes & System.IO.FileAttributes.Encrypted) == System.IO.FileAttributes.Encrypted)
+        {
+            this.attributeText += CursorResources.EncryptedMark();
+        }
+    }
+
+    /// <summary>
+    /// System files count as hidden as well.
+    /// </summary>
+    public bool IsHidden()
+    {
+        if ((this.attributes & System.IO.FileAttributes.Hidden) == System.IO.FileAttributes.Hidden)
+        {
+            return true;
+        }
+        return ((this.attributes & System.IO.FileAttributes.System) == System.IO.FileAttributes.System);
+    }
+}

@@ -1,0 +1,133 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.IO;
+
+sealed class FileFilter
+{
+    string _name;
+    string[] _exts;
+    bool _isExclude;
+    string[] _lowerCaseExts;
+
+    public FileFilter() { }
+
+    public FileFilter(string filterName, string[] filterExts)
+    {
+        _name = filterName;
+        _exts = filterExts;
+    }
+
+    public string Name
+    {
+        get { return _name; }
+        set { _name = value; }
+    }
+
+    public string[] GetValues()
+    {
+        return _exts;
+    }
+
+    public void SetValues(string[] values)
+    {
+        _exts = values;
+        _lowerCaseExts = null;
+    }
+
+    public string[] GetLoweredValues()
+    {
+        if (_exts == null) return null;
+        // The lowered list is built on first use and cached. SetValues and ParseValues reset the
+        // cache so it never goes stale.
+        if (_lowerCaseExts == null) _lowerCaseExts = CreateLoweredValues();
+        return _lowerCaseExts;
+    }
+
+    public bool IsExcluded()
+    {
+        return _isExclude;
+    }
+
+    public void SetExcluded(bool isExclude)
+    {
+        _isExclude = isExclude;
+    }
+
+    public string JoinValues(string separator)
+    {
+        if (string.IsNullOrEmpty(separator)) separator = ResourceStrings.GetString(102191923);
+        if (_exts == null) return string.Empty;
+        return string.Join(separator, _exts);
+    }
+
+    public void ParseValues(string text, string separator)
+    {
+        // Empty text leaves the current values unchanged instead of clearing them.
+        if (string.IsNullOrEmpty(text)) return;
+        if (string.IsNullOrEmpty(separator)) separator = ResourceStrings.GetString(102191923);
+        // StringSplitOptions.None keeps empty entries, so a trailing separator adds an empty
+        // extension.
+        _exts = text.Split(new string[] { separator }, StringSplitOptions.None);
+        _lowerCaseExts = null;
+    }
+
+    private string[] CreateLoweredValues()
+    {
+        if (_exts == null) return null;
+
+        string[] exts = new string[_exts.Length];
+        for (int i = 0; i <= _exts.Length - 1; i++)
+            exts[i] = ResourceStrings.GetString(102193039) + _exts[i].ToLower();
+
+        return exts;
+    }
+
+    /// <summary>
+    /// A null isDirectory is resolved with Directory.Exists, so a path that does not exist is
+    /// treated as a file. Hidden and System items are dropped only when the filter is not an
+    /// exclude filter.
+    /// </summary>
+    public static bool IsIncluded(string path, FileFilter filter, bool? isDirectory)
+    {
+        if (isDirectory == null) isDirectory = Directory.Exists(path);
+
+        bool acc = true;
+        if (!isDirectory.Value)
+        {
+            // A filter with no extensions accepts every file.
+            if (Helpers.IsNullOrEmpty(filter.GetValues())) acc = true;
+            else
+            {
+                string ext = Path.GetExtension(path);
+                // Path.GetExtension returns the extension with its leading dot, and it is matched
+                // against the cached lowered list using the comparer from AppHost.
+                acc = filter.GetLoweredValues().Contains(ext, AppHost.GetInstance());
+            }
+        }
+
+        if (acc && !filter.IsExcluded())
+        {
+            if (isDirectory.Value)
+            {
+                DirectoryInfo di = new DirectoryInfo(path);
+                if ((di.Attributes & FileAttributes.Hidden) == FileAttributes.Hidden) acc = false;
+                if (acc && (di.Attributes & FileAttributes.System) == FileAttributes.System) acc = false;
+            }
+            else
+            {
+                // A file that no longer exists keeps its match result because its attributes
+                // cannot be read.
+                if (File.Exists(path))
+                {
+                    FileInfo fi = new FileInfo(path);
+                    if ((fi.Attributes & FileAttributes.Hidden) == FileAttributes.Hidden) acc = false;
+                    if (acc && (fi.Attributes & FileAttributes.System) == FileAttributes.System)
+                        acc = false;
+                }
+            }
+        }
+
+        return acc;
+    }
+}

@@ -1,0 +1,104 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+using MultiViewTree.Configuration;
+
+internal sealed class FloatingToolWindow : FloatingWindow
+{
+    private System.ComponentModel.IContainer components;
+    private ZoomableImageView viewControl;            
+
+    public FloatingToolWindow()
+    {
+        InitializeComponent();
+        Text = CursorResources.FloatingWindowName();
+    }
+
+    /// <summary>
+    /// Top-right corner of the primary screen, 10 pixels down; Width must already be set.
+    /// </summary>
+    protected override Point GetDefaultLocation()
+    {
+        int x = Screen.PrimaryScreen.Bounds.Width;
+        int y = 10;
+
+        return new Point(x - Width, y);
+    }
+
+    protected override Size GetDefaultSize()
+    {
+        return new Size(200, 200);
+    }
+
+    protected override FloatingWindowSettingsSection Settings()
+    {
+        return Program.GetLicenseManager().GetFloatingWindowSettings();
+    }
+
+    /// <summary>
+    /// The viewer is attached before the base handler runs so it already has content to show.
+    /// </summary>
+    protected override void OnHandleCreated(EventArgs e)
+    {
+        SetCurrentNode(Program.GetMainForm().GetCurrentViewer());
+        base.OnHandleCreated(e);
+    }
+
+    protected override void OnClosed(EventArgs e)
+    {
+        base.OnClosed(e);
+        // Detached on close so the window no longer holds the viewer.
+        SetCurrentNode(null);
+    }
+
+    public PictureViewer GetCurrentNode()
+    {
+        return viewControl.Scroller();
+    }
+
+    public void SetCurrentNode(PictureViewer viewer)
+    {
+        viewControl.Scroller(viewer);
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing == true)
+        {
+            if (components != null)
+                components.Dispose();
+        }
+
+        base.Dispose(disposing);
+    }
+
+    private void InitializeComponent()
+    {
+        this.viewControl = new ZoomableImageView();
+        this.SuspendLayout();
+        // 
+        // viewControl
+        // 
+        this.viewControl.Dock = System.Windows.Forms.DockStyle.Fill;
+        this.viewControl.Scroller(null);
+        this.viewControl.Location = new System.Drawing.Point(0, 0);
+        this.viewControl.Name = "viewControl";
+        this.viewControl.Size = new System.Drawing.Size(192, 176);
+        this.viewControl.TabIndex = 1;
+        // 
+        // FloatingToolWindow
+        // 
+        this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+        this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+        this.ClientSize = new System.Drawing.Size(192, 176);
+        this.Controls.Add(this.viewControl);
+        this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
+        this.Name = "FloatingWindow";
+        this.ShowInTaskbar = false;
+        this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
+        this.Text = "FloatingWindow";
+        this.ResumeLayout(false);
+    }
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Folder event callback carrying item event arguments.
+/// </summary>
+internal delegate void FolderEventHandler(object sender, ItemEventArgs e);

@@ -1,0 +1,311 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+internal sealed partial class FolderViewOptionsForm : ButtonDialogBase
+{
+	public FolderViewOptionsForm()
+	{
+		InitializeComponent();
+
+		InitializeUI();
+
+		SetHelpFile(Program.GetHelpFilePath());
+		SetHelpKeyword(ResourceStrings.GetString(102200345));
+		SetOwner(Program.GetMainForm());
+	}
+
+	#region Initialization
+
+	private void InitializeUI()
+	{
+		Text = UiLabels.UiLabel13();
+		// These four items map to the pages by index in SetPanelVisibility. Their order decides
+		// which page each entry shows.
+		lstSelection.Items.AddRange(new object[] { UiLabels.UiLabel25(), UiLabels.UiLabel26(), UiLabels.UiLabel27(), UiLabels.UiLabel24() });
+		lblAppearanceMode.Text = UiLabels.UiLabel18();
+		cbxAppearanceMode.Items.AddRange(new object[] { UiLabels.UiLabel01(), UiLabels.UiLabel02() });
+		lblItemDockWidth.Text = UiLabels.UiLabel22();
+		lblInitialViewMode.Text = UiLabels.UiLabel20();
+		cbxInitialFolderViewMode.Items.AddRange(new object[] { UiLabels.UiLabel36(), UiLabels.UiLabel35() });
+		chkShowObjectTips.Text = UiLabels.UiLabel09();
+		grpHorizontalItemCount.Text = UiLabels.UiLabel14();
+		rbtnHorizontalItemCountAutomatic.Text = UiLabels.UiLabel28();
+		rbtnHorizontalItemCountFixed.Text = UiLabels.UiLabel29();
+		grpViewImages.Text = UiLabels.UiLabel15();
+		lblImageSizeFolders.Text = UiLabels.UiLabel21();
+		lblImageSizeFiles.Text = UiLabels.UiLabel19();
+		grpShowThumbnails.Text = UiLabels.UiLabel17();
+		chkShowThumbnailsInListMode.Text = UiLabels.UiLabel12();
+		chkShowThumbnailsInDetailsMode.Text = UiLabels.UiLabel11();
+		chkCenterImage.Text = UiLabels.UiLabel04();
+		chkShowScrollBars.Text = UiLabels.UiLabel10();
+		chkLimitFitZoomToActualSize.Text = UiLabels.UiLabel05();
+		grpViewImage.Text = UiLabels.UiLabel16();
+		rbtnInitialZoomTypeFit.Text = UiLabels.UiLabel32();
+		rbtnInitialZoomTypeFitWidth.Text = UiLabels.UiLabel34();
+		rbtnInitialZoomTypeFitHeight.Text = UiLabels.UiLabel33();
+		rbtnInitialZoomTypeActualSize.Text = UiLabels.UiLabel30();
+		rbtnInitialZoomTypeCustom.Text = UiLabels.UiLabel31();
+		chkRememberFolderSettingForLocalDisks.Text = UiLabels.UiLabel06();
+		chkRememberFolderSettingForRemovableDisks.Text = UiLabels.UiLabel08();
+		chkRememberFolderSettingForNetworkDisks.Text = UiLabels.UiLabel07();
+		btnClearFolderSettings.Text = UiLabels.UiLabel03();
+	}
+
+	#endregion
+
+	/// <summary>
+	/// All four pages are stacked at one spot because only one is visible at a time. The designer
+	/// positions differ and are overridden here.
+	/// </summary>
+	protected override void OnLoad(EventArgs e)
+	{
+		Point location = new Point(170, 10);
+		pnlListing.Location = location;
+		pnlImages.Location = location;
+		pnlImageView.Location = location;
+		pnlRememberFolderSettings.Location = location;
+		// Selecting the first item raises SelectedIndexChanged, and that is what makes the listing
+		// page visible on open.
+		lstSelection.SelectedIndex = 0;
+		base.OnLoad(e);
+	}
+
+	/// <summary>
+	/// Any edit to the count means a fixed count, so the Fixed option is selected to follow the
+	/// number.
+	/// </summary>
+	private void nudHorizontalItemCount_ValueChanged(object sender, EventArgs e)
+	{
+		rbtnHorizontalItemCountFixed.Checked = true;
+	}
+
+	private void lstSelection_SelectedIndexChanged(object sender, EventArgs e)
+	{
+		SetPanelVisibility(lstSelection.SelectedIndex);
+	}
+
+	/// <summary>
+	/// Picking a zoom factor implies a custom zoom, so the Custom radio button is selected to
+	/// match.
+	/// </summary>
+	private void cbxInitialZoomFactor_SelectedIndexChanged(object sender, EventArgs e)
+	{
+		rbtnInitialZoomTypeCustom.Checked = true;
+	}
+
+	/// <summary>
+	/// Selection index 2 is the image view page. It brings that page forward once the zoom box has
+	/// been validated.
+	/// </summary>
+	private void cbxInitialZoomFactor_Validated(object sender, EventArgs e)
+	{
+		lstSelection.SelectedIndex = 2;
+	}
+
+	private void btnClearFolderSettings_Click(object sender, EventArgs e)
+	{
+		DocumentStore.ClearDocumentFiles();
+		MessageHelper.ShowInfo(UiLabels.UiLabel23());
+	}
+
+	/// <summary>
+	/// The index follows the order of items added to lstSelection in InitializeUI. Any other index,
+	/// such as -1 when nothing is selected, hides every page.
+	/// </summary>
+	private void SetPanelVisibility(int iItem)
+	{
+		pnlListing.Visible = (iItem == 0);
+		pnlImages.Visible = (iItem == 1);
+		pnlImageView.Visible = (iItem == 2);
+		pnlRememberFolderSettings.Visible = (iItem == 3);
+	}
+
+	/// <summary>
+	/// A new LinkLabel is added to the listing page on each call. It is only called once per form,
+	/// from OnAfterLoad.
+	/// </summary>
+	private void DisableItemDockWidth()
+	{
+		nudItemDockWidth.Value = 3;
+		nudItemDockWidth.Enabled = false;
+		LinkLabel linkLabel = new LinkLabel();
+		linkLabel.BackColor = SystemColors.Info;
+		// The link covers 38 characters starting at character 76 of the resource text. If that
+		// text changes, this range must be updated to match.
+		linkLabel.LinkArea = new LinkArea(76, 38);
+		linkLabel.Location = new System.Drawing.Point(0, 206);
+		linkLabel.Size = new System.Drawing.Size(320, 31);
+		linkLabel.TabIndex = 8;
+		linkLabel.TabStop = true;
+		linkLabel.Text = ResourceStrings.GetString(102200369);
+		linkLabel.LinkClicked += lnkInfo_LinkClicked;
+		pnlListing.Controls.Add(linkLabel);
+	}
+
+	#region BaseClass
+
+	protected override void OnAfterLoad()
+	{
+		// The combo indices are cast straight to and from the enums, so the item order added in
+		// InitializeUI must match the enum order.
+		cbxAppearanceMode.SelectedIndex = (int)Program.GetMainForm().GetAppearanceMode();
+		// This runs before the stored settings are loaded. It pins the dock width at 3 with the
+		// control disabled, and OnAccepted never reads the dock width back.
+		DisableItemDockWidth();
+		// Same index-to-enum rule as the appearance combo. The two view-mode items must stay in
+		// FolderViewMode order.
+		cbxInitialFolderViewMode.SelectedIndex = (int)Program.GetLicenseManager().GetBrowserSettings().InitialFolderViewMode;
+		// This assignment raises ValueChanged, which checks the Fixed button. The Automatic/Fixed
+		// choice that follows must therefore come after it, or the stored Automatic mode would be
+		// lost.
+		nudHorizontalItemCount.Value = Program.GetLicenseManager().GetBrowserSettings().HorizontalItemCount;
+		if (Program.GetLicenseManager().GetBrowserSettings().HorizontalItemCountType == ItemCountMode.Automatic)
+		{
+			rbtnHorizontalItemCountAutomatic.Checked = true;
+		}
+		else
+		{
+			rbtnHorizontalItemCountFixed.Checked = true;
+		}
+		chkShowObjectTips.Checked = Program.GetLicenseManager().GetBrowserSettings().ShowObjectTips;
+		nudImageSizeFolders.Value = Program.GetLicenseManager().GetBrowserSettings().ListImageSize;
+		nudImageSizeFiles.Value = Program.GetLicenseManager().GetBrowserSettings().DetailsImageSize;
+		chkShowThumbnailsInListMode.Checked = Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInListMode;
+		chkShowThumbnailsInDetailsMode.Checked = Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInDetailsMode;
+		chkCenterImage.Checked = Program.GetLicenseManager().GetImageViewSettings().CenterImage;
+		chkShowScrollBars.Checked = Program.GetLicenseManager().GetImageViewSettings().ShowScrollBars;
+		chkLimitFitZoomToActualSize.Checked = Program.GetLicenseManager().GetImageViewSettings().LimitFitZoomToActualSize;
+		// Setting the zoom factor may raise SelectedIndexChanged, which checks Custom. The switch
+		// below then restores the stored zoom type.
+		cbxInitialZoomFactor.SetPercentValue(Program.GetLicenseManager().GetImageViewSettings().InitialZoomFactor);
+		switch (Program.GetLicenseManager().GetImageViewSettings().InitialZoomType)
+		{
+			case ZoomType.Fit:
+				rbtnInitialZoomTypeFit.Checked = true;
+				break;
+			case ZoomType.FitWidth:
+				rbtnInitialZoomTypeFitWidth.Checked = true;
+				break;
+			case ZoomType.FitHeight:
+				rbtnInitialZoomTypeFitHeight.Checked = true;
+				break;
+			case ZoomType.ActualSize:
+				rbtnInitialZoomTypeActualSize.Checked = true;
+				break;
+			case ZoomType.Custom:
+				rbtnInitialZoomTypeCustom.Checked = true;
+				break;
+		}
+		chkRememberFolderSettingForLocalDisks.Checked = Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForLocalDisks;
+		chkRememberFolderSettingForRemovableDisks.Checked = Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForRemovableDisks;
+		chkRememberFolderSettingForNetworkDisks.Checked = Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForNetworkDisks;
+	}
+
+	protected override bool ValidateInputs()
+	{
+		// Accepting the dialog depends on the zoom text parsing as a percentage inside the image
+		// viewer's own minimum and maximum zoom, so a value the viewer cannot show is never
+		// stored.
+		return cbxInitialZoomFactor.ValidatePercentRange(Program.GetMainForm().GetImageViewer().GetMinimumZoom(), Program.GetMainForm().GetImageViewer().GetMaximumZoom(), Application.ProductName);
+	}
+
+	protected override void OnAccepted()
+	{
+		MainForm mainForm = Program.GetMainForm();
+		mainForm.SetAppearanceMode((AppearanceMode)cbxAppearanceMode.SelectedIndex);
+		Program.GetLicenseManager().GetBrowserSettings().InitialFolderViewMode = (FolderViewMode)cbxInitialFolderViewMode.SelectedIndex;
+		Program.GetLicenseManager().GetBrowserSettings().HorizontalItemCountType = rbtnHorizontalItemCountAutomatic.Checked ? ItemCountMode.Automatic : ItemCountMode.Fixed;
+		Program.GetLicenseManager().GetBrowserSettings().HorizontalItemCount = (int)nudHorizontalItemCount.Value;
+		Program.GetLicenseManager().GetBrowserSettings().ShowObjectTips = chkShowObjectTips.Checked;
+		// The old sizes must be compared before they are overwritten below. Comparing after the
+		// assignment would always give false, and the folder page would never be re-applied.
+		bool listImageSizeChanged = Program.GetLicenseManager().GetBrowserSettings().ListImageSize != (int)nudImageSizeFolders.Value;
+		bool detailsImageSizeChanged = Program.GetLicenseManager().GetBrowserSettings().DetailsImageSize != (int)nudImageSizeFiles.Value;
+		Program.GetLicenseManager().GetBrowserSettings().ListImageSize = (int)nudImageSizeFolders.Value;
+		Program.GetLicenseManager().GetBrowserSettings().DetailsImageSize = (int)nudImageSizeFiles.Value;
+		// Same rule as the size flags: read both stored thumbnail flags before the next two lines
+		// replace them.
+		bool thumbnailsChanged = Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInListMode != chkShowThumbnailsInListMode.Checked || Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInDetailsMode != chkShowThumbnailsInDetailsMode.Checked;
+		Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInListMode = chkShowThumbnailsInListMode.Checked;
+		Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInDetailsMode = chkShowThumbnailsInDetailsMode.Checked;
+		Program.GetLicenseManager().GetImageViewSettings().CenterImage = chkCenterImage.Checked;
+		Program.GetLicenseManager().GetImageViewSettings().ShowScrollBars = chkShowScrollBars.Checked;
+		Program.GetLicenseManager().GetImageViewSettings().LimitFitZoomToActualSize = chkLimitFitZoomToActualSize.Checked;
+		// The zoom radio buttons share one group, so exactly one branch assigns. If none were
+		// checked, the stored zoom type would keep its old value.
+		if (rbtnInitialZoomTypeFit.Checked)
+		{
+			Program.GetLicenseManager().GetImageViewSettings().InitialZoomType = ZoomType.Fit;
+		}
+		if (rbtnInitialZoomTypeFitWidth.Checked)
+		{
+			Program.GetLicenseManager().GetImageViewSettings().InitialZoomType = ZoomType.FitWidth;
+		}
+		if (rbtnInitialZoomTypeFitHeight.Checked)
+		{
+			Program.GetLicenseManager().GetImageViewSettings().InitialZoomType = ZoomType.FitHeight;
+		}
+		if (rbtnInitialZoomTypeActualSize.Checked)
+		{
+			Program.GetLicenseManager().GetImageViewSettings().InitialZoomType = ZoomType.ActualSize;
+		}
+		if (rbtnInitialZoomTypeCustom.Checked)
+		{
+			Program.GetLicenseManager().GetImageViewSettings().InitialZoomType = ZoomType.Custom;
+		}
+		// GetPercentValue is read with .Value, so this relies on ValidateInputs having passed
+		// first.
+		Program.GetLicenseManager().GetImageViewSettings().InitialZoomFactor = (float)cbxInitialZoomFactor.GetPercentValue().Value;
+		// Only a switch from off to on counts as a change here. Turning remembering off for a disk
+		// type does not re-anchor the browser.
+		bool rememberSettingsChanged = (!Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForLocalDisks && chkRememberFolderSettingForLocalDisks.Checked) || (!Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForRemovableDisks && chkRememberFolderSettingForRemovableDisks.Checked) || (!Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForNetworkDisks && chkRememberFolderSettingForNetworkDisks.Checked);
+		Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForLocalDisks = chkRememberFolderSettingForLocalDisks.Checked;
+		Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForRemovableDisks = chkRememberFolderSettingForRemovableDisks.Checked;
+		Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForNetworkDisks = chkRememberFolderSettingForNetworkDisks.Checked;
+		Program.GetMainForm().ApplyBrowserSettings();
+		Program.GetMainForm().ApplyImageViewSettings();
+		// The slower refresh work runs only when something that changes the folder listing
+		// differs, and it runs under a wait cursor.
+		if (rememberSettingsChanged || thumbnailsChanged || listImageSizeChanged || detailsImageSizeChanged)
+		{
+			UiHelper.ShowWaitCursors();
+			if (rememberSettingsChanged)
+			{
+				Program.GetMainForm().GetFileBrowser().ReAnchorSelectedItem(null);
+			}
+			if (thumbnailsChanged)
+			{
+				// Thumbnail visibility changes need the current folder page rebuilt. Size changes
+				// alone go through ApplyFolderPage with flags for which mode changed.
+				Program.GetMainForm().GetFileBrowser().RefreshFolderPage(Program.GetMainForm().GetFileBrowser().GetFolderPage());
+			}
+			if (listImageSizeChanged || detailsImageSizeChanged)
+			{
+				Program.GetMainForm().GetFileBrowser().ApplyFolderPage(Program.GetMainForm().GetFileBrowser().GetFolderPage(), listImageSizeChanged, detailsImageSizeChanged);
+			}
+			UiHelper.ResetCursors();
+			Program.GetMainForm().GetFileBrowser().ApplyVisualizationRelatedSettings();
+		}
+	}
+
+	#endregion
+
+	/// <summary>
+	/// The form is disposed when the dialog closes. The result tells the caller whether it was
+	/// accepted.
+	/// </summary>
+	public static DialogResult ShowSettingsDialog()
+	{
+		using (FolderViewOptionsForm form = new FolderViewOptionsForm())
+		{
+			return form.ShowDialog();
+		}
+	}
+
+	private static void lnkInfo_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+	{
+		Helpers.StartProcess(ResourceStrings.GetString(102198176), null, false, 0);
+	}
+}

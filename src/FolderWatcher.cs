@@ -1,0 +1,226 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.IO;
+using System.Threading;
+
+/// <summary>
+/// Watches one folder on a background thread and queues every reported change under syncRoot until
+/// a caller drains it with TakePending.
+/// </summary>
+internal sealed class FolderWatcher
+{
+
+   private FileSystemWatcher watcher;
+
+
+   private string path;
+
+
+   private Thread thread;
+
+
+   private List<ChangeEntry> pending = new List<ChangeEntry>();
+
+
+   private object syncRoot = new object();
+
+   public FolderWatcher()
+   {
+   }
+
+   public bool StartWatching(string folderPath)
+   {
+      this.path = folderPath;
+      if (this.CanWatch(folderPath))
+      {
+         // The watcher thread only sets up the FileSystemWatcher and returns, because event
+         // callbacks arrive on pool threads, not on this one.
+         this.thread = Helpers.StartThread("RemovableDriveWatcher thread", new ThreadStart(this.RunWatcher), ThreadPriority.AboveNormal, true);
+         return true;
+      }
+      return false;
+   }
+
+   /// <summary>
+   /// A removable drive must be ready, and an optical drive is watched only when its letter matches
+   /// the recorder drive; the letter comparison ignores case.
+   /// </summary>
+   private bool CanWatch(string folderPath)
+   {
+      DriveType driveType = FileSystemHelper.GetDriveType(folderPath);
+      if (driveType == DriveType.Removable && !FileSystemHelper.IsDriveReady(folderPath))
+      {
+         return false;
+      }
+      if (driveType == DriveType.CDRom)
+      {
+         string text = DiscBurner.GetRecorderDrive();
+         // The first character of the path is taken as the drive letter, so this assumes a path
+         // such as "E:\..." rather than a UNC path.
+         string text2 = StringHelper.Left(folderPath, 1);
+         if (string.Compare(text, text2, true) != 0)
+         {
+            return false;
+         }
+      }
+      return true;
+   }
+
+   /// <summary>
+   /// Blocks, polling every 500 ms, until the drive is ready, so a removable drive inserted later
+   /// is picked up without restarting.
+   /// </summary>
+   private void RunWatcher()
+   {
+      while (!FileSystemHelper.IsDriveReady(this.path))
+      {
+         Thread.Sleep(500);
+      }
+      this.watcher = new FileSystemWatcher();
+      this.watcher.Path = this.path;
+      this.watcher.IncludeSubdirectories = true;
+      // 64 KB buffer, so bursts of events across subfolders are less likely to overflow and raise
+      // Error.
+      this.watcher.InternalBufferSize = 65536;
+      this.watcher.NotifyFilter = (NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.Attributes | NotifyFilters.Size | NotifyFilters.LastWrite | NotifyFilters.LastAccess | NotifyFilters.CreationTime);
+      this.watcher.Changed += new FileSystemEventHandler(this.OnChanged);
+      this.watcher.Created += new FileSystemEventHandler(this.OnCreated);
+      this.watcher.Deleted += new FileSystemEventHandler(this.OnDeleted);
+      this.watcher.Renamed += new RenamedEventHandler(this.OnRenamed);
+      this.watcher.Error += new ErrorEventHandler(this.OnError);
+      this.watcher.EnableRaisingEvents = true;
+   }
+
+   private void OnChanged(object sender, FileSystemEventArgs e)
+   {
+      object obj;
+      Monitor.Enter(obj = this.syncRoot);
+      try
+      {
+         // Timestamps use local time when the event is handled, not when the file system changed.
+         this.pending.Add(new ChangeEntry(FileSystemHelper.GetLongPath(e.FullPath), null, DateTime.Now, ChangeKind.FileChanged));
+      }
+      finally
+      {
+         Monitor.Exit(obj);
+      }
+   }
+
+   private void OnCreated(object sender, FileSystemEventArgs e)
+   {
+      object obj;
+      Monitor.Enter(obj = this.syncRoot);
+      try
+      {
+         this.pending.Add(new ChangeEntry(FileSystemHelper.GetLongPath(e.FullPath), null, DateTime.Now, ChangeKind.FileCreated));
+      }
+      finally
+      {
+         Monitor.Exit(obj);
+      }
+   }
+
+   private void OnDeleted(object sender, FileSystemEventArgs e)
+   {
+      object obj;
+      Monitor.Enter(obj = this.syncRoot);
+      try
+      {
+         // A deleted path cannot be expanded to its long form once the file is gone, so the path
+         // is stored exactly as reported.
+         this.pending.Add(new ChangeEntry(e.FullPath, null, DateTime.Now, ChangeKind.FileDeleted));
+      }
+      finally
+      {
+         Monitor.Exit(obj);
+      }
+   }
+
+   private void OnRenamed(object sender, RenamedEventArgs e)
+   {
+      object obj;
+      Monitor.Enter(obj = this.syncRoot);
+      try
+      {
+         // The new path is expanded, while the old path is kept as reported because it no longer
+         // exists.
+         this.pending.Add(new ChangeEntry(FileSystemHelper.GetLongPath(e.FullPath), e.OldFullPath, DateTime.Now, ChangeKind.FileRenamed));
+      }
+      finally
+      {
+         Monitor.Exit(obj);
+      }
+   }
+
+   /// <summary>
+   /// Rebuilds the watcher after an error and retries every 500 ms until events are enabled again;
+   /// the old watcher instance is replaced without being disposed.
+   /// </summary>
+   private void OnError(object sender, ErrorEventArgs e)
+   {
+      do
+      {
+         try
+         {
+            this.RunWatcher();
+         }
+         catch
+         {
+            Thread.Sleep(500);
+         }
+      }
+      while (!this.watcher.EnableRaisingEvents);
+   }
+
+   /// <summary>
+   /// Returns a copy and clears the queue under one lock, so an event that arrives during the call
+   /// is kept for the next call.
+   /// </summary>
+   public List<ChangeEntry> TakePending()
+   {
+      List<ChangeEntry> result;
+      object obj;
+      Monitor.Enter(obj = this.syncRoot);
+      try
+      {
+         List<ChangeEntry> list = new List<ChangeEntry>(this.pending);
+         this.pending.Clear();
+         result = list;
+      }
+      finally
+      {
+         Monitor.Exit(obj);
+      }
+      return result;
+   }
+
+   public void Stop()
+   {
+      // Waits for the setup thread to finish so that the watcher field is assigned before it is
+      // disposed.
+      this.thread.Join();
+      this.watcher.Dispose();
+   }
+
+   public bool HasPending()
+   {
+      bool result;
+      object obj;
+      Monitor.Enter(obj = this.syncRoot);
+      try
+      {
+         result = (this.pending.Count > 0);
+      }
+      finally
+      {
+         Monitor.Exit(obj);
+      }
+      return result;
+   }
+
+   public string CurrentPath()
+   {
+      return this.path;
+   }
+}

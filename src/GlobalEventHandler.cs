@@ -1,0 +1,4 @@
+/// <summary>
+/// Returns true to cancel the pending action.
+/// </summary>
+internal delegate bool ShouldCancelPredicate();

@@ -1,0 +1,19 @@
+using MultiViewTree;
+
+/// <summary>
+/// Supplies the display text and sort order for one column of file entries.
+/// </summary>
+internal interface IItemFormatter
+{
+	string DisplayName
+	{
+		get;
+	}
+
+	string FormatName(FileEntry fileEntry);
+
+	/// <summary>
+	/// Follows the usual comparer sign convention: negative, zero or positive.
+	/// </summary>
+	int Compare(FileEntry fileEntry1, FileEntry fileEntry2);
+}

@@ -1,0 +1,67 @@
+using System.Reflection;
+
+/// <summary>
+/// Collection of list entries
+/// </summary>
+[DefaultMember("Item")]
+internal sealed class ItemCollection : System.Collections.CollectionBase
+{
+    /// <summary>
+    /// Holds the file kind whose headers are assigned to the entries
+    /// </summary>
+    private FileKind fileKind;
+
+    /// <summary>
+    /// Build a collection with reference of the file kind
+    /// </summary>
+    /// <param name="fileKind">The file kind whose headers are used.</param>
+    public ItemCollection(FileKind fileKind)
+    {
+        this.fileKind = fileKind;
+    }
+
+    /// <summary>
+    /// Return entry by index
+    /// </summary>
+    public ListEntry2 GetItem(int index)
+    {
+        // The cast throws if the stored object is not a ListEntry2.
+        return (ListEntry2)List[index];
+    }
+
+    /// <summary>
+    /// Change an entry by index
+    /// </summary>
+    public void SetItem(int index, ListEntry2 entry)
+    {
+        List[index] = entry;
+    }
+
+    /// <summary>
+    /// Add new entry into collection
+    /// </summary>
+    public void Add(ListEntry2 entry)
+    {
+        List.Add(entry);
+        // The header is looked up by the new count, so the first entry gets header 1, not 0; the
+        // entry must be added before this call.
+        entry.SetTag(this.fileKind.GetTreeItem().GetHeaderPanel().GetHeader(List.Count));
+    }
+
+    /// <summary>
+    /// Return position of item
+    /// </summary>
+    public int IndexOf(ListEntry2 entry)
+    {
+        return List.IndexOf(entry);
+    }
+
+    /// <summary>
+    /// Remove entry from collection
+    /// </summary>
+    public void RemoveItem(ListEntry2 entry)
+    {
+        // Nothing happens when the entry is not in the collection.
+        List.Remove(entry);
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Drawing;
+
+/// <summary>
+/// Entry of a node's detail list, holding its text, the column it belongs to and the bounds it was
+/// last laid out at.
+/// </summary>
+sealed class ListEntry2 {
+    private String m_Text;
+    private ColumnHeader m_Tag;
+
+    private Rectangle m_Bounds;
+
+    public ListEntry2(String text) {
+        this.m_Text = text;
+    }
+
+    public ColumnHeader GetTag() {
+        return m_Tag;
+    }
+
+    public void SetTag(ColumnHeader value) {
+        m_Tag = value;
+    }
+
+    public String GetText() {
+        return m_Text;
+    }
+
+    public void SetText(String value) {
+        m_Text = value;
+    }
+
+    public Rectangle GetBounds() {
+        return m_Bounds;
+    }
+
+    public void SetBounds(Rectangle value) {
+        m_Bounds = value;
+    }
+}

@@ -1,0 +1,56 @@
+using System.Collections;
+using System.Windows.Forms;
+
+/// <summary>
+/// Wrapper for column sorting routine
+/// </summary>
+internal sealed class ListItemComparer : IComparer
+{
+    private bool ascending;
+    private string column;
+
+    public ListItemComparer(bool asc, string col)
+    {
+        ascending = asc;
+        column = col;
+    }        
+
+    public int Compare(object x, object y)
+    {
+        // Accepts either raw entries or list view items whose Tag holds the entry.
+        FileEntry xRow = (x is FileEntry) ? (FileEntry)x : ((ListViewItem)x).Tag as FileEntry;
+        FileEntry yRow = (y is FileEntry) ? (FileEntry)y : ((ListViewItem)y).Tag as FileEntry;            
+
+        int returnVal = 0;
+
+        IItemFormatter col = Program.GetHandlers()[column];
+        returnVal = col.Compare(xRow, yRow);
+
+        // Except for the extension column, ties fall back to name, then extension, so the order
+        // stays stable.
+        if (col.Name != BaseColumn.COL_EXTENSION)
+        {
+            if (returnVal == 0)
+                returnVal = string.Compare(xRow.DisplayName(), yRow.DisplayName(), true, System.Globalization.CultureInfo.InvariantCulture);
+
+            if (returnVal == 0)
+                returnVal = string.Compare(xRow.ExtensionLower(), yRow.ExtensionLower(), true, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        // Negation is applied after the tie-breaks, so they are reversed as well.
+        if (!ascending)
+            returnVal *= -1;
+
+        return returnVal;
+    }
+
+    public bool IsAscending()
+    {
+        return ascending;
+    }
+
+    public string GetColumnName()
+    {
+        return column;
+    }
+}

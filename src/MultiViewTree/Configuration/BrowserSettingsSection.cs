@@ -1,0 +1,209 @@
+using System.Configuration;
+
+namespace MultiViewTree.Configuration
+{
+	/// <summary>
+	/// Maps the browser's folder view, filter and per-disk-type memory settings. Each property's
+	/// indexer key must resolve to the name in its ConfigurationProperty attribute, or the base
+	/// indexer throws.
+	/// </summary>
+	internal sealed class BrowserSettingsSection : ConfigurationSection
+	{
+		public BrowserSettingsSection()
+		{
+		}
+
+		/// <summary>
+		/// Caps how many folders may be open at once. It falls back to 1000 when the attribute is
+		/// absent.
+		/// </summary>
+		[ConfigurationProperty("MaximumOpenedFolders", DefaultValue = 1000, IsRequired = false)]
+		public int MaximumOpenedFolders
+		{
+			get
+			{
+				return (int)this[ResourceStrings.GetString(102202460)];
+			}
+			set
+			{
+				this[ResourceStrings.GetString(102202460)] = value;
+			}
+		}
+
+		/// <summary>
+		/// Has no DefaultValue. Config files store the enum by member name, so renaming a
+		/// FolderViewMode member makes saved files fail to load.
+		/// </summary>
+		[ConfigurationProperty("InitialFolderViewMode", IsRequired = false)]
+		public FolderViewMode InitialFolderViewMode
+		{
+			get
+			{
+				return (FolderViewMode)this[ResourceStrings.GetString(102202481)];
+			}
+			set
+			{
+				this[ResourceStrings.GetString(102202481)] = value;
+			}
+		}
+
+		[ConfigurationProperty("ShowObjectTips", DefaultValue = true, IsRequired = false)]
+		public bool ShowObjectTips
+		{
+			get
+			{
+				return (bool)this[ResourceStrings.GetString(102202389)];
+			}
+			set
+			{
+				this[ResourceStrings.GetString(102202389)] = value;
+			}
+		}
+
+		/// <summary>
+		/// Decides whether HorizontalItemCount is used. With Automatic, the stored count is
+		/// presumably ignored.
+		/// </summary>
+		[ConfigurationProperty("HorizontalItemCountType", IsRequired = false)]
+		public ItemCountMode HorizontalItemCountType
+		{
+			get
+			{
+				return (ItemCountMode)this[ResourceStrings.GetString(102202400)];
+			}
+			set
+			{
+				this[ResourceStrings.GetString(102202400)] = value;
+			}
+		}
+
+		[ConfigurationProperty("HorizontalItemCount", DefaultValue = 10, IsRequired = false)]
+		public int HorizontalItemCount
+		{
+			get
+			{
+				return (int)this[ResourceStrings.GetString(102202822)];
+			}
+			set
+			{
+				this[ResourceStrings.GetString(102202822)] = value;
+			}
+		}
+
+		/// <summary>
+		/// Image sizes are kept separately per view mode: 100 for list view and 16 for details
+		/// view.
+		/// </summary>
+		[ConfigurationProperty("ListImageSize", DefaultValue = 100, IsRequired = false)]
+		public int ListImageSize
+		{
+			get
+			{
+				return (int)this[ResourceStrings.GetString(102202840)];
+			}
+			set
+			{
+				this[ResourceStrings.GetString(102202840)] = value;
+			}
+		}
+
+		[ConfigurationProperty("DetailsImageSize", DefaultValue = 16, IsRequired = false)]
+		public int DetailsImageSize
+		{
+			get
+			{
+				return (int)this[ResourceStrings.GetString(102202868)];
+			}
+			set
+			{
+				this[ResourceStrings.GetString(102202868)] = value;
+			}
+		}
+
+		/// <summary>
+		/// Refers to a filter by name. The default "All" only resolves if the filter collection
+		/// holds an entry with that Name.
+		/// </summary>
+		[ConfigurationProperty("FilterName", DefaultValue = "All", IsRequired = false)]
+		public string FilterName
+		{
+			get
+			{
+				return (string)this[ResourceStrings.GetString(102202765)];
+			}
+			set
+			{
+				this[ResourceStrings.GetString(102202765)] = value;
+			}
+		}
+
+		[ConfigurationProperty("ShowThumbnailsInListMode", DefaultValue = true, IsRequired = false)]
+		public bool ShowThumbnailsInListMode
+		{
+			get
+			{
+				return (bool)this[ResourceStrings.GetString(102202780)];
+			}
+			set
+			{
+				this[ResourceStrings.GetString(102202780)] = value;
+			}
+		}
+
+		[ConfigurationProperty("ShowThumbnailsInDetailsMode", DefaultValue = false, IsRequired = false)]
+		public bool ShowThumbnailsInDetailsMode
+		{
+			get
+			{
+				return (bool)this[ResourceStrings.GetString(102202813)];
+			}
+			set
+			{
+				this[ResourceStrings.GetString(102202813)] = value;
+			}
+		}
+
+		/// <summary>
+		/// Three flags control remembering folder settings per disk kind. Only local disks default
+		/// to true.
+		/// </summary>
+		[ConfigurationProperty("RememberFolderSettingsForLocalDisks", DefaultValue = true, IsRequired = false)]
+		public bool RememberFolderSettingsForLocalDisks
+		{
+			get
+			{
+				return (bool)this[ResourceStrings.GetString(102202719)];
+			}
+			set
+			{
+				this[ResourceStrings.GetString(102202719)] = value;
+			}
+		}
+
+		[ConfigurationProperty("RememberFolderSettingsForRemovableDisks", DefaultValue = false, IsRequired = false)]
+		public bool RememberFolderSettingsForRemovableDisks
+		{
+			get
+			{
+				return (bool)this[ResourceStrings.GetString(102202625)];
+			}
+			set
+			{
+				this[ResourceStrings.GetString(102202625)] = value;
+			}
+		}
+
+		[ConfigurationProperty("RememberFolderSettingsForNetworkDisks", DefaultValue = false, IsRequired = false)]
+		public bool RememberFolderSettingsForNetworkDisks
+		{
+			get
+			{
+				return (bool)this[ResourceStrings.GetString(102202679)];
+			}
+			set
+			{
+				this[ResourceStrings.GetString(102202679)] = value;
+			}
+		}
+	}
+}

@@ -1,0 +1,53 @@
+using System.Globalization;
+
+/// <summary>
+/// Formats and compares entries by the label of their file type.
+/// </summary>
+internal sealed class NameSorter : IItemFormatter
+{
+    // See the interface.
+    public string ID
+    {
+        get { return "Name"; }
+    }
+
+    // See the interface.
+    public string DisplayName
+    {
+        get { return CursorResources.NameSorterName; }
+    }
+
+    // See the interface.
+    public int Width
+    {
+        get { return 200; }
+    }
+
+    // See the interface.
+    public HeaderStyle Alignment
+    {
+        get { return HeaderStyle.Left; }
+    }
+
+    // See the interface.
+    public string FormatName(FileEntry entry)
+    {
+        // Entries whose extension has no known label show the unknown-file-type text instead of an
+        // empty cell.
+        return FileTypeLabels.GetFileTypeLabel(entry.ExtensionLower,
+                                               CursorResources.UnknownFileType);
+    }
+
+    // See the interface.
+    public int Compare(FileEntry entry, FileEntry other)
+    {
+        // Both sides resolve through the same label lookup, so the order matches what the column
+        // shows, compared case-insensitively under the invariant culture.
+        string first = FileTypeLabels.GetFileTypeLabel(entry.ExtensionLower,
+                                                       CursorResources.UnknownFileType);
+        return string.Compare(first,
+                              FileTypeLabels.GetFileTypeLabel(other.ExtensionLower,
+                                                              CursorResources.UnknownFileType),
+                              true, CultureInfo.InvariantCulture);
+    }
+}

@@ -1,0 +1,53 @@
+using System.Globalization;
+
+/// <summary>
+/// Formats entries by their name and compares them by their display name.
+/// </summary>
+internal sealed class NameThenIdSorter : IItemFormatter
+{
+    // See the interface.
+    public string ID
+    {
+        get { return "Type"; }
+    }
+
+    // See the interface.
+    public string DisplayName
+    {
+        get { return CursorResources.NameThenIdSorterName; }
+    }
+
+    // See the interface.
+    public int Width
+    {
+        get { return 300; }
+    }
+
+    // See the interface.
+    public HeaderStyle Alignment
+    {
+        get { return HeaderStyle.Left; }
+    }
+
+    // See the interface.
+    public string FormatName(FileEntry entry)
+    {
+        return entry.GetName();
+    }
+
+    // See the interface.
+    public int Compare(FileEntry entry, FileEntry other)
+    {
+        // The order follows the display name while the cell shows the result of GetName, so the
+        // visible text and the order can differ.
+        int result = string.Compare(entry.DisplayName,
+                                    other.DisplayName,
+                                    true, CultureInfo.InvariantCulture);
+
+        // Further sort by extension if both items have the same display name.
+        if (result == 0)
+            result = string.Compare(entry.ExtensionLower, other.ExtensionLower, true,
+                                    CultureInfo.InvariantCulture);
+        return result;
+    }
+}

@@ -1,0 +1,2497 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using System.Drawing;
+
+class NodeTreeView : ScrollableCanvas
+{
+	private SortableItemCollection rootNodes;
+	private ItemBase selectedItem;
+	private IItemPainter selectedIcon;
+	private IItemPainter collapsedIcon;
+	private IItemPainter expandedIcon;
+	public FolderViewMode viewStyle;
+	private ItemCountMode sorter;
+	private SelectMode selectMode;
+	private RenderPalette painter;
+	private int itemHeight;
+	private ItemBase hoverItem;
+	private HeaderBase hitTarget;
+	private ItemBase selectionAnchor;
+	protected bool isRefreshing;
+	protected bool cancelRequested;
+	private System.Threading.Thread imageThread;
+	private bool imageLoadCancelled;
+	private bool imagesPending;
+	private FolderEventHandler nodeSelected;
+	private FolderEventHandler nodeAction;
+	private EventHandler selectionChanged;
+	private EventHandler layoutChanged;
+	private ColumnDragTracker columnDrag;
+	private int nodeIndent = 16;
+	private int maxNodeWidth = 100;
+	private int maxNodeHeight = 50;
+	private int scrollStep = 10;
+	private int borderWidth = 2;
+	private int toolTipDelay = 30;
+	private Color normalTextColor = SystemColors.WindowText;
+	private Color hoverTextColor = SystemColors.WindowText;
+	private Color disabledTextColor = SystemColors.WindowText;
+	private Color selectedTextColor = SystemColors.HighlightText;
+	private Color backColor2 = SystemColors.Window;
+	private Color hoverBackColor = SystemColors.Window;
+	private Color dropTargetBackColor = SystemColors.Window;
+	private Color selectionBackColor = SystemColors.Highlight;
+	private Color gridColor = SystemColors.Control;
+	private List<ItemBase> selectedItems = new List<ItemBase>();
+	private int maxCheckedNodes = 100;
+	private List<TreeItem> checkedNodes = new List<TreeItem>();
+	private object imageLock = new object();
+	private List<FileKind> pendingLeaves = new List<FileKind>();
+
+    public NodeTreeView()
+	{
+		ToolIcons.InitializeColors();
+		rootNodes = new SortableItemCollection(null);
+		rootNodes.SetHost(this);
+		painter = new RenderPalette(this);
+		columnDrag = new ColumnDragTracker(this);
+		MeasureItemHeight();
+		GetVerticalScrollBar().SmallChange = GetItemHeight();
+		GetHorizontalScrollBar().SmallChange = GetVerticalScrollBar().SmallChange;
+	}
+
+	public SortableItemCollection GetRootNodes()
+	{
+		return rootNodes;	
+	}
+
+	public List<TreeItem> GetCheckedNodes()
+	{
+		return checkedNodes;	
+	}
+
+	public int GetNodeIndent()
+	{
+		return nodeIndent;
+	}
+
+	public void SetNodeIndent(int value)
+	{
+		nodeIndent = value;
+	}
+
+	public virtual int GetMaxNodeWidth()
+	{
+		return maxNodeWidth;
+	}
+
+	public virtual void SetMaxNodeWidth(int value)
+	{
+		maxNodeWidth = value;	
+	}
+
+	public virtual int GetMaxNodeHeight()
+	{
+		return maxNodeHeight;
+	}
+
+	public virtual void SetMaxNodeHeight(int value)
+	{
+		maxNodeHeight = value;
+	}
+
+	public IItemPainter GetCollapsedIcon()
+	{
+		return collapsedIcon;
+	}
+
+	public void SetCollapsedIcon(IItemPainter value)
+	{
+		collapsedIcon = value;
+	}
+
+	public IItemPainter GetExpandedIcon()
+	{
+		return expandedIcon;
+	}
+
+	public void SetExpandedIcon(IItemPainter value)
+	{
+		expandedIcon = value;
+	}
+
+	public IItemPainter GetSelectedIcon()
+	{
+		return selectedIcon;
+	}
+
+	public void SetSelectedIcon(IItemPainter value)
+	{
+		selectedIcon = value;
+	}
+
+	public FolderViewMode GetViewStyle()
+	{
+		return viewStyle;
+	}
+
+	public void SetViewStyle(FolderViewMode value)
+	{
+		viewStyle = value;
+	}
+
+	public ItemCountMode GetSorter()
+	{
+		return sorter;
+	}
+
+	public void SetSorter(ItemCountMode value)
+	{
+		sorter = value;
+	}
+
+	public int GetScrollStep()
+	{
+		return scrollStep;
+	}
+
+	public void SetScrollStep(int value)
+	{
+		scrollStep = value;
+	}
+
+	public int GetBorderWidth()
+	{
+		return borderWidth;
+	}
+
+	public void SetBorderWidth(int value)
+	{
+		borderWidth = value;
+	}
+
+	public SelectMode GetSelectMode()
+	{
+		return selectMode;
+	}
+
+	public void SetSelectMode(SelectMode value)
+	{
+		selectMode = value;
+	}
+
+	public int GetToolTipDelay()
+	{
+		return toolTipDelay;
+	}
+
+	public void SetToolTipDelay(int value)
+	{
+		toolTipDelay = value;
+	}
+
+	public Color GetNormalTextColor()
+	{
+		return normalTextColor;
+	}
+
+	public void SetNormalTextColor(Color value)
+	{
+		normalTextColor = value;
+	}
+
+	public Color GetHoverTextColor()
+	{
+		return hoverTextColor;
+	}
+
+	public void SetHoverTextColor(Color value)
+	{
+		hoverTextColor = value;
+	}
+
+	public Color GetDisabledTextColor()
+	{
+		return disabledTextColor;
+	}
+
+	public void SetDisabledTextColor(Color value)
+	{
+		disabledTextColor = value;
+	}
+
+	public Color GetSelectedTextColor()
+	{
+		return selectedTextColor;
+	}
+
+	public void SetSelectedTextColor(Color value)
+	{
+		selectedTextColor = value;
+	}
+
+	public Color GetBackColor2()
+	{
+		return backColor2;
+	}
+
+	public void SetBackColor2(Color value)
+	{
+		backColor2 = value;
+	}
+
+	public Color GetHoverBackColor()
+	{
+		return hoverBackColor;
+	}
+
+	public void SetHoverBackColor(Color value)
+	{
+		hoverBackColor = value;
+	}
+
+	public Color GetDropTargetBackColor()
+	{
+		return dropTargetBackColor;
+	}
+
+	public void SetDropTargetBackColor(Color value)
+	{
+		dropTargetBackColor = value;
+	}
+
+	public Color GetSelectionBackColor()
+	{
+		return selectionBackColor;
+	}
+
+	public void SetSelectionBackColor(Color value)
+	{
+		selectionBackColor = value;
+	}
+
+	public Color GetGridColor()
+	{
+		return gridColor;
+	}
+
+	public void SetGridColor(Color value)
+	{
+		gridColor = value;
+	}
+
+	public int GetItemHeight()
+	{
+		return itemHeight;
+	}
+
+	public RenderPalette GetPainter()
+	{
+		return painter;
+	}
+
+	internal ItemBase GetHoverItem()
+	{
+		return hoverItem;
+	}
+
+	internal void SetHoverItem(ItemBase value)
+	{
+		hoverItem = value;
+	}
+
+	public int GetMaxCheckedNodes()
+	{
+		return maxCheckedNodes;
+	}
+
+	public void SetMaxCheckedNodes(int value)
+	{
+		maxCheckedNodes = value;
+	}
+
+	protected override void OnFontChanged(EventArgs e)
+	{
+		base.OnFontChanged(e);
+		MeasureItemHeight();
+	}
+
+	/// <summary>
+	/// Paint is skipped while a bulk expand, collapse, check or uncheck is running, because the
+	/// tree is changing underneath. The image worker is stopped before drawing and restarted
+	/// afterwards, so it picks up whatever is now visible.
+	/// </summary>
+	protected override void OnDrawOverlay(Graphics graphics)
+	{
+		if (IsRefreshing()) return;
+		StopImageLoading();
+		graphics.TranslateTransform(-GetViewportX(), -GetViewportY());
+        
+		// The hover item is reset before each paint, so it only names an item met during this
+		// paint pass.
+		hoverItem = null;
+
+		painter.CreateResources();
+		rootNodes.PaintItems(graphics, GetViewport(), Focused);
+		painter.ReleaseResources();
+
+		StartImageLoading();
+	}
+
+	/// <summary>
+	/// Stops the image worker because laying out moves items that the worker might be drawing.
+	/// Example: with an 8 pixel top start, a laid-out width of 400 and a height of 900, the result
+	/// is 408 by 908.
+	/// </summary>
+	protected Size ComputeContentSize()
+	{
+		StopImageLoading();
+
+		int y = 8, height = 8;
+
+		// The wrap width leaves room for the vertical scroll bar plus 16 pixels. With a 500 pixel
+		// client area and a 17 pixel scroll bar, tiles wrap at 467.
+		int viewWidth = UiHelper.GetClientBounds(this, GetBorderStyle()).Width - System.Windows.Forms.SystemInformation.VerticalScrollBarWidth - 16;
+		int maxWidth = 0;
+		using (Graphics gfx = CreateCanvasGraphics())
+		{
+			rootNodes.DrawItems(gfx, viewWidth, y, ref height, ref maxWidth);
+		}
+		Size vTS = new Size(maxWidth, height);
+		return new Size(vTS.Width + 8, vTS.Height + 8);
+	}
+
+	private void MeasureItemHeight()
+	{
+		using (Graphics gfx = CreateCanvasGraphics())
+		{
+			// The row height is the height of one sample string in the current font. OnFontChanged
+			// measures it again, and the constructor uses it as the scroll bars' small step.
+			itemHeight = (int) gfx.MeasureString(ResourceStrings.GetString(102192560), Font).Height;
+		}
+	}
+
+	public virtual void ClearNodes()
+	{
+		rootNodes.Clear();
+		selectedItem = null;
+	}
+
+	public virtual void SetMaxNodeSize(int navigationPaneWidth, int navigationPaneMinimumWidth)
+	{
+		SetMaxNodeWidth(navigationPaneWidth);
+		SetMaxNodeHeight(navigationPaneMinimumWidth);
+	}
+
+	/// <summary>
+	/// Walks the whole subtree. Leaves of Compressed branches, when includeNamespaces is set, or of
+	/// Details branches, when includeComponents is set, get hy(null) wherever bsg() is non-null.
+	/// Both flags false does nothing.
+	/// </summary>
+	public void ApplyCheckState(SortableItemCollection inNamespaces, bool includeNamespaces, bool includeComponents)
+	{
+        if (includeNamespaces || includeComponents) {
+            foreach (TreeItem ns in inNamespaces) {
+                bool clearComponentComponentsTree = (ns.GetViewMode() == FolderViewMode.Compressed && includeNamespaces) || (ns.GetViewMode() == FolderViewMode.Details && includeComponents);
+
+                if (clearComponentComponentsTree)
+                    foreach (FileKind comp in ns.GetSubItems())
+                        if (comp.bsg() != null)
+                            comp.hy((Image)null);
+
+                ApplyCheckState(ns.GetChildPanel(), includeNamespaces, includeComponents);
+            }
+        }
+    }
+
+	/// <summary>
+	/// Selection and focus are copied first so that change events fire only when a key really
+	/// changed them. Ctrl moves the focus alone, Shift extends from the anchor, and a plain key
+	/// replaces the selection.
+	/// </summary>
+	protected override void OnKeyNavigate(Keys key, bool alt, bool control, bool shift)
+	{
+		if (GetSelectedItem() == null) return;
+		StopImageLoading();
+
+		ItemBase targetNode = null;
+		TreeItem firstNode = null;
+
+		ItemBase oldCurrentNode = GetSelectedItem();
+
+		var oldExpandedNodes = new List<ItemBase>(GetSelectedItems());
+
+		if (!shift)
+			selectionAnchor = null;
+
+		switch (key)
+		{
+			case Keys.Up:
+					targetNode = GetPreviousItem(GetSelectedItem());
+					if (control) SetSelectedItem(targetNode);
+					else if (shift) ExtendSelectionTo(targetNode);
+					else SetItemSelection(targetNode, true, true, true);
+					if (!IsItemVisible(GetSelectedItem())) ShowItem(GetSelectedItem());
+					ArrangeContents();
+					InvalidateCanvas();
+					break;
+			case Keys.Down:
+					targetNode = GetNextItem(GetSelectedItem());
+					if (control) SetSelectedItem(targetNode);
+					else if (shift) ExtendSelectionTo(targetNode);
+					else SetItemSelection(targetNode, true, true, true);
+					if (!IsItemVisible(GetSelectedItem())) ScrollObjectIntoView(GetSelectedItem());
+					ArrangeContents();
+					InvalidateCanvas();
+					break;
+			case Keys.Left:
+					// Left and Right only move between tiles of a branch in Compressed mode. In
+					// other modes, and on branches, these keys do nothing.
+					if (!(GetSelectedItem() is FileKind) || GetSelectedItem().__n6d5663be6486e9374d27ddc0().GetViewMode() != FolderViewMode.Compressed)
+						break;
+
+					FileKind prevComponent = GetSelectedLeaf().__n6d5663be6486e9374d27ddc0().GetSubItems().GetPreviousTile(GetSelectedLeaf());
+					if (control)
+					{
+						if (prevComponent != null)
+							SetSelectedItem(prevComponent);
+					}
+					else if (shift)
+						ExtendSelectionTo(prevComponent);
+					else
+						SetItemSelection(prevComponent, true, true, true);
+
+					// The tile is first brought into view horizontally, then vertically, because a
+					// tile grid may overflow in both directions.
+					if (!GetSelectedLeaf().hz(GetViewport()))
+                        ScrollLeafToLeft(GetSelectedLeaf());
+
+					if (!GetSelectedLeaf().hy(GetViewport()))
+                        ScrollLeafToTop(GetSelectedLeaf());
+
+					ArrangeContents();
+					InvalidateCanvas();
+					break;
+			case Keys.Right:
+					if (!(GetSelectedItem() is FileKind) || GetSelectedItem().__n6d5663be6486e9374d27ddc0().GetViewMode() != FolderViewMode.Compressed)
+						break;
+					
+					FileKind nextComponent = GetSelectedLeaf().__n6d5663be6486e9374d27ddc0().GetSubItems().GetNextTile(GetSelectedLeaf());
+					if (control)
+					{
+						if (nextComponent != null)
+							SetSelectedItem(nextComponent);
+						
+					}
+					else if (shift)
+						ExtendSelectionTo(nextComponent);
+					else
+						SetItemSelection(nextComponent, true, true, true);
+
+					if (!GetSelectedLeaf().hz(GetViewport()))
+						ScrollLeafToRight(GetSelectedLeaf());
+
+					if (!GetSelectedLeaf().hy(GetViewport()))
+						ScrollLeafToBottom(GetSelectedLeaf());
+
+					ArrangeContents();
+					InvalidateCanvas();
+					break;
+			case Keys.PageUp:
+					ItemBase oldNode1 = GetSelectedItem();
+					targetNode = GetPageUpItem(GetSelectedItem());
+					if (control) SetSelectedItem(targetNode);
+					else if (shift) ExtendSelectionTo(targetNode);
+					else SetItemSelection(targetNode, true, true, true);
+					// The viewport follows the item that had focus before the page step, not the
+					// new target.
+					ScrollObjectIntoView(oldNode1);
+					ArrangeContents();
+					InvalidateCanvas();
+					break;
+			case Keys.PageDown:
+					ItemBase oldNode2 = GetSelectedItem();
+					targetNode = GetPageDownItem(GetSelectedItem());
+					if (control) SetSelectedItem(targetNode);
+					else if (shift) ExtendSelectionTo(targetNode);
+					else SetItemSelection(targetNode, true, true, true);
+					ShowItem(oldNode2);
+					ArrangeContents();
+					InvalidateCanvas();
+				break;
+			case Keys.Home:
+                    firstNode = GetRootNodes().GetItemAt(0);
+					if (control) SetSelectedItem(firstNode);
+					else if (shift) ExtendSelectionTo(firstNode);
+					else SetItemSelection(firstNode, true, true, true);
+                    if (!firstNode.IsInVerticalRange(GetViewport()))
+                        ScrollBranchToTop(firstNode);
+                    ArrangeContents();
+                    InvalidateCanvas();
+                    break;
+			case Keys.End:
+                    targetNode = GetLastDescendant(GetRootNodes().GetItemAt(GetRootNodes().Count - 1));
+					if (control) SetSelectedItem(targetNode);
+					else if (shift) ExtendSelectionTo(targetNode);
+					else SetItemSelection(targetNode, true, true, true);
+					if (!IsItemVisible(GetSelectedItem())) ScrollObjectIntoView(GetSelectedItem());
+					ArrangeContents();
+					InvalidateCanvas();
+					break;
+			case Keys.Space:
+					// Space without Ctrl can only select. Deselecting the focused item needs Ctrl.
+					// Selecting it replaces the whole selection when its parent differs from that
+					// of the current selection, as IsSameParentSelection decides.
+					bool newState = !IsFocusedItemSelected();
+					if (!control && !newState)
+						break;
+					bool conditional = newState && !IsSameParentSelection(GetSelectedItem());
+					SetItemSelection(GetSelectedItem(), newState, true, conditional);
+					InvalidateCanvas();
+					break;
+			case Keys.Escape:
+					// Escape ends any column drag and asks a running bulk operation to stop. The
+					// request is seen at the next DoEvents step in the recursive handlers.
+					EndColumnDrag();
+					CancelRefresh();
+					break;
+			case Keys.Add:
+			case Keys.Subtract:
+			case Keys.OemMinus:
+			case Keys.Oemplus:
+					// All four plus and minus keys toggle expansion of the focused branch; on a
+					// leaf they do nothing.
+					if (!(GetSelectedItem() is TreeItem))
+						break;
+					if (GetSelectedBranch().GetExpanded())
+						CollapseNode(GetSelectedBranch());
+					else
+						ExpandNode(GetSelectedBranch());
+					UpdateLayout();
+					break;
+			case Keys.Return:
+					// Return toggles the checked state, which shows or hides sub-items, on a
+					// branch, and opens a leaf.
+					if (GetSelectedItem() is TreeItem)
+					{
+						if (GetSelectedBranch().GetShowSubItems())
+							UncheckNode(GetSelectedBranch());
+						else
+							CheckNode(GetSelectedBranch());
+						UpdateLayout();
+					}
+					else if (GetSelectedItem() is FileKind)
+						OnLeafClicked(GetSelectedLeaf());
+					break;
+			}
+			
+		if (GetSelectedItem() != oldCurrentNode)
+			OnSelectedItemChanged();
+
+		if (!oldExpandedNodes.SequenceEqual(GetSelectedItems()))
+			OnSelectedItemsChanged();
+	}
+
+	/// <summary>
+	/// Coordinates arrive in client space and are shifted into content space before hit testing. An
+	/// empty hit raises the view-changed event.
+	/// </summary>
+	protected override void OnPointerMoveAt(int x, int y)
+	{
+		x += GetViewportX();
+		y += GetViewportY();
+
+		FolderViewState hitDetails = new FolderViewState();
+		if (GetRootNodes().HitTestItems(x, y, ref hitDetails))
+		{
+			if (hitDetails.Location != null)
+			{
+				OnLeafClicked(hitDetails.Location);
+			}
+			else if (hitDetails.SortMode != null)
+			{
+				if (hitDetails.RememberSettings)
+				{
+					AutoSizeColumn(hitDetails.SortMode);
+					LayoutColumn(hitDetails.SortMode);
+				}
+			}
+            else if (hitDetails.ViewMode != null)
+            {
+                // A branch hit counts as a click only away from its expand box, check box, tip
+                // area and column resize zone.
+                if (!(hitDetails.ShowHiddenFiles || hitDetails.ShowThumbnails || hitDetails.ShowTips || hitDetails.RememberSettings))
+                {
+                    OnBranchClicked(hitDetails.ViewMode);
+                }
+            }
+        }
+		else
+		{
+			OnViewChanged(new EventArgs());
+		}
+    }
+
+	/// <summary>
+	/// A hit on a column header first makes sure the owning branch, or a leaf inside it, is
+	/// selected. It then either starts a resize drag or raises the node-selected event, and returns
+	/// before the change events at the end.
+	/// </summary>
+	protected override void OnCanvasMouseDownAt(MouseButtons button, int x, int y)
+	{
+		StopImageLoading();
+
+		ItemBase oldCurrentNode = GetSelectedItem();
+
+		var oldExpandedNodes = new List<ItemBase>(GetSelectedItems());
+
+		bool addingToSelection = (ModifierKeys & Keys.Shift) == Keys.Shift;
+		if (!addingToSelection)
+			selectionAnchor = null;
+
+		bool addOrRemoveToSelection = (ModifierKeys & Keys.Control) == Keys.Control;
+		bool needToRepaint = false;
+
+		x += GetViewportX();
+		y += GetViewportY();
+
+		FolderViewState hitDetails = new FolderViewState();
+
+		if (GetRootNodes().HitTestItems(x, y, ref hitDetails))
+		{
+			StopImageLoading();
+
+			if (hitDetails.SortMode != null)
+			{
+				bool stateChanging = false;
+
+				if (GetSelectedItem() == null)
+					stateChanging = true;
+				else
+				{
+					if (GetSelectedBranch() != null)
+						stateChanging = GetSelectedBranch() != hitDetails.ViewMode || !GetSelectedBranch().hr();
+					if (GetSelectedLeaf() != null)
+					{
+						if (GetSelectedLeaf().__n6d5663be6486e9374d27ddc0() == hitDetails.ViewMode)
+						{
+							if (!GetSelectedLeaf().hr())
+								SetItemSelection(GetSelectedLeaf(), true, true, true);
+						}
+						else
+							stateChanging = true;
+					}
+				}
+
+				if (stateChanging)
+					SetItemSelection(hitDetails.ViewMode, true, true, true);
+
+				if (hitDetails.RememberSettings)
+				{
+					columnDrag.SetColumn(hitDetails.SortMode);
+				}
+				else if (hitDetails.ShowTips)
+				{
+					OnNodeSelected(new ItemEventArgs(hitDetails.SortMode));
+				}
+				return;
+			}
+			else
+			{
+				ItemBase newCurrentNode = null;
+				if (hitDetails.Location != null)
+				{
+					newCurrentNode = hitDetails.Location;
+				}
+				else if (hitDetails.ViewMode != null)
+				{
+					newCurrentNode = hitDetails.ViewMode;
+				}
+
+				// A Ctrl click is left to the button-release handler, which toggles the item
+				// there.
+				if (addOrRemoveToSelection)
+				{
+					return;
+				}
+				else if (addingToSelection)
+				{
+					ExtendSelectionTo(newCurrentNode);
+					needToRepaint = true;
+				}
+				else if (GetSelectedItems().Count > 1 && newCurrentNode.hr())
+				{
+					return;
+				}
+				else
+				{
+					SetItemSelection(newCurrentNode, true, true, true);
+					needToRepaint = true;
+				}
+
+				// A click on the expand box or the check box is repainted through the relayout
+				// below instead.
+				if (needToRepaint && !hitDetails.ShowHiddenFiles && !hitDetails.ShowThumbnails)
+					InvalidateCanvas();
+
+				if (hitDetails.ViewMode != null)
+				{
+					if (hitDetails.ShowHiddenFiles)
+					{
+						if (GetSelectedBranch().GetExpanded())
+							CollapseNode(GetSelectedBranch());
+						else
+							ExpandNode(GetSelectedBranch());
+
+						RefreshScrollBars();
+					}
+					else if (hitDetails.ShowThumbnails)
+					{
+						if (GetSelectedBranch().GetShowSubItems())
+							UncheckNode(GetSelectedBranch());
+						else
+							CheckNode(GetSelectedBranch());
+
+						RefreshScrollBars();
+					}
+				}
+			}
+		}
+		else
+		{
+			ClearSelection();
+			InvalidateCanvas();
+		}
+
+		if (GetSelectedItem() != oldCurrentNode)
+			OnSelectedItemChanged();
+
+		if (!oldExpandedNodes.SequenceEqual(GetSelectedItems()))
+			OnSelectedItemsChanged();
+	}
+
+	/// <summary>
+	/// While a column is being dragged, the raw client x is passed to the tracker. Otherwise, with
+	/// no button held, this only tracks hover. The cursor changes over resize zones, and
+	/// OnHitTargetChanged fires when the item under the pointer changes. Leaves take priority over
+	/// headers, and headers over branches.
+	/// </summary>
+	protected override void OnCanvasMouseUpAt(MouseButtons button, int x, int y)
+	{
+		if (IsDragging())
+		{
+			columnDrag.Drag(x);
+			return;
+		}
+
+		if (button != MouseButtons.None)
+			return;
+
+		FolderViewState ht = new FolderViewState();
+
+		GetRootNodes().HitTestItems(x + GetViewportX(), y + GetViewportY(), ref ht);
+		if (ht.SortMode != null && ht.RememberSettings)
+			Cursor = Cursors.SizeWE;
+		else
+			Cursor = Cursors.Default;
+
+		if (ht.Location != null)
+		{
+			if (ht.Location != hitTarget)
+				OnHitTargetChanged(ht.Location);
+			hitTarget = ht.Location;
+			return;
+		}
+		if (ht.SortMode != null)
+		{
+			if (ht.SortMode != hitTarget)
+				OnHitTargetChanged(ht.SortMode);
+			hitTarget = ht.SortMode;
+			return;
+		}
+		if (ht.ViewMode != null)
+		{
+			if (ht.ViewMode != hitTarget)
+				OnHitTargetChanged(ht.ViewMode);
+			hitTarget = ht.ViewMode;
+			return;
+		}
+
+		if (hitTarget != null)
+			OnHitTargetChanged(null);
+		hitTarget = null;
+	}
+
+	/// <summary>
+	/// On button release a Shift click has already been handled on press. A Ctrl left click toggles
+	/// the item. It replaces the selection when selecting it would mix parents, as
+	/// IsSameParentSelection decides.
+	/// </summary>
+	protected override void ResetCursorAt(MouseButtons button, int x, int y)
+	{
+		StopImageLoading();
+		EndColumnDrag();
+
+		ItemBase oldCurrentNode = GetSelectedItem();
+
+		var oldExpandedNodes = new List<ItemBase>(GetSelectedItems());
+
+		bool addingToSelection = (ModifierKeys & Keys.Shift) == Keys.Shift;
+		if (!addingToSelection)
+			selectionAnchor = null;
+
+		bool addOrRemoveToSelection = (ModifierKeys & Keys.Control) == Keys.Control;
+		bool needToRepaint = false;
+
+		bool state;
+		bool conditional;
+
+		x += GetViewportX();
+		y += GetViewportY();
+
+		FolderViewState hitDetails = new FolderViewState();
+
+		if (GetRootNodes().HitTestItems(x, y, ref hitDetails))
+		{
+			ItemBase newCurrentNode = null;
+			if (hitDetails.Location != null)
+			{
+				newCurrentNode = hitDetails.Location;
+			}
+			else if (hitDetails.ViewMode != null)
+			{
+				newCurrentNode = hitDetails.ViewMode;
+			}
+
+			if (addingToSelection)
+			{
+				return;
+			}
+			else if (addOrRemoveToSelection)
+			{
+				if (button == MouseButtons.Left)
+				{
+					state = !newCurrentNode.hr();
+					conditional = state && !IsSameParentSelection(newCurrentNode);
+					SetItemSelection(newCurrentNode, state, true, conditional);
+					needToRepaint = true;
+				}
+			}
+			else
+			{
+				if (button == MouseButtons.Left && GetSelectedItems().Count > 1 && newCurrentNode.hr())
+				{
+					SetItemSelection(newCurrentNode, true, true, true);
+				}
+
+				needToRepaint = true;
+			}
+
+			if (needToRepaint)
+			{
+				InvalidateCanvas();
+			}
+		}
+
+		if (GetSelectedItem() != oldCurrentNode)
+			OnSelectedItemChanged();
+
+		if (!oldExpandedNodes.SequenceEqual(GetSelectedItems()))
+			OnSelectedItemsChanged();
+	}
+
+	/// <summary>
+	/// The wheel is ignored during bulk operations. After scrolling, hover is tested again at the
+	/// current mouse position, because the content moved under a cursor that did not move.
+	/// </summary>
+	protected override void OnMouseWheelScroll(int delta)
+	{
+		if (IsRefreshing())
+			return;
+
+		base.OnMouseWheelScroll(delta);
+
+		Point mousePos = System.Windows.Forms.Control.MousePosition;
+		mousePos = PointToClient(mousePos);
+		this.OnCanvasMouseUpAt(Control.MouseButtons, mousePos.X, mousePos.Y);
+	}
+
+	public void RefreshScrollBars()
+	{
+		UpdateLayout();
+	}
+
+	/// <summary>
+	/// Re-lays out only the branch that owns the column. The content width is then taken from the
+	/// widest item, and the height is kept unchanged.
+	/// </summary>
+	public void LayoutColumn(ColumnHeader column)
+	{
+		int xPos = column.__n6d5663be6486e9374d27ddc0().hn().X;
+
+		int Y = column.__n6d5663be6486e9374d27ddc0().hn().Y, height = 0;
+		using (System.Drawing.Graphics gfx = CreateCanvasGraphics())
+		{
+			column.__n6d5663be6486e9374d27ddc0().Layout(gfx, 0, xPos, ref Y, ref height, false);
+		}
+
+		int viewWidth = 0;
+		GetRootNodes().UpdateMaxRight(ref viewWidth);
+		SetContentSize(new Size(viewWidth, GetContentSize().Height));
+
+		base.UpdateLayout();
+	}
+
+	protected void LayoutBranch(TreeItem branch)
+	{
+		int xPos = branch.hn().X;
+
+		int Y = branch.hn().Y, height = 0;
+		int viewWidth = UiHelper.GetClientBounds(this, GetBorderStyle()).Width - System.Windows.Forms.SystemInformation.VerticalScrollBarWidth - 16;
+		using (System.Drawing.Graphics gfx = CreateCanvasGraphics())
+		{
+			branch.Layout(gfx, viewWidth, xPos, ref Y, ref height, false);
+		}
+
+		InvalidateCanvas();
+	}
+
+	/// <summary>
+	/// Re-lays out the content but keeps one anchor item at the same distance from the viewport
+	/// top. The anchor is the selected item when it passes ho() for the viewport, otherwise the
+	/// hover item. Example: the anchor is at Y 300 with the viewport at 200, an offset of 100. If
+	/// the anchor moves to 340, the viewport scrolls to 240.
+	/// </summary>
+	protected override void UpdateLayout()
+	{
+		// During a bulk operation the layout is not recomputed, so each expand or check step stays
+		// cheap. The full layout runs once at the end.
+		if (isRefreshing)
+		{
+			base.UpdateLayout();
+			return;
+		}
+
+		ItemBase needle = null;
+		if (GetSelectedItem() != null && GetSelectedItem().ho(GetViewport()))
+		{
+			needle = GetSelectedItem();
+		}
+		else if (GetHoverItem() != null)
+		{
+			needle = GetHoverItem();
+		}
+		int Y = needle != null ? needle.hn().Y - GetViewportY() : 0;
+
+		SetContentSize(ComputeContentSize());
+		base.UpdateLayout();
+
+		if (needle != null)
+		{
+			// The target value is clamped to the scroll bar's range, so an anchor near the end of
+			// shorter content cannot push the viewport past it.
+			UiHelper.ClampScrollValue(GetVerticalScrollBar(), needle.hn().Y - Y);
+			SetViewportY(GetVerticalScrollBar().Value);
+		}
+	}
+
+	public void SetItemSelection(ItemBase item, bool selected, bool makeCurrent, bool clearOthers)
+	{
+		if (item != null)
+		{
+			if (clearOthers)
+			{
+				ClearSelection();
+			}
+
+			if (selected)
+			{
+				SelectItem(item);
+			}
+			else
+			{
+				DeselectItem(item);
+			}
+
+			if (makeCurrent)
+			{
+				SetSelectedItem(item);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Called before an item is removed. Focus moves only when the removed item is the current one
+	/// or one of its ancestors. The order of choice is the next sibling, then the previous sibling,
+	/// then the parent, which is null for a last root branch.
+	/// </summary>
+	public void SelectReplacement(ItemBase item)
+	{
+		if (GetSelectedItem() == null)
+			return;
+
+		bool cdnAncestor = false;
+
+		if (item is TreeItem)
+		{
+			if (item != GetSelectedItem())
+			{
+				for (TreeItem temp = GetSelectedItem().__n6d5663be6486e9374d27ddc0(); temp != null; temp = temp.__n6d5663be6486e9374d27ddc0())
+				{
+					if (temp == item)
+					{
+						cdnAncestor = true;
+						break;
+					}
+				}
+			}
+		}
+
+		if (item != GetSelectedItem() && !cdnAncestor)
+			return;
+
+		ItemBase newNode = null;
+		if (item is TreeItem)
+		{
+			TreeItem namespaceOrComponent = item as TreeItem;
+			SortableItemCollection siblingNodes = namespaceOrComponent.__n6d5663be6486e9374d27ddc0() == null ? GetRootNodes() : namespaceOrComponent.__n6d5663be6486e9374d27ddc0().GetChildPanel();
+
+			newNode = siblingNodes.GetNext(namespaceOrComponent);
+
+            if (newNode == null)
+                newNode = siblingNodes.GetPrevious(namespaceOrComponent);
+
+			if (newNode == null)
+				newNode = namespaceOrComponent.__n6d5663be6486e9374d27ddc0();
+		}
+		else if (item is FileKind)
+		{
+			FileKind component = item as FileKind;
+
+			// Leaf siblings are taken from the current leaf's parent. This holds only because the
+			// code above returns unless the leaf is the current item.
+			var siblingNodes = GetSelectedLeaf().__n6d5663be6486e9374d27ddc0().GetSubItems();
+			newNode = siblingNodes.GetNextTile(component);
+
+			if (newNode == null)
+				newNode = siblingNodes.GetPreviousTile(component);
+
+			if (newNode == null)
+				newNode = component.__n6d5663be6486e9374d27ddc0();
+		}
+
+		SetSelectedItem(newNode);
+	}
+
+	/// <summary>
+	/// Shift selection spans from an anchor to the target. The anchor is the current item at the
+	/// first shift step, and it is kept until a step without shift clears it. If the two items
+	/// differ in type or have different parents, the target alone is selected and the anchor is
+	/// dropped.
+	/// </summary>
+	private void ExtendSelectionTo(ItemBase item)
+	{
+		if (selectionAnchor == null)
+			selectionAnchor = GetSelectedItem();
+
+		if (selectionAnchor != null && item != null)
+		{
+			if (selectionAnchor.GetType() != item.GetType())
+			{
+				SetItemSelection(item, true, true, true);
+				selectionAnchor = null;
+				return;
+			}
+
+			if (item is FileKind)
+			{
+				FileKind firstComponent = (FileKind)selectionAnchor;
+				FileKind lastComponent = (FileKind)item;
+
+				if (firstComponent.__n6d5663be6486e9374d27ddc0() == lastComponent.__n6d5663be6486e9374d27ddc0())
+				{
+					ClearSelection();
+
+					int firstPosition = firstComponent.__n6d5663be6486e9374d27ddc0().GetSubItems().IndexOfTile(firstComponent);
+					int lastPosition = firstComponent.__n6d5663be6486e9374d27ddc0().GetSubItems().IndexOfTile(lastComponent);
+
+					// The span is inclusive and direction-free. Anchor index 5 and target index 2
+					// select indexes 2 to 5.
+					if (lastPosition < firstPosition)
+						NumericHelper.Swap(ref firstPosition, ref lastPosition);
+
+					for (int k = firstPosition; k <= lastPosition; k += 1)
+						SelectItem(firstComponent.__n6d5663be6486e9374d27ddc0().GetSubItems().GetTile(k));
+
+					// Only the focus moves to the target; the anchor stays, so the next shift step
+					// still spans from the same origin.
+					SetSelectedItem(lastComponent);
+				}
+				else
+				{
+					SetItemSelection(lastComponent, true, true, true);
+					selectionAnchor = null;
+				}
+			}
+			else if (item is TreeItem)
+			{
+				TreeItem firstNamespace = (TreeItem)selectionAnchor;
+				TreeItem lastNamespace = (TreeItem)item;
+
+				if (firstNamespace.__n6d5663be6486e9374d27ddc0() == lastNamespace.__n6d5663be6486e9374d27ddc0())
+				{
+					ClearSelection();
+
+					var parent = firstNamespace.__n6d5663be6486e9374d27ddc0() == null ? GetRootNodes() : firstNamespace.__n6d5663be6486e9374d27ddc0().GetChildPanel();
+					int firstPosition = parent.IndexOfItem(firstNamespace);
+					int lastPosition = parent.IndexOfItem(lastNamespace);
+
+					if (lastPosition < firstPosition)
+						NumericHelper.Swap(ref firstPosition, ref lastPosition);
+
+	                for (int n = firstPosition; n <= lastPosition; n += 1)
+	                    SelectItem(parent.GetItemAt(n));
+
+	                SetSelectedItem(lastNamespace);
+				}
+				else
+                {
+                    SetItemSelection(lastNamespace, true, true, true);
+					selectionAnchor = null;
+				}
+			}
+		}
+		else
+		{
+			if (item != null)
+			{
+				SetItemSelection(item, true, true, true);
+				selectionAnchor = null;
+			}
+		}
+	}
+
+	public void SelectAllChildren(ItemBase item)
+	{
+		ClearSelection();
+
+		if (item.__n6d5663be6486e9374d27ddc0() != null)
+		{
+			foreach (FileKind component in item.__n6d5663be6486e9374d27ddc0().GetSubItems())
+				SelectItem(component);
+		}
+
+		var childNamespaces = item.__n6d5663be6486e9374d27ddc0() == null ? GetRootNodes() : item.__n6d5663be6486e9374d27ddc0().GetChildPanel();
+		foreach (TreeItem childNamespace in childNamespaces)
+			SelectItem(childNamespace);
+
+		InvalidateCanvas();
+	}
+
+	public void ToggleChildrenSelection(ItemBase item)
+	{
+		foreach (FileKind component in item.__n6d5663be6486e9374d27ddc0().GetSubItems())
+		{
+			if (component.hr())
+				DeselectItem(component);
+			else
+				SelectItem(component);
+		}
+
+		foreach (TreeItem childNamespace in item.__n6d5663be6486e9374d27ddc0().GetChildPanel())
+		{
+			if (childNamespace.hr())
+				DeselectItem(childNamespace);
+			else
+				SelectItem(childNamespace);
+		}
+
+		InvalidateCanvas();
+	}
+
+	/// <summary>
+	/// Walks the list backwards because DeselectItem removes each entry from this same list. The
+	/// final Clear is a safeguard for any entries left behind.
+	/// </summary>
+	public void ClearSelection()
+	{
+		for (int i = selectedItems.Count - 1; i >= 0; --i)
+		{
+			DeselectItem(selectedItems[i]);
+		}
+		selectedItems.Clear();
+	}
+
+	/// <summary>
+	/// The check only applies in OneTopLevelNamespaceExpanded mode. It compares the item's parent
+	/// with that of the first selected item. An empty selection, or any other mode, always counts
+	/// as the same parent.
+	/// </summary>
+	public bool IsSameParentSelection(ItemBase item)
+	{
+		bool retval = true;
+		if (selectMode == SelectMode.OneTopLevelNamespaceExpanded)
+		{
+			TreeItem p = item.__n6d5663be6486e9374d27ddc0();
+			if (selectedItems.Count > 0)
+			{
+				ItemBase rnde = selectedItems[0];
+				if (rnde.__n6d5663be6486e9374d27ddc0() != p)
+					retval = false;
+			}
+		}
+		return retval;
+	}
+
+	/// <summary>
+	/// The item's own flag and the selectedItems list must change together. Nothing here stops the
+	/// same item from being added twice.
+	/// </summary>
+	public void SelectItem(ItemBase item)
+	{
+		item.hr(true);
+		selectedItems.Add(item);
+	}
+
+	public void DeselectItem(ItemBase item)
+	{
+		item.hr(false);
+		selectedItems.Remove(item);
+	}
+
+	protected override void RedrawOnFocus()
+	{
+		InvalidateCanvas();
+	}
+
+	protected override void ResetSelection()
+	{
+		InvalidateCanvas();
+	}
+
+	protected override void OnWindowPreferenceChanged(Microsoft.Win32.UserPreferenceCategory category)
+	{
+		base.OnWindowPreferenceChanged(category);
+
+		if (Microsoft.Win32.UserPreferenceCategory.Color == category)
+		{
+			ToolIcons.DisposeIcons();
+			ToolIcons.InitializeColors();
+		}
+	}
+
+	protected virtual void OnSelectedItemChanged()
+	{
+	}
+
+	protected virtual void OnSelectedItemsChanged()
+	{
+	}
+
+	public ItemBase GetSelectedItem()
+	{
+		return selectedItem;
+	}
+
+	public void SetSelectedItem(ItemBase item)
+	{
+		selectedItem = item;
+	}
+
+	public FileKind GetSelectedLeaf()
+	{
+		if (selectedItem is FileKind)
+			return (FileKind) selectedItem;
+		return null;
+	}
+
+	public TreeItem GetSelectedBranch()
+	{
+		if (selectedItem is TreeItem)
+			return (TreeItem) selectedItem;
+		return null;
+	}
+
+	public bool IsFocusedItemSelected()
+	{
+		if (selectedItem == null)
+			return false;
+		return selectedItem.hr();
+	}
+
+	public List<ItemBase> GetSelectedItems()
+	{
+		return selectedItems;
+	}
+
+	public bool SelectedHasParent()
+	{
+		bool retval = false;
+
+		if (GetSelectedItem() != null)
+		{
+			retval = GetSelectedItem().__n6d5663be6486e9374d27ddc0() != null;
+		}
+
+		return retval;
+	}
+
+	public bool HasPreviousVisible()
+	{
+		bool retval = false;
+
+		if (GetSelectedItem() != null)
+		{
+			TreeItem startNS = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().__n6d5663be6486e9374d27ddc0();
+			retval = GetPreviousVisibleBranch(startNS) != null;
+		}
+
+		return retval;
+	}
+ 
+	public bool HasNextVisible()
+	{
+		bool retval = false;
+
+		if (GetSelectedItem() != null)
+		{
+			TreeItem startNS = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().__n6d5663be6486e9374d27ddc0();
+			retval = GetNextVisibleBranch(startNS) != null;
+		}
+
+		return retval;
+	}
+ 
+	public bool HasPreviousSibling()
+	{
+		bool retval = false;
+
+		if (GetSelectedItem() != null)
+		{
+			TreeItem startNS = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().__n6d5663be6486e9374d27ddc0();
+			retval = GetPreviousSibling(startNS) != null;
+		}
+
+		return retval;
+	}
+ 
+	public bool HasNextSibling()
+	{
+		bool retval = false;
+
+		if (GetSelectedItem() != null)
+		{
+			TreeItem startNS = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().__n6d5663be6486e9374d27ddc0();
+			retval = GetNextSibling(startNS) != null;
+		}
+
+		return retval;
+	}
+ 
+	public void SelectParent()
+	{
+		TreeItem ns = null;
+
+		if (GetSelectedItem() != null)
+			ns = GetSelectedItem().__n6d5663be6486e9374d27ddc0();
+
+		if (ns != null)
+		{
+			SetItemSelection(ns, true, true, true);
+
+			if (!ns.IsInVerticalRange(GetViewport()))
+				ScrollBranchToTop(ns);
+
+			ArrangeContents();
+			InvalidateCanvas();
+
+			OnSelectedItemChanged();
+		}
+	}
+
+	public void SelectPrevious()
+	{
+		TreeItem ns = null;
+
+		if (GetSelectedItem() != null)
+		{
+			TreeItem startNS = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().__n6d5663be6486e9374d27ddc0();
+			ns = GetPreviousVisibleBranch(startNS);
+		}
+
+		if (ns != null)
+		{
+			SetItemSelection(ns, true, true, true);
+
+			if (!ns.IsInVerticalRange(GetViewport()))
+				ScrollBranchToTop(ns);
+
+			ArrangeContents();
+			InvalidateCanvas();
+
+			OnSelectedItemChanged();
+		}
+	}
+
+	public void SelectNext()
+	{
+		TreeItem ns = null;
+
+		if (GetSelectedItem() != null)
+		{
+			TreeItem startNS = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().__n6d5663be6486e9374d27ddc0();
+			ns = GetNextVisibleBranch(startNS);
+		}
+
+		if (ns != null)
+		{
+			SetItemSelection(ns, true, true, true);
+            
+			if (!ns.IsInVerticalRange(GetViewport()))
+				ScrollBranchToBottom(ns);
+
+			ArrangeContents();
+			InvalidateCanvas();
+
+			OnSelectedItemChanged();
+		}
+	}
+
+	public void SelectPreviousSibling()
+	{
+		TreeItem namespaceStart = null;
+		if (GetSelectedItem() != null)
+			namespaceStart = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().__n6d5663be6486e9374d27ddc0();
+
+		TreeItem ns = GetPreviousSibling(namespaceStart);
+
+		if (ns != null)
+		{
+			SetItemSelection(ns, true, true, true);
+            
+			if (!ns.IsInVerticalRange(GetViewport()))
+				ScrollBranchToTop(ns);
+
+			ArrangeContents();
+			InvalidateCanvas();
+
+			OnSelectedItemChanged();
+		}
+	}
+
+	public void SelectNextSibling()
+	{
+		TreeItem namespaceStart = null;
+		if (GetSelectedItem() != null)
+			namespaceStart = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().__n6d5663be6486e9374d27ddc0();
+
+		TreeItem ns = GetNextSibling(namespaceStart);
+
+		if (ns != null)
+		{
+			SetItemSelection(ns, true, true, true);
+            
+			if (!ns.IsInVerticalRange(GetViewport()))
+				ScrollBranchToBottom(ns);
+
+			ArrangeContents();
+			InvalidateCanvas();
+
+			OnSelectedItemChanged();
+		}
+	}
+
+	public bool IsItemVisible(ItemBase item)
+	{
+		ItemBase o = item;
+		if (o is TreeItem)
+		{
+			TreeItem ns = (TreeItem) o;
+			return ns.IsInVerticalRange(GetViewport());
+		}
+		else if (item is FileKind)
+			return ((FileKind) item).hy(GetViewport());
+		else
+			return false;
+	}
+
+    public void ShowItem(ItemBase item)
+    {
+        ItemBase o = item;
+        if (o is TreeItem)
+            ScrollBranchToTop((TreeItem) o);
+        else if (item is FileKind)
+            ScrollLeafToTop((FileKind) item);
+    }
+
+	public void ScrollObjectIntoView(object target)
+	{
+		if (target is TreeItem)
+			ScrollBranchToBottom((TreeItem)target);
+		else if (target is FileKind)
+			ScrollLeafToBottom((FileKind)target);
+	}
+
+	/// <summary>
+	/// A 4 pixel margin keeps the item from touching the viewport edge.
+	/// </summary>
+	public void ScrollBranchToTop(TreeItem branch)
+	{
+		SetViewportY(branch.hn().Y - 4);
+	}
+
+	public void ScrollBranchToBottom(TreeItem branch)
+	{
+		Rectangle cdnRect = branch.GetItemBounds();
+		int sourceY = cdnRect.Y;
+		// Puts the item's bottom edge 4 pixels above the viewport bottom. For Y 500, height 20 and
+		// a 300 pixel viewport, the viewport Y becomes 224.
+		SetViewportY(sourceY - GetViewportHeight() + branch.GetItemBounds().Height + 4);
+	}
+
+	public void ScrollLeafToTop(FileKind leaf)
+	{
+		SetViewportY(leaf.hn().Y - 4);
+	}
+
+	public void ScrollLeafToBottom(FileKind leaf)
+	{
+		Rectangle cdnRect = leaf.hn();
+		int sourceY = cdnRect.Y;
+		SetViewportY(sourceY - GetViewportHeight() + leaf.hn().Height + 4);
+	}
+
+	public void ScrollLeafToLeft(FileKind leaf)
+	{
+		SetViewportX(leaf.hn().X - 4);
+	}
+
+	public void ScrollLeafToRight(FileKind leaf)
+	{
+		Rectangle cdnRect = leaf.hn();
+		int sourceX = cdnRect.X;
+		// Puts the tile's right edge 4 pixels inside the viewport, the horizontal counterpart of
+		// ScrollLeafToBottom.
+		SetViewportX(sourceX - GetViewportWidth() + leaf.hn().Width + 4);
+	}
+
+	public ItemBase GetPreviousItem(ItemBase item)
+	{
+		ItemBase retval = null;
+
+		ItemBase o = item;
+		if (o is TreeItem)
+		{
+			TreeItem ns = (TreeItem) o;
+			TreeItem precedingNS = GetPreviousVisibleBranch(ns);
+
+			if (precedingNS != null)
+			{
+				// Moving up into a branch that shows sub-items lands on a tile from
+				// GetGridLeafBelow, not on the branch row itself.
+				if (precedingNS.GetSubItems().Count > 0)
+					retval = GetGridLeafBelow(precedingNS.GetSubItems().GetTile(0));
+				else
+					retval = precedingNS;
+			}
+		}
+		else if (item is FileKind)
+		{
+			FileKind comp = (FileKind) item;
+			FileKind precedingComponent = GetPreviousGridLeaf(comp);
+
+			if (precedingComponent != null)
+				retval = precedingComponent;
+			else
+				retval = comp.__n6d5663be6486e9374d27ddc0();
+		}
+
+		return retval;
+	}
+
+	public ItemBase GetNextItem(ItemBase item)
+	{
+		ItemBase retval = null;
+
+		ItemBase o = item;
+		if (o is TreeItem)
+		{
+			TreeItem ns = (TreeItem) o;
+
+			if (ns.GetSubItems().Count > 0)
+				retval = ns.GetSubItems().GetTile(0);
+			else
+				retval = GetNextVisibleBranch(ns);
+		}
+		else if (item is FileKind)
+		{
+			FileKind comp = (FileKind) item;
+			FileKind followingComponent = GetNextGridLeaf(comp);
+
+			if (followingComponent != null)
+				retval = followingComponent;
+			else
+				retval = GetNextVisibleBranch(comp.__n6d5663be6486e9374d27ddc0());
+		}
+
+		return retval;
+	}
+ 
+	public ItemBase GetLastDescendant(ItemBase item)
+	{
+		ItemBase retval = null;
+
+		ItemBase o = item;
+		if (o is TreeItem)
+		{
+			TreeItem ns = (TreeItem) o;
+			TreeItem lastNS = GetLastVisibleBranch(ns);
+
+			if (lastNS.GetSubItems().Count > 0)
+			{
+				FileKind lastComp = GetGridLeafBelow(lastNS.GetSubItems().GetTile(0));
+
+				if (lastComp != null)
+					retval = lastComp;
+				else
+					retval = lastNS.GetSubItems().GetTile(0);
+			}
+			else
+				retval = lastNS;
+		}
+		else if (item is FileKind)
+		{
+			FileKind comp = (FileKind) item;
+			retval = GetGridLeafBelow(comp);
+		}
+
+		return retval;
+	}
+ 
+	/// <summary>
+	/// Walks upward until an item lies more than one page above the start. It returns the last item
+	/// still within that page, or the item that crossed the page when the very first step already
+	/// does. At the top it returns null if no step was made. Example: viewport 300 and item height
+	/// 20 give a page of 276.
+	/// </summary>
+	public ItemBase GetPageUpItem(ItemBase item)
+	{
+		ItemBase retval = null;
+
+		int startY = 0, pageHeight = 0;
+
+		ItemBase o = item;
+		if (o is TreeItem)
+		{
+			TreeItem ns = (TreeItem) o;
+			startY = ns.GetItemBounds().Y;
+			pageHeight = GetViewportHeight() - ns.GetItemBounds().Height - 4;
+		}
+		else if (item is FileKind)
+		{
+			FileKind comp = (FileKind) item;
+			startY = comp.hn().Y;
+			pageHeight = GetViewportHeight() - comp.hn().Height - 4;
+		}
+
+		ItemBase curNode = item;
+		ItemBase prevNode = null;
+
+		int tmp = 0;
+		bool done = false;
+
+		while (!done)
+		{
+			prevNode = curNode;
+			curNode = GetPreviousItem(curNode);
+
+			if (curNode != null)
+			{
+				if (curNode is TreeItem)
+					tmp = (curNode as TreeItem).GetItemBounds().Y;
+				else if (curNode is FileKind)
+					tmp = (curNode as FileKind).hn().Y;
+
+				// The distance is measured between top edges. Page down measures from the start's
+				// top edge to each item's bottom edge.
+				if (startY - tmp > pageHeight)
+				{
+					retval = (prevNode != item) ? prevNode : curNode;
+					done = true;
+				}
+			}
+			else
+			{
+				retval = (prevNode != item) ? prevNode : null;
+				done = true;
+			}
+		}
+
+		return retval;
+	}
+
+	public ItemBase GetPageDownItem(ItemBase item)
+	{
+		ItemBase retval = null;
+
+		int startY = 0, pageHeight = 0;
+
+		ItemBase o = item;
+		if (o is TreeItem)
+		{
+			TreeItem ns = (TreeItem) o;
+			startY = ns.GetItemBounds().Y;
+			pageHeight = GetViewportHeight() - 4;
+		}
+		else if (item is FileKind)
+		{
+			FileKind comp = (FileKind) item;
+			startY = comp.hn().Y;
+			pageHeight = GetViewportHeight() - 4;
+		}
+
+		ItemBase curNode = item;
+		ItemBase prevNode = null;
+
+		int tmp = 0;
+		bool done = false;
+
+		while (!done)
+		{
+			prevNode = curNode;
+			curNode = GetNextItem(curNode);
+
+			if (curNode != null)
+			{
+				if (curNode is TreeItem)
+					tmp = (curNode as TreeItem).GetItemBounds().Bottom;
+				else if (curNode is FileKind)
+					tmp = (curNode as FileKind).hn().Bottom;
+
+				if (tmp - startY > pageHeight)
+				{
+					retval = (prevNode != item) ? prevNode : curNode;
+					done = true;
+				}
+			}
+			else
+			{
+				retval = (prevNode != item) ? prevNode : null;
+				done = true;
+			}
+		}
+
+		return retval;
+	}
+ 
+	/// <summary>
+	/// Stepping up from a branch lands on the deepest last descendant of its previous sibling, or
+	/// on its parent when it is the first child. Descent follows any non-empty child panel, and
+	/// CollapseNode empties the panels of collapsed branches.
+	/// </summary>
+	public TreeItem GetPreviousVisibleBranch(TreeItem branch)
+	{
+		if (branch == null)
+			return null;
+
+		TreeItem retval = null;
+
+		var parent = branch.__n6d5663be6486e9374d27ddc0() != null ? branch.__n6d5663be6486e9374d27ddc0().GetChildPanel() : GetRootNodes();
+		if (parent.Count > 0)
+		{
+			int currentPosition = parent.IndexOfItem(branch);
+			
+			if (currentPosition > 0)
+			{
+				retval = parent.GetItemAt(currentPosition - 1);
+				while (retval.GetChildPanel().Count > 0)
+					retval = retval.GetChildPanel().GetItemAt(retval.GetChildPanel().Count - 1);
+			}
+			else
+				retval = branch.__n6d5663be6486e9374d27ddc0();
+		}
+
+		return retval;
+	}
+
+	/// <summary>
+	/// Pre-order successor: the first child, else the next sibling of the nearest ancestor that has
+	/// one. It returns null after the last branch.
+	/// </summary>
+	public TreeItem GetNextVisibleBranch(TreeItem branch)
+	{
+		if (branch == null)
+			return null;
+
+		TreeItem retval = null;
+
+		if (branch.GetChildPanel().Count > 0)
+		{
+			retval = branch.GetChildPanel().GetItemAt(0);
+		}
+		else
+		{
+			while (retval == null)
+			{
+				var parent = branch.__n6d5663be6486e9374d27ddc0() == null ? GetRootNodes() : branch.__n6d5663be6486e9374d27ddc0().GetChildPanel();
+
+			    int currentPosition = parent.IndexOfItem(branch);
+				if (currentPosition < parent.Count - 1)
+					retval = parent.GetItemAt(currentPosition + 1);
+				else
+				{
+					branch = branch.__n6d5663be6486e9374d27ddc0();
+					if (branch == null)
+						return null;
+				}
+			}
+		}
+
+		return retval;
+	}
+
+	public TreeItem GetLastVisibleBranch(TreeItem branch)
+	{
+		TreeItem retval = branch;
+
+		var parent = branch.GetChildPanel();
+		while (parent.Count > 0)
+		{
+			retval = parent.GetItemAt(parent.Count - 1);
+			parent = retval.GetChildPanel();
+		}
+
+		return retval;
+	}
+
+	public FileKind GetPreviousGridLeaf(FileKind leaf)
+	{
+		FileKind retval = null;
+
+		TileCollection parent = leaf.__n6d5663be6486e9374d27ddc0().GetSubItems();
+		if (leaf.__n6d5663be6486e9374d27ddc0().GetViewMode() == FolderViewMode.Compressed)
+		{
+			int ci = parent.IndexOfTile(leaf);
+			int pos = ci - parent.GetColumnCount();
+			// Compressed tiles form a grid, so moving one row up subtracts the column count. With
+			// 4 columns, index 6 goes to 2, and index 2 has no tile above it.
+			if (pos >= 0)
+				retval = parent.GetTile(pos);
+		}
+		else
+			retval = parent.GetPreviousTile(leaf);
+
+		return retval;
+	}
+
+	public FileKind GetNextGridLeaf(FileKind leaf)
+	{
+		FileKind retval = null;
+
+		var parent = leaf.__n6d5663be6486e9374d27ddc0().GetSubItems();
+		if (leaf.__n6d5663be6486e9374d27ddc0().GetViewMode() == FolderViewMode.Compressed)
+		{
+			int ci = parent.IndexOfTile(leaf);
+			// One row down adds the column count. With 4 columns and 10 tiles, index 5 goes to 9,
+			// and index 6 finds nothing below.
+			int pos = ci + parent.GetColumnCount();
+			if (pos <= parent.Count - 1)
+				return parent.GetTile(pos);
+		}
+		else
+			retval = parent.GetNextTile(leaf);
+
+		return retval;
+	}
+
+	public FileKind GetGridLeafBelow(FileKind leaf)
+	{
+		FileKind retval = null;
+
+		TileCollection parent = leaf.__n6d5663be6486e9374d27ddc0().GetSubItems();
+		if (leaf.__n6d5663be6486e9374d27ddc0().GetViewMode() == FolderViewMode.Compressed)
+		{
+			int rows = parent.GetRowCount() - parent.GetRowIndex(leaf);
+			int ci = parent.IndexOfTile(leaf);
+			int pos = ci + (parent.GetColumnCount() * rows);
+			if (pos <= parent.Count - 1)
+				retval = parent.GetTile(pos);
+		}
+		else
+			retval = parent.GetTile(parent.Count - 1);
+
+		return retval;
+	}
+
+	private TreeItem GetPreviousSibling(TreeItem branch)
+	{
+		if (branch == null)
+			return null;
+
+		var parent = branch.__n6d5663be6486e9374d27ddc0() != null ? branch.__n6d5663be6486e9374d27ddc0().GetChildPanel() : rootNodes;
+		TreeItem preceding = parent.GetPrevious(branch);
+
+		return preceding;
+	}
+
+	private TreeItem GetNextSibling(TreeItem branch)
+	{
+		if (branch == null)
+			return null;
+
+		var parent = branch.__n6d5663be6486e9374d27ddc0() != null ? branch.__n6d5663be6486e9374d27ddc0().GetChildPanel() : rootNodes;
+		TreeItem following = parent.GetNext(branch);
+
+		return following;
+	}
+ 
+	public void ExpandAll()
+	{
+		ApplyToSelection(new ItemHandler(ExpandRecursive));
+	}
+ 
+	/// <summary>
+	/// Collapsing drops child panels, so a full collection frees them at once.
+	/// </summary>
+	public void CollapseAllAndCollect()
+	{
+		ApplyToSelection(new ItemHandler(CollapseRecursive));
+		GC.Collect();
+	}
+ 
+	public void CheckAll()
+	{
+		ApplyToSelection(new ItemHandler(CheckRecursive));
+	}
+ 
+	public void UncheckAllAndCollect()
+	{
+		ApplyToSelection(new ItemHandler(UncheckRecursive));
+		GC.Collect();
+	}
+
+	/// <summary>
+	/// DoEvents lets Escape reach CancelRefresh during long walks. The branch is expanded before
+	/// its children are visited, because expanding can fill the child panel.
+	/// </summary>
+	private void ExpandRecursive(TreeItem branch)
+	{
+		Application.DoEvents();
+
+		if (cancelRequested)
+			return;
+
+		ExpandNode(branch);
+
+		foreach (TreeItem childNamespace in branch.GetChildPanel())
+			ExpandRecursive(childNamespace);
+	}
+
+	/// <summary>
+	/// Children are collapsed before the parent, because CollapseNode clears the parent's child
+	/// panel.
+	/// </summary>
+	private void CollapseRecursive(TreeItem branch)
+	{
+		Application.DoEvents();
+
+		if (cancelRequested)
+			return;
+
+		foreach (TreeItem childNamespace in branch.GetChildPanel())
+			CollapseRecursive(childNamespace);
+
+		CollapseNode(branch);
+	}
+
+	private void CheckRecursive(TreeItem branch)
+	{
+		Application.DoEvents();
+
+		if (cancelRequested)
+			return;
+
+		CheckNode(branch);
+
+		foreach (TreeItem childNamespace in branch.GetChildPanel())
+			CheckRecursive(childNamespace);
+	}
+
+	private void UncheckRecursive(TreeItem branch)
+	{
+		Application.DoEvents();
+
+		if (cancelRequested)
+			return;
+
+		UncheckNode(branch);
+
+		foreach (TreeItem childNamespace in branch.GetChildPanel())
+			UncheckRecursive(childNamespace);
+	}
+
+	/// <summary>
+	/// Runs a recursive handler over the focused branch, or over the parent of a focused leaf, and
+	/// then over every other selected branch. The isRefreshing flag suppresses painting and layout
+	/// until the end. The selection is copied because the handlers can change it.
+	/// </summary>
+	private void ApplyToSelection(ItemHandler handler)
+	{
+		if (GetSelectedItem() == null)
+			return;
+
+        TreeItem namespaceOrComponent = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedLeaf().__n6d5663be6486e9374d27ddc0();
+
+		UiHelper.ShowWaitCursors();
+		cancelRequested = false;
+		isRefreshing = true;
+
+		OnSelectionChanged(new EventArgs());
+
+		if (namespaceOrComponent != null)
+			handler(namespaceOrComponent);
+
+		// The cancel flag is checked between branches, so Escape also stops the remaining branches
+		// of the selection.
+		foreach (ItemBase node in new List<ItemBase>(GetSelectedItems()))
+		{
+			if (node is TreeItem && node != GetSelectedBranch() && !cancelRequested)
+				handler(node as TreeItem);
+		}
+
+		// The flag is cleared before the layout-changed event and the scroll bar refresh, so those
+		// steps lay out the new tree in full.
+		isRefreshing = false;
+
+		OnLayoutChanged3(new EventArgs());
+
+		RefreshScrollBars();
+
+		UiHelper.ResetCursors();
+	}
+
+	public virtual void CancelRefresh()
+	{
+		if (isRefreshing)
+		{
+			cancelRequested = true;
+		}
+	}
+
+	public bool IsRefreshing()
+	{
+		return isRefreshing;
+	}
+
+	public bool GetImagesPending()
+	{
+		bool retval;
+		lock (imageLock)
+		{
+			retval = imagesPending;
+		}
+		return retval;
+	}
+
+	public void SetImagesPending(bool value)
+	{
+		lock (imageLock)
+		{
+			imagesPending = value;
+		}
+	}
+
+	private bool IsImageLoadCancelled()
+	{
+		bool retval = false;
+		lock (imageLock)
+		{
+			retval = imageLoadCancelled;
+		}
+		return retval;
+	}
+
+	private void SetImageLoadCancelled(bool value)
+	{
+		lock (imageLock)
+		{
+			imageLoadCancelled = value;
+		}
+	}
+
+	/// <summary>
+	/// Runs on the worker thread. The pending list is copied and emptied under the lock, so the UI
+	/// thread may refill it for the next pass while this one draws its own snapshot.
+	/// </summary>
+	private void LoadImages()
+	{
+		List<FileKind> visibleComponents;
+
+		lock (imageLock)
+		{
+			visibleComponents = new List<FileKind>(pendingLeaves);
+			pendingLeaves.Clear();
+		}
+
+		// The worker draws through its own graphics object, shifted by the viewport offset it
+		// reads here. A scroll that happens after this point is covered by StopImageLoading, which
+		// joins the thread first.
+		Graphics gfx = CreateCanvasGraphics();
+		gfx.TranslateTransform(-GetViewport().X, -GetViewport().Y);
+
+		foreach (FileKind component in visibleComponents)
+		{
+			// Cancellation is checked between leaves, so a stop request waits for at most one leaf
+			// to finish drawing.
+			if (IsImageLoadCancelled())
+				break;
+
+			OnLeafDrawing(component);
+
+			if (component.bsg() != null || component.bsh() >= 0)
+				component.hy(gfx, GetViewport());
+		}
+		gfx.Dispose();
+
+		// Clearing the flag lets the next paint start another pass for leaves that scrolled into
+		// view meanwhile.
+		SetImagesPending(false);
+	}
+
+	protected virtual void OnLeafDrawing(FileKind leaf)
+	{
+	}
+
+	/// <summary>
+	/// Starts at most one background image pass. The pending flag is raised before the leaves are
+	/// collected, so a second caller returns early. It is lowered again when no visible leaf needs
+	/// an image, so no thread is started for an empty list.
+	/// </summary>
+	protected void StartImageLoading()
+	{
+		if (GetImagesPending())
+			return;
+
+		SetImagesPending(true);
+		lock (imageLock)
+		{
+			pendingLeaves.Clear();
+			CollectPendingLeaves(GetRootNodes(), pendingLeaves);
+			if (pendingLeaves.Count == 0)
+			{
+				SetImagesPending(false);
+				return;
+			}
+		}
+
+		// The cancel flag must be reset before the thread starts, or a stop request left over from
+		// the last pass would end this one at once.
+		SetImageLoadCancelled(false);
+		imageThread = Helpers.StartThread(ResourceStrings.GetString(102192453), new System.Threading.ThreadStart(this.LoadImages), System.Threading.ThreadPriority.BelowNormal, true);
+	}
+
+	/// <summary>
+	/// Gathers only leaves of branches that pass ho() for the viewport and show their sub-items,
+	/// and only those with bsh() below zero and no bsg() value. Recursion follows only expanded
+	/// branches, so leaves under collapsed folders are never queued.
+	/// </summary>
+	private void CollectPendingLeaves(SortableItemCollection items, List<FileKind> leaves)
+	{
+		foreach (TreeItem childNamespace in items)
+		{
+			if (childNamespace.ho(GetViewport()) && childNamespace.GetShowSubItems())
+			{
+				foreach (FileKind component in childNamespace.GetSubItems())
+				{
+					if (component.ho(GetViewport()) && component.bsh() < 0 && component.bsg() == null)
+						leaves.Add(component);
+				}
+			}
+
+			if (childNamespace.GetExpanded())
+				CollectPendingLeaves(childNamespace.GetChildPanel(), leaves);
+		}
+	}
+
+	/// <summary>
+	/// Every input, paint and layout path calls this first. It makes the image worker stop after
+	/// its current leaf and then joins it, so the worker never draws while the UI thread changes
+	/// the tree or the viewport. The pending flag is cleared even when no thread ran, so the next
+	/// paint can start a new pass.
+	/// </summary>
+	protected void StopImageLoading()
+	{
+		if (imageThread != null && imageThread.IsAlive)
+		{
+			SetImageLoadCancelled(true);
+			// The second null test comes after the cancel flag is set, so the thread is only
+			// joined and dropped while the field still holds it.
+			if (imageThread != null)
+			{
+				imageThread.Join();
+				imageThread = null;
+			}
+		}
+
+		SetImagesPending(false);
+	}
+
+	protected virtual void OnCheckLimitReached()
+	{
+	}
+
+	protected virtual void OnBranchClicked(TreeItem branch)
+	{
+	}
+
+	protected virtual void OnLeafClicked(FileKind leaf)
+	{
+	}
+
+	protected virtual void OnHitTargetChanged(HeaderBase target)
+	{
+	}
+
+	/// <summary>
+	/// A branch can expand when it already holds children or reports that it has some. The result
+	/// is true only when the state changed.
+	/// </summary>
+	protected virtual bool ExpandNode(TreeItem branch)
+	{
+		if (branch.GetExpanded())
+			return false;
+		if (branch.GetChildPanel().Count != 0 || branch.GetHasChildren())
+		{
+			branch.SetExpanded(true);
+			return true;
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// Collapsing discards the child items. Expanding again depends on GetHasChildren, and the
+	/// panel must then be filled again.
+	/// </summary>
+	protected virtual void CollapseNode(TreeItem branch)
+	{
+		if (branch.GetExpanded())
+		{
+			branch.SetExpanded(false);
+			branch.GetChildPanel().Clear();
+		}
+	}
+
+	/// <summary>
+	/// At most maxCheckedNodes branches (100 by default) can show sub-items at once. When that many
+	/// are checked, OnCheckLimitReached fires and nothing changes.
+	/// </summary>
+	protected virtual bool CheckNode(TreeItem branch)
+	{
+		if (branch.GetShowSubItems())
+			return false;
+
+		if (branch.GetSubItems().Count != 0 || branch.GetHasSubItems())
+		{
+			if (checkedNodes.Count >= maxCheckedNodes)
+			{
+				OnCheckLimitReached();
+				return false;
+			}
+
+			branch.SetShowSubItems(true);
+			checkedNodes.Add(branch);
+
+			return true;
+
+		}
+
+		return false;
+	}
+
+	/// <summary>
+	/// Sub-items are removed from the selection list directly, without DeselectItem, because the
+	/// collection is cleared right afterwards. Focus on one of them moves to the branch.
+	/// </summary>
+	protected virtual void UncheckNode(TreeItem branch)
+	{
+		if (branch.GetShowSubItems())
+		{
+			branch.SetShowSubItems(false);
+			checkedNodes.Remove(branch);
+
+			foreach (FileKind comp in branch.GetSubItems())
+			{
+				if (GetSelectedItems().Contains(comp))
+					GetSelectedItems().Remove(comp);
+
+				if (comp == GetSelectedItem())
+					SetSelectedItem(branch);
+			}
+
+			branch.GetSubItems().Clear();
+		}
+	}
+
+	/// <summary>
+	/// The branch is deselected and a replacement chosen before it leaves its collection, because
+	/// SelectReplacement looks up its siblings by position.
+	/// </summary>
+	protected virtual void RemoveBranch(TreeItem branch)
+	{
+		if (branch.hr())
+			DeselectItem(branch);
+
+		SelectReplacement(branch);
+		var parent = branch.__n6d5663be6486e9374d27ddc0() == null ? GetRootNodes() : branch.__n6d5663be6486e9374d27ddc0().GetChildPanel();
+		parent.RemoveItem(branch);
+	}
+
+	protected virtual void RemoveLeaf(FileKind leaf)
+	{
+		if (leaf.hr())
+			DeselectItem(leaf);
+
+		SelectReplacement(leaf);
+		var parent = leaf.__n6d5663be6486e9374d27ddc0().GetSubItems();
+		parent.RemoveTile(leaf);
+	}
+
+    /// <summary>
+    /// The Synchronized attribute locks on this instance, so concurrent add and remove calls cannot
+    /// lose a combined delegate.
+    /// </summary>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+    public void AddNodeSelected(FolderEventHandler handler)
+    {
+        nodeSelected = (FolderEventHandler)System.Delegate.Combine(nodeSelected, handler);
+    }
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+    public void RemoveNodeSelected(FolderEventHandler handler)
+    {
+        nodeSelected = (FolderEventHandler)System.Delegate.Remove(nodeSelected, handler);
+    }
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+    public void AddNodeAction(FolderEventHandler handler)
+    {
+        nodeAction = (FolderEventHandler)System.Delegate.Combine(nodeAction, handler);
+    }
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+    public void RemoveNodeAction(FolderEventHandler handler)
+    {
+        nodeAction = (FolderEventHandler)System.Delegate.Remove(nodeAction, handler);
+    }
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+	public void AddSelectionChanged(EventHandler handler)
+	{
+		selectionChanged = (EventHandler)System.Delegate.Combine(selectionChanged, handler);
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+	public void RemoveSelectionChanged(EventHandler handler)
+	{
+		selectionChanged = (EventHandler)System.Delegate.Remove(selectionChanged, handler);
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+	public void AddLayoutChanged3(EventHandler handler)
+	{
+		layoutChanged = (EventHandler)System.Delegate.Combine(layoutChanged, handler);
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+	public void RemoveLayoutChanged3(EventHandler handler)
+	{
+		layoutChanged = (EventHandler)System.Delegate.Remove(layoutChanged, handler);
+	}
+
+    protected virtual void OnNodeSelected(ItemEventArgs e)
+    {
+        if (nodeSelected == null)
+            return;
+        nodeSelected(this, e);
+    }
+
+    protected virtual void OnNodeAction(ItemEventArgs e)
+    {
+        if (nodeAction == null)
+            return;
+        nodeAction(this, e);
+    }
+
+	protected virtual void OnSelectionChanged(EventArgs e)
+	{
+		if (selectionChanged == null)
+			return;
+		selectionChanged(this, e);
+	}
+
+	protected virtual void OnLayoutChanged3(EventArgs e)
+	{
+		if (layoutChanged == null)
+			return;
+		layoutChanged(this, e);
+	}
+
+    public bool IsDragging()
+    {
+        return columnDrag.IsDragging();
+    }
+
+    private void EndColumnDrag()
+    {
+        if (columnDrag.IsDragging())
+        {
+            columnDrag.EndDrag();
+            Cursor = Cursors.Default;
+            OnNodeAction(new ItemEventArgs(columnDrag.CurrentColumn()));
+        }
+    }
+
+	/// <summary>
+	/// The column width is the widest of the header and all cells. The header gets 9 pixels of
+	/// padding, plus 14 when a sort arrow shows, so header text 60 wide becomes 69, or 83 with the
+	/// arrow. Cells get 8 pixels, and the first column also reserves GetMaxNodeHeight for the
+	/// image.
+	/// </summary>
+	private void AutoSizeColumn(ColumnHeader column)
+	{
+		Graphics gfx = CreateCanvasGraphics();
+
+		int longestWidth = TextRenderer.MeasureText(gfx, column.bse(), this.Font).Width;
+		longestWidth += 9;
+		if (column.GetShowSortArrow()) longestWidth += 14;
+
+		int position = column.__n6d5663be6486e9374d27ddc0().GetHeaderPanel().bsk(column);
+		foreach (FileKind component in column.__n6d5663be6486e9374d27ddc0().GetSubItems())
+		{
+			string propertyValue = position == 0
+				                       ? component.bse()
+				                       : component.hy().asa(position - 1).cfk();
+			int propertyWidth = TextRenderer.MeasureText(gfx, propertyValue, this.Font).Width;
+			propertyWidth += 8;
+			if (position == 0)
+				propertyWidth += GetMaxNodeHeight();
+			if (propertyWidth > longestWidth)
+				longestWidth = propertyWidth;
+		}
+
+		column.SetWidth(longestWidth);
+	}
+
+	/// <summary>
+	/// A detail row is the largest node image height plus 8 pixels, which is 58 with the default of
+	/// 50.
+	/// </summary>
+	public int GetRowHeightWithPadding()
+	{
+		int retval = 8;
+		retval += GetMaxNodeHeight();
+		return retval;
+	}
+}

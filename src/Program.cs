@@ -1,0 +1,302 @@
+using System;
+using System.Windows.Forms;
+using System.IO;
+using System.Collections.Generic;
+
+static class Program
+{
+	//----------
+	private static MainForm mainForm;	// Main form instance
+	private static FloatingToolWindow toolWindow;
+	private static FilterEntryCollection filterEntries;
+	private static Dictionary<string, IItemFormatter> handlers;
+	private static AppSettingsFile settingsFile;
+	//----------
+	// Main ednrypoint to the applicaion
+	[STAThread]
+	static void Main()
+	{
+		//
+		AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(OnUnhandledException);
+		// Exceptions on the UI thread come here and can be dismissed; exceptions on other threads
+		// go to OnUnhandledException, which only shows the error.
+		Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(OnThreadException);
+		//
+		if (!NativeMethods.IsNtVersionAtLeast()) {
+			// Nothing is created or registered before this check, so returning leaves no state
+			// behind.
+			MessageHelper.ShowWarning(ResourceStrings.GetString(102194049));
+			return;
+		}			
+		//
+		if (!SingleInstanceGuard.EnsureSingleInstance(ResourceStrings.GetString(102192689), false)) {
+			// A second instance stops here, before visual styles, settings or the main form exist.
+			MessageHelper.ShowWarning(ResourceStrings.GetString(102194108));
+			return;
+		}
+		//
+		Application.EnableVisualStyles();
+		// Must run before any window is created, as WinForms requires for this call.
+		Application.SetCompatibleTextRenderingDefault(false);
+		//
+		Initialize();
+		//
+		InfoDialog.ShowInfoDialog(false);
+		//
+		Application.Run(mainForm);
+	}
+	//----------
+	public static void Initialize()
+	{
+		//
+		CreateDataDirectories();
+		//
+		RegisterHandlers();
+		//
+		filterEntries = new FilterEntryCollection();
+		//
+		if (LoadSettings()) {
+			// A settings file that existed is taken as holding saved filter entries; a freshly
+			// recreated one has none, so defaults are used.
+			filterEntries.LoadFromConfiguration();
+		} else {
+			filterEntries.LoadDefaults();
+		}
+		//
+		mainForm = new MainForm();
+		//
+		toolWindow = new FloatingToolWindow();
+	} // ()
+	//----------
+	private static void CreateDataDirectories()
+	{
+		//
+		if (!Directory.Exists(GetUserDataPath())) Directory.CreateDirectory(GetUserDataPath());
+		//
+		if (!Directory.Exists(GetDocumentsPath())) Directory.CreateDirectory(GetDocumentsPath());
+	} // void
+	//----------
+	public static void Exit(bool saveState)
+	{
+		//
+		DocumentStore.CloseAll();
+		//
+		if (toolWindow != null) toolWindow.Close();
+		//
+		if (saveState) {
+			//
+			filterEntries.SaveToConfiguration();
+			//
+			SaveSettings();
+			//
+			DocumentStore.CloseAll();
+			//
+			CacheStore.FlushAll();
+		}
+		//
+		Application.Exit();
+	}
+	//----------
+	private static bool LoadSettings()
+	{
+		//
+		settingsFile = new AppSettingsFile();
+		//
+		if (settingsFile.ConfigFileExists()) {
+			// Returns true only when an existing file was opened, which tells Initialize to load
+			// saved filter entries.
+			settingsFile.OpenConfiguration();
+			//
+			return true;
+		} else {
+			// A missing file is replaced by a new one, so settingsFile is never left without a
+			// configuration.
+			settingsFile.RecreateConfiguration();
+			//
+			return false;
+		}
+	}
+	//----------
+	private static void SaveSettings()
+	{
+		try
+		{
+			//
+			settingsFile.SaveConfiguration();
+		}
+		catch (Exception e)
+		{
+			// A failed save is reported but not rethrown, so Exit still reaches Application.Exit.
+			MessageHelper.ShowWarning(CursorResources.SaveSettingsError() + ResourceStrings.GetString(102191923) + e.Message);
+		}
+	} // void
+	//----------
+	public static void ShowHelp()
+	{
+		Help.ShowHelp(mainForm, GetHelpFilePath());
+	}
+	//----------
+	public static void ShowHelpTopic(string topic)
+	{
+		Help.ShowHelp(mainForm, GetHelpFilePath(), HelpNavigator.Topic, topic);
+	}
+	//----------
+	public static void ShowAbout()
+	{
+		bool useAlternate = false;
+		// The about dialog is always shown with useAlternate false.
+		AboutDialog.ShowAboutDialog(Application.ProductName, ResourceStrings.GetString(102194037), useAlternate, CursorResources.AppIcon());
+	} // void
+	//----------
+	public static DialogResult ShowSaveDialog(ref string name)
+	{
+		//
+		return InputDialog.ShowInputDialog(
+		CursorResources.SaveNamePrompt(),
+		CursorResources.NameDialogTitle(), CursorResources.NameDialogHint(), 256, false, Path.GetInvalidFileNameChars(), -1, -1, GetHelpFilePath(), ResourceStrings.GetString(102193942), mainForm, ref name);
+	}
+	//----------
+	public static DialogResult ShowOpenDialog(ref string name)
+	{
+		//
+		string baseName = Path.GetFileNameWithoutExtension(name);
+		// Preselects the name without its extension, e.g. "report.txt" selects the first 6
+		// characters.
+		return InputDialog.ShowInputDialog(
+		CursorResources.OpenNamePrompt(),
+		CursorResources.NameDialogTitle(), CursorResources.NameDialogHint(), 256, false, Path.GetInvalidFileNameChars(), 0, baseName.Length, GetHelpFilePath(), ResourceStrings.GetString(102193967), mainForm, ref name);
+	}
+	//----------
+	public static DialogResult ShowFileDialog(ref string filename, bool selectName)
+	{
+		// -1 for start and length is passed when the name should not be preselected.
+		int selectionStart = -1;
+		int selectionLength = -1;
+		if (selectName) {
+			string baseName = Path.GetFileNameWithoutExtension(filename);
+			selectionStart = 0;
+			selectionLength = baseName.Length;
+		}
+		return InputDialog.ShowInputDialog(
+		CursorResources.FileNamePrompt(),
+		CursorResources.FileDialogTitle(), CursorResources.FileDialogHint(), 256, false, Path.GetInvalidFileNameChars(), selectionStart, selectionLength, GetHelpFilePath(), ResourceStrings.GetString(102193978), mainForm, ref filename);
+	}
+	//----------
+	public static DialogResult PromptNumber(ref float value, float minimum, float maximum)
+	{
+		// The dialog writes the accepted number back through value; minimum and maximum bound it.
+		return ValueInputDialog.ShowValueDialog(ref value, minimum, maximum, GetHelpFilePath(), ResourceStrings.GetString(102193366), mainForm);
+	} // DialogResult
+	//----------
+	private static void OnThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
+	{
+		//
+		if (ErrorDialog.Show(e.Exception) == DialogResult.Abort) Exit(false);
+	}
+	//----------
+	private static void OnUnhandledException(object sender, UnhandledExceptionEventArgs e)
+	{
+		//
+		DialogResult result = ErrorDialog.Show(e.ExceptionObject as Exception);
+	}
+	//----------
+	private static void RegisterHandlers()
+	{
+		//
+		handlers = new Dictionary<string, IItemFormatter>();
+		//
+		handlers.Add(ResourceStrings.GetString(102192961), new NameThenIdSorter());
+
+		// Dictionary.Add throws on a duplicate key, so each resource string here must be distinct.
+		handlers.Add(ResourceStrings.GetString(102193389), new NameSorter());
+
+		handlers.Add(ResourceStrings.GetString(102191656), new SizeSorter());
+
+		handlers.Add(ResourceStrings.GetString(102193398), new DateSorter());
+
+		handlers.Add(ResourceStrings.GetString(102193280), new DateColumnSorter());
+
+		handlers.Add(ResourceStrings.GetString(102193309), new TimeColumnSorter());
+
+		handlers.Add(ResourceStrings.GetString(102193326), new NameColumnSorter());
+
+		handlers.Add(ResourceStrings.GetString(102193337), new PathColumnSorter());
+	}
+	//----------
+	public static MainForm GetMainForm()
+	{
+		return mainForm;
+	}
+	//----------
+	public static FloatingToolWindow GetNotifyWindow()
+	{
+		return toolWindow;
+	}
+	//----------
+	public static AppSettingsFile GetLicenseManager()
+	{
+		// Returns the settings file object set by LoadSettings, null before Initialize.
+		return settingsFile;
+	}
+	//----------
+	public static Dictionary<string, IItemFormatter> GetHandlers()
+	{
+		return handlers;
+	}
+	//----------
+	public static string GetUserDataPath()
+	{
+		return Application.LocalUserAppDataPath;
+	}
+	//----------
+	public static string GetAppDirectory()
+	{
+		return Path.GetDirectoryName(Application.ExecutablePath);
+	}
+	//----------
+	public static string GetDocumentsPath()
+	{
+		// Documents live under the per-user data folder, which CreateDataDirectories creates
+		// first.
+		return Path.Combine(GetUserDataPath(), ResourceStrings.GetString(102193225));
+	}
+	//----------
+	public static string GetBackupPath()
+	{
+		return Path.Combine(GetUserDataPath(), ResourceStrings.GetString(102193255));
+	}
+	//----------
+	public static FilterEntryCollection GetSessionManager()
+	{
+		return filterEntries;
+	}
+	//----------
+	public static string GetHelpFilePath()
+	{
+		return Path.Combine(Application.StartupPath, ResourceStrings.GetString(102193270));
+	}
+	//----------
+	public static void OpenAppFile(string name)
+	{
+		// The resource suffix is appended, so callers pass the name without it.
+		name += ResourceStrings.GetString(102193181);
+		// Whether the process started is not checked; a failure is silent here.
+		bool started = Helpers.StartProcess(Path.Combine(GetAppDirectory(), name),
+					null, false, 0);
+	}
+	//----------
+	public static void OpenManual()
+	{
+		OpenAppFile(ResourceStrings.GetString(102193190));
+	}
+
+	public static void OpenChangelog()
+	{
+		OpenAppFile(ResourceStrings.GetString(102193206));
+	}
+
+	public static void OpenLicenseFile()
+	{
+		OpenAppFile(ResourceStrings.GetString(102193614));
+	}
+} // Program

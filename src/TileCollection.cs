@@ -1,0 +1,300 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+
+/// <summary>
+/// Ordered collection of tiles under one owner item; adding a tile attaches it to the owner and
+/// view, removing or clearing detaches it and drops it from the view's selection.
+/// </summary>
+internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
+{
+	private TreeItem owner;
+	private NodeTreeView view;
+	private int childNodesPerRow;
+	private IComparer comparer;
+	
+	
+	public TileCollection(TreeItem owner)
+	{
+		this.owner = owner;
+	}
+	
+	
+	/// <summary>
+	/// Removal runs after the item is gone from the list, so the node is detached here and must
+	/// also leave the selection set.
+	/// </summary>
+	protected override void OnRemoveComplete(int index, object value)
+	{
+		FileKind node = (FileKind)value;
+		node.SetOwner(null);
+		node.SetView(null);
+		this.view.GetSelectedItems().Remove(node);
+	}
+	
+	/// <summary>
+	/// Clear does not raise per-item remove callbacks, so each node is detached and deselected here
+	/// instead.
+	/// </summary>
+	protected override void OnClear()
+	{
+		foreach (FileKind node in this.List)
+		{
+			node.SetOwner(null);
+			node.SetView(null);
+			this.view.GetSelectedItems().Remove(node);
+		}
+	}
+	
+	public FileKind GetTile(int index)
+	{
+		return (FileKind)this.List[index];
+	}
+	
+	public void SetTile(int index, FileKind node)
+	{
+		this.List[index] = node;
+	}
+	
+	IEnumerator<FileKind> IEnumerable<FileKind>.GetEnumerator()
+	{
+		foreach (FileKind node in this.List)
+			yield return node;
+	}
+	
+	public void AddTile(FileKind node)
+	{
+		node.SetOwner(this.owner);
+		node.SetView(this.view);
+		this.DoAdd(node);
+	}
+	
+	public int IndexOfTile(FileKind node)
+	{
+		return this.List.IndexOf(node);
+	}
+	
+	public void RemoveTile(FileKind node)
+	{
+		this.List.Remove(node);
+	}
+	
+	/// <summary>
+	/// Removing through the inner list skips the remove callback, so the node keeps its owner, view
+	/// and selection while it is moved to its sorted position.
+	/// </summary>
+	public void ResortTile(FileKind node)
+	{
+		this.InnerList.Remove(node);
+		this.DoAdd(node);
+	}
+	
+	/// <summary>
+	/// With no comparer, tiles keep insertion order; otherwise the list is assumed already sorted
+	/// by the comparer so the binary search finds a valid slot.
+	/// </summary>
+	private void DoAdd(FileKind node)
+	{
+		if (this.comparer == null)
+			this.List.Add(node);
+		else
+		{
+			int index = this.GetIndexForSort(node);
+			// A negative search result is the complement of the insertion point, e.g. -3 means
+			// insert at index 2.
+			if (index < 0)
+				index = ~index;
+			this.List.Insert(index, node);
+		}
+	}
+	
+	public void SortItems()
+	{
+		this.InnerList.Sort(this.comparer);
+	}
+	
+	private int GetIndexForSort(FileKind node)
+	{
+		return this.InnerList.BinarySearch(node, this.comparer);
+	}
+	
+	public Rectangle LayoutTiles(int availableWidth, int x, int y)
+	{
+		if (this.owner.GetViewMode() == ViewMode.Tiles)
+			return this.DoTreeLayoutSingleColumn(availableWidth, x, y);
+		else
+			return this.DoTreeLayoutMultipleColumns(x, y);
+	}
+	
+	private Rectangle DoTreeLayoutSingleColumn(int availableWidth, int x, int y)
+	{
+		// Tile width and height both start from the widest node, so tiles are laid out on a square
+		// base plus room for the label lines.
+		int rowWidth = this.view.GetMaxNodeWidth() + 24;
+		int rowHeight = this.view.GetMaxNodeWidth() + 16 + this.view.GetItemHeight() * this.view.GetBorderWidth();
+		double childNodesPerRow;
+		if (this.view.GetSorter() == ItemCountMode.Custom)
+			this.childNodesPerRow = this.view.GetScrollStep();
+		else
+		{
+			// Integer division already truncates, e.g. (500 - 10) / 124 = 3 tiles per row; the
+			// floor only converts the result back to int.
+			childNodesPerRow = (availableWidth - x) / rowWidth;
+			this.childNodesPerRow = (int)Math.Floor(childNodesPerRow);
+			// At least one tile per row, so narrow widths do not cause a modulo by zero below.
+			if (this.childNodesPerRow == 0)
+				this.childNodesPerRow = 1;
+		}
+		
+		int rowX = x;
+		int rowY = y;
+		for (int i = 0; i < this.Count; i++)
+		{
+			FileKind node = this.GetTile(i);
+			node.SetBounds(new Rectangle(rowX, rowY, rowWidth, rowHeight));
+			// After every full row the cursor wraps to the left edge and moves down one row.
+			if ((i + 1) % this.childNodesPerRow == 0)
+			{
+				rowX = x;
+				rowY += rowHeight;
+			}
+			else
+				rowX += rowWidth;
+		}
+		
+		// With fewer tiles than fit in a row, the reported width shrinks to the tiles present;
+		// with no tiles the column count becomes 0 and the row count 0.
+		this.childNodesPerRow = this.Count < this.childNodesPerRow ? this.Count : this.childNodesPerRow;
+		int totalWidth = rowWidth * this.childNodesPerRow;
+		int totalHeight = rowHeight * this.GetRowCount();
+		return new Rectangle(x, y, totalWidth, totalHeight);
+	}
+	
+	/// <summary>
+	/// Detail view: one row per tile, the first cell sized to header 0 and each further cell to its
+	/// own column header width.
+	/// </summary>
+	private Rectangle DoTreeLayoutMultipleColumns(int x, int y)
+	{
+		int rowHeight;
+		// Row height is the larger of item height and node height plus 4 pixels of padding.
+		if (this.view.GetItemHeight() > this.view.GetMaxNodeHeight())
+			rowHeight = this.view.GetItemHeight() + 4;
+		else
+			rowHeight = this.view.GetMaxNodeHeight() + 4;
+		
+		int startX = x;
+		int startY = y;
+		foreach (FileKind node in this)
+		{
+			startX = x;
+			node.SetBounds(new Rectangle(startX, startY, this.owner.GetHeaderPanel().GetHeader(0).GetWidth(), rowHeight));
+			startX += node.GetBounds().Width;
+			
+			foreach (ListEntry2 column in node.GetColumns())
+			{
+				column.SetBounds(new Rectangle(startX, startY, column.GetTag().GetWidth(), rowHeight));
+				startX += column.GetBounds().Width;
+			}
+			
+			startY += rowHeight;
+		}
+		
+		int totalHeight = rowHeight * this.Count;
+		return new Rectangle(x, y, this.owner.GetHeaderPanel().GetBounds().Width, totalHeight);
+	}
+	
+	
+	public void PaintTiles(Graphics g, Rectangle dirtyArea, bool onlyPlusMinus)
+	{
+		foreach (FileKind node in this.List)
+			node.Draw(g, dirtyArea, onlyPlusMinus);
+	}
+	
+	public bool HitTestTiles(int x, int y, ref FolderViewState outsHitInfo)
+	{
+		bool result = false;
+		foreach (FileKind node in this.List)
+		{
+			bool check = node.CauseMouseAction(x, y, ref outsHitInfo);
+			if (check)
+			{
+				result = true;
+				break;
+			}
+		}
+		return result;
+	}
+	
+	public int GetColumnCount()
+	{
+		return this.childNodesPerRow;
+	}
+	
+	/// <summary>
+	/// Ceiling division, e.g. 7 tiles at 3 per row gives 3 rows; returns 0 before any layout.
+	/// </summary>
+	public int GetRowCount()
+	{
+		if (this.childNodesPerRow == 0)
+			return 0;
+		float total = this.Count;
+		return (int)Math.Ceiling(total / this.childNodesPerRow);
+	}
+	
+	public void ApplyLayout(NodeTreeView view)
+	{
+		this.view = view;
+		foreach (FileKind node in this.List)
+			node.SetView(view);
+	}
+	
+	public IComparer GetSorter()
+	{
+		return this.comparer;
+	}
+	
+	/// <summary>
+	/// Reassigning the same comparer does not re-sort; a new comparer re-sorts the existing tiles
+	/// at once.
+	/// </summary>
+	public void SetSorter(IComparer value)
+	{
+		IComparer oldValue = this.comparer;
+		bool sortAgain = (oldValue != value);
+		this.comparer = value;
+		if (sortAgain)
+			this.SortItems();
+	}
+	
+	/// <summary>
+	/// One-based row number, e.g. index 4 at 3 per row is row 2; valid only after a layout has set
+	/// the per-row count.
+	/// </summary>
+	public int GetRowIndex(FileKind node)
+	{
+		int index = this.IndexOfTile(node);
+		return (int)Math.Ceiling((float)(index + 1) / (float)this.childNodesPerRow);
+	}
+	
+	public FileKind GetNextTile(FileKind node)
+	{
+		int index = this.IndexOfTile(node);
+		int nextIndex = index + 1;
+		if (nextIndex <= this.Count - 1)
+			return this.GetTile(nextIndex);
+		else
+			return null;
+	}
+	
+	public FileKind GetPreviousTile(FileKind node)
+	{
+		int index = this.IndexOfTile(node);
+		int prevIndex = index - 1;
+		if (prevIndex >= 0)
+			return this.GetTile(prevIndex);
+		else
+			return null;
+	}
+}
