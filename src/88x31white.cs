@@ -257,7 +257,7 @@ internal sealed class FileKind : ItemBase
 			ListHost.SetHoverItem(this);
 		}
 
-		if (Owner.GetViewMode() == FolderViewMode.LargeIcon)
+		if (Owner.GetViewMode() == FolderViewMode.List)
 		{
 			this.DrawLarge(graphics, dirtyRectangle, isOk);
 			return;
@@ -436,7 +436,7 @@ internal sealed class FileKind : ItemBase
 	//Draws only the item's icon in the owner's current view
 	public void DrawItem(Graphics graphics, Rectangle dirtyRectangle)
 	{
-		if (Owner.GetViewMode() == FolderViewMode.LargeIcon)
+		if (Owner.GetViewMode() == FolderViewMode.List)
 		{
 			DrawLargeIcon(graphics, dirtyRectangle);
 			return;

@@ -1,4 +1,5 @@
 using System;
+using MultiViewTree;
 using System.Collections.Generic;
 using System.IO;
 

@@ -1,4 +1,5 @@
 using System;
+using MultiViewTree;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;

@@ -71,7 +71,7 @@ static class FileActions
 				CreateFile(destinationPath);
 				break;
 
-			case NewItemKind.TemplateFile:
+			case NewItemKind.FileName:
 				CreateFile(destinationPath, entry.GetValue().ToString());
 				break;
 

@@ -15,9 +15,9 @@ internal sealed class FileBrowserView : NodeTreeView
     #region . Fields .
 
     private FileFilter filter;
-    private IconPainter largePainter;
-    private IconPainter normalPainter;
-    private IconPainter extraLargePainter;
+    private ShellImageList largePainter;
+    private ShellImageList normalPainter;
+    private ShellImageList extraLargePainter;
 
     private ItemMonitor monitor;
     private Dictionary<string, NodeContainer> drives;
@@ -90,9 +90,9 @@ internal sealed class FileBrowserView : NodeTreeView
 
     public void InitializeView()
     {
-        this.largePainter = new IconPainter(IconSize.Large);
-        this.normalPainter = new IconPainter(IconSize.Normal);
-        this.extraLargePainter = new IconPainter(IconSize.ExtraLarge);
+        this.largePainter = new ShellImageList(ImageListSize.Small);
+        this.normalPainter = new ShellImageList(ImageListSize.Large);
+        this.extraLargePainter = new ShellImageList(ImageListSize.ExtraLarge);
         this.SetSelectedIcon(this.largePainter);
         this.SetMaxNodeSize(this.GetMaxNodeWidth(), this.GetMaxNodeHeight());
         this.SetSelectMode(SelectMode.Multiple);
@@ -139,7 +139,7 @@ internal sealed class FileBrowserView : NodeTreeView
         // The thumbnail is sized to the node width in large-icon mode and to the row height
         // otherwise. The last write time lets a changed file get a fresh thumbnail. When no
         // thumbnail comes back, the shell icon is used.
-        Image image = ImageLoader.LoadThumbnail(DisplayFormatter.ShortenPath(path), path, file.LastWriteTime2(), (leaf.GetParentNode().GetViewMode() == FolderViewMode.LargeIcon) ? this.GetMaxNodeWidth() : this.GetMaxNodeHeight());
+        Image image = ImageLoader.LoadThumbnail(DisplayFormatter.ShortenPath(path), path, file.LastWriteTime2(), (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.GetMaxNodeWidth() : this.GetMaxNodeHeight());
         if (image != null)
         {
             leaf.SetImage(image);
@@ -448,7 +448,7 @@ internal sealed class FileBrowserView : NodeTreeView
             bool clearImage;
             // Large-icon mode follows ShowFolders and details mode follows ShowFiles. When the
             // matching option is off, a cached thumbnail is dropped.
-            if (leaf.GetParentNode().GetViewMode() == FolderViewMode.LargeIcon)
+            if (leaf.GetParentNode().GetViewMode() == FolderViewMode.List)
             {
                 clearImage = !this.ShowFolders();
             }
@@ -473,7 +473,7 @@ internal sealed class FileBrowserView : NodeTreeView
         bool useThumbnail = file.IsSupported();
         if (useThumbnail)
         {
-            useThumbnail = (leaf.GetParentNode().GetViewMode() == FolderViewMode.LargeIcon) ? this.ShowFolders() : this.ShowFiles();
+            useThumbnail = (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.ShowFolders() : this.ShowFiles();
         }
 
         if (!useThumbnail)
@@ -488,7 +488,7 @@ internal sealed class FileBrowserView : NodeTreeView
     {
         // Large shell icons are used once the relevant dimension (width in large-icon mode, height
         // otherwise) reaches the normal painter's size.
-        bool largeIcons = (leaf.GetParentNode().GetViewMode() == FolderViewMode.LargeIcon) ? this.GetMaxNodeWidth() >= this.normalPainter.GetItemSize().Width : this.GetMaxNodeHeight() >= this.normalPainter.GetItemSize().Width;
+        bool largeIcons = (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.GetMaxNodeWidth() >= this.normalPainter.GetItemSize().Width : this.GetMaxNodeHeight() >= this.normalPainter.GetItemSize().Width;
         int imageIndex, overlayIndex;
         if (FileTransfer.GetIconIndices(file.GetFullPath(), largeIcons, true, out imageIndex, out overlayIndex))
         {
@@ -1099,7 +1099,7 @@ internal sealed class FileBrowserView : NodeTreeView
     {
         // In tile layout the content size must be recomputed before scrolling, or the scroll
         // targets would use stale extents.
-        if (this.GetSorter() == TreeLayout.Tile)
+        if (this.GetSorter() == ItemCountMode.Automatic)
         {
             this.SetContentSize(this.ComputeContentSize());
         }
@@ -1218,7 +1218,7 @@ internal sealed class FileBrowserView : NodeTreeView
             foreach (FileKind leaf in node.GetSubItems())
             {
                 bool update = false;
-                if (mode == FolderViewMode.LargeIcon)
+                if (mode == FolderViewMode.List)
                 {
                     // A leaf needs updating when its state disagrees with the option: the option
                     // is off but the leaf holds a thumbnail or has no icon, or the option is on

@@ -7,7 +7,6 @@ using MultiViewTree.Configuration;
 /// Implements a strongly typed configuration element collection.
 /// Represents &lt;filter&gt; elements in the &lt;filters&gt; section.
 /// </summary>
-[DefaultMember("Item")]
 internal sealed class FilterElementCollection : ConfigurationElementCollection
 {
 	// See the base class.

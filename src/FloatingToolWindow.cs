@@ -32,7 +32,7 @@ internal sealed class FloatingToolWindow : FloatingWindow
         return new Size(200, 200);
     }
 
-    protected override FloatingWindowSettingsSection Settings()
+    protected override FloatingWindowSettingsSection GetSettingsSection()
     {
         return Program.GetLicenseManager().GetFloatingWindowSettings();
     }

@@ -216,7 +216,7 @@ internal sealed partial class FolderViewOptionsForm : ButtonDialogBase
 		MainForm mainForm = Program.GetMainForm();
 		mainForm.SetAppearanceMode((AppearanceMode)cbxAppearanceMode.SelectedIndex);
 		Program.GetLicenseManager().GetBrowserSettings().InitialFolderViewMode = (FolderViewMode)cbxInitialFolderViewMode.SelectedIndex;
-		Program.GetLicenseManager().GetBrowserSettings().HorizontalItemCountType = rbtnHorizontalItemCountAutomatic.Checked ? ItemCountMode.Automatic : ItemCountMode.Fixed;
+		Program.GetLicenseManager().GetBrowserSettings().HorizontalItemCountType = rbtnHorizontalItemCountAutomatic.Checked ? ItemCountMode.Automatic : ItemCountMode.Custom;
 		Program.GetLicenseManager().GetBrowserSettings().HorizontalItemCount = (int)nudHorizontalItemCount.Value;
 		Program.GetLicenseManager().GetBrowserSettings().ShowObjectTips = chkShowObjectTips.Checked;
 		// The old sizes must be compared before they are overwritten below. Comparing after the

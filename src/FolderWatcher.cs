@@ -99,7 +99,7 @@ internal sealed class FolderWatcher
       try
       {
          // Timestamps use local time when the event is handled, not when the file system changed.
-         this.pending.Add(new ChangeEntry(FileSystemHelper.GetLongPath(e.FullPath), null, DateTime.Now, ChangeKind.FileChanged));
+         this.pending.Add(new ChangeEntry(FileSystemHelper.GetLongPath(e.FullPath), null, DateTime.Now, ChangeKind.Changed));
       }
       finally
       {
@@ -113,7 +113,7 @@ internal sealed class FolderWatcher
       Monitor.Enter(obj = this.syncRoot);
       try
       {
-         this.pending.Add(new ChangeEntry(FileSystemHelper.GetLongPath(e.FullPath), null, DateTime.Now, ChangeKind.FileCreated));
+         this.pending.Add(new ChangeEntry(FileSystemHelper.GetLongPath(e.FullPath), null, DateTime.Now, ChangeKind.Created));
       }
       finally
       {
@@ -129,7 +129,7 @@ internal sealed class FolderWatcher
       {
          // A deleted path cannot be expanded to its long form once the file is gone, so the path
          // is stored exactly as reported.
-         this.pending.Add(new ChangeEntry(e.FullPath, null, DateTime.Now, ChangeKind.FileDeleted));
+         this.pending.Add(new ChangeEntry(e.FullPath, null, DateTime.Now, ChangeKind.Deleted));
       }
       finally
       {
@@ -145,7 +145,7 @@ internal sealed class FolderWatcher
       {
          // The new path is expanded, while the old path is kept as reported because it no longer
          // exists.
-         this.pending.Add(new ChangeEntry(FileSystemHelper.GetLongPath(e.FullPath), e.OldFullPath, DateTime.Now, ChangeKind.FileRenamed));
+         this.pending.Add(new ChangeEntry(FileSystemHelper.GetLongPath(e.FullPath), e.OldFullPath, DateTime.Now, ChangeKind.Renamed));
       }
       finally
       {

@@ -1514,7 +1514,7 @@ internal sealed partial class MainForm : MainForm2
 		fileBrowser.SetMaxCheckedNodes (3);
 		fileBrowser.SetViewStyle (Program.GetLicenseManager().GetFolderViewSettings().InitialFolderViewMode);
 		fileBrowser.SetShowObjectTips (Program.GetLicenseManager().GetFolderViewSettings().ShowObjectTips);
-		fileBrowser.SetSelectMode (Program.GetLicenseManager().GetFolderViewSettings().HorizontalItemCountType);
+		fileBrowser.SetSorter (Program.GetLicenseManager().GetFolderViewSettings().HorizontalItemCountType);
 		fileBrowser.SetScrollStep (Program.GetLicenseManager().GetFolderViewSettings().HorizontalItemCount);
 		fileBrowser.SetShowThumbnailsInListMode (Program.GetLicenseManager().GetFolderViewSettings().ShowThumbnailsInListMode);
 		fileBrowser.SetShowThumbnailsInDetailsMode (Program.GetLicenseManager().GetFolderViewSettings().ShowThumbnailsInDetailsMode);

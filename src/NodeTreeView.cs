@@ -394,7 +394,7 @@ class NodeTreeView : ScrollableCanvas
 	{
         if (includeNamespaces || includeComponents) {
             foreach (TreeItem ns in inNamespaces) {
-                bool clearComponentComponentsTree = (ns.GetViewMode() == FolderViewMode.Compressed && includeNamespaces) || (ns.GetViewMode() == FolderViewMode.Details && includeComponents);
+                bool clearComponentComponentsTree = (ns.GetViewMode() == FolderViewMode.List && includeNamespaces) || (ns.GetViewMode() == FolderViewMode.Details && includeComponents);
 
                 if (clearComponentComponentsTree)
                     foreach (FileKind comp in ns.GetSubItems())
@@ -449,7 +449,7 @@ class NodeTreeView : ScrollableCanvas
 			case Keys.Left:
 					// Left and Right only move between tiles of a branch in Compressed mode. In
 					// other modes, and on branches, these keys do nothing.
-					if (!(GetSelectedItem() is FileKind) || GetSelectedItem().__n6d5663be6486e9374d27ddc0().GetViewMode() != FolderViewMode.Compressed)
+					if (!(GetSelectedItem() is FileKind) || GetSelectedItem().__n6d5663be6486e9374d27ddc0().GetViewMode() != FolderViewMode.List)
 						break;
 
 					FileKind prevComponent = GetSelectedLeaf().__n6d5663be6486e9374d27ddc0().GetSubItems().GetPreviousTile(GetSelectedLeaf());
@@ -475,7 +475,7 @@ class NodeTreeView : ScrollableCanvas
 					InvalidateCanvas();
 					break;
 			case Keys.Right:
-					if (!(GetSelectedItem() is FileKind) || GetSelectedItem().__n6d5663be6486e9374d27ddc0().GetViewMode() != FolderViewMode.Compressed)
+					if (!(GetSelectedItem() is FileKind) || GetSelectedItem().__n6d5663be6486e9374d27ddc0().GetViewMode() != FolderViewMode.List)
 						break;
 					
 					FileKind nextComponent = GetSelectedLeaf().__n6d5663be6486e9374d27ddc0().GetSubItems().GetNextTile(GetSelectedLeaf());
@@ -1871,7 +1871,7 @@ class NodeTreeView : ScrollableCanvas
 		FileKind retval = null;
 
 		TileCollection parent = leaf.__n6d5663be6486e9374d27ddc0().GetSubItems();
-		if (leaf.__n6d5663be6486e9374d27ddc0().GetViewMode() == FolderViewMode.Compressed)
+		if (leaf.__n6d5663be6486e9374d27ddc0().GetViewMode() == FolderViewMode.List)
 		{
 			int ci = parent.IndexOfTile(leaf);
 			int pos = ci - parent.GetColumnCount();
@@ -1891,7 +1891,7 @@ class NodeTreeView : ScrollableCanvas
 		FileKind retval = null;
 
 		var parent = leaf.__n6d5663be6486e9374d27ddc0().GetSubItems();
-		if (leaf.__n6d5663be6486e9374d27ddc0().GetViewMode() == FolderViewMode.Compressed)
+		if (leaf.__n6d5663be6486e9374d27ddc0().GetViewMode() == FolderViewMode.List)
 		{
 			int ci = parent.IndexOfTile(leaf);
 			// One row down adds the column count. With 4 columns and 10 tiles, index 5 goes to 9,
@@ -1911,7 +1911,7 @@ class NodeTreeView : ScrollableCanvas
 		FileKind retval = null;
 
 		TileCollection parent = leaf.__n6d5663be6486e9374d27ddc0().GetSubItems();
-		if (leaf.__n6d5663be6486e9374d27ddc0().GetViewMode() == FolderViewMode.Compressed)
+		if (leaf.__n6d5663be6486e9374d27ddc0().GetViewMode() == FolderViewMode.List)
 		{
 			int rows = parent.GetRowCount() - parent.GetRowIndex(leaf);
 			int ci = parent.IndexOfTile(leaf);

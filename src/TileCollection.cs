@@ -121,7 +121,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 	
 	public Rectangle LayoutTiles(int availableWidth, int x, int y)
 	{
-		if (this.owner.GetViewMode() == ViewMode.Tiles)
+		if (this.owner.GetViewMode() == FolderViewMode.List)
 			return this.DoTreeLayoutSingleColumn(availableWidth, x, y);
 		else
 			return this.DoTreeLayoutMultipleColumns(x, y);

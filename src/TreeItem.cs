@@ -183,7 +183,7 @@ sealed class TreeItem : ItemBase {
                 imageSize = new Size(View.GetNodeIndent(), View.GetNodeIndent());
             } else {
                 if (m_ExpandedCustomIconIndex >= 0) {
-                    imageSize = View.GetSelectedIcon().GetImageSize();
+                    imageSize = View.GetSelectedIcon().GetItemSize();
                 }
             }
         } else {
@@ -191,7 +191,7 @@ sealed class TreeItem : ItemBase {
                 imageSize = new Size(View.GetNodeIndent(), View.GetNodeIndent());
             } else {
                 if (m_CollapsedCustomIconIndex >= 0) {
-                    imageSize = View.GetSelectedIcon().GetImageSize();
+                    imageSize = View.GetSelectedIcon().GetItemSize();
                 }
             }
         }

@@ -67,11 +67,11 @@ internal sealed class WindowMessageMonitor : NativeWindow, IDisposable
 			// count as deletion. A folder rename counts as an update only when it is a drive root,
 			// such as a changed volume label.
 			if (shellEvent == FileTransfer.ShellChangeEvent.MediaInserted || shellEvent == FileTransfer.ShellChangeEvent.DriveAdd)
-				changes.Add(new FileRecord(arg1, DateTime.Now, CapturedEventKind.Create));
+				changes.Add(new FileRecord(arg1, DateTime.Now, CapturedEventKind.DeviceArrival));
 			else if (shellEvent == FileTransfer.ShellChangeEvent.MediaRemoved || shellEvent == FileTransfer.ShellChangeEvent.DriveRemoved)
-				changes.Add(new FileRecord(arg1, DateTime.Now, CapturedEventKind.Delete));
+				changes.Add(new FileRecord(arg1, DateTime.Now, CapturedEventKind.DeviceRemoval));
 			else if (shellEvent == FileTransfer.ShellChangeEvent.RenameFolder && FileSystemHelper.IsDriveRoot(arg1))
-				changes.Add(new FileRecord(arg1, DateTime.Now, CapturedEventKind.Update));
+				changes.Add(new FileRecord(arg1, DateTime.Now, CapturedEventKind.DeviceChanged));
 		}
 			
 		// Every message, including change notifications, is passed on to the form's normal

@@ -1,0 +1,9 @@
+/// <summary>
+/// Kind of a drive event that WindowMessageMonitor records and ItemMonitor applies.
+/// </summary>
+internal enum CapturedEventKind
+{
+	DeviceArrival,
+	DeviceRemoval,
+	DeviceChanged
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Axis the viewed picture is mirrored on.
+/// </summary>
+internal enum FlipAxis
+{
+	Horizontal,
+	Vertical
+}
