@@ -51,6 +51,9 @@ internal abstract class ItemBase : HeaderBase
 
 	//Item is focused
 	protected bool Focused;
+
+	//Item is the current drop target
+	protected bool DropHighlighted;
 	#endregion Fields
 
 	#region Construction and Initialization
@@ -84,6 +87,17 @@ internal abstract class ItemBase : HeaderBase
 	public void SetFocused(bool value)
 	{
 		Focused = value;
+	}
+
+	//Specifies whether the item is marked as the current drop target
+	public bool IsHighlighted
+	{
+		get { return DropHighlighted; }
+	}
+
+	public void SetDropHighlight(bool value)
+	{
+		DropHighlighted = value;
 	}
 
 	#endregion Accessors
@@ -177,6 +191,12 @@ internal sealed class FileKind : ItemBase
 	#endregion Accessors
 
 	#region Bounds tests
+
+	//The caption's row: the item's bounds
+	public Rectangle GetCaptionBounds()
+	{
+		return Bounds;
+	}
 
 	//Determines whether the rectangle covers the item's full height
 	public bool CoversVertically(Rectangle rectangle)
@@ -351,7 +371,7 @@ internal sealed class FileKind : ItemBase
 	private void DrawSmall(Graphics graphics, Rectangle dirtyRectangle, bool isOk)
 	{
 		RenderPalette palette = ListHost.GetPainter();
-		Rectangle headerBounds = Owner.GetHeaderPanel().GetBounds();
+		Rectangle headerBounds = Owner.GetHeaderPanel().Bounds();
 		// The width comes from the header panel, not Bounds, so the selection fill spans every
 		// column of the row.
 		Rectangle itemBox = new Rectangle(Bounds.X + 1, Bounds.Y + 1, headerBounds.Width - 1, Bounds.Height - 1);
@@ -409,7 +429,7 @@ internal sealed class FileKind : ItemBase
 
 		TextFormatFlags flags = TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.PreserveGraphicsTranslateTransform;
 		// The caption follows the alignment of the first header column.
-		DisplayFormatter.ApplyAlignment(Owner.GetHeaderPanel().GetColumn(0).GetAlignment(), ref flags);
+		DisplayFormatter.ApplyAlignment(Owner.GetHeaderPanel().ColumnAt(0).GetStyle(), ref flags);
 		TextRenderer.DrawText(graphics, Text, ListHost.Font, captionBox, captionColor, flags);
 
 		//Draw subitems
@@ -420,7 +440,7 @@ internal sealed class FileKind : ItemBase
 			Rectangle subBox = new Rectangle(subBounds.X + 4, subBounds.Y, subBounds.Width - 8, subBounds.Height);
 			TextFormatFlags subFlags = TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.PreserveGraphicsTranslateTransform;
 
-			DisplayFormatter.ApplyAlignment(currentItem.GetTag().GetAlignment(), ref subFlags);
+			DisplayFormatter.ApplyAlignment(currentItem.GetTag().GetStyle(), ref subFlags);
 			// Subitems use the caption's color, so they show the selected text color along with
 			// it.
 			TextRenderer.DrawText(graphics, currentItem.GetText(), ListHost.Font, subBox, captionColor, subFlags);

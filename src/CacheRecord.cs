@@ -113,7 +113,7 @@ internal sealed class PathColumnSorter : IItemFormatter
 
     #region Overrides
 
-    public string FieldName
+    public string ID
     {
         get { return "ExtenFileName"; }
     }
@@ -128,7 +128,7 @@ internal sealed class PathColumnSorter : IItemFormatter
         get { return 150; }
     }
 
-    public HeaderStyle Style
+    public HeaderStyle Alignment
     {
         get { return HeaderStyle.Static; }
     }

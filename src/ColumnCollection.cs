@@ -116,7 +116,7 @@ internal sealed class ColumnCollection : CollectionBase, IEnumerable<ColumnHeade
     {
         ColumnHeader column = (ColumnHeader)value;
         column.SetOwner(null);
-        column.SetParent(null);
+        column.SetParent((NodeTreeView)null);
     }
 
     /// <summary>

@@ -78,7 +78,7 @@ internal sealed class ColumnHeader : HeaderBase
 	
 	public void PaintHeader(Graphics g, Rectangle dirtyArea)
 	{
-		RenderPalette colors = this.ListView.GetPainter();
+		RenderPalette colors = this.View.GetPainter();
 		int textX = this.Bounds.X + 4;
 		int textY = this.Bounds.Y;
 		// Text gets 4 pixels of padding each side and 1 for the separator line, and 14 more are
@@ -87,14 +87,14 @@ internal sealed class ColumnHeader : HeaderBase
 		if (this.showSortInfo)
 			textWidth -= 14;
 		Rectangle textBounds = new Rectangle(textX, textY, textWidth, this.Bounds.Height);
-		Color textColor = this.ListView.GetHoverTextColor();
+		Color textColor = this.View.GetHoverTextColor();
 		
 		TextFormatFlags textFlags = TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix |
 			TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter |
 			TextFormatFlags.PreserveGraphicsTranslateTransform;
 		DisplayFormatter.ApplyAlignment(this.type, ref textFlags);
 		
-		TextRenderer.DrawText(g, this.Text, this.ListView.Font, textBounds, textColor, textFlags);
+		TextRenderer.DrawText(g, this.Text, this.View.Font, textBounds, textColor, textFlags);
 		
 		int checkBoxX = this.Bounds.Right - 9 - 5;
 		int checkBoxY = this.Bounds.Top + this.Bounds.Height / 2 - 4;

@@ -15,7 +15,7 @@ internal sealed class DateColumnSorter : IItemFormatter
 
 	#region Overrides
 
-	public string FieldName
+	public string ID
 	{
 		get { return "LastWriteTime"; }
 	}
@@ -30,7 +30,7 @@ internal sealed class DateColumnSorter : IItemFormatter
 		get { return 150; }
 	}
 
-	public HeaderStyle Style
+	public HeaderStyle Alignment
 	{
 		get { return HeaderStyle.Static; }
 	}
@@ -70,9 +70,9 @@ internal sealed class TimeColumnSorter : IItemFormatter
 	/// <summary>
 	/// The field name says creation time, but FormatName and Compare both use the last access time.
 	/// </summary>
-	public string FieldName
+	public string ID
 	{
-		get { return "CreationTime"; }
+		get { return "LastAccessTime"; }
 	}
 
 	public string DisplayName
@@ -85,7 +85,7 @@ internal sealed class TimeColumnSorter : IItemFormatter
 		get { return 150; }
 	}
 
-	public HeaderStyle Style
+	public HeaderStyle Alignment
 	{
 		get { return HeaderStyle.Static; }
 	}
@@ -120,12 +120,9 @@ internal sealed class NameColumnSorter : IItemFormatter
 
 	#region Overrides
 
-	/// <summary>
-	/// The field name says size, but the column shows and sorts by attribute text.
-	/// </summary>
-	public string FieldName
+	public string ID
 	{
-		get { return "Size"; }
+		get { return "Attributes"; }
 	}
 
 	public string DisplayName
@@ -138,7 +135,7 @@ internal sealed class NameColumnSorter : IItemFormatter
 		get { return 75; }
 	}
 
-	public HeaderStyle Style
+	public HeaderStyle Alignment
 	{
 		get { return HeaderStyle.Static; }
 	}

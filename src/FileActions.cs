@@ -224,13 +224,13 @@ static class FileActions
 		if (!view.IsFocusedItemSelected()) return false;
 
 		// Drives cannot be renamed from here.
-		if (view.GetSelectedItem().GetData() is DriveFolder) return false;
+		if (view.GetSelectedItem().GetTag() is DriveFolder) return false;
 
 		string path = view.GetSelectedPathOrNull();
 		// Only the last path segment is edited, and the new name is joined back onto the original
 		// directory.
 		string name = Path.GetFileName(path);
-		bool isFile = view.GetSelectedItem().GetData() is FileEntry;
+		bool isFile = view.GetSelectedItem().GetTag() is FileEntry;
 
 		if (Program.ShowFileDialog(ref name, isFile) == DialogResult.OK)
 		{
@@ -251,7 +251,7 @@ static class FileActions
 
 		// Every batch action asks the view for confirmation before the folder picker or the shell
 		// operation runs.
-		if (!view.ConfirmItems(entries)) return;
+		if (!view.CanModifyPaths(entries)) return;
 
 		string current = view.GetFirstSelectedPath();
 		// The picker opens at the first selected path.
@@ -268,7 +268,7 @@ static class FileActions
 
 		if (Helpers.IsNullOrEmpty(entries)) return;
 
-		if (!view.ConfirmItems(entries)) return;
+		if (!view.CanModifyPaths(entries)) return;
 
 		string current = view.GetFirstSelectedPath();
 		string destination = FileSystemHelper.BrowseForFolder(CursorResources.SelectFolderText(), false, current);
@@ -284,7 +284,7 @@ static class FileActions
 
 		if (Helpers.IsNullOrEmpty(entries)) return;
 
-		if (!view.ConfirmItems(entries)) return;
+		if (!view.CanModifyPaths(entries)) return;
 
 		FileTransfer.Delete(Program.GetMainForm(), entries, permanent);
 	}
@@ -369,9 +369,9 @@ static class FileActions
 		if (!view.IsFocusedItemSelected()) return;
 
 		// Only CD-ROM drives are ejected; other drive types are ignored without a message.
-		if (!(view.GetSelectedItem().GetData() is DriveFolder)) return;
+		if (!(view.GetSelectedItem().GetTag() is DriveFolder)) return;
 
-		DriveFolder drive = view.GetSelectedItem().GetData() as DriveFolder;
+		DriveFolder drive = view.GetSelectedItem().GetTag() as DriveFolder;
 
 		if (drive.GetDriveType() == DriveType.CDRom)
 			NativeMethods.EjectMedia(drive.GetFullPath());
@@ -381,9 +381,9 @@ static class FileActions
 	{
 		if (!view.IsFocusedItemSelected()) return false;
 
-		if (!(view.GetSelectedItem().GetData() is DriveFolder)) return false;
+		if (!(view.GetSelectedItem().GetTag() is DriveFolder)) return false;
 
-		DriveFolder drive = view.GetSelectedItem().GetData() as DriveFolder;
+		DriveFolder drive = view.GetSelectedItem().GetTag() as DriveFolder;
 
 		return drive.GetDriveType() == DriveType.CDRom;
 	}
@@ -394,6 +394,6 @@ static class FileActions
 
 		// The cast with as gives null for data that is not a PathNode, and the GetFullPath call
 		// would then throw.
-		RenameDialog.ShowRenameDialog((view.GetSelectedItem().GetData() as PathNode).GetFullPath());
+		RenameDialog.ShowRenameDialog((view.GetSelectedItem().GetTag() as PathNode).GetFullPath());
 	}
 }

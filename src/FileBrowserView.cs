@@ -249,8 +249,8 @@ internal sealed class FileBrowserView : NodeTreeView
         if (InputDialog2.ShowEditor(Program.GetHandlers().Values, "Sort By", ref handler, ref ascending, Program.GetHelpFilePath(), "Select a sort category:", (Form)Program.GetMainForm()) == DialogResult.OK)
         {
             IItemFormatter formatter = handler as IItemFormatter;
-            ColumnHeader column = node.GetHeaderPanel().FirstOrDefault(c => c.GetTag().ToString() == formatter.GetKey());
-            node.GetSubItems().SetSorter(new ListItemComparer(ascending, formatter.GetKey()));
+            ColumnHeader column = node.GetHeaderPanel().FirstOrDefault(c => c.GetTag().ToString() == formatter.ID);
+            node.GetSubItems().SetSorter(new ListItemComparer(ascending, formatter.ID));
             node.GetHeaderPanel().SetSortOrder(column, ascending);
             this.LayoutBranch(node);
             this.SaveNodeSettings(node);
@@ -423,13 +423,13 @@ internal sealed class FileBrowserView : NodeTreeView
     }
     private void FillSubItems(FileKind leaf, FileEntry file)
     {
-        leaf.GetCells().Clear();
+        leaf.GetSubItems().Clear();
         // Column 0 is the name column, which the leaf text shows, so cells start at column 1. Each
         // column tag must be a key in Program.GetHandlers().
         for (int index = 1; index <= leaf.GetParentNode().GetHeaderPanel().Count - 1; index++)
         {
             IItemFormatter formatter = Program.GetHandlers()[leaf.GetParentNode().GetHeaderPanel().ColumnAt(index).GetTag().ToString()];
-            leaf.GetCells().AddCell(new ListEntry2(formatter.FormatName(file)));
+            leaf.GetSubItems().Add(new ListEntry2(formatter.FormatName(file)));
         }
     }
 
@@ -493,9 +493,9 @@ internal sealed class FileBrowserView : NodeTreeView
         if (FileTransfer.GetIconIndices(file.GetFullPath(), largeIcons, true, out imageIndex, out overlayIndex))
         {
             leaf.SetImageIndex(imageIndex);
-            leaf.SetOverlayIndex(overlayIndex);
+            leaf.SetDrawStyle(overlayIndex);
 
-            leaf.SetGhosted(file.IsHidden());
+            leaf.SetHighlighted(file.IsHidden());
         }
     }
 
@@ -899,7 +899,7 @@ internal sealed class FileBrowserView : NodeTreeView
         foreach (string key in keys)
         {
             IItemFormatter formatter = Program.GetHandlers()[key];
-            node.GetHeaderPanel().AddColumn(new ColumnHeader(formatter.DisplayName, key, formatter.GetDefaultWidth(), formatter.GetAlignment(), true));
+            node.GetHeaderPanel().AddColumn(new ColumnHeader(formatter.DisplayName, key, formatter.Width, formatter.Alignment, true));
         }
     }
 
@@ -912,20 +912,20 @@ internal sealed class FileBrowserView : NodeTreeView
         bool remember = true;
         PathNode item = (node.GetTag() as PathNode);
         DriveType driveType = FileSystemHelper.GetDriveType(item.GetFullPath());
-        if (driveType == DriveType.Fixed && !Program.GetLicenseManager().GetSettings().RememberFolderSettingsForLocalDisks)
+        if (driveType == DriveType.Fixed && !Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForLocalDisks)
         {
             remember = false;
         }
         if (driveType == DriveType.Removable || driveType == DriveType.CDRom)
         {
-            if (!Program.GetLicenseManager().GetSettings().RememberFolderSettingsForRemovableDisks)
+            if (!Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForRemovableDisks)
             {
                 remember = false;
             }
         }
         if (driveType == DriveType.Network)
         {
-            if (!Program.GetLicenseManager().GetSettings().RememberFolderSettingsForNetworkDisks)
+            if (!Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForNetworkDisks)
             {
                 remember = false;
             }
@@ -960,7 +960,7 @@ internal sealed class FileBrowserView : NodeTreeView
                     foreach (BundleItem item in bundle.Items())
                     {
                         IItemFormatter formatter = Program.GetHandlers()[item.Name()];
-                        ColumnHeader column = node.GetHeaderPanel().AddColumn(new ColumnHeader(formatter.DisplayName, formatter.GetKey(), item.Quantity(), formatter.GetAlignment(), true));
+                        ColumnHeader column = node.GetHeaderPanel().AddColumn(new ColumnHeader(formatter.DisplayName, formatter.ID, item.Quantity(), formatter.Alignment, true));
                         if (item.Name() == bundle.Title())
                         {
                             sortColumn = column;
@@ -1082,7 +1082,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
         node.SetExpanded(false);
 
-        this.SetColumns(node, new string[] { "Name", "Size", "Type", "Modified" });
+        this.SetColumns(node, new string[] { "Name", "Size", "Type", "LastWriteTime" });
 
         node.GetHeaderPanel().SetSortOrder(node.GetHeaderPanel().ColumnAt(0), true);
     }

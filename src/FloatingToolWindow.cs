@@ -42,7 +42,7 @@ internal sealed class FloatingToolWindow : FloatingWindow
     /// </summary>
     protected override void OnHandleCreated(EventArgs e)
     {
-        SetCurrentNode(Program.GetMainForm().GetCurrentViewer());
+        SetCurrentNode(Program.GetMainForm().PictureViewer);
         base.OnHandleCreated(e);
     }
 
@@ -51,6 +51,16 @@ internal sealed class FloatingToolWindow : FloatingWindow
         base.OnClosed(e);
         // Detached on close so the window no longer holds the viewer.
         SetCurrentNode(null);
+    }
+
+    public void AddClosed(EventHandler handler)
+    {
+        Closed += handler;
+    }
+
+    public void RemoveClosed(EventHandler handler)
+    {
+        Closed -= handler;
     }
 
     public PictureViewer GetCurrentNode()

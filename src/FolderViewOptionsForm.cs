@@ -150,7 +150,7 @@ internal sealed partial class FolderViewOptionsForm : ButtonDialogBase
 	{
 		// The combo indices are cast straight to and from the enums, so the item order added in
 		// InitializeUI must match the enum order.
-		cbxAppearanceMode.SelectedIndex = (int)Program.GetMainForm().GetAppearanceMode();
+		cbxAppearanceMode.SelectedIndex = (int)Program.GetMainForm().Appearance;
 		// This runs before the stored settings are loaded. It pins the dock width at 3 with the
 		// control disabled, and OnAccepted never reads the dock width back.
 		DisableItemDockWidth();
@@ -174,13 +174,13 @@ internal sealed partial class FolderViewOptionsForm : ButtonDialogBase
 		nudImageSizeFiles.Value = Program.GetLicenseManager().GetBrowserSettings().DetailsImageSize;
 		chkShowThumbnailsInListMode.Checked = Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInListMode;
 		chkShowThumbnailsInDetailsMode.Checked = Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInDetailsMode;
-		chkCenterImage.Checked = Program.GetLicenseManager().GetImageViewSettings().CenterImage;
-		chkShowScrollBars.Checked = Program.GetLicenseManager().GetImageViewSettings().ShowScrollBars;
-		chkLimitFitZoomToActualSize.Checked = Program.GetLicenseManager().GetImageViewSettings().LimitFitZoomToActualSize;
+		chkCenterImage.Checked = Program.GetLicenseManager().GetViewerSettings().CenterImage;
+		chkShowScrollBars.Checked = Program.GetLicenseManager().GetViewerSettings().ShowScrollBars;
+		chkLimitFitZoomToActualSize.Checked = Program.GetLicenseManager().GetViewerSettings().LimitFitZoomToActualSize;
 		// Setting the zoom factor may raise SelectedIndexChanged, which checks Custom. The switch
 		// below then restores the stored zoom type.
-		cbxInitialZoomFactor.SetPercentValue(Program.GetLicenseManager().GetImageViewSettings().InitialZoomFactor);
-		switch (Program.GetLicenseManager().GetImageViewSettings().InitialZoomType)
+		cbxInitialZoomFactor.SetPercentValue(Program.GetLicenseManager().GetViewerSettings().InitialZoomFactor);
+		switch (Program.GetLicenseManager().GetViewerSettings().InitialZoomType)
 		{
 			case ZoomType.Fit:
 				rbtnInitialZoomTypeFit.Checked = true;
@@ -208,13 +208,13 @@ internal sealed partial class FolderViewOptionsForm : ButtonDialogBase
 		// Accepting the dialog depends on the zoom text parsing as a percentage inside the image
 		// viewer's own minimum and maximum zoom, so a value the viewer cannot show is never
 		// stored.
-		return cbxInitialZoomFactor.ValidatePercentRange(Program.GetMainForm().GetImageViewer().GetMinimumZoom(), Program.GetMainForm().GetImageViewer().GetMaximumZoom(), Application.ProductName);
+		return cbxInitialZoomFactor.ValidatePercentRange(Program.GetMainForm().PictureViewer.GetMinZoom(), Program.GetMainForm().PictureViewer.GetMaxZoom(), Application.ProductName);
 	}
 
 	protected override void OnAccepted()
 	{
 		MainForm mainForm = Program.GetMainForm();
-		mainForm.SetAppearanceMode((AppearanceMode)cbxAppearanceMode.SelectedIndex);
+		mainForm.Appearance = (AppearanceMode)cbxAppearanceMode.SelectedIndex;
 		Program.GetLicenseManager().GetBrowserSettings().InitialFolderViewMode = (FolderViewMode)cbxInitialFolderViewMode.SelectedIndex;
 		Program.GetLicenseManager().GetBrowserSettings().HorizontalItemCountType = rbtnHorizontalItemCountAutomatic.Checked ? ItemCountMode.Automatic : ItemCountMode.Custom;
 		Program.GetLicenseManager().GetBrowserSettings().HorizontalItemCount = (int)nudHorizontalItemCount.Value;
@@ -230,42 +230,42 @@ internal sealed partial class FolderViewOptionsForm : ButtonDialogBase
 		bool thumbnailsChanged = Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInListMode != chkShowThumbnailsInListMode.Checked || Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInDetailsMode != chkShowThumbnailsInDetailsMode.Checked;
 		Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInListMode = chkShowThumbnailsInListMode.Checked;
 		Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInDetailsMode = chkShowThumbnailsInDetailsMode.Checked;
-		Program.GetLicenseManager().GetImageViewSettings().CenterImage = chkCenterImage.Checked;
-		Program.GetLicenseManager().GetImageViewSettings().ShowScrollBars = chkShowScrollBars.Checked;
-		Program.GetLicenseManager().GetImageViewSettings().LimitFitZoomToActualSize = chkLimitFitZoomToActualSize.Checked;
+		Program.GetLicenseManager().GetViewerSettings().CenterImage = chkCenterImage.Checked;
+		Program.GetLicenseManager().GetViewerSettings().ShowScrollBars = chkShowScrollBars.Checked;
+		Program.GetLicenseManager().GetViewerSettings().LimitFitZoomToActualSize = chkLimitFitZoomToActualSize.Checked;
 		// The zoom radio buttons share one group, so exactly one branch assigns. If none were
 		// checked, the stored zoom type would keep its old value.
 		if (rbtnInitialZoomTypeFit.Checked)
 		{
-			Program.GetLicenseManager().GetImageViewSettings().InitialZoomType = ZoomType.Fit;
+			Program.GetLicenseManager().GetViewerSettings().InitialZoomType = ZoomType.Fit;
 		}
 		if (rbtnInitialZoomTypeFitWidth.Checked)
 		{
-			Program.GetLicenseManager().GetImageViewSettings().InitialZoomType = ZoomType.FitWidth;
+			Program.GetLicenseManager().GetViewerSettings().InitialZoomType = ZoomType.FitWidth;
 		}
 		if (rbtnInitialZoomTypeFitHeight.Checked)
 		{
-			Program.GetLicenseManager().GetImageViewSettings().InitialZoomType = ZoomType.FitHeight;
+			Program.GetLicenseManager().GetViewerSettings().InitialZoomType = ZoomType.FitHeight;
 		}
 		if (rbtnInitialZoomTypeActualSize.Checked)
 		{
-			Program.GetLicenseManager().GetImageViewSettings().InitialZoomType = ZoomType.ActualSize;
+			Program.GetLicenseManager().GetViewerSettings().InitialZoomType = ZoomType.ActualSize;
 		}
 		if (rbtnInitialZoomTypeCustom.Checked)
 		{
-			Program.GetLicenseManager().GetImageViewSettings().InitialZoomType = ZoomType.Custom;
+			Program.GetLicenseManager().GetViewerSettings().InitialZoomType = ZoomType.Custom;
 		}
 		// GetPercentValue is read with .Value, so this relies on ValidateInputs having passed
 		// first.
-		Program.GetLicenseManager().GetImageViewSettings().InitialZoomFactor = (float)cbxInitialZoomFactor.GetPercentValue().Value;
+		Program.GetLicenseManager().GetViewerSettings().InitialZoomFactor = (float)cbxInitialZoomFactor.GetPercentValue().Value;
 		// Only a switch from off to on counts as a change here. Turning remembering off for a disk
 		// type does not re-anchor the browser.
 		bool rememberSettingsChanged = (!Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForLocalDisks && chkRememberFolderSettingForLocalDisks.Checked) || (!Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForRemovableDisks && chkRememberFolderSettingForRemovableDisks.Checked) || (!Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForNetworkDisks && chkRememberFolderSettingForNetworkDisks.Checked);
 		Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForLocalDisks = chkRememberFolderSettingForLocalDisks.Checked;
 		Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForRemovableDisks = chkRememberFolderSettingForRemovableDisks.Checked;
 		Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForNetworkDisks = chkRememberFolderSettingForNetworkDisks.Checked;
-		Program.GetMainForm().ApplyBrowserSettings();
-		Program.GetMainForm().ApplyImageViewSettings();
+		Program.GetMainForm().LoadFolderViewSettings();
+		Program.GetMainForm().LoadImageViewSettings();
 		// The slower refresh work runs only when something that changes the folder listing
 		// differs, and it runs under a wait cursor.
 		if (rememberSettingsChanged || thumbnailsChanged || listImageSizeChanged || detailsImageSizeChanged)
@@ -273,20 +273,20 @@ internal sealed partial class FolderViewOptionsForm : ButtonDialogBase
 			UiHelper.ShowWaitCursors();
 			if (rememberSettingsChanged)
 			{
-				Program.GetMainForm().GetFileBrowser().ReAnchorSelectedItem(null);
+				Program.GetMainForm().FileBrowser.RefreshNode(null);
 			}
 			if (thumbnailsChanged)
 			{
 				// Thumbnail visibility changes need the current folder page rebuilt. Size changes
-				// alone go through ApplyFolderPage with flags for which mode changed.
-				Program.GetMainForm().GetFileBrowser().RefreshFolderPage(Program.GetMainForm().GetFileBrowser().GetFolderPage());
+				// alone go through ApplyCheckState with flags for which mode changed.
+				Program.GetMainForm().FileBrowser.RefreshIcons(Program.GetMainForm().FileBrowser.GetRootNodes());
 			}
 			if (listImageSizeChanged || detailsImageSizeChanged)
 			{
-				Program.GetMainForm().GetFileBrowser().ApplyFolderPage(Program.GetMainForm().GetFileBrowser().GetFolderPage(), listImageSizeChanged, detailsImageSizeChanged);
+				Program.GetMainForm().FileBrowser.ApplyCheckState(Program.GetMainForm().FileBrowser.GetRootNodes(), listImageSizeChanged, detailsImageSizeChanged);
 			}
 			UiHelper.ResetCursors();
-			Program.GetMainForm().GetFileBrowser().ApplyVisualizationRelatedSettings();
+			Program.GetMainForm().FileBrowser.RefreshScrollBars();
 		}
 	}
 

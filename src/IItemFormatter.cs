@@ -5,6 +5,24 @@ using MultiViewTree;
 /// </summary>
 internal interface IItemFormatter
 {
+	/// <summary>
+	/// The key the formatter is registered and looked up under.
+	/// </summary>
+	string ID
+	{
+		get;
+	}
+
+	int Width
+	{
+		get;
+	}
+
+	HeaderStyle Alignment
+	{
+		get;
+	}
+
 	string DisplayName
 	{
 		get;

@@ -113,7 +113,7 @@ internal sealed partial class ItemMonitor
 					FileRecord later = events.FirstOrDefault(new Func<FileRecord, bool>(holder.MatchesDeviceChange));
 					if (later == null)
 					{
-						changed |= browser.UpdateDrive(holder.Item.GetName());
+						changed |= browser.UpdateDriveLabel(holder.Item.GetName());
 					}
 				}
 			}
@@ -254,7 +254,7 @@ internal sealed partial class ItemMonitor
 													changed = true;
 												}
 											}
-											else if (browser.UpdateFile(directory, name))
+											else if (browser.RefreshFile(directory, name))
 											{
 												changed = true;
 											}

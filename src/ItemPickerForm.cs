@@ -82,7 +82,7 @@ internal sealed class ItemPickerForm : ButtonDialogBase
         if (selectedListBox.SelectedItem != null)
         {
             // Keyed by the column key so a width survives moving the column between lists.
-            widths[(selectedListBox.SelectedItem as IItemFormatter).GetKey()] = (int)widthUpDown.Value;
+            widths[(selectedListBox.SelectedItem as IItemFormatter).ID] = (int)widthUpDown.Value;
         }
     }
 
@@ -104,7 +104,7 @@ internal sealed class ItemPickerForm : ButtonDialogBase
         {
             // Only runs with a single selection, since UpdateButtons enables the spinner only
             // then.
-            widthUpDown.Value = widths[(selectedListBox.SelectedItem as IItemFormatter).GetKey()];
+            widthUpDown.Value = widths[(selectedListBox.SelectedItem as IItemFormatter).ID];
             // Restores the text that UpdateButtons blanks when the spinner is disabled.
             widthUpDown.Text = widthUpDown.Value.ToString();
         }
@@ -244,10 +244,10 @@ internal sealed class ItemPickerForm : ButtonDialogBase
     {
         this.selectedListBox.Items.Clear();
         // The first item added becomes index 0, which cannot be removed or moved.
-        this.selectedListBox.Items.Add(Program.GetHandlers()[ResourceStrings.GetString(102192961)]);
-        this.selectedListBox.Items.Add(Program.GetHandlers()[ResourceStrings.GetString(102191656)]);
-        this.selectedListBox.Items.Add(Program.GetHandlers()[ResourceStrings.GetString(102193389)]);
-        this.selectedListBox.Items.Add(Program.GetHandlers()[ResourceStrings.GetString(102193280)]);
+        this.selectedListBox.Items.Add(Program.GetHandlers()["Name"]);
+        this.selectedListBox.Items.Add(Program.GetHandlers()["Size"]);
+        this.selectedListBox.Items.Add(Program.GetHandlers()["Type"]);
+        this.selectedListBox.Items.Add(Program.GetHandlers()["LastWriteTime"]);
 
         this.availableListBox.Items.Clear();
         foreach (IItemFormatter handler in Program.GetHandlers().Values)
@@ -258,7 +258,7 @@ internal sealed class ItemPickerForm : ButtonDialogBase
                 this.availableListBox.Items.Add(handler);
             }
             // Resets every width, including columns not in the default set.
-            this.widths[handler.GetKey()] = handler.GetDefaultWidth();
+            this.widths[handler.ID] = handler.Width;
         }
 
         this.UpdateButtons();
@@ -276,7 +276,7 @@ internal sealed class ItemPickerForm : ButtonDialogBase
         List<string> keys = new List<string>();
         foreach (IItemFormatter handler in this.selectedListBox.Items)
         {
-            keys.Add(handler.GetKey());
+            keys.Add(handler.ID);
         }
 
         // Widths come from the dictionary, so edits to unselected columns are ignored.
@@ -295,7 +295,7 @@ internal sealed class ItemPickerForm : ButtonDialogBase
             IItemFormatter handler = Program.GetHandlers()[key];
 
             item.GetHeaderPanel().
-                AddHeader(new ColumnHeader(handler.DisplayName, key, widths[handler.GetKey()], handler.GetDefaultWidth(), true));
+                AddColumn(new ColumnHeader(handler.DisplayName, key, widths[handler.ID], handler.Alignment, true));
         }
     }
 
@@ -363,9 +363,9 @@ internal sealed class ItemPickerForm : ButtonDialogBase
         this.selectedListBox.DisplayMember = ResourceStrings.GetString(102200100);
         foreach (ColumnHeader header in treeItem.GetHeaderPanel())
         {
-            selectedListBox.Items.Add(Program.GetHandlers()[header.GetKey().ToString()]);
+            selectedListBox.Items.Add(Program.GetHandlers()[header.GetTag().ToString()]);
             // Add throws if the dialog is bound twice or the panel holds a duplicate key.
-            widths.Add(header.GetKey().ToString(), header.GetWidth());
+            widths.Add(header.GetTag().ToString(), header.GetWidth());
         }
 
         this.availableListBox.DisplayMember = ResourceStrings.GetString(102200100);
@@ -377,7 +377,7 @@ internal sealed class ItemPickerForm : ButtonDialogBase
                 this.availableListBox.Items.Add(handler);
                 // Unselected columns start at their default width so the spinner always finds a
                 // key.
-                this.widths.Add(handler.GetKey(), handler.GetDefaultWidth());
+                this.widths.Add(handler.ID, handler.Width);
             }
         }
 

@@ -703,25 +703,25 @@ partial class MainForm
 		fileBrowser.SetDragMode (0);
 		fileBrowser.Name = ResourceStrings.GetString (102187809);
 		fileBrowser.SetNodeIndent (16);
-		fileBrowser.SetShowObjectTips (false);
-		fileBrowser.SetShowThumbnailsInDetailsMode (false);
-		fileBrowser.SetShowThumbnailsInListMode (false);
+		fileBrowser.SetShowHidden (false);
+		fileBrowser.SetShowFiles (false);
+		fileBrowser.SetShowFolders (false);
 		fileBrowser.Size = new System.Drawing.Size (427, 639);
 		fileBrowser.TabIndex = 0;
 		fileBrowser.SetBackColor (System.Drawing.SystemColors.Window);
-		fileBrowser.AddItemDoubleClicked (new ItemEventHandler (FileBrowser_ItemDoubleClicked));
-		fileBrowser.AddItemActivated (new ItemEventHandler (FileBrowser_ItemActivated));
+		fileBrowser.AddFileClicked (new ItemEventHandler (FileBrowser_ItemDoubleClicked));
+		fileBrowser.AddFolderClicked (new ItemEventHandler (FileBrowser_ItemActivated));
 		fileBrowser.AddSelectionChanged2 (new System.EventHandler (FileBrowser_SelectionChanged2));
 		fileBrowser.AddLayoutChanged3 (new System.EventHandler (FileBrowser_LayoutChanged));
-		fileBrowser.AddItemUpdated (new ItemEventHandler (FileBrowser_ItemUpdated));
-		fileBrowser.AddItemFocused (new ItemEventHandler (FileBrowser_ItemFocused));
+		fileBrowser.AddFolderChecked (new ItemEventHandler (FileBrowser_ItemUpdated));
+		fileBrowser.AddFileSelected (new ItemEventHandler (FileBrowser_ItemFocused));
 		fileBrowser.AddSelectionChanged (new System.EventHandler (FileBrowser_SelectionChanged));
-		fileBrowser.AddItemAdded (new ItemEventHandler (FileBrowser_ItemAdded));
+		fileBrowser.AddFolderExpanded (new ItemEventHandler (FileBrowser_ItemAdded));
 		fileBrowser.AddDirectoryChanged (new System.EventHandler (FileBrowser_DirectoryChanged));
-		fileBrowser.AddItemRemoved (new ItemEventHandler (FileBrowser_ItemRemoved));
-		fileBrowser.AddTipTextChanged (new ItemEventHandler (FileBrowser_TipTextChanged));
-		fileBrowser.AddItemRenamed (new ItemEventHandler (FileBrowser_ItemRenamed));
-		fileBrowser.AddStatusTextChanged (new ItemEventHandler (FileBrowser_StatusTextChanged));
+		fileBrowser.AddFolderCollapsed (new ItemEventHandler (FileBrowser_ItemRemoved));
+		fileBrowser.AddFolderSelected (new ItemEventHandler (FileBrowser_TipTextChanged));
+		fileBrowser.AddFolderUnchecked (new ItemEventHandler (FileBrowser_ItemRenamed));
+		fileBrowser.AddItemLoading (new ItemEventHandler (FileBrowser_StatusTextChanged));
 		// 
 		// pictureViewer
 		// 

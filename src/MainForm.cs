@@ -55,7 +55,7 @@ internal sealed partial class MainForm : MainForm2
 		// restores the normal state.
 		UpdateControls (true);
 		Application.DoEvents();
-		fileBrowser.RefreshBranch (null);
+		fileBrowser.RefreshNode (null);
 		UpdateControls (false);
 	}
 	
@@ -895,7 +895,7 @@ internal sealed partial class MainForm : MainForm2
 		}
 		
 		bool hasSelection = fileBrowser.HasSelection();
-		shellMenuItem.Enabled = fileBrowser.CanShowShellMenu();
+		shellMenuItem.Enabled = fileBrowser.IsBranchSelected();
 		openMenuItem.Enabled = hasSelection;
 		openWithMenuItem.Enabled = hasSelection;
 		sendToMenuItem.Enabled = hasSelection;
@@ -903,7 +903,7 @@ internal sealed partial class MainForm : MainForm2
 		drivePropertiesMenuItem.Enabled = fileBrowser.IsFocusedItemSelected();
 		renameMenuItem.Enabled = hasSelection;
 		deleteMenuItem.Enabled = hasSelection;
-		openSelectionMenuItem.Enabled = fileBrowser.CanOpenSelection();
+		openSelectionMenuItem.Enabled = fileBrowser.HasSelectedPaths();
 		exitMenuItem.Enabled = true;
 		openSelectionButton.Enabled = openSelectionMenuItem.Enabled;
 		
@@ -969,8 +969,8 @@ internal sealed partial class MainForm : MainForm2
 		}
 		else if (fileBrowser.GetSelectedLeaf() != null)
 		{
-			listModeMenuItem.Checked = fileBrowser.GetSelectedLeaf().GetParent().GetViewMode() == FolderViewMode.List;
-			detailsModeMenuItem.Checked = fileBrowser.GetSelectedLeaf().GetParent().GetViewMode() == FolderViewMode.Details;
+			listModeMenuItem.Checked = fileBrowser.GetSelectedLeaf().GetParentNode().GetViewMode() == FolderViewMode.List;
+			detailsModeMenuItem.Checked = fileBrowser.GetSelectedLeaf().GetParentNode().GetViewMode() == FolderViewMode.Details;
 		}
 		else
 		{
@@ -1136,7 +1136,7 @@ internal sealed partial class MainForm : MainForm2
 	
 	private void SetFolderViewMode (FolderViewMode mode)
 	{
-		fileBrowser.SetFolderViewMode (mode);
+		fileBrowser.SetViewMode (mode);
 		UpdateControls();
 	}
 	
@@ -1155,7 +1155,7 @@ internal sealed partial class MainForm : MainForm2
 		if (ItemPickerDialog.ShowEditor (ref filter) == DialogResult.OK)
 		{
 			fileBrowser.SetFilter (filter);
-			fileBrowser.RefreshBranch (null);
+			fileBrowser.RefreshNode (null);
 			UpdateControls();
 		}
 	}
@@ -1206,7 +1206,7 @@ internal sealed partial class MainForm : MainForm2
 			path = Path.GetDirectoryName (path);
 		}
 		
-		if (!fileBrowser.Navigate (path, fileName))
+		if (!fileBrowser.SelectPath (path, fileName))
 		{
 			MessageHelper.ShowWarning (string.Format (ResourceText.NavigateFailedFormat(), path));
 		}
@@ -1220,7 +1220,7 @@ internal sealed partial class MainForm : MainForm2
 		// extension. Otherwise the export dialog opens with no file.
 		if (fileBrowser.GetSelectedLeaf() != null && fileBrowser.IsFocusedItemSelected())
 		{
-			fileName = (fileBrowser.GetSelectedLeaf().GetData() as PathNode).GetFullPath();
+			fileName = (fileBrowser.GetSelectedLeaf().GetTag() as PathNode).GetFullPath();
 			
 			if (!ImageLoader.IsImageFile (fileName))
 			{
@@ -1322,7 +1322,7 @@ internal sealed partial class MainForm : MainForm2
 		
 		if (fileBrowser.GetSelectedLeaf() != null && fileBrowser.IsFocusedItemSelected())
 		{
-			string path = (fileBrowser.GetSelectedLeaf().GetData() as PathNode).GetFullPath();
+			string path = (fileBrowser.GetSelectedLeaf().GetTag() as PathNode).GetFullPath();
 			// The extension is lowercased and its leading prefix removed before it is compared
 			// against the excluded list.
 			string extension = Path.GetExtension (path).ToLower();
@@ -1504,7 +1504,7 @@ internal sealed partial class MainForm : MainForm2
 		// With no filter set, the saved filter name is left as it was.
 		if (fileBrowser.GetFilter() != null)
 		{
-			Program.GetLicenseManager().GetFolderViewSettings().FilterName = fileBrowser.GetFilter().Name;
+			Program.GetLicenseManager().GetBrowserSettings().FilterName = fileBrowser.GetFilter().Name;
 		}
 	}
 	
@@ -1512,27 +1512,27 @@ internal sealed partial class MainForm : MainForm2
 	{
 		// This overrides the value of 100 set in the designer.
 		fileBrowser.SetMaxCheckedNodes (3);
-		fileBrowser.SetViewStyle (Program.GetLicenseManager().GetFolderViewSettings().InitialFolderViewMode);
-		fileBrowser.SetShowObjectTips (Program.GetLicenseManager().GetFolderViewSettings().ShowObjectTips);
-		fileBrowser.SetSorter (Program.GetLicenseManager().GetFolderViewSettings().HorizontalItemCountType);
-		fileBrowser.SetScrollStep (Program.GetLicenseManager().GetFolderViewSettings().HorizontalItemCount);
-		fileBrowser.SetShowThumbnailsInListMode (Program.GetLicenseManager().GetFolderViewSettings().ShowThumbnailsInListMode);
-		fileBrowser.SetShowThumbnailsInDetailsMode (Program.GetLicenseManager().GetFolderViewSettings().ShowThumbnailsInDetailsMode);
+		fileBrowser.SetViewStyle (Program.GetLicenseManager().GetBrowserSettings().InitialFolderViewMode);
+		fileBrowser.SetShowHidden (Program.GetLicenseManager().GetBrowserSettings().ShowObjectTips);
+		fileBrowser.SetSorter (Program.GetLicenseManager().GetBrowserSettings().HorizontalItemCountType);
+		fileBrowser.SetScrollStep (Program.GetLicenseManager().GetBrowserSettings().HorizontalItemCount);
+		fileBrowser.SetShowFolders (Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInListMode);
+		fileBrowser.SetShowFiles (Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInDetailsMode);
 		
-		string filterName = Program.GetLicenseManager().GetFolderViewSettings().FilterName;
+		string filterName = Program.GetLicenseManager().GetBrowserSettings().FilterName;
 		// The saved filter is found by name, so a renamed or removed filter yields whatever
 		// FindFilter returns for an unknown name.
-		fileBrowser.SetFilter (Program.GetSessionManager().FindFilter (filterName));
-		fileBrowser.SetMaxNodeSize (Program.GetLicenseManager().GetFolderViewSettings().ListImageSize, Program.GetLicenseManager().GetFolderViewSettings().DetailsImageSize);
+		fileBrowser.SetFilter (Program.GetSessionManager().FindByName (filterName));
+		fileBrowser.SetMaxNodeSize (Program.GetLicenseManager().GetBrowserSettings().ListImageSize, Program.GetLicenseManager().GetBrowserSettings().DetailsImageSize);
 	}
 	
 	public void LoadImageViewSettings()
 	{
-		pictureViewer.SetCenterContent (Program.GetLicenseManager().GetImageViewSettings().CenterImage);
-		pictureViewer.SetScrollBarsVisible (Program.GetLicenseManager().GetImageViewSettings().ShowScrollBars);
-		pictureViewer.SetSizeMode (Program.GetLicenseManager().GetImageViewSettings().InitialZoomType);
-		pictureViewer.SetZoom2 (Program.GetLicenseManager().GetImageViewSettings().InitialZoomFactor);
-		pictureViewer.SetPreventEnlarge (Program.GetLicenseManager().GetImageViewSettings().LimitFitZoomToActualSize);
+		pictureViewer.SetCenterContent (Program.GetLicenseManager().GetViewerSettings().CenterImage);
+		pictureViewer.SetScrollBarsVisible (Program.GetLicenseManager().GetViewerSettings().ShowScrollBars);
+		pictureViewer.SetSizeMode (Program.GetLicenseManager().GetViewerSettings().InitialZoomType);
+		pictureViewer.SetZoom2 (Program.GetLicenseManager().GetViewerSettings().InitialZoomFactor);
+		pictureViewer.SetPreventEnlarge (Program.GetLicenseManager().GetViewerSettings().LimitFitZoomToActualSize);
 	}
 	
 	public AppearanceMode Appearance

@@ -398,8 +398,8 @@ class NodeTreeView : ScrollableCanvas
 
                 if (clearComponentComponentsTree)
                     foreach (FileKind comp in ns.GetSubItems())
-                        if (comp.bsg() != null)
-                            comp.hy((Image)null);
+                        if (comp.GetImage() != null)
+                            comp.SetImage((Image)null);
 
                 ApplyCheckState(ns.GetChildPanel(), includeNamespaces, includeComponents);
             }
@@ -449,10 +449,10 @@ class NodeTreeView : ScrollableCanvas
 			case Keys.Left:
 					// Left and Right only move between tiles of a branch in Compressed mode. In
 					// other modes, and on branches, these keys do nothing.
-					if (!(GetSelectedItem() is FileKind) || GetSelectedItem().__n6d5663be6486e9374d27ddc0().GetViewMode() != FolderViewMode.List)
+					if (!(GetSelectedItem() is FileKind) || GetSelectedItem().GetParentNode().GetViewMode() != FolderViewMode.List)
 						break;
 
-					FileKind prevComponent = GetSelectedLeaf().__n6d5663be6486e9374d27ddc0().GetSubItems().GetPreviousTile(GetSelectedLeaf());
+					FileKind prevComponent = GetSelectedLeaf().GetParentNode().GetSubItems().GetPreviousTile(GetSelectedLeaf());
 					if (control)
 					{
 						if (prevComponent != null)
@@ -465,20 +465,20 @@ class NodeTreeView : ScrollableCanvas
 
 					// The tile is first brought into view horizontally, then vertically, because a
 					// tile grid may overflow in both directions.
-					if (!GetSelectedLeaf().hz(GetViewport()))
+					if (!GetSelectedLeaf().CoversVertically(GetViewport()))
                         ScrollLeafToLeft(GetSelectedLeaf());
 
-					if (!GetSelectedLeaf().hy(GetViewport()))
+					if (!GetSelectedLeaf().CoversHorizontally(GetViewport()))
                         ScrollLeafToTop(GetSelectedLeaf());
 
 					ArrangeContents();
 					InvalidateCanvas();
 					break;
 			case Keys.Right:
-					if (!(GetSelectedItem() is FileKind) || GetSelectedItem().__n6d5663be6486e9374d27ddc0().GetViewMode() != FolderViewMode.List)
+					if (!(GetSelectedItem() is FileKind) || GetSelectedItem().GetParentNode().GetViewMode() != FolderViewMode.List)
 						break;
 					
-					FileKind nextComponent = GetSelectedLeaf().__n6d5663be6486e9374d27ddc0().GetSubItems().GetNextTile(GetSelectedLeaf());
+					FileKind nextComponent = GetSelectedLeaf().GetParentNode().GetSubItems().GetNextTile(GetSelectedLeaf());
 					if (control)
 					{
 						if (nextComponent != null)
@@ -490,10 +490,10 @@ class NodeTreeView : ScrollableCanvas
 					else
 						SetItemSelection(nextComponent, true, true, true);
 
-					if (!GetSelectedLeaf().hz(GetViewport()))
+					if (!GetSelectedLeaf().CoversVertically(GetViewport()))
 						ScrollLeafToRight(GetSelectedLeaf());
 
-					if (!GetSelectedLeaf().hy(GetViewport()))
+					if (!GetSelectedLeaf().CoversHorizontally(GetViewport()))
 						ScrollLeafToBottom(GetSelectedLeaf());
 
 					ArrangeContents();
@@ -672,12 +672,12 @@ class NodeTreeView : ScrollableCanvas
 				else
 				{
 					if (GetSelectedBranch() != null)
-						stateChanging = GetSelectedBranch() != hitDetails.ViewMode || !GetSelectedBranch().hr();
+						stateChanging = GetSelectedBranch() != hitDetails.ViewMode || !GetSelectedBranch().GetSelected();
 					if (GetSelectedLeaf() != null)
 					{
-						if (GetSelectedLeaf().__n6d5663be6486e9374d27ddc0() == hitDetails.ViewMode)
+						if (GetSelectedLeaf().GetParentNode() == hitDetails.ViewMode)
 						{
-							if (!GetSelectedLeaf().hr())
+							if (!GetSelectedLeaf().GetSelected())
 								SetItemSelection(GetSelectedLeaf(), true, true, true);
 						}
 						else
@@ -721,7 +721,7 @@ class NodeTreeView : ScrollableCanvas
 					ExtendSelectionTo(newCurrentNode);
 					needToRepaint = true;
 				}
-				else if (GetSelectedItems().Count > 1 && newCurrentNode.hr())
+				else if (GetSelectedItems().Count > 1 && newCurrentNode.GetSelected())
 				{
 					return;
 				}
@@ -873,7 +873,7 @@ class NodeTreeView : ScrollableCanvas
 			{
 				if (button == MouseButtons.Left)
 				{
-					state = !newCurrentNode.hr();
+					state = !newCurrentNode.GetSelected();
 					conditional = state && !IsSameParentSelection(newCurrentNode);
 					SetItemSelection(newCurrentNode, state, true, conditional);
 					needToRepaint = true;
@@ -881,7 +881,7 @@ class NodeTreeView : ScrollableCanvas
 			}
 			else
 			{
-				if (button == MouseButtons.Left && GetSelectedItems().Count > 1 && newCurrentNode.hr())
+				if (button == MouseButtons.Left && GetSelectedItems().Count > 1 && newCurrentNode.GetSelected())
 				{
 					SetItemSelection(newCurrentNode, true, true, true);
 				}
@@ -929,12 +929,12 @@ class NodeTreeView : ScrollableCanvas
 	/// </summary>
 	public void LayoutColumn(ColumnHeader column)
 	{
-		int xPos = column.__n6d5663be6486e9374d27ddc0().hn().X;
+		int xPos = column.GetParentNode().GetBounds().X;
 
-		int Y = column.__n6d5663be6486e9374d27ddc0().hn().Y, height = 0;
+		int Y = column.GetParentNode().GetBounds().Y, height = 0;
 		using (System.Drawing.Graphics gfx = CreateCanvasGraphics())
 		{
-			column.__n6d5663be6486e9374d27ddc0().Layout(gfx, 0, xPos, ref Y, ref height, false);
+			column.GetParentNode().Layout(gfx, 0, xPos, ref Y, ref height, false);
 		}
 
 		int viewWidth = 0;
@@ -946,9 +946,9 @@ class NodeTreeView : ScrollableCanvas
 
 	protected void LayoutBranch(TreeItem branch)
 	{
-		int xPos = branch.hn().X;
+		int xPos = branch.GetBounds().X;
 
-		int Y = branch.hn().Y, height = 0;
+		int Y = branch.GetBounds().Y, height = 0;
 		int viewWidth = UiHelper.GetClientBounds(this, GetBorderStyle()).Width - System.Windows.Forms.SystemInformation.VerticalScrollBarWidth - 16;
 		using (System.Drawing.Graphics gfx = CreateCanvasGraphics())
 		{
@@ -975,7 +975,7 @@ class NodeTreeView : ScrollableCanvas
 		}
 
 		ItemBase needle = null;
-		if (GetSelectedItem() != null && GetSelectedItem().ho(GetViewport()))
+		if (GetSelectedItem() != null && GetSelectedItem().IsVisibleIn(GetViewport()))
 		{
 			needle = GetSelectedItem();
 		}
@@ -983,7 +983,7 @@ class NodeTreeView : ScrollableCanvas
 		{
 			needle = GetHoverItem();
 		}
-		int Y = needle != null ? needle.hn().Y - GetViewportY() : 0;
+		int Y = needle != null ? needle.GetBounds().Y - GetViewportY() : 0;
 
 		SetContentSize(ComputeContentSize());
 		base.UpdateLayout();
@@ -992,7 +992,7 @@ class NodeTreeView : ScrollableCanvas
 		{
 			// The target value is clamped to the scroll bar's range, so an anchor near the end of
 			// shorter content cannot push the viewport past it.
-			UiHelper.ClampScrollValue(GetVerticalScrollBar(), needle.hn().Y - Y);
+			UiHelper.ClampScrollValue(GetVerticalScrollBar(), needle.GetBounds().Y - Y);
 			SetViewportY(GetVerticalScrollBar().Value);
 		}
 	}
@@ -1038,7 +1038,7 @@ class NodeTreeView : ScrollableCanvas
 		{
 			if (item != GetSelectedItem())
 			{
-				for (TreeItem temp = GetSelectedItem().__n6d5663be6486e9374d27ddc0(); temp != null; temp = temp.__n6d5663be6486e9374d27ddc0())
+				for (TreeItem temp = GetSelectedItem().GetParentNode(); temp != null; temp = temp.GetParentNode())
 				{
 					if (temp == item)
 					{
@@ -1056,7 +1056,7 @@ class NodeTreeView : ScrollableCanvas
 		if (item is TreeItem)
 		{
 			TreeItem namespaceOrComponent = item as TreeItem;
-			SortableItemCollection siblingNodes = namespaceOrComponent.__n6d5663be6486e9374d27ddc0() == null ? GetRootNodes() : namespaceOrComponent.__n6d5663be6486e9374d27ddc0().GetChildPanel();
+			SortableItemCollection siblingNodes = namespaceOrComponent.GetParentNode() == null ? GetRootNodes() : namespaceOrComponent.GetParentNode().GetChildPanel();
 
 			newNode = siblingNodes.GetNext(namespaceOrComponent);
 
@@ -1064,7 +1064,7 @@ class NodeTreeView : ScrollableCanvas
                 newNode = siblingNodes.GetPrevious(namespaceOrComponent);
 
 			if (newNode == null)
-				newNode = namespaceOrComponent.__n6d5663be6486e9374d27ddc0();
+				newNode = namespaceOrComponent.GetParentNode();
 		}
 		else if (item is FileKind)
 		{
@@ -1072,14 +1072,14 @@ class NodeTreeView : ScrollableCanvas
 
 			// Leaf siblings are taken from the current leaf's parent. This holds only because the
 			// code above returns unless the leaf is the current item.
-			var siblingNodes = GetSelectedLeaf().__n6d5663be6486e9374d27ddc0().GetSubItems();
+			var siblingNodes = GetSelectedLeaf().GetParentNode().GetSubItems();
 			newNode = siblingNodes.GetNextTile(component);
 
 			if (newNode == null)
 				newNode = siblingNodes.GetPreviousTile(component);
 
 			if (newNode == null)
-				newNode = component.__n6d5663be6486e9374d27ddc0();
+				newNode = component.GetParentNode();
 		}
 
 		SetSelectedItem(newNode);
@@ -1110,12 +1110,12 @@ class NodeTreeView : ScrollableCanvas
 				FileKind firstComponent = (FileKind)selectionAnchor;
 				FileKind lastComponent = (FileKind)item;
 
-				if (firstComponent.__n6d5663be6486e9374d27ddc0() == lastComponent.__n6d5663be6486e9374d27ddc0())
+				if (firstComponent.GetParentNode() == lastComponent.GetParentNode())
 				{
 					ClearSelection();
 
-					int firstPosition = firstComponent.__n6d5663be6486e9374d27ddc0().GetSubItems().IndexOfTile(firstComponent);
-					int lastPosition = firstComponent.__n6d5663be6486e9374d27ddc0().GetSubItems().IndexOfTile(lastComponent);
+					int firstPosition = firstComponent.GetParentNode().GetSubItems().IndexOfTile(firstComponent);
+					int lastPosition = firstComponent.GetParentNode().GetSubItems().IndexOfTile(lastComponent);
 
 					// The span is inclusive and direction-free. Anchor index 5 and target index 2
 					// select indexes 2 to 5.
@@ -1123,7 +1123,7 @@ class NodeTreeView : ScrollableCanvas
 						NumericHelper.Swap(ref firstPosition, ref lastPosition);
 
 					for (int k = firstPosition; k <= lastPosition; k += 1)
-						SelectItem(firstComponent.__n6d5663be6486e9374d27ddc0().GetSubItems().GetTile(k));
+						SelectItem(firstComponent.GetParentNode().GetSubItems().GetTile(k));
 
 					// Only the focus moves to the target; the anchor stays, so the next shift step
 					// still spans from the same origin.
@@ -1140,11 +1140,11 @@ class NodeTreeView : ScrollableCanvas
 				TreeItem firstNamespace = (TreeItem)selectionAnchor;
 				TreeItem lastNamespace = (TreeItem)item;
 
-				if (firstNamespace.__n6d5663be6486e9374d27ddc0() == lastNamespace.__n6d5663be6486e9374d27ddc0())
+				if (firstNamespace.GetParentNode() == lastNamespace.GetParentNode())
 				{
 					ClearSelection();
 
-					var parent = firstNamespace.__n6d5663be6486e9374d27ddc0() == null ? GetRootNodes() : firstNamespace.__n6d5663be6486e9374d27ddc0().GetChildPanel();
+					var parent = firstNamespace.GetParentNode() == null ? GetRootNodes() : firstNamespace.GetParentNode().GetChildPanel();
 					int firstPosition = parent.IndexOfItem(firstNamespace);
 					int lastPosition = parent.IndexOfItem(lastNamespace);
 
@@ -1177,13 +1177,13 @@ class NodeTreeView : ScrollableCanvas
 	{
 		ClearSelection();
 
-		if (item.__n6d5663be6486e9374d27ddc0() != null)
+		if (item.GetParentNode() != null)
 		{
-			foreach (FileKind component in item.__n6d5663be6486e9374d27ddc0().GetSubItems())
+			foreach (FileKind component in item.GetParentNode().GetSubItems())
 				SelectItem(component);
 		}
 
-		var childNamespaces = item.__n6d5663be6486e9374d27ddc0() == null ? GetRootNodes() : item.__n6d5663be6486e9374d27ddc0().GetChildPanel();
+		var childNamespaces = item.GetParentNode() == null ? GetRootNodes() : item.GetParentNode().GetChildPanel();
 		foreach (TreeItem childNamespace in childNamespaces)
 			SelectItem(childNamespace);
 
@@ -1192,17 +1192,17 @@ class NodeTreeView : ScrollableCanvas
 
 	public void ToggleChildrenSelection(ItemBase item)
 	{
-		foreach (FileKind component in item.__n6d5663be6486e9374d27ddc0().GetSubItems())
+		foreach (FileKind component in item.GetParentNode().GetSubItems())
 		{
-			if (component.hr())
+			if (component.GetSelected())
 				DeselectItem(component);
 			else
 				SelectItem(component);
 		}
 
-		foreach (TreeItem childNamespace in item.__n6d5663be6486e9374d27ddc0().GetChildPanel())
+		foreach (TreeItem childNamespace in item.GetParentNode().GetChildPanel())
 		{
-			if (childNamespace.hr())
+			if (childNamespace.GetSelected())
 				DeselectItem(childNamespace);
 			else
 				SelectItem(childNamespace);
@@ -1234,11 +1234,11 @@ class NodeTreeView : ScrollableCanvas
 		bool retval = true;
 		if (selectMode == SelectMode.OneTopLevelNamespaceExpanded)
 		{
-			TreeItem p = item.__n6d5663be6486e9374d27ddc0();
+			TreeItem p = item.GetParentNode();
 			if (selectedItems.Count > 0)
 			{
 				ItemBase rnde = selectedItems[0];
-				if (rnde.__n6d5663be6486e9374d27ddc0() != p)
+				if (rnde.GetParentNode() != p)
 					retval = false;
 			}
 		}
@@ -1251,13 +1251,13 @@ class NodeTreeView : ScrollableCanvas
 	/// </summary>
 	public void SelectItem(ItemBase item)
 	{
-		item.hr(true);
+		item.SetSelected(true);
 		selectedItems.Add(item);
 	}
 
 	public void DeselectItem(ItemBase item)
 	{
-		item.hr(false);
+		item.SetSelected(false);
 		selectedItems.Remove(item);
 	}
 
@@ -1318,7 +1318,7 @@ class NodeTreeView : ScrollableCanvas
 	{
 		if (selectedItem == null)
 			return false;
-		return selectedItem.hr();
+		return selectedItem.GetSelected();
 	}
 
 	public List<ItemBase> GetSelectedItems()
@@ -1332,7 +1332,7 @@ class NodeTreeView : ScrollableCanvas
 
 		if (GetSelectedItem() != null)
 		{
-			retval = GetSelectedItem().__n6d5663be6486e9374d27ddc0() != null;
+			retval = GetSelectedItem().GetParentNode() != null;
 		}
 
 		return retval;
@@ -1344,7 +1344,7 @@ class NodeTreeView : ScrollableCanvas
 
 		if (GetSelectedItem() != null)
 		{
-			TreeItem startNS = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().__n6d5663be6486e9374d27ddc0();
+			TreeItem startNS = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().GetParentNode();
 			retval = GetPreviousVisibleBranch(startNS) != null;
 		}
 
@@ -1357,7 +1357,7 @@ class NodeTreeView : ScrollableCanvas
 
 		if (GetSelectedItem() != null)
 		{
-			TreeItem startNS = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().__n6d5663be6486e9374d27ddc0();
+			TreeItem startNS = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().GetParentNode();
 			retval = GetNextVisibleBranch(startNS) != null;
 		}
 
@@ -1370,7 +1370,7 @@ class NodeTreeView : ScrollableCanvas
 
 		if (GetSelectedItem() != null)
 		{
-			TreeItem startNS = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().__n6d5663be6486e9374d27ddc0();
+			TreeItem startNS = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().GetParentNode();
 			retval = GetPreviousSibling(startNS) != null;
 		}
 
@@ -1383,7 +1383,7 @@ class NodeTreeView : ScrollableCanvas
 
 		if (GetSelectedItem() != null)
 		{
-			TreeItem startNS = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().__n6d5663be6486e9374d27ddc0();
+			TreeItem startNS = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().GetParentNode();
 			retval = GetNextSibling(startNS) != null;
 		}
 
@@ -1395,7 +1395,7 @@ class NodeTreeView : ScrollableCanvas
 		TreeItem ns = null;
 
 		if (GetSelectedItem() != null)
-			ns = GetSelectedItem().__n6d5663be6486e9374d27ddc0();
+			ns = GetSelectedItem().GetParentNode();
 
 		if (ns != null)
 		{
@@ -1417,7 +1417,7 @@ class NodeTreeView : ScrollableCanvas
 
 		if (GetSelectedItem() != null)
 		{
-			TreeItem startNS = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().__n6d5663be6486e9374d27ddc0();
+			TreeItem startNS = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().GetParentNode();
 			ns = GetPreviousVisibleBranch(startNS);
 		}
 
@@ -1441,7 +1441,7 @@ class NodeTreeView : ScrollableCanvas
 
 		if (GetSelectedItem() != null)
 		{
-			TreeItem startNS = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().__n6d5663be6486e9374d27ddc0();
+			TreeItem startNS = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().GetParentNode();
 			ns = GetNextVisibleBranch(startNS);
 		}
 
@@ -1463,7 +1463,7 @@ class NodeTreeView : ScrollableCanvas
 	{
 		TreeItem namespaceStart = null;
 		if (GetSelectedItem() != null)
-			namespaceStart = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().__n6d5663be6486e9374d27ddc0();
+			namespaceStart = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().GetParentNode();
 
 		TreeItem ns = GetPreviousSibling(namespaceStart);
 
@@ -1485,7 +1485,7 @@ class NodeTreeView : ScrollableCanvas
 	{
 		TreeItem namespaceStart = null;
 		if (GetSelectedItem() != null)
-			namespaceStart = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().__n6d5663be6486e9374d27ddc0();
+			namespaceStart = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().GetParentNode();
 
 		TreeItem ns = GetNextSibling(namespaceStart);
 
@@ -1512,7 +1512,7 @@ class NodeTreeView : ScrollableCanvas
 			return ns.IsInVerticalRange(GetViewport());
 		}
 		else if (item is FileKind)
-			return ((FileKind) item).hy(GetViewport());
+			return ((FileKind) item).CoversHorizontally(GetViewport());
 		else
 			return false;
 	}
@@ -1539,7 +1539,7 @@ class NodeTreeView : ScrollableCanvas
 	/// </summary>
 	public void ScrollBranchToTop(TreeItem branch)
 	{
-		SetViewportY(branch.hn().Y - 4);
+		SetViewportY(branch.GetBounds().Y - 4);
 	}
 
 	public void ScrollBranchToBottom(TreeItem branch)
@@ -1553,28 +1553,28 @@ class NodeTreeView : ScrollableCanvas
 
 	public void ScrollLeafToTop(FileKind leaf)
 	{
-		SetViewportY(leaf.hn().Y - 4);
+		SetViewportY(leaf.GetBounds().Y - 4);
 	}
 
 	public void ScrollLeafToBottom(FileKind leaf)
 	{
-		Rectangle cdnRect = leaf.hn();
+		Rectangle cdnRect = leaf.GetBounds();
 		int sourceY = cdnRect.Y;
-		SetViewportY(sourceY - GetViewportHeight() + leaf.hn().Height + 4);
+		SetViewportY(sourceY - GetViewportHeight() + leaf.GetBounds().Height + 4);
 	}
 
 	public void ScrollLeafToLeft(FileKind leaf)
 	{
-		SetViewportX(leaf.hn().X - 4);
+		SetViewportX(leaf.GetBounds().X - 4);
 	}
 
 	public void ScrollLeafToRight(FileKind leaf)
 	{
-		Rectangle cdnRect = leaf.hn();
+		Rectangle cdnRect = leaf.GetBounds();
 		int sourceX = cdnRect.X;
 		// Puts the tile's right edge 4 pixels inside the viewport, the horizontal counterpart of
 		// ScrollLeafToBottom.
-		SetViewportX(sourceX - GetViewportWidth() + leaf.hn().Width + 4);
+		SetViewportX(sourceX - GetViewportWidth() + leaf.GetBounds().Width + 4);
 	}
 
 	public ItemBase GetPreviousItem(ItemBase item)
@@ -1605,7 +1605,7 @@ class NodeTreeView : ScrollableCanvas
 			if (precedingComponent != null)
 				retval = precedingComponent;
 			else
-				retval = comp.__n6d5663be6486e9374d27ddc0();
+				retval = comp.GetParentNode();
 		}
 
 		return retval;
@@ -1633,7 +1633,7 @@ class NodeTreeView : ScrollableCanvas
 			if (followingComponent != null)
 				retval = followingComponent;
 			else
-				retval = GetNextVisibleBranch(comp.__n6d5663be6486e9374d27ddc0());
+				retval = GetNextVisibleBranch(comp.GetParentNode());
 		}
 
 		return retval;
@@ -1692,8 +1692,8 @@ class NodeTreeView : ScrollableCanvas
 		else if (item is FileKind)
 		{
 			FileKind comp = (FileKind) item;
-			startY = comp.hn().Y;
-			pageHeight = GetViewportHeight() - comp.hn().Height - 4;
+			startY = comp.GetBounds().Y;
+			pageHeight = GetViewportHeight() - comp.GetBounds().Height - 4;
 		}
 
 		ItemBase curNode = item;
@@ -1712,7 +1712,7 @@ class NodeTreeView : ScrollableCanvas
 				if (curNode is TreeItem)
 					tmp = (curNode as TreeItem).GetItemBounds().Y;
 				else if (curNode is FileKind)
-					tmp = (curNode as FileKind).hn().Y;
+					tmp = (curNode as FileKind).GetBounds().Y;
 
 				// The distance is measured between top edges. Page down measures from the start's
 				// top edge to each item's bottom edge.
@@ -1748,7 +1748,7 @@ class NodeTreeView : ScrollableCanvas
 		else if (item is FileKind)
 		{
 			FileKind comp = (FileKind) item;
-			startY = comp.hn().Y;
+			startY = comp.GetBounds().Y;
 			pageHeight = GetViewportHeight() - 4;
 		}
 
@@ -1768,7 +1768,7 @@ class NodeTreeView : ScrollableCanvas
 				if (curNode is TreeItem)
 					tmp = (curNode as TreeItem).GetItemBounds().Bottom;
 				else if (curNode is FileKind)
-					tmp = (curNode as FileKind).hn().Bottom;
+					tmp = (curNode as FileKind).GetBounds().Bottom;
 
 				if (tmp - startY > pageHeight)
 				{
@@ -1798,7 +1798,7 @@ class NodeTreeView : ScrollableCanvas
 
 		TreeItem retval = null;
 
-		var parent = branch.__n6d5663be6486e9374d27ddc0() != null ? branch.__n6d5663be6486e9374d27ddc0().GetChildPanel() : GetRootNodes();
+		var parent = branch.GetParentNode() != null ? branch.GetParentNode().GetChildPanel() : GetRootNodes();
 		if (parent.Count > 0)
 		{
 			int currentPosition = parent.IndexOfItem(branch);
@@ -1810,7 +1810,7 @@ class NodeTreeView : ScrollableCanvas
 					retval = retval.GetChildPanel().GetItemAt(retval.GetChildPanel().Count - 1);
 			}
 			else
-				retval = branch.__n6d5663be6486e9374d27ddc0();
+				retval = branch.GetParentNode();
 		}
 
 		return retval;
@@ -1835,14 +1835,14 @@ class NodeTreeView : ScrollableCanvas
 		{
 			while (retval == null)
 			{
-				var parent = branch.__n6d5663be6486e9374d27ddc0() == null ? GetRootNodes() : branch.__n6d5663be6486e9374d27ddc0().GetChildPanel();
+				var parent = branch.GetParentNode() == null ? GetRootNodes() : branch.GetParentNode().GetChildPanel();
 
 			    int currentPosition = parent.IndexOfItem(branch);
 				if (currentPosition < parent.Count - 1)
 					retval = parent.GetItemAt(currentPosition + 1);
 				else
 				{
-					branch = branch.__n6d5663be6486e9374d27ddc0();
+					branch = branch.GetParentNode();
 					if (branch == null)
 						return null;
 				}
@@ -1870,8 +1870,8 @@ class NodeTreeView : ScrollableCanvas
 	{
 		FileKind retval = null;
 
-		TileCollection parent = leaf.__n6d5663be6486e9374d27ddc0().GetSubItems();
-		if (leaf.__n6d5663be6486e9374d27ddc0().GetViewMode() == FolderViewMode.List)
+		TileCollection parent = leaf.GetParentNode().GetSubItems();
+		if (leaf.GetParentNode().GetViewMode() == FolderViewMode.List)
 		{
 			int ci = parent.IndexOfTile(leaf);
 			int pos = ci - parent.GetColumnCount();
@@ -1890,8 +1890,8 @@ class NodeTreeView : ScrollableCanvas
 	{
 		FileKind retval = null;
 
-		var parent = leaf.__n6d5663be6486e9374d27ddc0().GetSubItems();
-		if (leaf.__n6d5663be6486e9374d27ddc0().GetViewMode() == FolderViewMode.List)
+		var parent = leaf.GetParentNode().GetSubItems();
+		if (leaf.GetParentNode().GetViewMode() == FolderViewMode.List)
 		{
 			int ci = parent.IndexOfTile(leaf);
 			// One row down adds the column count. With 4 columns and 10 tiles, index 5 goes to 9,
@@ -1910,8 +1910,8 @@ class NodeTreeView : ScrollableCanvas
 	{
 		FileKind retval = null;
 
-		TileCollection parent = leaf.__n6d5663be6486e9374d27ddc0().GetSubItems();
-		if (leaf.__n6d5663be6486e9374d27ddc0().GetViewMode() == FolderViewMode.List)
+		TileCollection parent = leaf.GetParentNode().GetSubItems();
+		if (leaf.GetParentNode().GetViewMode() == FolderViewMode.List)
 		{
 			int rows = parent.GetRowCount() - parent.GetRowIndex(leaf);
 			int ci = parent.IndexOfTile(leaf);
@@ -1930,7 +1930,7 @@ class NodeTreeView : ScrollableCanvas
 		if (branch == null)
 			return null;
 
-		var parent = branch.__n6d5663be6486e9374d27ddc0() != null ? branch.__n6d5663be6486e9374d27ddc0().GetChildPanel() : rootNodes;
+		var parent = branch.GetParentNode() != null ? branch.GetParentNode().GetChildPanel() : rootNodes;
 		TreeItem preceding = parent.GetPrevious(branch);
 
 		return preceding;
@@ -1941,7 +1941,7 @@ class NodeTreeView : ScrollableCanvas
 		if (branch == null)
 			return null;
 
-		var parent = branch.__n6d5663be6486e9374d27ddc0() != null ? branch.__n6d5663be6486e9374d27ddc0().GetChildPanel() : rootNodes;
+		var parent = branch.GetParentNode() != null ? branch.GetParentNode().GetChildPanel() : rootNodes;
 		TreeItem following = parent.GetNext(branch);
 
 		return following;
@@ -2042,7 +2042,7 @@ class NodeTreeView : ScrollableCanvas
 		if (GetSelectedItem() == null)
 			return;
 
-        TreeItem namespaceOrComponent = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedLeaf().__n6d5663be6486e9374d27ddc0();
+        TreeItem namespaceOrComponent = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedLeaf().GetParentNode();
 
 		UiHelper.ShowWaitCursors();
 		cancelRequested = false;
@@ -2150,8 +2150,8 @@ class NodeTreeView : ScrollableCanvas
 
 			OnLeafDrawing(component);
 
-			if (component.bsg() != null || component.bsh() >= 0)
-				component.hy(gfx, GetViewport());
+			if (component.GetImage() != null || component.GetImageIndex() >= 0)
+				component.DrawItem(gfx, GetViewport());
 		}
 		gfx.Dispose();
 
@@ -2201,11 +2201,11 @@ class NodeTreeView : ScrollableCanvas
 	{
 		foreach (TreeItem childNamespace in items)
 		{
-			if (childNamespace.ho(GetViewport()) && childNamespace.GetShowSubItems())
+			if (childNamespace.IsVisibleIn(GetViewport()) && childNamespace.GetShowSubItems())
 			{
 				foreach (FileKind component in childNamespace.GetSubItems())
 				{
-					if (component.ho(GetViewport()) && component.bsh() < 0 && component.bsg() == null)
+					if (component.IsVisibleIn(GetViewport()) && component.GetImageIndex() < 0 && component.GetImage() == null)
 						leaves.Add(component);
 				}
 			}
@@ -2340,21 +2340,21 @@ class NodeTreeView : ScrollableCanvas
 	/// </summary>
 	protected virtual void RemoveBranch(TreeItem branch)
 	{
-		if (branch.hr())
+		if (branch.GetSelected())
 			DeselectItem(branch);
 
 		SelectReplacement(branch);
-		var parent = branch.__n6d5663be6486e9374d27ddc0() == null ? GetRootNodes() : branch.__n6d5663be6486e9374d27ddc0().GetChildPanel();
+		var parent = branch.GetParentNode() == null ? GetRootNodes() : branch.GetParentNode().GetChildPanel();
 		parent.RemoveItem(branch);
 	}
 
 	protected virtual void RemoveLeaf(FileKind leaf)
 	{
-		if (leaf.hr())
+		if (leaf.GetSelected())
 			DeselectItem(leaf);
 
 		SelectReplacement(leaf);
-		var parent = leaf.__n6d5663be6486e9374d27ddc0().GetSubItems();
+		var parent = leaf.GetParentNode().GetSubItems();
 		parent.RemoveTile(leaf);
 	}
 
@@ -2463,16 +2463,16 @@ class NodeTreeView : ScrollableCanvas
 	{
 		Graphics gfx = CreateCanvasGraphics();
 
-		int longestWidth = TextRenderer.MeasureText(gfx, column.bse(), this.Font).Width;
+		int longestWidth = TextRenderer.MeasureText(gfx, column.GetText(), this.Font).Width;
 		longestWidth += 9;
 		if (column.GetShowSortArrow()) longestWidth += 14;
 
-		int position = column.__n6d5663be6486e9374d27ddc0().GetHeaderPanel().bsk(column);
-		foreach (FileKind component in column.__n6d5663be6486e9374d27ddc0().GetSubItems())
+		int position = column.GetParentNode().GetHeaderPanel().IndexOfColumn(column);
+		foreach (FileKind component in column.GetParentNode().GetSubItems())
 		{
 			string propertyValue = position == 0
-				                       ? component.bse()
-				                       : component.hy().asa(position - 1).cfk();
+				                       ? component.GetText()
+				                       : component.GetSubItems().GetItem(position - 1).GetText();
 			int propertyWidth = TextRenderer.MeasureText(gfx, propertyValue, this.Font).Width;
 			propertyWidth += 8;
 			if (position == 0)

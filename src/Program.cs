@@ -205,22 +205,27 @@ static class Program
 		//
 		handlers = new Dictionary<string, IItemFormatter>();
 		//
-		handlers.Add(ResourceStrings.GetString(102192961), new NameThenIdSorter());
+		Register(new NameThenIdSorter());
 
-		// Dictionary.Add throws on a duplicate key, so each resource string here must be distinct.
-		handlers.Add(ResourceStrings.GetString(102193389), new NameSorter());
+		// Dictionary.Add throws on a duplicate key, so each formatter's key must be distinct.
+		Register(new NameSorter());
 
-		handlers.Add(ResourceStrings.GetString(102191656), new SizeSorter());
+		Register(new SizeSorter());
 
-		handlers.Add(ResourceStrings.GetString(102193398), new DateSorter());
+		Register(new DateSorter());
 
-		handlers.Add(ResourceStrings.GetString(102193280), new DateColumnSorter());
+		Register(new DateColumnSorter());
 
-		handlers.Add(ResourceStrings.GetString(102193309), new TimeColumnSorter());
+		Register(new TimeColumnSorter());
 
-		handlers.Add(ResourceStrings.GetString(102193326), new NameColumnSorter());
+		Register(new NameColumnSorter());
 
-		handlers.Add(ResourceStrings.GetString(102193337), new PathColumnSorter());
+		Register(new PathColumnSorter());
+	}
+	//----------
+	private static void Register(IItemFormatter handler)
+	{
+		handlers.Add(handler.ID, handler);
 	}
 	//----------
 	public static MainForm GetMainForm()

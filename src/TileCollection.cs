@@ -189,10 +189,10 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 		foreach (FileKind node in this)
 		{
 			startX = x;
-			node.SetBounds(new Rectangle(startX, startY, this.owner.GetHeaderPanel().GetHeader(0).GetWidth(), rowHeight));
+			node.SetBounds(new Rectangle(startX, startY, this.owner.GetHeaderPanel().ColumnAt(0).GetWidth(), rowHeight));
 			startX += node.GetBounds().Width;
 			
-			foreach (ListEntry2 column in node.GetColumns())
+			foreach (ListEntry2 column in node.GetSubItems())
 			{
 				column.SetBounds(new Rectangle(startX, startY, column.GetTag().GetWidth(), rowHeight));
 				startX += column.GetBounds().Width;
@@ -202,14 +202,14 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 		}
 		
 		int totalHeight = rowHeight * this.Count;
-		return new Rectangle(x, y, this.owner.GetHeaderPanel().GetBounds().Width, totalHeight);
+		return new Rectangle(x, y, this.owner.GetHeaderPanel().Bounds().Width, totalHeight);
 	}
 	
 	
 	public void PaintTiles(Graphics g, Rectangle dirtyArea, bool onlyPlusMinus)
 	{
 		foreach (FileKind node in this.List)
-			node.Draw(g, dirtyArea, onlyPlusMinus);
+			node.PaintItem(g, dirtyArea, onlyPlusMinus);
 	}
 	
 	public bool HitTestTiles(int x, int y, ref FolderViewState outsHitInfo)
@@ -217,7 +217,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 		bool result = false;
 		foreach (FileKind node in this.List)
 		{
-			bool check = node.CauseMouseAction(x, y, ref outsHitInfo);
+			bool check = node.HitTest(x, y, ref outsHitInfo);
 			if (check)
 			{
 				result = true;

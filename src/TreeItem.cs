@@ -46,6 +46,11 @@ sealed class TreeItem : ItemBase {
         m_FieldItems.ApplyLayout(view);
     }
 
+    // A selected node is drawn with the selection colours.
+    private Boolean Enabled {
+        get { return Selected; }
+    }
+
     public ColumnCollection GetHeaderPanel() {
         return m_HeaderPanel;
     }
@@ -255,7 +260,7 @@ sealed class TreeItem : ItemBase {
     public void Paint(Graphics g, Rectangle ClipRectangle, Boolean IsFocused) {
         RenderPalette palette = View.GetPainter();
 
-        if (IsVisible(ClipRectangle)) {
+        if (IsVisibleIn(ClipRectangle)) {
             // The first visible node painted becomes the hover item when none has been set.
             if (View.GetHoverItem() == null) {
                 View.SetHoverItem(this);

@@ -22,11 +22,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (int)this[ResourceStrings.GetString(102202460)];
+				return (int)this["MaximumOpenedFolders"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102202460)] = value;
+				this["MaximumOpenedFolders"] = value;
 			}
 		}
 
@@ -39,11 +39,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (FolderViewMode)this[ResourceStrings.GetString(102202481)];
+				return (FolderViewMode)this["InitialFolderViewMode"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102202481)] = value;
+				this["InitialFolderViewMode"] = value;
 			}
 		}
 
@@ -52,11 +52,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (bool)this[ResourceStrings.GetString(102202389)];
+				return (bool)this["ShowObjectTips"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102202389)] = value;
+				this["ShowObjectTips"] = value;
 			}
 		}
 
@@ -69,11 +69,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (ItemCountMode)this[ResourceStrings.GetString(102202400)];
+				return (ItemCountMode)this["HorizontalItemCountType"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102202400)] = value;
+				this["HorizontalItemCountType"] = value;
 			}
 		}
 
@@ -82,11 +82,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (int)this[ResourceStrings.GetString(102202822)];
+				return (int)this["HorizontalItemCount"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102202822)] = value;
+				this["HorizontalItemCount"] = value;
 			}
 		}
 
@@ -99,11 +99,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (int)this[ResourceStrings.GetString(102202840)];
+				return (int)this["ListImageSize"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102202840)] = value;
+				this["ListImageSize"] = value;
 			}
 		}
 
@@ -112,11 +112,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (int)this[ResourceStrings.GetString(102202868)];
+				return (int)this["DetailsImageSize"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102202868)] = value;
+				this["DetailsImageSize"] = value;
 			}
 		}
 
@@ -129,11 +129,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (string)this[ResourceStrings.GetString(102202765)];
+				return (string)this["FilterName"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102202765)] = value;
+				this["FilterName"] = value;
 			}
 		}
 
@@ -142,11 +142,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (bool)this[ResourceStrings.GetString(102202780)];
+				return (bool)this["ShowThumbnailsInListMode"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102202780)] = value;
+				this["ShowThumbnailsInListMode"] = value;
 			}
 		}
 
@@ -155,11 +155,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (bool)this[ResourceStrings.GetString(102202813)];
+				return (bool)this["ShowThumbnailsInDetailsMode"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102202813)] = value;
+				this["ShowThumbnailsInDetailsMode"] = value;
 			}
 		}
 
@@ -172,11 +172,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (bool)this[ResourceStrings.GetString(102202719)];
+				return (bool)this["RememberFolderSettingsForLocalDisks"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102202719)] = value;
+				this["RememberFolderSettingsForLocalDisks"] = value;
 			}
 		}
 
@@ -185,11 +185,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (bool)this[ResourceStrings.GetString(102202625)];
+				return (bool)this["RememberFolderSettingsForRemovableDisks"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102202625)] = value;
+				this["RememberFolderSettingsForRemovableDisks"] = value;
 			}
 		}
 
@@ -198,11 +198,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (bool)this[ResourceStrings.GetString(102202679)];
+				return (bool)this["RememberFolderSettingsForNetworkDisks"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102202679)] = value;
+				this["RememberFolderSettingsForNetworkDisks"] = value;
 			}
 		}
 	}

@@ -28,11 +28,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (string)this[ResourceStrings.GetString(102192961)];
+				return (string)this["Name"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102192961)] = value;
+				this["Name"] = value;
 			}
 		}
 
@@ -41,11 +41,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (string)this[ResourceStrings.GetString(102202522)];
+				return (string)this["Extensions"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102202522)] = value;
+				this["Extensions"] = value;
 			}
 		}
 
@@ -54,11 +54,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (bool)this[ResourceStrings.GetString(102202549)];
+				return (bool)this["ShowHiddenAndSystemFilesAndFolders"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102202549)] = value;
+				this["ShowHiddenAndSystemFilesAndFolders"] = value;
 			}
 		}
 	}

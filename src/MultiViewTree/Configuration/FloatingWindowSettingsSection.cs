@@ -18,11 +18,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (Size)this[ResourceStrings.GetString(102191656)];
+				return (Size)this["Size"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102191656)] = value;
+				this["Size"] = value;
 			}
 		}
 
@@ -31,11 +31,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (Point)this[ResourceStrings.GetString(102191677)];
+				return (Point)this["Location"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102191677)] = value;
+				this["Location"] = value;
 			}
 		}
 	}

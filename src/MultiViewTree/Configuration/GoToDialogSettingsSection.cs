@@ -17,11 +17,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (int)this[ResourceStrings.GetString(102198492)];
+				return (int)this["Width"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102198492)] = value;
+				this["Width"] = value;
 			}
 		}
 
@@ -34,7 +34,7 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (StringElementCollection)this[ResourceStrings.GetString(102198496)];
+				return (StringElementCollection)this["RecentPaths"];
 			}
 		}
 	}

@@ -21,11 +21,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (FormWindowState)this[ResourceStrings.GetString(102191646)];
+				return (FormWindowState)this["WindowState"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102191646)] = value;
+				this["WindowState"] = value;
 			}
 		}
 
@@ -38,11 +38,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (Size)this[ResourceStrings.GetString(102191656)];
+				return (Size)this["Size"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102191656)] = value;
+				this["Size"] = value;
 			}
 		}
 
@@ -55,11 +55,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (Point)this[ResourceStrings.GetString(102191677)];
+				return (Point)this["Location"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102191677)] = value;
+				this["Location"] = value;
 			}
 		}
 
@@ -68,11 +68,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (bool)this[ResourceStrings.GetString(102192066)];
+				return (bool)this["ShowToolbars"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102192066)] = value;
+				this["ShowToolbars"] = value;
 			}
 		}
 
@@ -81,11 +81,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (bool)this[ResourceStrings.GetString(102192095)];
+				return (bool)this["ShowStatusBar"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102192095)] = value;
+				this["ShowStatusBar"] = value;
 			}
 		}
 
@@ -94,11 +94,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (bool)this[ResourceStrings.GetString(102192107)];
+				return (bool)this["ShowViewer"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102192107)] = value;
+				this["ShowViewer"] = value;
 			}
 		}
 
@@ -107,11 +107,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (AppearanceMode)this[ResourceStrings.GetString(102192122)];
+				return (AppearanceMode)this["Appearance"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102192122)] = value;
+				this["Appearance"] = value;
 			}
 		}
 
@@ -120,11 +120,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (bool)this[ResourceStrings.GetString(102192021)];
+				return (bool)this["ShowOverview"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102192021)] = value;
+				this["ShowOverview"] = value;
 			}
 		}
 
@@ -133,11 +133,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (bool)this[ResourceStrings.GetString(102192038)];
+				return (bool)this["ShowProperties"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102192038)] = value;
+				this["ShowProperties"] = value;
 			}
 		}
 
@@ -146,11 +146,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (bool)this[ResourceStrings.GetString(102192061)];
+				return (bool)this["FullScreen"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102192061)] = value;
+				this["FullScreen"] = value;
 			}
 		}
 
@@ -162,11 +162,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (int)this[ResourceStrings.GetString(102191948)];
+				return (int)this["SplitterDistance"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102191948)] = value;
+				this["SplitterDistance"] = value;
 			}
 		}
 	}

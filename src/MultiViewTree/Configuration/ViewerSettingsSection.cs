@@ -16,11 +16,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (bool)this[ResourceStrings.GetString(102197381)];
+				return (bool)this["CenterImage"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102197381)] = value;
+				this["CenterImage"] = value;
 			}
 		}
 
@@ -29,11 +29,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (bool)this[ResourceStrings.GetString(102197399)];
+				return (bool)this["ShowScrollBars"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102197399)] = value;
+				this["ShowScrollBars"] = value;
 			}
 		}
 
@@ -45,11 +45,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (ZoomType)this[ResourceStrings.GetString(102197410)];
+				return (ZoomType)this["InitialZoomType"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102197410)] = value;
+				this["InitialZoomType"] = value;
 			}
 		}
 
@@ -62,11 +62,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (float)this[ResourceStrings.GetString(102197432)];
+				return (float)this["InitialZoomFactor"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102197432)] = value;
+				this["InitialZoomFactor"] = value;
 			}
 		}
 
@@ -78,11 +78,11 @@ namespace MultiViewTree.Configuration
 		{
 			get
 			{
-				return (bool)this[ResourceStrings.GetString(102197328)];
+				return (bool)this["LimitFitZoomToActualSize"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102197328)] = value;
+				this["LimitFitZoomToActualSize"] = value;
 			}
 		}
 	}

@@ -1,0 +1,2 @@
+// Lets the test project (tests/Tests.csproj) reach the program's internal types.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
