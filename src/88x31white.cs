@@ -362,7 +362,7 @@ internal sealed class FileKind : ItemBase
 		{
 			// The focus mark is drawn 2 px outside Bounds, so it does not overlap the filled item
 			// box.
-			Rectangle glimBox = GdiNative.RectGrow(Bounds, 2, 2);
+			Rectangle glimBox = GdiNative.Inflate(Bounds, 2, 2);
 			graphics.DrawRectangle(palette.GetAccentPen(), glimBox);
 		}
 	}//DrawLarge
@@ -448,7 +448,7 @@ internal sealed class FileKind : ItemBase
 
 		if (Focused)
 		{
-			Rectangle glimBox = GdiNative.RectGrow(itemBox, 1, 1);
+			Rectangle glimBox = GdiNative.Inflate(itemBox, 1, 1);
 			graphics.DrawRectangle(palette.GetAccentPen(), glimBox);
 		}
 	}//DrawSmall

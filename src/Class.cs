@@ -75,7 +75,7 @@ sealed class SendToMenu : ContextMenuBuilder2
             if (Directory.Exists(path))
             {
                 string directoryName = Path.GetFileName(path);
-                image = FileTransfer.aep(path, false, false);
+                image = FileTransfer.GetFileIcon(path, false, false);
                 ToolStripMenuItem subMenu = this.AddMenuItem(directoryName, null, image, null, parentItem);
                 this.AddSendToItem(path, subMenu, defaultSendToPath);
             }
@@ -93,7 +93,7 @@ sealed class SendToMenu : ContextMenuBuilder2
                 }
                 else
                 {
-                    image = FileTransfer.aep(path, false, false);
+                    image = FileTransfer.GetFileIcon(path, false, false);
                 }
                 // A name found in the settings file of the top Send To folder takes precedence. An
                 // empty result falls back to the file name without its extension.
@@ -122,8 +122,8 @@ sealed class SendToMenu : ContextMenuBuilder2
                 if (((FileSystemHelper.GetDriveType(currentDrive) == DriveType.Removable) || (string.Compare(driveName,
                     recorderDrive, true) == 0)))
                 {
-                    string driveText = FileTransfer.aep(currentDrive);
-                    image = FileTransfer.aep(currentDrive, false, false);
+                    string driveText = FileTransfer.GetDisplayName(currentDrive);
+                    image = FileTransfer.GetFileIcon(currentDrive, false, false);
                     this.AddMenuItem(driveText, null, image, currentDrive, null);
                 }
             }

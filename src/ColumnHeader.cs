@@ -131,7 +131,7 @@ internal sealed class ColumnHeader : HeaderBase
 				int checkBoxX = this.Bounds.Right - 9 - 4;
 				int checkBoxY = this.Bounds.Top + this.Bounds.Height / 2 - 4;
 				Rectangle checkBoxBounds = new Rectangle(checkBoxX, checkBoxY, 9, 9);
-				checkBoxBounds = GdiNative.MakeThemRectangleBigger(checkBoxBounds, 3, 3);
+				checkBoxBounds = GdiNative.Inflate(checkBoxBounds, 3, 3);
 				outsHitInfo.ShowTips = checkBoxBounds.Contains(x, y);
 			}
 			return true;

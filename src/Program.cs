@@ -22,7 +22,8 @@ static class Program
 		// go to OnUnhandledException, which only shows the error.
 		Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(OnThreadException);
 		//
-		if (!NativeMethods.IsNtVersionAtLeast()) {
+		// The Windows version gate cannot pass under Mono, where the host is not Windows.
+		if (Type.GetType("Mono.Runtime") == null && !NativeMethods.IsNtVersionAtLeast()) {
 			// Nothing is created or registered before this check, so returning leaves no state
 			// behind.
 			MessageHelper.ShowWarning(ResourceStrings.GetString(102194049));

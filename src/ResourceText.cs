@@ -471,4 +471,432 @@ internal sealed class ResourceText {
     internal static string GetText111() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102198477), resourceCulture);
     }
+    
+    internal static string About() {
+        return GetResourceManager().GetString("About", resourceCulture);
+    }
+    
+    internal static string ActualSize() {
+        return GetResourceManager().GetString("ActualSize", resourceCulture);
+    }
+    
+    internal static string ActualSizeTip() {
+        return GetResourceManager().GetString("ActualSizeTip", resourceCulture);
+    }
+    
+    internal static string Changelog() {
+        return GetResourceManager().GetString("Changelog", resourceCulture);
+    }
+    
+    internal static string CheckAll() {
+        return GetResourceManager().GetString("CheckAll", resourceCulture);
+    }
+    
+    internal static string CheckAllTip() {
+        return GetResourceManager().GetString("CheckAllTip", resourceCulture);
+    }
+    
+    internal static string ChooseProgram() {
+        return GetResourceManager().GetString("ChooseProgram", resourceCulture);
+    }
+    
+    internal static string CollapseAll() {
+        return GetResourceManager().GetString("CollapseAll", resourceCulture);
+    }
+    
+    internal static string CollapseAllTip() {
+        return GetResourceManager().GetString("CollapseAllTip", resourceCulture);
+    }
+    
+    internal static string ConnectDrive() {
+        return GetResourceManager().GetString("ConnectDrive", resourceCulture);
+    }
+    
+    internal static string Copy() {
+        return GetResourceManager().GetString("Copy", resourceCulture);
+    }
+    
+    internal static string CopyTo() {
+        return GetResourceManager().GetString("CopyTo", resourceCulture);
+    }
+    
+    internal static string Cut() {
+        return GetResourceManager().GetString("Cut", resourceCulture);
+    }
+    
+    internal static string Delete() {
+        return GetResourceManager().GetString("Delete", resourceCulture);
+    }
+    
+    internal static string DetailsMode() {
+        return GetResourceManager().GetString("DetailsMode", resourceCulture);
+    }
+    
+    internal static string DetailsModeTip() {
+        return GetResourceManager().GetString("DetailsModeTip", resourceCulture);
+    }
+    
+    internal static string DisconnectDrive() {
+        return GetResourceManager().GetString("DisconnectDrive", resourceCulture);
+    }
+    
+    internal static string DragMode1() {
+        return GetResourceManager().GetString("DragMode1", resourceCulture);
+    }
+    
+    internal static string DragMode1Tip() {
+        return GetResourceManager().GetString("DragMode1Tip", resourceCulture);
+    }
+    
+    internal static string DragMode2() {
+        return GetResourceManager().GetString("DragMode2", resourceCulture);
+    }
+    
+    internal static string DragMode2Tip() {
+        return GetResourceManager().GetString("DragMode2Tip", resourceCulture);
+    }
+    
+    internal static string DragMode3() {
+        return GetResourceManager().GetString("DragMode3", resourceCulture);
+    }
+    
+    internal static string DragMode3Tip() {
+        return GetResourceManager().GetString("DragMode3Tip", resourceCulture);
+    }
+    
+    internal static string DriveProperties() {
+        return GetResourceManager().GetString("DriveProperties", resourceCulture);
+    }
+    
+    internal static string EditItem() {
+        return GetResourceManager().GetString("EditItem", resourceCulture);
+    }
+    
+    internal static string EditItemTip() {
+        return GetResourceManager().GetString("EditItemTip", resourceCulture);
+    }
+    
+    internal static string EditMenu() {
+        return GetResourceManager().GetString("EditMenu", resourceCulture);
+    }
+    
+    internal static string Eject() {
+        return GetResourceManager().GetString("Eject", resourceCulture);
+    }
+    
+    internal static string Exit() {
+        return GetResourceManager().GetString("Exit", resourceCulture);
+    }
+    
+    internal static string ExpandAll() {
+        return GetResourceManager().GetString("ExpandAll", resourceCulture);
+    }
+    
+    internal static string ExpandAllTip() {
+        return GetResourceManager().GetString("ExpandAllTip", resourceCulture);
+    }
+    
+    internal static string Export() {
+        return GetResourceManager().GetString("Export", resourceCulture);
+    }
+    
+    internal static string FileFilteredFormat() {
+        return GetResourceManager().GetString("FileFilteredFormat", resourceCulture);
+    }
+    
+    internal static string FileMenu() {
+        return GetResourceManager().GetString("FileMenu", resourceCulture);
+    }
+    
+    internal static string Filter() {
+        return GetResourceManager().GetString("Filter", resourceCulture);
+    }
+    
+    internal static string FilterTip() {
+        return GetResourceManager().GetString("FilterTip", resourceCulture);
+    }
+    
+    internal static string FitToHeight() {
+        return GetResourceManager().GetString("FitToHeight", resourceCulture);
+    }
+    
+    internal static string FitToHeightTip() {
+        return GetResourceManager().GetString("FitToHeightTip", resourceCulture);
+    }
+    
+    internal static string FitToWidth() {
+        return GetResourceManager().GetString("FitToWidth", resourceCulture);
+    }
+    
+    internal static string FitToWidthTip() {
+        return GetResourceManager().GetString("FitToWidthTip", resourceCulture);
+    }
+    
+    internal static string FlipHorizontal() {
+        return GetResourceManager().GetString("FlipHorizontal", resourceCulture);
+    }
+    
+    internal static string FlipHorizontalTip() {
+        return GetResourceManager().GetString("FlipHorizontalTip", resourceCulture);
+    }
+    
+    internal static string FlipVertical() {
+        return GetResourceManager().GetString("FlipVertical", resourceCulture);
+    }
+    
+    internal static string FlipVerticalTip() {
+        return GetResourceManager().GetString("FlipVerticalTip", resourceCulture);
+    }
+    
+    internal static string Folders() {
+        return GetResourceManager().GetString("Folders", resourceCulture);
+    }
+    
+    internal static string FullScreen() {
+        return GetResourceManager().GetString("FullScreen", resourceCulture);
+    }
+    
+    internal static string FullScreenTip() {
+        return GetResourceManager().GetString("FullScreenTip", resourceCulture);
+    }
+    
+    internal static string GoMenu() {
+        return GetResourceManager().GetString("GoMenu", resourceCulture);
+    }
+    
+    internal static string GoTo() {
+        return GetResourceManager().GetString("GoTo", resourceCulture);
+    }
+    
+    internal static string GoToTip() {
+        return GetResourceManager().GetString("GoToTip", resourceCulture);
+    }
+    
+    internal static string HelpMenu() {
+        return GetResourceManager().GetString("HelpMenu", resourceCulture);
+    }
+    
+    internal static string HelpTopics() {
+        return GetResourceManager().GetString("HelpTopics", resourceCulture);
+    }
+    
+    internal static string ImageMenu() {
+        return GetResourceManager().GetString("ImageMenu", resourceCulture);
+    }
+    
+    internal static string InvertSelection() {
+        return GetResourceManager().GetString("InvertSelection", resourceCulture);
+    }
+    
+    internal static string License() {
+        return GetResourceManager().GetString("License", resourceCulture);
+    }
+    
+    internal static string ListMode() {
+        return GetResourceManager().GetString("ListMode", resourceCulture);
+    }
+    
+    internal static string ListModeTip() {
+        return GetResourceManager().GetString("ListModeTip", resourceCulture);
+    }
+    
+    internal static string Manual() {
+        return GetResourceManager().GetString("Manual", resourceCulture);
+    }
+    
+    internal static string MoveTo() {
+        return GetResourceManager().GetString("MoveTo", resourceCulture);
+    }
+    
+    internal static string NavigateFailedFormat() {
+        return GetResourceManager().GetString("NavigateFailedFormat", resourceCulture);
+    }
+    
+    internal static string Next() {
+        return GetResourceManager().GetString("Next", resourceCulture);
+    }
+    
+    internal static string NextSibling() {
+        return GetResourceManager().GetString("NextSibling", resourceCulture);
+    }
+    
+    internal static string NextSiblingTip() {
+        return GetResourceManager().GetString("NextSiblingTip", resourceCulture);
+    }
+    
+    internal static string NextTip() {
+        return GetResourceManager().GetString("NextTip", resourceCulture);
+    }
+    
+    internal static string Open() {
+        return GetResourceManager().GetString("Open", resourceCulture);
+    }
+    
+    internal static string OpenPath() {
+        return GetResourceManager().GetString("OpenPath", resourceCulture);
+    }
+    
+    internal static string OpenSelection() {
+        return GetResourceManager().GetString("OpenSelection", resourceCulture);
+    }
+    
+    internal static string OpenSelectionTip() {
+        return GetResourceManager().GetString("OpenSelectionTip", resourceCulture);
+    }
+    
+    internal static string OpenWith() {
+        return GetResourceManager().GetString("OpenWith", resourceCulture);
+    }
+    
+    internal static string Options() {
+        return GetResourceManager().GetString("Options", resourceCulture);
+    }
+    
+    internal static string Overview() {
+        return GetResourceManager().GetString("Overview", resourceCulture);
+    }
+    
+    internal static string OverviewTip() {
+        return GetResourceManager().GetString("OverviewTip", resourceCulture);
+    }
+    
+    internal static string Paste() {
+        return GetResourceManager().GetString("Paste", resourceCulture);
+    }
+    
+    internal static string PathNotFoundFormat() {
+        return GetResourceManager().GetString("PathNotFoundFormat", resourceCulture);
+    }
+    
+    internal static string Previous() {
+        return GetResourceManager().GetString("Previous", resourceCulture);
+    }
+    
+    internal static string PreviousSibling() {
+        return GetResourceManager().GetString("PreviousSibling", resourceCulture);
+    }
+    
+    internal static string PreviousSiblingTip() {
+        return GetResourceManager().GetString("PreviousSiblingTip", resourceCulture);
+    }
+    
+    internal static string PreviousTip() {
+        return GetResourceManager().GetString("PreviousTip", resourceCulture);
+    }
+    
+    internal static string Properties() {
+        return GetResourceManager().GetString("Properties", resourceCulture);
+    }
+    
+    internal static string PropertiesTip() {
+        return GetResourceManager().GetString("PropertiesTip", resourceCulture);
+    }
+    
+    internal static string Refresh() {
+        return GetResourceManager().GetString("Refresh", resourceCulture);
+    }
+    
+    internal static string RefreshTip() {
+        return GetResourceManager().GetString("RefreshTip", resourceCulture);
+    }
+    
+    internal static string Rename() {
+        return GetResourceManager().GetString("Rename", resourceCulture);
+    }
+    
+    internal static string RotateLeft() {
+        return GetResourceManager().GetString("RotateLeft", resourceCulture);
+    }
+    
+    internal static string RotateLeftTip() {
+        return GetResourceManager().GetString("RotateLeftTip", resourceCulture);
+    }
+    
+    internal static string RotateRight() {
+        return GetResourceManager().GetString("RotateRight", resourceCulture);
+    }
+    
+    internal static string RotateRightTip() {
+        return GetResourceManager().GetString("RotateRightTip", resourceCulture);
+    }
+    
+    internal static string SaveAs() {
+        return GetResourceManager().GetString("SaveAs", resourceCulture);
+    }
+    
+    internal static string SelectAll() {
+        return GetResourceManager().GetString("SelectAll", resourceCulture);
+    }
+    
+    internal static string SendTo() {
+        return GetResourceManager().GetString("SendTo", resourceCulture);
+    }
+    
+    internal static string Shell() {
+        return GetResourceManager().GetString("Shell", resourceCulture);
+    }
+    
+    internal static string StatusBar() {
+        return GetResourceManager().GetString("StatusBar", resourceCulture);
+    }
+    
+    internal static string Stop() {
+        return GetResourceManager().GetString("Stop", resourceCulture);
+    }
+    
+    internal static string StopTip() {
+        return GetResourceManager().GetString("StopTip", resourceCulture);
+    }
+    
+    internal static string Toolbars() {
+        return GetResourceManager().GetString("Toolbars", resourceCulture);
+    }
+    
+    internal static string ToolsMenu() {
+        return GetResourceManager().GetString("ToolsMenu", resourceCulture);
+    }
+    
+    internal static string TreeMenu() {
+        return GetResourceManager().GetString("TreeMenu", resourceCulture);
+    }
+    
+    internal static string UncheckAll() {
+        return GetResourceManager().GetString("UncheckAll", resourceCulture);
+    }
+    
+    internal static string UncheckAllTip() {
+        return GetResourceManager().GetString("UncheckAllTip", resourceCulture);
+    }
+    
+    internal static string Up() {
+        return GetResourceManager().GetString("Up", resourceCulture);
+    }
+    
+    internal static string UpTip() {
+        return GetResourceManager().GetString("UpTip", resourceCulture);
+    }
+    
+    internal static string Viewer() {
+        return GetResourceManager().GetString("Viewer", resourceCulture);
+    }
+    
+    internal static string ViewerTip() {
+        return GetResourceManager().GetString("ViewerTip", resourceCulture);
+    }
+    
+    internal static string ViewMenu() {
+        return GetResourceManager().GetString("ViewMenu", resourceCulture);
+    }
+    
+    internal static string Zoom() {
+        return GetResourceManager().GetString("Zoom", resourceCulture);
+    }
+    
+    internal static string ZoomToFit() {
+        return GetResourceManager().GetString("ZoomToFit", resourceCulture);
+    }
+    
+    internal static string ZoomToFitTip() {
+        return GetResourceManager().GetString("ZoomToFitTip", resourceCulture);
+    }
 }

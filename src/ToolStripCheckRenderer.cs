@@ -14,7 +14,7 @@ internal sealed class ToolStripCheckRenderer : ToolStripSystemRenderer
 	protected override void OnRenderItemCheck(ToolStripItemImageRenderEventArgs e)
 	{
 		// The frame is grown by 2 pixels each way so it surrounds the item image.
-		Rectangle containerBounds = GdiNative.MakeThemRectangleBigger(e.ImageRectangle, 2, 2);
+		Rectangle containerBounds = GdiNative.Inflate(e.ImageRectangle, 2, 2);
 		if (ToolStripManager.VisualStylesEnabled && VisualStyleRenderer.IsSupported)
 		{
 			VisualStyleRenderer theme = new VisualStyleRenderer(VisualStyleElement.ToolBar.Button.Checked);
