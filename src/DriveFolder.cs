@@ -16,7 +16,7 @@ internal sealed class DriveFolder : NodeContainer
     {
         // The stored name is the normalized path, while DriveInfo is built from the raw path.
         SetName(FileSystemHelper.NormalizeDirectoryPath(path));
-        DriveInfo drive = new DriveInfo(path);
+        DriveInfo drive = new DriveInfo(FileSystemHelper.WithTrailingSeparator(path));
         driveType = drive.DriveType;
     }
 

@@ -1381,7 +1381,7 @@ internal sealed class FileBrowserView : NodeTreeView
         }
         string path = (node.GetTag() as PathNode).GetFullPath();
 
-        if (node.GetTag() is DriveFolder)
+        if (node.GetTag() is NodeContainer)
         {
             this.monitor.AddItem(path);
         }
@@ -1433,7 +1433,7 @@ internal sealed class FileBrowserView : NodeTreeView
         }
         string path = (node.GetTag() as PathNode).GetFullPath();
 
-        if (node.GetTag() is DriveFolder)
+        if (node.GetTag() is NodeContainer)
         {
             this.monitor.AddItem(path);
         }

@@ -19,7 +19,7 @@ internal static class FileSystemHelper
 
     public static bool IsDriveReady(string name)
     {
-        DriveInfo di = new DriveInfo(name);
+        DriveInfo di = new DriveInfo(WithTrailingSeparator(name));
 
         return di.IsReady;
     }
@@ -46,7 +46,7 @@ internal static class FileSystemHelper
 
 	public static string GetVolumeLabel(string drive)
 	{
-		DriveInfo di = new DriveInfo(drive);
+		DriveInfo di = new DriveInfo(WithTrailingSeparator(drive));
 
 		// VolumeLabel throws on a drive that is not ready, such as an empty card reader, so an
 		// empty string is returned instead.
@@ -58,7 +58,9 @@ internal static class FileSystemHelper
 
 	public static DriveType GetDriveType(string path)
 	{
-		// DriveInfo needs a root, so relative paths are rejected before the root is taken.
+		// DriveInfo needs a root, so relative paths are rejected before the root is taken. A drive
+		// name has no trailing separator, and the root "/" has none left at all.
+		path = WithTrailingSeparator(path);
 		if (Path.IsPathRooted(path) == false)
 			throw new Exception("Bad");
 

@@ -320,7 +320,7 @@ internal static class FileTransfer
 	/// </summary>
 	public static string GetDisplayName(string path)
 	{
-		return path;
+		return FileSystemHelper.WithTrailingSeparator(path);
 	}
 
 	/// <summary>

@@ -79,9 +79,10 @@ internal sealed class FolderWatcher
       }
       this.watcher = new FileSystemWatcher();
       this.watcher.Path = this.path;
-      this.watcher.IncludeSubdirectories = true;
-      // 64 KB buffer, so bursts of events across subfolders are less likely to overflow and raise
-      // Error.
+      // Each expanded or shown folder has its own watcher, so only the folder itself is watched;
+      // watching a whole file system root recursively is more than the host can hold.
+      this.watcher.IncludeSubdirectories = false;
+      // 64 KB buffer, so bursts of events are less likely to overflow and raise Error.
       this.watcher.InternalBufferSize = 65536;
       this.watcher.NotifyFilter = (NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.Attributes | NotifyFilters.Size | NotifyFilters.LastWrite | NotifyFilters.LastAccess | NotifyFilters.CreationTime);
       this.watcher.Changed += new FileSystemEventHandler(this.OnChanged);

@@ -29,15 +29,15 @@ internal sealed partial class ItemMonitor
 	public void AddItem(string path)
 	{
 		// Keys are lower-cased so the same folder in different casing shares one watcher.
-		path = path.ToLower();
-		if (!watchers.ContainsKey(path))
+		string key = path.ToLower();
+		if (!watchers.ContainsKey(key))
 		{
 			FolderWatcher watcher = new FolderWatcher();
 			// A folder whose watcher fails to start is not recorded, so a later AddItem tries
 			// again.
 			if (watcher.StartWatching(path))
 			{
-				watchers.Add(path, watcher);
+				watchers.Add(key, watcher);
 			}
 		}
 	}

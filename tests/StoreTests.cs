@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+using Xunit;
+
+// The per-folder store's index and byte codec (TagIndexStore, BinaryCodec).
+public class StoreTests
+{
+	[Fact]
+	public void EncodedStringReadsBackAndCountsCharacters()
+	{
+		byte[] data = BinaryCodec.EncodeString("dé");
+		Assert.Equal(4 + 2 * 2, data.Length);
+		Assert.Equal(2, System.BitConverter.ToInt32(data, 0));
+		int offset = 0;
+		Assert.Equal("dé", BinaryCodec.ReadStringFromBuffer(data, ref offset));
+		Assert.Equal(data.Length, offset);
+	}
+
+	[Fact]
+	public void ChecksumIgnoresCharacterOrder()
+	{
+		Assert.Equal(BinaryCodec.ChecksumString("ab"), BinaryCodec.ChecksumString("ba"));
+		Assert.Equal(195, BinaryCodec.ChecksumString("ab"));
+	}
+
+	[Fact]
+	public void IndexSurvivesSaveAndLoadAndDropsEmptyBuckets()
+	{
+		TagIndexStore store = new TagIndexStore();
+		store.AddValue("ab", 1L);
+		store.AddValue("ba", 2L); // same checksum: shares the bucket
+		store.AddValue("xyz", 3L);
+		byte[] saved = store.Save();
+		int ptr = 0;
+		Assert.Equal(2, BinaryCodec.ReadIntFromBuffer(saved, ref ptr));
+		Assert.Equal(4 + 2 * (4 + 4) + 3 * 8, saved.Length);
+
+		TagIndexStore loaded = new TagIndexStore();
+		loaded.AddValue("old", 9L);
+		loaded.Load(saved);
+		loaded.RemoveValue("old", 9L);
+		Assert.Equal(saved, loaded.Save());
+		loaded.RemoveValue("ab", 1L);
+		loaded.RemoveValue("xyz", 3L);
+		Assert.False(loaded.IsEmpty());
+		loaded.RemoveValue("ab", 2L);
+		Assert.True(loaded.IsEmpty());
+	}
+}
