@@ -51,7 +51,7 @@ sealed class SendToMenu : ContextMenuBuilder2
 
     public void BuildSendToMenu()
     {
-        string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.SendTo);
+        string folderPath = FileTransfer.GetFolderPath(FileTransfer.FolderKind.SendTo);
         // Items from an earlier build are removed first, so repeated builds don't duplicate
         // entries.
         this.RemoveAddedItems();

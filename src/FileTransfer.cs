@@ -273,7 +273,8 @@ internal static class FileTransfer
 	#region Folders, names and icons
 
 	/// <summary>
-	/// The folder as the runtime knows it, or the user's home folder where it knows none.
+	/// The folder as the runtime knows it, or a plain folder of that name in the local application
+	/// data folder where it knows none.
 	/// </summary>
 	public static string GetFolderPath(FolderKind kind)
 	{
@@ -310,7 +311,10 @@ internal static class FileTransfer
 		string path = Environment.GetFolderPath(folder);
 
 		if (String.IsNullOrEmpty(path))
-			path = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
+		{
+			path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), kind.ToString());
+			Directory.CreateDirectory(path);
+		}
 
 		return path;
 	}

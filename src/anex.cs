@@ -128,6 +128,8 @@ internal static class NativeMethods
     {
         PlatformID _os = Environment.OSVersion.Platform;
         Version _version = Environment.OSVersion.Version;
+        // Off Windows the check fails before its threshold is read.
+        if (_os != PlatformID.Win32NT) return false;
 
         Version version_comparar = new Version(ResourceStrings.GetString(102194532));
 
