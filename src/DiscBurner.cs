@@ -4,8 +4,10 @@ static class DiscBurner
     {
         ICDBurn g = null;
         // The shell burner is created by CLSID at run time; a null result means the class is not
-        // registered on this system.
-        System.Guid dic_burn_guid = new System.Guid(ResourceStrings.GetString(102191491));
+        // registered on this system, and so does a CLSID text that is no GUID here.
+        System.Guid dic_burn_guid;
+        if (!System.Guid.TryParse(ResourceStrings.GetString(102191491), out dic_burn_guid))
+            return null;
         System.Type type = System.Type.GetTypeFromCLSID(dic_burn_guid);
         if (type != null)
         {
