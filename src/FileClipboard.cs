@@ -45,7 +45,7 @@ static class FileClipboard
         if (dataObject != null)
         {
             MemoryStream memo = (MemoryStream)dataObject;
-            BinaryReader reader = new BinaryReader(memo);
+            BinaryReader reader = new BinaryReader(new MemoryStream(memo.ToArray()));
             effect = (DragDropEffects)reader.ReadInt32();
 
             memo.Close();
@@ -83,7 +83,7 @@ static class FileClipboard
         if (dataObject != null)
         {
             MemoryStream memo = (MemoryStream)dataObject;
-            BinaryReader reader = new BinaryReader(memo);
+            BinaryReader reader = new BinaryReader(new MemoryStream(memo.ToArray()));
             reader.ReadInt32();
 
             memo.Close();

@@ -61,9 +61,8 @@ public class FileOperationTests : IDisposable
 		Assert.Equal("two", File.ReadAllText(Path.Combine(target, "dir", "b.txt")));
 	}
 
-	// Fails under Mono: CopyFiles/CutFiles close the marker MemoryStream after SetDataObject, and
-	// Mono's clipboard hands back that same closed stream, so CanPaste/PasteFiles throw.
-	[Fact(Skip = "src bug: FileClipboard reads a closed MemoryStream under Mono")]
+	// Mono's clipboard hands back the closed marker stream that CopyFiles stored.
+	[Fact]
 	public void PastedCopyFromTheClipboardLandsInTheFolder()
 	{
 		string file = MakeFile("a.txt", "one");
