@@ -67,27 +67,18 @@ internal static class FileTransfer
 	/// </summary>
 	public static void Copy(Form owner, string[] files, string target, bool renameOnCollision)
 	{
-		foreach (string source in files)
-		{
-			string destination = GetDestination(source, target, renameOnCollision);
-
-			if (destination == null) continue;
-
-			try
-			{
-				CopyEntry(FileSystemHelper.NormalizeDirectoryPath(source), destination);
-			}
-			catch (Exception x)
-			{
-				MessageHelper.ShowWarning(String.Format(CursorResources.WriteErrorFormat(), destination, x.Message));
-			}
-		}
+		Transfer(files, target, renameOnCollision, CopyEntry);
 	}
 
 	/// <summary>
 	/// Moves files and folders into the target folder; a taken name is handled as in Copy.
 	/// </summary>
 	public static void Move(Form owner, string[] files, string target, bool renameOnCollision)
+	{
+		Transfer(files, target, renameOnCollision, MoveEntry);
+	}
+
+	private static void Transfer(string[] files, string target, bool renameOnCollision, Action<string, string> transferEntry)
 	{
 		foreach (string source in files)
 		{
@@ -97,7 +88,7 @@ internal static class FileTransfer
 
 			try
 			{
-				MoveEntry(FileSystemHelper.NormalizeDirectoryPath(source), destination);
+				transferEntry(FileSystemHelper.NormalizeDirectoryPath(source), destination);
 			}
 			catch (Exception x)
 			{
