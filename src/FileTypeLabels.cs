@@ -41,6 +41,9 @@ static class FileTypeLabels
 	/// </summary>
 	private static string FindTemplateHotkey(string extension)
 	{
+		// Mono here has no Windows registry content: no description, and the stand-in key text is no registry root.
+		if (Type.GetType("Mono.Runtime") != null) return null;
+
 		string key = ResourceStrings.GetString(102195131);
 
 		string value = (string)Microsoft.Win32.Registry.GetValue(key + extension.ToLower(), null, null);

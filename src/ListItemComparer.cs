@@ -17,9 +17,9 @@ internal sealed class ListItemComparer : IComparer
 
     public int Compare(object x, object y)
     {
-        // Accepts either raw entries or list view items whose Tag holds the entry.
-        FileEntry xRow = (x is FileEntry) ? (FileEntry)x : ((ListViewItem)x).Tag as FileEntry;
-        FileEntry yRow = (y is FileEntry) ? (FileEntry)y : ((ListViewItem)y).Tag as FileEntry;            
+        // Accepts either raw entries or file leaves whose tag holds the entry.
+        FileEntry xRow = (x is FileEntry) ? (FileEntry)x : ((FileKind)x).GetTag() as FileEntry;
+        FileEntry yRow = (y is FileEntry) ? (FileEntry)y : ((FileKind)y).GetTag() as FileEntry;            
 
         int returnVal = 0;
 
