@@ -1179,6 +1179,9 @@ internal sealed class FileBrowserView : NodeTreeView
         }
         else
         {
+            // The restored settings count the node again if it still shows its files.
+            this.GetCheckedNodes().Remove(node);
+
             // Root nodes are drives; any deeper node is a folder. Each is reloaded with its saved
             // settings.
             if (node.GetParentNode() == null)

@@ -719,9 +719,9 @@ partial class MainForm
 		fileBrowser.AddFolderExpanded (new ItemEventHandler (FileBrowser_ItemAdded));
 		fileBrowser.AddDirectoryChanged (new System.EventHandler (FileBrowser_DirectoryChanged));
 		fileBrowser.AddFolderCollapsed (new ItemEventHandler (FileBrowser_ItemRemoved));
-		fileBrowser.AddFolderSelected (new ItemEventHandler (FileBrowser_TipTextChanged));
+		fileBrowser.AddFolderSelected (new ItemEventHandler (FileBrowser_StatusTextChanged));
 		fileBrowser.AddFolderUnchecked (new ItemEventHandler (FileBrowser_ItemRenamed));
-		fileBrowser.AddItemLoading (new ItemEventHandler (FileBrowser_StatusTextChanged));
+		fileBrowser.AddItemLoading (new ItemEventHandler (FileBrowser_TipTextChanged));
 		// 
 		// pictureViewer
 		// 
@@ -1109,6 +1109,7 @@ partial class MainForm
 		refreshMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F5;
 		refreshMenuItem.Size = new System.Drawing.Size (174, 22);
 		refreshMenuItem.Text = ResourceStrings.GetString (102190691);
+		refreshMenuItem.Click += new System.EventHandler (RefreshButton_Click);
 		// 
 		// stopMenuItem
 		// 
@@ -1118,6 +1119,7 @@ partial class MainForm
 		stopMenuItem.ShortcutKeys = System.Windows.Forms.Keys.Pause | System.Windows.Forms.Keys.Control;
 		stopMenuItem.Size = new System.Drawing.Size (174, 22);
 		stopMenuItem.Text = ResourceStrings.GetString (102190706);
+		stopMenuItem.Click += new System.EventHandler (StopButton_Click);
 		// 
 		// viewerMenuItem
 		// 
