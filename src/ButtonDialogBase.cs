@@ -23,6 +23,9 @@ internal class ButtonDialogBase : HelpForm
         this.InitializeComponent();
         UiHelper.ConfigureDialog(this, okButton, cancelButton);
         this.ApplyButtonTexts();
+        // Mono closes a modal form as soon as a button sets its DialogResult, before the OK
+        // handler can refuse; there the result is set by the handler once the inputs are valid.
+        if (Type.GetType("Mono.Runtime") != null) this.okButton.DialogResult = DialogResult.None;
     }
 
     private void ApplyButtonTexts()
@@ -173,6 +176,7 @@ internal class ButtonDialogBase : HelpForm
 		if (this.ValidateInputs())
 		{
 			this.OnAccepted();
+			base.DialogResult = DialogResult.OK;
 		}
 		else
 		{

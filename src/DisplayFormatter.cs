@@ -67,9 +67,10 @@ sealed class DisplayFormatter {
             return String.Empty;
         }
 
-        // The label starts with the first character of the path only. The serial is added when it
+        // The label starts with the first character of the path only (the drive letter; a root
+        // separator is dropped, as the label names the store files). The serial is added when it
         // is non-empty and differs from the resource string.
-        string description=StringHelper.Left(path, 1);
+        string description=StringHelper.Left(path, 1).Trim(System.IO.Path.DirectorySeparatorChar);
 
         string serial = FileSystemHelper.GetVolumeSerial(path);
         if(!String.IsNullOrEmpty(serial) && serial != ResourceStrings.GetString(102193850)) {

@@ -322,7 +322,10 @@ static class FileActions
 
 		if (String.IsNullOrEmpty(path)) return;
 
-		Helpers.StartProcess(path, null, false, 0);
+		// Mono's shell execute starts programs only; another file goes to the desktop's default
+		// program there.
+		if (!Helpers.StartProcess(path, null, false, 0) && Type.GetType("Mono.Runtime") != null)
+			FileTransfer.Open(path);
 	}
 
 	/// <summary>

@@ -2292,9 +2292,10 @@ internal sealed class FileBrowserView : NodeTreeView
 
         if (hit.ViewMode != null)
         {
-            // KeyState bit 4 is the Shift key and bit 8 is the Ctrl key during an OLE drag.
-            bool shiftPressed = (e.KeyState & 4) == 4;
-            bool controlPressed = (e.KeyState & 8) == 8;
+            // KeyState bit 4 is the Shift key and bit 8 is the Ctrl key during an OLE drag. Mono's
+            // drag leaves KeyState 0, so the keyboard is asked as well.
+            bool shiftPressed = (e.KeyState & 4) == 4 || (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
+            bool controlPressed = (e.KeyState & 8) == 8 || (Control.ModifierKeys & Keys.Control) == Keys.Control;
             string sourceRoot = Path.GetPathRoot(paths[0]);
             string targetFolder = (hit.ViewMode.GetTag() as PathNode).GetFullPath();
             string targetRoot = Path.GetPathRoot(targetFolder);

@@ -306,6 +306,9 @@ internal static class FileTransfer
 			path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), kind.ToString());
 			Directory.CreateDirectory(path);
 		}
+		// Windows always has a desktop folder; here a missing one is created.
+		else if (kind == FolderKind.Desktop)
+			Directory.CreateDirectory(path);
 
 		return path;
 	}

@@ -301,11 +301,14 @@ internal sealed partial class MainForm : MainForm2
 	private void CutMenuItem_Click (object sender, EventArgs e)
 	{
 		fileBrowser.SaveSettings();
+		// The clipboard viewer message that updates Paste comes from Windows only.
+		ClipboardViewer_ClipboardChanged (sender, e);
 	}
 	
 	private void CopyMenuItem_Click (object sender, EventArgs e)
 	{
 		fileBrowser.LoadSettings();
+		ClipboardViewer_ClipboardChanged (sender, e);
 	}
 	
 	private void PasteMenuItem_Click (object sender, EventArgs e)
@@ -1356,8 +1359,11 @@ internal sealed partial class MainForm : MainForm2
 			}
 			else
 			{
-				openWithMenuItem.DropDown = null;
-				openWithContextMenuItem.DropDown = null;
+				// Mono's DropDown setter throws on null; an empty dropdown leaves the item without
+				// a submenu there as well.
+				ToolStripDropDown none = (Type.GetType ("Mono.Runtime") != null) ? new ToolStripDropDownMenu() : null;
+				openWithMenuItem.DropDown = none;
+				openWithContextMenuItem.DropDown = none;
 			}
 			
 			openWithMenuItem.Enabled = true;

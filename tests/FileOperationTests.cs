@@ -1,23 +1,141 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
-// File operations as the menus run them (FileTransfer, FileClipboard, ShortcutFile) and the
-// image paths behind thumbnails and the store (ImageLoader, BinaryCodec).
+// Windows Forms windows, Mono's clipboard and the PATH are per process: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// File operations as the menus run them (FileActions on the folder view, MainForm's handlers,
+// FileTransfer, FileClipboard, ShortcutFile) and the image paths behind thumbnails and the store
+// (ImageLoader, BinaryCodec).
 public class FileOperationTests : IDisposable
 {
 	readonly string root = Path.Combine(Path.GetTempPath(), "fo-" + Guid.NewGuid().ToString("N"));
+	readonly string searchPath = Environment.GetEnvironmentVariable("PATH");
+	readonly List<IDisposable> windows = new List<IDisposable>();
+	readonly List<FileBrowserView> views = new List<FileBrowserView>();
 
 	public FileOperationTests()
 	{
 		Directory.CreateDirectory(root);
+		// A main window closed by an earlier test still has its folder monitor running.
+		if (Program.GetMainForm() != null && Program.GetMainForm().IsDisposed)
+			StopMonitor(Program.GetMainForm().FileBrowser);
 	}
 
 	public void Dispose()
 	{
+		foreach (FileBrowserView view in views)
+			StopMonitor(view);
+		foreach (IDisposable window in windows)
+			window.Dispose();
+		Environment.SetEnvironmentVariable("PATH", searchPath);
 		Directory.Delete(root, true);
+	}
+
+	// Nothing stops a view's folder monitor (its timer and folder watchers) or its thumbnail thread
+	// when the view goes, so the tests do, before its window and folders go.
+	static void StopMonitor(FileBrowserView view)
+	{
+		object monitor = Field<object>(view, "monitor");
+		if (monitor == null) return;
+		typeof(NodeTreeView).GetMethod("StopImageLoading", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, null);
+		Field<System.Windows.Forms.Timer>(monitor, "timer").Stop();
+		foreach (FolderWatcher watcher in Field<Dictionary<string, FolderWatcher>>(monitor, "watchers").Values)
+			watcher.Stop();
+	}
+
+	// The folder view as MainForm sets it up (InitializeView, its filter, then the drives), in a window
+	// of its own.
+	FileBrowserView ShowView()
+	{
+		Program.Initialize();
+		Form window = new Form();
+		windows.Add(window);
+		FileBrowserView view = new FileBrowserView();
+		view.Dock = DockStyle.Fill;
+		window.Controls.Add(view);
+		view.InitializeView();
+		views.Add(view);
+		view.SetFilter(Program.GetSessionManager().FindByName(Program.GetLicenseManager().GetBrowserSettings().FilterName));
+		window.Show();
+		view.RefreshNode(null);
+		return view;
+	}
+
+	// The main window with its handle (its browser initialized) and drives, not shown.
+	MainForm MainWindow()
+	{
+		Program.Initialize();
+		MainForm form = Program.GetMainForm();
+		windows.Add(form);
+		Assert.NotEqual(IntPtr.Zero, form.Handle);
+		views.Add(form.FileBrowser);
+		form.FileBrowser.RefreshNode(null);
+		return form;
+	}
+
+	static void Call(object target, string handler)
+	{
+		target.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { target, EventArgs.Empty });
+	}
+
+	static T Field<T>(object target, string name)
+	{
+		return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+	}
+
+	// Answers the next modal window (the newest one open) from a timer inside its message loop.
+	void Answer(Action<Form> answer)
+	{
+		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+		windows.Add(timer);
+		timer.Interval = 50;
+		timer.Tick += delegate
+		{
+			Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+			if (modal == null) return;
+			timer.Stop();
+			answer(modal);
+		};
+		timer.Start();
+	}
+
+	static IEnumerable<Control> All(Control parent)
+	{
+		return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+	}
+
+	static void Enter(Form dialog, string text)
+	{
+		All(dialog).OfType<TextBox>().First().Text = text;
+		dialog.AcceptButton.PerformClick();
+	}
+
+	// A desktop default program (xdg-open first in the PATH) that writes down what it opens.
+	string FakeOpener()
+	{
+		string bin = Directory.CreateDirectory(Path.Combine(root, "bin")).FullName;
+		string opener = Path.Combine(bin, "xdg-open");
+		File.WriteAllText(opener, "#!/bin/sh\necho \"$1\" >> '" + opener + ".log'\n");
+		Process.Start("chmod", "+x " + opener).WaitForExit();
+		Environment.SetEnvironmentVariable("PATH", bin + ":" + searchPath);
+		return opener + ".log";
+	}
+
+	static string[] Opened(string log, int count)
+	{
+		for (int wait = 0; wait < 100 && (!File.Exists(log) || File.ReadAllLines(log).Length < count); wait++)
+			Thread.Sleep(50);
+		return File.ReadAllLines(log).OrderBy(line => line).ToArray();
 	}
 
 	string MakeFile(string relative, string text)
@@ -158,5 +276,244 @@ public class FileOperationTests : IDisposable
 
 		data[11] = 0x7F; // a bitmap length beyond the buffer
 		Assert.Throws<InvalidDataException>(() => read.SetData(data));
+	}
+
+	// 27: Open (Enter, double-click) on a document starts the desktop's default program.
+	[Fact]
+	public void OpenHandsTheFileToTheDefaultProgram()
+	{
+		string log = FakeOpener();
+		string doc = MakeFile("doc", "x");
+		FileBrowserView view = ShowView();
+		Assert.True(view.SelectPath(root, "doc"));
+
+		FileActions.StartItemProcess(view);
+
+		Assert.Equal(new[] { doc }, Opened(log, 1));
+	}
+
+	[Fact]
+	public void OpenWithoutADefaultProgramDoesNothing()
+	{
+		Environment.SetEnvironmentVariable("PATH", Directory.CreateDirectory(Path.Combine(root, "empty")).FullName);
+		MakeFile("doc", "x");
+		FileBrowserView view = ShowView();
+		view.SelectPath(root, "doc");
+
+		FileActions.StartItemProcess(view);
+		FileActions.OpenSelection(view);
+	}
+
+	// 28: several selected items are each opened.
+	[Fact]
+	public void OpenSelectionOpensEverySelectedItem()
+	{
+		string log = FakeOpener();
+		string doc = MakeFile("doc", "x");
+		FileBrowserView view = ShowView();
+		Assert.NotEqual(IntPtr.Zero, Program.GetMainForm().Handle);
+		view.SelectPath(root, "doc");
+		view.SetItemSelection(view.FindNode(root), true, false, false);
+
+		FileActions.OpenSelection(view);
+
+		Assert.Equal(new[] { root, doc }, Opened(log, 2));
+	}
+
+	// 29: with no program registered the Open With item has no submenu, and clicking it is harmless.
+	[Fact]
+	public void OpenWithWithoutProgramsIsAPlainItem()
+	{
+		MakeFile("doc", "x");
+		MainForm form = MainWindow();
+		form.FileBrowser.SelectPath(root, "doc");
+
+		Call(form, "FileMenuItem_DropDownOpening");
+
+		ToolStripMenuItem openWith = Field<ToolStripMenuItem>(form, "openWithMenuItem");
+		Assert.True(openWith.Enabled);
+		Assert.False(openWith.HasDropDownItems);
+		Call(form, "OpenWithMenuItem_Click");
+	}
+
+	// 30: the New menu's two entries: a file after the name prompt, and a folder.
+	[Fact]
+	public void NewFileAndFolderAreMadeInTheSelectedFolder()
+	{
+		FileBrowserView view = ShowView();
+		view.SelectPath(root, null);
+
+		Answer(dialog => Enter(dialog, "made"));
+		Assert.True(FileActions.SaveItemAs(view));
+		FileActions.OpenItemPath(view);
+
+		Assert.True(File.Exists(Path.Combine(root, "made")));
+		Assert.Single(Directory.GetDirectories(root));
+	}
+
+	// 31: Send To lists the SendTo folder's entries; a folder (drive) target gets a copy.
+	[Fact]
+	public void SendToListsTheSendToFolderAndCopiesToAFolder()
+	{
+		string name = Path.GetFileName(root);
+		string entry = Path.Combine(FileTransfer.GetFolderPath(FileTransfer.FolderKind.SendTo), name);
+		File.WriteAllText(entry, "");
+		try
+		{
+			string doc = MakeFile("doc", "x");
+			string target = Directory.CreateDirectory(Path.Combine(root, "to")).FullName;
+			MainForm form = MainWindow();
+			form.FileBrowser.SelectPath(root, "doc");
+
+			Call(form, "FileMenuItem_DropDownOpening");
+			Assert.Contains(Field<ToolStripMenuItem>(form, "sendToMenuItem").DropDownItems.Cast<ToolStripItem>(), item => item.Text == name);
+
+			FileActions.AssignItemsTo(form.FileBrowser, target);
+			Assert.Equal("x", File.ReadAllText(Path.Combine(target, "doc")));
+		}
+		finally
+		{
+			File.Delete(entry);
+		}
+	}
+
+	// 32: only a CD drive is ejected; another drive is left alone.
+	[Fact]
+	public void EjectIsOnlyForCdDrives()
+	{
+		FileBrowserView view = ShowView();
+		view.SetItemSelection(view.FindNode(Path.GetPathRoot(root)), true, true, true);
+
+		Assert.False(FileActions.IsCdDrive(view));
+		FileActions.EjectDrive(view);
+	}
+
+	// 33: Create shortcut: the link goes where the dialog says, here inside the selected folder.
+	[Fact]
+	public void ShortcutDialogPutsTheLinkInsideTheFolder()
+	{
+		string folder = Directory.CreateDirectory(Path.Combine(root, "dir")).FullName;
+		FileBrowserView view = ShowView();
+		view.SelectPath(folder, null);
+
+		Answer(dialog =>
+		{
+			All(dialog).OfType<RadioButton>().Single(r => r.Text == CursorResources.InsideFolderText()).Checked = true;
+			Enter(dialog, "link");
+		});
+		FileActions.ShowDriveProperties(view);
+
+		Assert.Equal(0x4C, File.ReadAllBytes(Path.Combine(folder, "link" + ResourceStrings.GetString(102194782)))[0]);
+	}
+
+	// 34: Rename refuses an invalid name with a warning, keeps the dialog open, then renames.
+	[Fact]
+	public void RenameRefusesAnInvalidNameThenRenames()
+	{
+		string doc = MakeFile("doc", "x");
+		FileBrowserView view = ShowView();
+		view.SelectPath(root, "doc");
+
+		Answer(dialog =>
+		{
+			Answer(warning =>
+			{
+				Answer(again => Enter(again, "new"));
+				warning.Close();
+			});
+			Enter(dialog, "a" + Path.DirectorySeparatorChar + "b");
+		});
+		Assert.True(FileActions.RenameItem(view));
+
+		Assert.False(File.Exists(doc));
+		Assert.Equal("x", File.ReadAllText(Path.Combine(root, "new")));
+	}
+
+	// 35: Shift+Del deletes the selected file and folder for good.
+	[Fact]
+	public void DeleteRemovesTheSelectedFileAndFolder()
+	{
+		string doc = MakeFile("doc", "x");
+		string folder = Path.GetDirectoryName(MakeFile(Path.Combine("dir", "in"), "y"));
+		FileBrowserView view = ShowView();
+		view.SelectPath(folder, null);
+		view.SelectPath(root, "doc");
+		view.SetItemSelection(view.FindNode(folder), true, false, false);
+
+		FileActions.ApplyItemsOption(view, false);
+
+		Assert.False(File.Exists(doc));
+		Assert.False(Directory.Exists(folder));
+	}
+
+	// 36: Cut enables Paste at once; Paste moves the file into the selected folder.
+	[Fact]
+	public void CutThenPasteMovesTheFileIntoTheSelectedFolder()
+	{
+		string doc = MakeFile("doc", "x");
+		string folder = Directory.CreateDirectory(Path.Combine(root, "dir")).FullName;
+		Clipboard.Clear();
+		MainForm form = MainWindow();
+		form.FileBrowser.SelectPath(root, "doc");
+		Assert.False(Field<ToolStripMenuItem>(form, "pasteMenuItem").Enabled);
+
+		Call(form, "CutMenuItem_Click");
+		Assert.True(Field<ToolStripMenuItem>(form, "pasteMenuItem").Enabled);
+		form.FileBrowser.SelectPath(folder, null);
+		Call(form, "PasteMenuItem_Click");
+
+		Assert.False(File.Exists(doc));
+		Assert.Equal("x", File.ReadAllText(Path.Combine(folder, "doc")));
+	}
+
+	// 37: Copy To and Move To never offer a drive to copy or move: no folder picker opens.
+	[Fact]
+	public void CopyToAndMoveToRefuseADrive()
+	{
+		bool picker = false;
+		FileBrowserView view = ShowView();
+		view.SetItemSelection(view.FindNode(Path.GetPathRoot(root)), true, true, true);
+
+		Answer(dialog => { picker = true; dialog.Close(); });
+		FileActions.CopyItemsTo(view);
+		FileActions.MoveItemsTo(view);
+
+		Assert.False(picker);
+	}
+
+	// 38: a drop on a folder copies with Ctrl and moves without.
+	[Fact]
+	public void DropOnAFolderCopiesWithCtrlAndMovesWithout()
+	{
+		string copied = MakeFile(Path.Combine("from", "c"), "1");
+		string moved = MakeFile(Path.Combine("from", "m"), "2");
+		string folder = Directory.CreateDirectory(Path.Combine(root, "dir")).FullName;
+		FileBrowserView view = ShowView();
+		view.SelectPath(folder, null);
+		view.Refresh();
+		Rectangle bounds = view.FindNode(folder).GetItemBounds();
+		Point point = view.PointToScreen(new Point(bounds.X + bounds.Width / 2 - view.GetViewportX(), bounds.Y + bounds.Height / 2 - view.GetViewportY()));
+
+		foreach (string file in new[] { copied, moved })
+		{
+			DataObject data = new DataObject(DataFormats.FileDrop, new[] { file });
+			DragEventArgs over = new DragEventArgs(data, file == copied ? 8 : 0, point.X, point.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
+			typeof(Control).GetMethod("OnDragOver", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { over });
+			DragEventArgs drop = new DragEventArgs(data, over.KeyState, point.X, point.Y, over.AllowedEffect, over.Effect);
+			typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { drop });
+		}
+
+		Assert.True(File.Exists(copied));
+		Assert.False(File.Exists(moved));
+		Assert.Equal(new[] { "c", "m" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n).ToArray());
+	}
+
+	// 39: Connect and Disconnect network drive call the system dialogs, which here do nothing.
+	[Fact]
+	public void NetworkDriveDialogsReturnQuietly()
+	{
+		MainForm form = MainWindow();
+		Call(form, "ConnectDriveMenuItem_Click");
+		Call(form, "DisconnectDriveMenuItem_Click");
 	}
 }

@@ -25,11 +25,11 @@ namespace MultiViewTree
 		{
 			get
 			{
-				return (string)this[ResourceStrings.GetString(102173957)];
+				return (string)this["Value"];
 			}
 			set
 			{
-				this[ResourceStrings.GetString(102173957)] = value;
+				this["Value"] = value;
 			}
 		}
 	}
