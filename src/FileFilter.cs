@@ -86,10 +86,11 @@ sealed class FileFilter
     /// <summary>
     /// A null isDirectory is resolved with Directory.Exists, so a path that does not exist is
     /// treated as a file. Hidden and System items are dropped only when the filter is not an
-    /// exclude filter.
+    /// exclude filter. No filter (null, shown as all files) includes everything.
     /// </summary>
     public static bool IsIncluded(string path, FileFilter filter, bool? isDirectory)
     {
+        if (filter == null) return true;
         if (isDirectory == null) isDirectory = Directory.Exists(path);
 
         bool acc = true;

@@ -56,9 +56,9 @@ internal sealed class ItemPickerDialog : ButtonDialogBase
 	// Populates the list control.
 	void InitializeFilterList()
 	{
-		// The list shows each item's Filter property; since the list is sorted, the order follows
+		// The list shows each item's Name property; since the list is sorted, the order follows
 		// that text.
-		filterList.DisplayMember = "Filter";
+		filterList.DisplayMember = "Name";
 
 		filterList.Items.Clear();
 		// The list holds the same filter objects as the session manager, so edits made in place

@@ -653,6 +653,7 @@ partial class MainForm
 		filterStatusLabel.Name = ResourceStrings.GetString (102187866);
 		filterStatusLabel.Size = new System.Drawing.Size (14, 19);
 		filterStatusLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+		filterStatusLabel.DoubleClickEnabled = true;
 		filterStatusLabel.DoubleClick += new System.EventHandler (FilterMenuItem_Click);
 		// 
 		// imageSizeStatusLabel

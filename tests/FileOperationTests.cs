@@ -28,29 +28,17 @@ public class FileOperationTests : IDisposable
 		Directory.CreateDirectory(root);
 		// A main window closed by an earlier test still has its folder monitor running.
 		if (Program.GetMainForm() != null && Program.GetMainForm().IsDisposed)
-			StopMonitor(Program.GetMainForm().FileBrowser);
+			TestWindows.StopMonitor(Program.GetMainForm().FileBrowser);
 	}
 
 	public void Dispose()
 	{
 		foreach (FileBrowserView view in views)
-			StopMonitor(view);
+			TestWindows.StopMonitor(view);
 		foreach (IDisposable window in windows)
 			window.Dispose();
 		Environment.SetEnvironmentVariable("PATH", searchPath);
 		Directory.Delete(root, true);
-	}
-
-	// Nothing stops a view's folder monitor (its timer and folder watchers) or its thumbnail thread
-	// when the view goes, so the tests do, before its window and folders go.
-	static void StopMonitor(FileBrowserView view)
-	{
-		object monitor = Field<object>(view, "monitor");
-		if (monitor == null) return;
-		typeof(NodeTreeView).GetMethod("StopImageLoading", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, null);
-		Field<System.Windows.Forms.Timer>(monitor, "timer").Stop();
-		foreach (FolderWatcher watcher in Field<Dictionary<string, FolderWatcher>>(monitor, "watchers").Values)
-			watcher.Stop();
 	}
 
 	// The folder view as MainForm sets it up (InitializeView, its filter, then the drives), in a window

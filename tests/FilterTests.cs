@@ -1,11 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using MultiViewTree.Configuration;
 using Xunit;
 
 // The folder view's file filters (FileFilter.IsIncluded) and their list (FilterEntryCollection),
 // kept in the settings file.
+[Collection("Program state")]
 public class FilterTests : IDisposable
 {
 	readonly string root = Path.Combine(Path.GetTempPath(), "ff-" + Guid.NewGuid().ToString("N"));
@@ -52,6 +56,8 @@ public class FilterTests : IDisposable
 		filter.SetExcluded(true);
 		Assert.True(FileFilter.IsIncluded(hidden, filter, null));
 		Assert.True(FileFilter.IsIncluded(hiddenDir, filter, true));
+		// No filter (a saved name that is gone) shows all files, as the label says.
+		Assert.True(FileFilter.IsIncluded(hidden, null, null));
 	}
 
 	[Fact]
@@ -107,5 +113,137 @@ public class FilterTests : IDisposable
 		{
 			field.SetValue(null, before);
 		}
+	}
+}
+
+// Tests that set Program's shared state (settings file, filters, main window) run alone, not
+// beside other classes' tests.
+[CollectionDefinition("Program state", DisableParallelization = true)]
+public class ProgramStateCollection
+{
+}
+
+// The filter dialogs as the main window opens them, with the default filters.
+[Collection("Program state")]
+public class FilterDialogTests
+{
+	static T Field<T>(object owner, string name)
+	{
+		return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+	}
+
+	static void Click(Form dialog, string button)
+	{
+		Button b = Field<Button>(dialog, button);
+		dialog.BeginInvoke((Action)b.PerformClick);
+	}
+
+	// Runs show (which opens the program's modal dialogs) while two timers drive it: one runs the
+	// steps, one per tick, on the topmost dialog and closes it when they are done; the other
+	// answers each message box with the button the last step named (else closes it) and returns
+	// the texts of the boxes it met.
+	static List<string> Drive(Action show, params Func<Form, string>[] steps)
+	{
+		List<string> messages = new List<string>();
+		string answer = null;
+		int step = 0;
+		Timer closer = new Timer { Interval = 50 }, driver = new Timer { Interval = 200 };
+		closer.Tick += delegate
+		{
+			Form box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.GetType().Assembly == typeof(Form).Assembly);
+			if (box == null) return;
+			messages.Add(box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box) as string);
+			Button button = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer);
+			if (button != null) button.PerformClick(); else box.Close();
+		};
+		driver.Tick += delegate
+		{
+			Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+			if (dialog == null || dialog.GetType().Assembly == typeof(Form).Assembly) return;
+			if (step < steps.Length) answer = steps[step++](dialog); else dialog.Close();
+		};
+		closer.Start();
+		driver.Start();
+		try { show(); } finally { closer.Dispose(); driver.Dispose(); }
+		return messages;
+	}
+
+	// The settings file is shared with other runs, so the filters are set back to the defaults.
+	static MainForm Initialize()
+	{
+		Program.Initialize();
+		Program.GetSessionManager().Clear();
+		Program.GetSessionManager().LoadDefaults();
+		return Program.GetMainForm();
+	}
+
+	[Fact]
+	public void TreeFilterPicksByNameAndTheChoiceReloadsTheTreeAndNamesTheLabel()
+	{
+		MainForm form = Initialize();
+		// The tree is reloaded without the folder states other runs left in the shared settings,
+		// and the window is hidden, not closed, so these settings are not saved.
+		Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForLocalDisks = false;
+		form.Show();
+		FileFilter before = Program.GetSessionManager().GetItem(0);
+		FileFilter chosen = Program.GetSessionManager().GetItem(1);
+		form.FileBrowser.SetFilter(before);
+		string shown = null;
+
+		Drive(() => typeof(MainForm).GetMethod("EditFilter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null),
+			d =>
+			{
+				ListBox list = Field<ListBox>(d, "filterList");
+				shown = list.GetItemText(list.SelectedItem);
+				list.SelectedItem = chosen;
+				Click(d, "okButton");
+				return null;
+			});
+
+		Assert.Equal(before.Name, shown);
+		Assert.Same(chosen, form.FileBrowser.GetFilter());
+		ToolStripStatusLabel label = Field<ToolStripStatusLabel>(form, "filterStatusLabel");
+		Assert.StartsWith(chosen.Name, label.Text);
+		Assert.True(label.DoubleClickEnabled);
+		TestWindows.StopMonitor(form.FileBrowser);
+		form.Hide();
+	}
+
+	[Fact]
+	public void NewRefusesEmptyDuplicateAndBadValuesThenAddsAndDeleteAsksFirst()
+	{
+		Initialize();
+		FilterEntryCollection filters = Program.GetSessionManager();
+		string existing = filters.GetItem(0).Name;
+		List<string> dialogs = new List<string>();
+		Func<string, string, Func<Form, string>> ok = (name, values) => d =>
+		{
+			dialogs.Add(d.GetType().Name);
+			Field<TextBox>(d, "path_txt").Text = name;
+			Field<TextBox>(d, "reference_text_box").Text = values;
+			Click(d, "okButton");
+			return null;
+		};
+		Func<string, Func<Form, string>> delete = answer => d =>
+		{
+			dialogs.Add(Field<ListBox>(d, "filterList").GetItemText(Field<ListBox>(d, "filterList").SelectedItem));
+			Click(d, "deleteButton");
+			return answer;
+		};
+		FileFilter picked = null;
+
+		List<string> messages = Drive(() => ItemPickerDialog.ShowEditor(ref picked),
+			d => { Click(d, "newButton"); return null; },
+			ok(" ", "jpg"), ok(existing.ToLower(), "jpg"), ok("Pics", "jp/g"), ok(" Pics ", "jpg"),
+			delete("No"), delete("Yes"),
+			d => { dialogs.Add(filters.FindByName("Pics") == null ? "gone" : "kept"); return null; });
+
+		Assert.Equal(new[] { "EntryEditorForm", "EntryEditorForm", "EntryEditorForm", "EntryEditorForm", "Pics", "Pics", "gone" }, dialogs);
+		string question = string.Format(CursorResources.FilterScopeDeleteConfirmation, "Pics");
+		Assert.Equal(new[] {
+			string.Format(CursorResources.bho(), CursorResources.NameValidationText),
+			CursorResources.DuplicateNameText,
+			string.Format(CursorResources.InvalidValueFormat, CursorResources.ValuesText),
+			question, question }, messages);
 	}
 }

@@ -16,6 +16,7 @@ public class StartupTests
 		form.Show();
 		Application.DoEvents();
 		Assert.NotNull(form.FileBrowser.FindNode(Path.GetPathRoot(Path.GetTempPath())));
+		TestWindows.StopMonitor(form.FileBrowser);
 		form.Close();
 		Application.DoEvents();
 

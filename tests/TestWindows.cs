@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+
+// The program ends when its main window closes, so nothing stops a view's folder monitor (its timer
+// and folder watchers) or its thumbnail thread when the view goes. Tests that show a window in this
+// one process stop them before the window and its folders go.
+static class TestWindows
+{
+	public static void StopMonitor(FileBrowserView view)
+	{
+		object monitor = Field(view, "monitor");
+		if (monitor == null) return;
+		typeof(NodeTreeView).GetMethod("StopImageLoading", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, null);
+		((Timer)Field(monitor, "timer")).Stop();
+		foreach (FolderWatcher watcher in ((Dictionary<string, FolderWatcher>)Field(monitor, "watchers")).Values)
+			watcher.Stop();
+	}
+
+	static object Field(object target, string name)
+	{
+		return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+	}
+}
