@@ -27,6 +27,18 @@ internal sealed partial class MainForm : MainForm2
 		InitializeComponent();
 		ApplyTexts();
 		
+		if (Type.GetType ("Mono.Runtime") != null)
+		{
+			// Mono's ToolStripPanel ignores the designer's rows and sizes the top panel for one
+			// row, which hides the toolbars, and keeps the room of a hidden bar; there the bars
+			// are docked around the content instead.
+			mainToolStrip.Dock = imageToolStrip.Dock = DockStyle.Top;
+			statusStrip.Dock = DockStyle.Bottom;
+			toolStripContainer.ContentPanel.Controls.Add (imageToolStrip);
+			toolStripContainer.ContentPanel.Controls.Add (mainToolStrip);
+			toolStripContainer.ContentPanel.Controls.Add (statusStrip);
+		}
+		
 		Icon = CursorResources.AppIcon();
 		// The default Open entry is drawn in bold, as in shell context menus.
 		openContextMenuItem.Font = new System.Drawing.Font (openContextMenuItem.Font, System.Drawing.FontStyle.Bold);

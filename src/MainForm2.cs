@@ -328,8 +328,10 @@ internal class MainForm2 : Form
             formHandler.HoverBounds = Rectangle.Empty;
 
             WindowState = prevState;
-            Bounds = prevBounds;
+            // The border goes back before the bounds: Mono resizes the window when the border
+            // changes, which would shrink the restored window.
             FormBorderStyle = prevBorder;
+            Bounds = prevBounds;
 
             // Rejoin the panel only after the bounds are restored, putting the menu back in its
             // docked spot.
@@ -364,6 +366,14 @@ internal class MainForm2 : Form
 
     public static void PinToScreen(Form mainForm)
     {
+        // The win32 stand-in's SetWindowPos moves no window, so under Mono the form's own bounds
+        // are set.
+        if (Type.GetType("Mono.Runtime") != null)
+        {
+            mainForm.Bounds = Screen.PrimaryScreen.Bounds;
+            return;
+        }
+
         SetWindowPos(mainForm.Handle, m_HWND,
                      0, 0,
                      Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height,
@@ -372,6 +382,17 @@ internal class MainForm2 : Form
 
     public static IntPtr GetWindowAtPoint(Point P)
     {
+        // The win32 stand-in's WindowFromPoint finds no window, so under Mono the visible form
+        // whose bounds hold the point stands for it.
+        if (Type.GetType("Mono.Runtime") != null)
+        {
+            foreach (Form form in Application.OpenForms)
+                if (form.Visible && form.Bounds.Contains(P))
+                    return form.Handle;
+
+            return IntPtr.Zero;
+        }
+
         return WindowFromPoint(new Point(P.X, P.Y));
     }
 

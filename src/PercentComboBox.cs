@@ -116,7 +116,7 @@ internal sealed class PercentComboBox : ComboBox
         // yields null.
         if (GetText().EndsWith(ResourceStrings.GetString(102194169)))
         {
-            number = GetText().Remove(GetText().Length - 1, 1);
+            number = GetText().Remove(GetText().Length - ResourceStrings.GetString(102194169).Length);
         }
         else
         {
