@@ -416,6 +416,18 @@ static class UiHelper
     public static void ShowWithoutActivating(Form form)
     {
         // Shows the window in its current state without taking focus from the active window.
+        if (Type.GetType("Mono.Runtime") != null)
+        {
+            // Mono: the user32 stand-in shows nothing, and Show takes the focus, so it is handed back.
+            Control focused = null;
+            foreach (Form open in Application.OpenForms)
+                if (open != form && open.ContainsFocus) focused = open;
+            while (focused is ContainerControl && ((ContainerControl)focused).ActiveControl != null)
+                focused = ((ContainerControl)focused).ActiveControl;
+            form.Show();
+            if (focused != null) focused.Focus();
+            return;
+        }
         ShowWindow(form.Handle, 8);
     }
 

@@ -989,6 +989,7 @@ internal sealed class FileBrowserView : NodeTreeView
                             {
                                 node.SetShowSubItems(true);
                                 this.GetCheckedNodes().Add(node);
+                                this.monitor.AddItem(path);
 
                                 this.LoadFiles(node);
                             }
@@ -1003,6 +1004,7 @@ internal sealed class FileBrowserView : NodeTreeView
                         if (bundle.IsPrimary() && node.GetHasChildren())
                         {
                             node.SetExpanded(true);
+                            this.monitor.AddItem(path);
                             this.LoadSubfolders(node);
                         }
                     }
@@ -1724,6 +1726,7 @@ internal sealed class FileBrowserView : NodeTreeView
             // Runs even when nothing was found. Both arguments may then be null, and only the
             // layout and repaint take effect.
             this.ScrollIntoView(node, leaf);
+            this.OnSelectedItemChanged();
 
             return selected;
         }

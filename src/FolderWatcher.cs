@@ -85,6 +85,10 @@ internal sealed class FolderWatcher
       // 64 KB buffer, so bursts of events are less likely to overflow and raise Error.
       this.watcher.InternalBufferSize = 65536;
       this.watcher.NotifyFilter = (NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.Attributes | NotifyFilters.Size | NotifyFilters.LastWrite | NotifyFilters.LastAccess | NotifyFilters.CreationTime);
+      // Mono's inotify watcher reports every read as a change, so the browser's own reads of a
+      // refreshed file would report it again on each tick; there, last access is not watched.
+      if (Type.GetType("Mono.Runtime") != null)
+         this.watcher.NotifyFilter &= ~NotifyFilters.LastAccess;
       this.watcher.Changed += new FileSystemEventHandler(this.OnChanged);
       this.watcher.Created += new FileSystemEventHandler(this.OnCreated);
       this.watcher.Deleted += new FileSystemEventHandler(this.OnDeleted);
@@ -93,6 +97,8 @@ internal sealed class FolderWatcher
       this.watcher.EnableRaisingEvents = true;
    }
 
+   // Paths are joined from the watched folder and e.Name: Mono's polling watcher, used when no
+   // inotify instance is left, reports the full path as Name and so doubles it in FullPath.
    private void OnChanged(object sender, FileSystemEventArgs e)
    {
       object obj;
@@ -100,7 +106,7 @@ internal sealed class FolderWatcher
       try
       {
          // Timestamps use local time when the event is handled, not when the file system changed.
-         this.pending.Add(new ChangeEntry(FileSystemHelper.GetLongPath(e.FullPath), null, DateTime.Now, ChangeKind.Changed));
+         this.pending.Add(new ChangeEntry(FileSystemHelper.GetLongPath(Path.Combine(this.path, e.Name)), null, DateTime.Now, ChangeKind.Changed));
       }
       finally
       {
@@ -114,7 +120,7 @@ internal sealed class FolderWatcher
       Monitor.Enter(obj = this.syncRoot);
       try
       {
-         this.pending.Add(new ChangeEntry(FileSystemHelper.GetLongPath(e.FullPath), null, DateTime.Now, ChangeKind.Created));
+         this.pending.Add(new ChangeEntry(FileSystemHelper.GetLongPath(Path.Combine(this.path, e.Name)), null, DateTime.Now, ChangeKind.Created));
       }
       finally
       {
@@ -130,7 +136,7 @@ internal sealed class FolderWatcher
       {
          // A deleted path cannot be expanded to its long form once the file is gone, so the path
          // is stored exactly as reported.
-         this.pending.Add(new ChangeEntry(e.FullPath, null, DateTime.Now, ChangeKind.Deleted));
+         this.pending.Add(new ChangeEntry(Path.Combine(this.path, e.Name), null, DateTime.Now, ChangeKind.Deleted));
       }
       finally
       {
@@ -146,7 +152,7 @@ internal sealed class FolderWatcher
       {
          // The new path is expanded, while the old path is kept as reported because it no longer
          // exists.
-         this.pending.Add(new ChangeEntry(FileSystemHelper.GetLongPath(e.FullPath), e.OldFullPath, DateTime.Now, ChangeKind.Renamed));
+         this.pending.Add(new ChangeEntry(FileSystemHelper.GetLongPath(Path.Combine(this.path, e.Name)), e.OldFullPath, DateTime.Now, ChangeKind.Renamed));
       }
       finally
       {

@@ -173,7 +173,8 @@ sealed class TipPopupForm : System.Windows.Forms.Form
         // is in the foreground; ownerForm must be set before the timers run.
         if (tipBounds.Contains(
             System.Windows.Forms.Control.MousePosition))
-            if (NativeMethods.GetForegroundWindow() == ownerForm.Handle)
+            // Mono here has no foreground window (user32 stand-in); the owner holding the focus stands for it.
+            if (System.Type.GetType("Mono.Runtime") != null ? ownerForm.ContainsFocus : NativeMethods.GetForegroundWindow() == ownerForm.Handle)
                 return true;
         return false;
     }

@@ -182,6 +182,7 @@ public class WindowTests
 	public void FolderStoresStayInTheDocumentsFolder()
 	{
 		Program.Initialize();
+		DocumentStore.CloseAll();
 		string pattern = "*" + ResourceStrings.GetString(102193638);
 		foreach (string file in Directory.GetFiles(Program.GetDocumentsPath(), pattern)) File.Delete(file);
 		string folder = Path.GetTempPath();
