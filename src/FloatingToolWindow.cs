@@ -53,14 +53,18 @@ internal sealed class FloatingToolWindow : FloatingWindow
         SetCurrentNode(null);
     }
 
+    /// <summary>
+    /// A user close only hides this window (FloatingWindow.OnFormClosing) and raises LayoutChanged,
+    /// not Closed, so that is the event the owner is told of the close by.
+    /// </summary>
     public void AddClosed(EventHandler handler)
     {
-        Closed += handler;
+        AddLayoutChanged(handler);
     }
 
     public void RemoveClosed(EventHandler handler)
     {
-        Closed -= handler;
+        RemoveLayoutChanged(handler);
     }
 
     public PictureViewer GetCurrentNode()

@@ -1023,6 +1023,7 @@ internal sealed partial class MainForm : MainForm2
 		rotateRightMenuItem.Enabled = pictureViewer.HasRasterImage();
 		flipHorizontalMenuItem.Enabled = pictureViewer.HasRasterImage();
 		flipVerticalMenuItem.Enabled = pictureViewer.HasRasterImage();
+		overviewMenuItem.Enabled = true;
 		overviewMenuItem.Checked = showOverview;
 		dragMode1Button.Checked = dragMode1MenuItem.Checked;
 		dragMode2Button.Checked = dragMode2MenuItem.Checked;

@@ -300,10 +300,26 @@ internal sealed class PictureViewer : ZoomPanel
 	}
 
 
+	/// <summary>
+	/// Mono's libgdiplus turns a bitmap that has been drawn wrongly: a flip of a 32 bpp ARGB bitmap
+	/// does nothing, and a quarter turn of a premultiplied or 24 bpp one ends the process. A fresh
+	/// copy, not yet drawn, turns right, so there the image is replaced by one before it is turned.
+	/// </summary>
+	private void CopyImageOnMono()
+	{
+		if (Type.GetType("Mono.Runtime") != null)
+		{
+			Image copy = ((Bitmap)_image).Clone(new Rectangle(Point.Empty, _image.Size), _image.PixelFormat);
+			_image.Dispose();
+			_image = copy;
+		}
+	}
+
 	public void Rotate(RotateDirection mode)
 	{
 		if (HasRasterImage())
 		{
+			CopyImageOnMono();
 			switch (mode)
 			{
 				case RotateDirection.Left:
@@ -332,6 +348,7 @@ internal sealed class PictureViewer : ZoomPanel
 	{
 		if (HasRasterImage())
 		{
+			CopyImageOnMono();
 			switch (mode)
 			{
 				case FlipAxis.Horizontal:

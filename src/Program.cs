@@ -81,6 +81,9 @@ static class Program
 	{
 		//
 		DocumentStore.CloseAll();
+		// Mono gives an owned window no FormOwnerClosing when the main window closes, so the Close
+		// below only hides the tool window: its place is saved here, as its OnClosed does on Windows.
+		if (toolWindow != null && toolWindow.IsHandleCreated && Type.GetType("Mono.Runtime") != null) toolWindow.SaveSettings();
 		//
 		if (toolWindow != null) toolWindow.Close();
 		//

@@ -4,8 +4,8 @@ using System.Drawing;
 namespace MultiViewTree.Configuration
 {
 	/// <summary>
-	/// Floating window bounds. Neither property has a default, so an absent attribute yields the
-	/// type's own default value.
+	/// Floating window bounds. Both default to "0, 0" (an empty size and the origin), the type's own
+	/// default value, which Mono does not supply for a structure without a given default.
 	/// </summary>
 	internal sealed class FloatingWindowSettingsSection : ConfigurationSection
 	{
@@ -13,7 +13,7 @@ namespace MultiViewTree.Configuration
 		{
 		}
 
-		[ConfigurationProperty("Size", IsRequired = false)]
+		[ConfigurationProperty("Size", DefaultValue = "0, 0", IsRequired = false)]
 		public Size Size
 		{
 			get
@@ -26,7 +26,7 @@ namespace MultiViewTree.Configuration
 			}
 		}
 
-		[ConfigurationProperty("Location", IsRequired = false)]
+		[ConfigurationProperty("Location", DefaultValue = "0, 0", IsRequired = false)]
 		public Point Location
 		{
 			get
