@@ -243,7 +243,10 @@ internal class ButtonDialogBase : HelpForm
 		//
 		// vjuOKCancel
 		//
-		this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
+		// Mono scales the buttons here and again when the subclass sets its own dimensions; there
+		// only the subclass's scaling is done.
+		if (Type.GetType("Mono.Runtime") == null)
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 		this.ClientSize = new System.Drawing.Size(411, 273);
 		this.Controls.Add(this.cancelButton);

@@ -182,7 +182,7 @@ public class FilterDialogTests
 	{
 		MainForm form = Initialize();
 		// The tree is reloaded without the folder states other runs left in the shared settings,
-		// and the window is hidden, not closed, so these settings are not saved.
+		// and the window is disposed, not closed, so these settings are not saved.
 		Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForLocalDisks = false;
 		form.Show();
 		FileFilter before = Program.GetSessionManager().GetItem(0);
@@ -206,7 +206,7 @@ public class FilterDialogTests
 		Assert.StartsWith(chosen.Name, label.Text);
 		Assert.True(label.DoubleClickEnabled);
 		TestWindows.StopMonitor(form.FileBrowser);
-		form.Hide();
+		form.Dispose();
 	}
 
 	[Fact]
@@ -231,19 +231,24 @@ public class FilterDialogTests
 			return answer;
 		};
 		FileFilter picked = null;
+		bool okInside = false;
 
 		List<string> messages = Drive(() => ItemPickerDialog.ShowEditor(ref picked),
-			d => { Click(d, "newButton"); return null; },
+			d => { okInside = Field<Button>(d, "okButton").Right <= d.ClientSize.Width; Click(d, "newButton"); return null; },
 			ok(" ", "jpg"), ok(existing.ToLower(), "jpg"), ok("Pics", "jp/g"), ok(" Pics ", "jpg"),
 			delete("No"), delete("Yes"),
 			d => { dialogs.Add(filters.FindByName("Pics") == null ? "gone" : "kept"); return null; });
 
 		Assert.Equal(new[] { "EntryEditorForm", "EntryEditorForm", "EntryEditorForm", "EntryEditorForm", "Pics", "Pics", "gone" }, dialogs);
+		// Under Mono the OK button that ButtonDialogBase places was scaled twice, past the right edge.
+		Assert.True(okInside);
 		string question = string.Format(CursorResources.FilterScopeDeleteConfirmation, "Pics");
 		Assert.Equal(new[] {
 			string.Format(CursorResources.bho(), CursorResources.NameValidationText),
 			CursorResources.DuplicateNameText,
 			string.Format(CursorResources.InvalidValueFormat, CursorResources.ValuesText),
 			question, question }, messages);
+		TestWindows.StopMonitor(Program.GetMainForm().FileBrowser);
+		Program.GetMainForm().Dispose();
 	}
 }

@@ -133,7 +133,9 @@ public class WindowTests
 		MainForm form = Start(true);
 		try
 		{
+			bool beside = false;
 			WhenShown<FolderViewOptionsForm>(dialog => {
+				beside = Get<Panel>(dialog, "pnlImages").Left > Get<ListBox>(dialog, "lstSelection").Right;
 				Get<NumericUpDown>(dialog, "nudImageSizeFolders").Value = 48;
 				Get<CheckBox>(dialog, "chkShowObjectTips").Checked = false;
 				Get<CheckBox>(dialog, "chkCenterImage").Checked = false;
@@ -142,6 +144,8 @@ public class WindowTests
 				Get<Button>(dialog, "okButton").PerformClick();
 			});
 			Assert.Equal(DialogResult.OK, FolderViewOptionsForm.ShowSettingsDialog());
+			// The pages sit beside the page list after Mono scaled the list to its font.
+			Assert.True(beside);
 
 			Assert.Equal(48, Program.GetLicenseManager().GetBrowserSettings().ListImageSize);
 			Assert.Equal(48, form.FileBrowser.GetMaxNodeWidth());
@@ -193,6 +197,8 @@ public class WindowTests
 		DocumentStore.CloseAll();
 		Assert.NotEmpty(Directory.GetFiles(Program.GetDocumentsPath(), pattern));
 		Assert.DoesNotContain(Path.DirectorySeparatorChar.ToString(), name);
+		TestWindows.StopMonitor(Program.GetMainForm().FileBrowser);
+		Program.GetMainForm().Dispose();
 	}
 
 	[Fact]
