@@ -269,6 +269,8 @@ internal sealed class FileBrowserView : NodeTreeView
         }
         if (ItemPickerForm.ShowPicker(node) == DialogResult.OK)
         {
+            // The paint that closed the dialog may have started the image worker on these leaves.
+            this.StopImageLoading();
             this.LoadFiles(node);
             this.UpdateLayout();
             this.SaveNodeSettings(node);
@@ -1424,6 +1426,7 @@ internal sealed class FileBrowserView : NodeTreeView
             base.CollapseNode(node);
 
             (node.GetTag() as NodeContainer).GetFiles().Clear();
+            this.monitor.RemoveItems((node.GetTag() as PathNode).GetFullPath(), !node.GetShowSubItems());
 
             this.RaiseFolderCollapsed(new TextEventArgs((node.GetTag() as PathNode).GetFullPath()));
 
@@ -1457,6 +1460,7 @@ internal sealed class FileBrowserView : NodeTreeView
         {
             base.UncheckNode(node);
             (node.GetTag() as NodeContainer).GetFolders().Clear();
+            if (!node.GetExpanded()) this.monitor.RemoveItem((node.GetTag() as PathNode).GetFullPath());
             this.RaiseFolderUnchecked(new TextEventArgs((node.GetTag() as PathNode).GetFullPath()));
             this.SaveNodeSettings(node);
         }

@@ -53,6 +53,16 @@ internal sealed partial class ItemMonitor
 		}
 	}
 
+	// Each expanded or shown folder has its own watcher (see FolderWatcher), so a collapsed folder
+	// stops those of the subfolders it drops, and its own when it no longer shows its files.
+	public void RemoveItems(string path, bool includeFolder)
+	{
+		string prefix = FileSystemHelper.WithTrailingSeparator(path).ToLower();
+		foreach (string key in watchers.Keys.ToList())
+			if (key.StartsWith(prefix) || (includeFolder && key == path.ToLower()))
+				RemoveItem(key);
+	}
+
 	private void OnTimerTick(object sender, System.EventArgs e)
 	{
 		ProcessChanges();
