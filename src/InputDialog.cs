@@ -218,12 +218,14 @@ internal sealed class InputDialog : ButtonDialogBase
 		vju.SetMaxLength(maxLength);
 		vju.SetIsSingleField(isSingleField);
 		vju.SetInvalidCharacters(invalidCharacters);
+		// The text goes in before the selection: Mono's text box drops its selection when its text
+		// is set.
+		vju.SetInputText(text);
 		vju.SetSelectionStart(selectionStart);
 		vju.SetSelectionLength(selectionLength);
 		vju.SetHelpFile(helpFile);
 		vju.SetHelpKeyword(helpKeyword);
 		vju.SetOwner(owner);
-		vju.SetInputText(text);
 		DialogResult dialogResult = vju.ShowDialog();
 		if (dialogResult == System.Windows.Forms.DialogResult.OK)
 		{

@@ -239,6 +239,7 @@ internal sealed partial class MainForm : MainForm2
 		
 		UpdateOpenWithMenu();
 		UpdateSendToMenu();
+		sendToContextMenu.OwnerItem = sendToContextMenuItem;
 	}
 	
 	private void ClipboardViewer_ClipboardChanged (object sender, EventArgs e)
@@ -1273,11 +1274,16 @@ internal sealed partial class MainForm : MainForm2
 	{
 		UpdateOpenWithMenu();
 		UpdateSendToMenu();
+		// A dropdown shared by two items closes the menus of its owner item when one of its items
+		// is clicked; Mono leaves that owner at the item last given the dropdown, so the item that
+		// opens it is made its owner, as Windows Forms on .NET does when it shows it.
+		sendToContextMenu.OwnerItem = sendToMenuItem;
 	}
 	
 	private void ShellMenuItem_DropDownOpening (object sender, EventArgs e)
 	{
 		EnsureShellMenu();
+		shellContextMenu.OwnerItem = (ToolStripItem) sender;
 	}
 	
 	private void GoMenuItem_DropDownOpening (object sender, EventArgs e)

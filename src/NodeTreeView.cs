@@ -2044,6 +2044,9 @@ class NodeTreeView : ScrollableCanvas
 
         TreeItem namespaceOrComponent = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedLeaf().GetParentNode();
 
+		// The image worker is stopped first, as the handlers clear and refill branches it may be
+		// drawing.
+		StopImageLoading();
 		UiHelper.ShowWaitCursors();
 		cancelRequested = false;
 		isRefreshing = true;

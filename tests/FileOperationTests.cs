@@ -339,6 +339,26 @@ public class FileOperationTests : IDisposable
 		Assert.Single(Directory.GetDirectories(root));
 	}
 
+	// 30: New ▸ from the File menu (its dropdown shared with the context menu's item): a click on
+	// an entry closes the File menu.
+	[Fact]
+	public void NewEntryClickClosesTheFileMenu()
+	{
+		MainForm form = MainWindow();
+		form.Show();
+		form.FileBrowser.SelectPath(root, null);
+		ToolStripMenuItem file = Field<ToolStripMenuItem>(form, "fileMenuItem"), shell = Field<ToolStripMenuItem>(form, "shellMenuItem");
+		file.ShowDropDown();
+		shell.ShowDropDown();
+		Application.DoEvents();
+
+		shell.DropDownItems[1].PerformClick();
+		Application.DoEvents();
+
+		Assert.Single(Directory.GetDirectories(root));
+		Assert.False(file.DropDown.Visible);
+	}
+
 	// 31: Send To lists the SendTo folder's entries; a folder (drive) target gets a copy.
 	[Fact]
 	public void SendToListsTheSendToFolderAndCopiesToAFolder()
@@ -415,6 +435,26 @@ public class FileOperationTests : IDisposable
 
 		Assert.False(File.Exists(doc));
 		Assert.Equal("x", File.ReadAllText(Path.Combine(root, "new")));
+	}
+
+	// 34: Rename opens with the file's name selected up to its extension.
+	[Fact]
+	public void RenamePreselectsTheNameWithoutItsExtension()
+	{
+		MakeFile("report.txt", "x");
+		FileBrowserView view = ShowView();
+		view.SelectPath(root, "report.txt");
+
+		string selected = null;
+		Answer(dialog =>
+		{
+			TextBox box = All(dialog).OfType<TextBox>().First();
+			selected = box.Text.Substring(box.SelectionStart, box.SelectionLength);
+			dialog.Close();
+		});
+		Assert.False(FileActions.RenameItem(view));
+
+		Assert.Equal("report", selected);
 	}
 
 	// 35: Shift+Del deletes the selected file and folder for good.

@@ -342,6 +342,31 @@ public class ViewerTests : IDisposable
 		Assert.Equal(new Size(30, 60), b.GetImage().Size);
 	}
 
+	// Tree > Uncheck All while a thumbnail pass runs: the pass ends before the file lists go, so it
+	// never draws a file that has left the tree.
+	[Fact]
+	public void BulkCommandsWaitForTheThumbnailPass()
+	{
+		for (int i = 0; i < 12; i++)
+			MakePicture("p" + i + ".jpg", 1600, 1200, ImageFormat.Jpeg);
+		OpenViewer();
+		FileBrowserView browser = form.FileBrowser;
+		browser.SetShowFolders(true);
+		browser.SetShowFiles(true);
+		Menu("UncheckAllMenuItem_Click");
+		Assert.True(browser.SelectPath(root, "p0.jpg"));
+		browser.Refresh(); // a paint starts the pass
+		Func<Thread> pass = () => Field<Thread>(browser, "imageThread");
+		Wait(() => pass() != null && pass().IsAlive, 20);
+		Assert.True(pass().IsAlive);
+
+		bool passRunning = true;
+		browser.AddSelectionChanged(delegate { passRunning = pass() != null && pass().IsAlive; });
+		Menu("UncheckAllMenuItem_Click");
+
+		Assert.False(passRunning);
+	}
+
 	// Tools > Export with a picture: its preview, then Apply saves it as a bitmap in the data
 	// folder and sets the style and the wallpaper (registry and SystemParametersInfo, stand-ins
 	// here); Clear clears it. Without a picture only Clear is offered.
