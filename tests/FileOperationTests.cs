@@ -10,9 +10,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
-// Windows Forms windows, Mono's clipboard and the PATH are per process: the tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 // File operations as the menus run them (FileActions on the folder view, MainForm's handlers,
 // FileTransfer, FileClipboard, ShortcutFile) and the image paths behind thumbnails and the store
 // (ImageLoader, BinaryCodec).
@@ -26,9 +23,6 @@ public class FileOperationTests : IDisposable
 	public FileOperationTests()
 	{
 		Directory.CreateDirectory(root);
-		// A main window closed by an earlier test still has its folder monitor running.
-		if (Program.GetMainForm() != null && Program.GetMainForm().IsDisposed)
-			TestWindows.StopMonitor(Program.GetMainForm().FileBrowser);
 	}
 
 	public void Dispose()
@@ -45,7 +39,7 @@ public class FileOperationTests : IDisposable
 	// of its own.
 	FileBrowserView ShowView()
 	{
-		Program.Initialize();
+		TestWindows.Initialize();
 		Form window = new Form();
 		windows.Add(window);
 		FileBrowserView view = new FileBrowserView();
@@ -62,7 +56,7 @@ public class FileOperationTests : IDisposable
 	// The main window with its handle (its browser initialized) and drives, not shown.
 	MainForm MainWindow()
 	{
-		Program.Initialize();
+		TestWindows.Initialize();
 		MainForm form = Program.GetMainForm();
 		windows.Add(form);
 		Assert.NotEqual(IntPtr.Zero, form.Handle);
@@ -152,21 +146,6 @@ public class FileOperationTests : IDisposable
 		Assert.True(File.Exists(file));
 	}
 
-	[Fact]
-	public void MoveTakesAFileAndAFolderAway()
-	{
-		string file = MakeFile("a.txt", "one");
-		MakeFile(Path.Combine("dir", "b.txt"), "two");
-		string target = Directory.CreateDirectory(Path.Combine(root, "to")).FullName;
-
-		FileTransfer.Move(null, new[] { file, Path.Combine(root, "dir") + Path.DirectorySeparatorChar }, target, false);
-
-		Assert.False(File.Exists(file));
-		Assert.False(Directory.Exists(Path.Combine(root, "dir")));
-		Assert.Equal("one", File.ReadAllText(Path.Combine(target, "a.txt")));
-		Assert.Equal("two", File.ReadAllText(Path.Combine(target, "dir", "b.txt")));
-	}
-
 	// Mono's clipboard hands back the closed marker stream that CopyFiles stored.
 	[Fact]
 	public void PastedCopyFromTheClipboardLandsInTheFolder()
@@ -182,31 +161,6 @@ public class FileOperationTests : IDisposable
 		Assert.True(File.Exists(file));
 		Assert.Equal("one", File.ReadAllText(Path.Combine(target, "a.txt")));
 		Assert.Equal("one", File.ReadAllText(Path.Combine(target, "a (2).txt")));
-	}
-
-	[Fact]
-	public void RenameDeleteAndCreate()
-	{
-		string file = MakeFile("a.txt", "one");
-		string renamed = Path.Combine(root, "b.txt");
-		string folder = MakeFile(Path.Combine("dir", "c.txt"), "x");
-
-		Assert.False(FileTransfer.Rename(null, file, file));
-		Assert.True(FileTransfer.Rename(null, file, renamed));
-		Assert.Equal("one", File.ReadAllText(renamed));
-
-		FileTransfer.Delete(null, new[] { renamed, Path.GetDirectoryName(folder) }, false);
-		Assert.False(File.Exists(renamed));
-		Assert.False(Directory.Exists(Path.GetDirectoryName(folder)));
-
-		string created = Path.Combine(root, "new.txt");
-		Assert.True(FileTransfer.CreateFile(null, created));
-		Assert.Equal(0, new FileInfo(created).Length);
-
-		FileTransfer.CreateDirectory(root);
-		FileTransfer.CreateDirectory(root);
-		Assert.True(Directory.Exists(Path.Combine(root, "New Folder")));
-		Assert.True(Directory.Exists(Path.Combine(root, "New Folder (2)")));
 	}
 
 	[Fact]

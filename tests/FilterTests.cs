@@ -9,7 +9,6 @@ using Xunit;
 
 // The folder view's file filters (FileFilter.IsIncluded) and their list (FilterEntryCollection),
 // kept in the settings file.
-[Collection("Program state")]
 public class FilterTests : IDisposable
 {
 	readonly string root = Path.Combine(Path.GetTempPath(), "ff-" + Guid.NewGuid().ToString("N"));
@@ -116,15 +115,7 @@ public class FilterTests : IDisposable
 	}
 }
 
-// Tests that set Program's shared state (settings file, filters, main window) run alone, not
-// beside other classes' tests.
-[CollectionDefinition("Program state", DisableParallelization = true)]
-public class ProgramStateCollection
-{
-}
-
 // The filter dialogs as the main window opens them, with the default filters.
-[Collection("Program state")]
 public class FilterDialogTests
 {
 	static T Field<T>(object owner, string name)
@@ -171,7 +162,7 @@ public class FilterDialogTests
 	// The settings file is shared with other runs, so the filters are set back to the defaults.
 	static MainForm Initialize()
 	{
-		Program.Initialize();
+		TestWindows.Initialize();
 		Program.GetSessionManager().Clear();
 		Program.GetSessionManager().LoadDefaults();
 		return Program.GetMainForm();

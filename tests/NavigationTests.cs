@@ -9,8 +9,6 @@ using System.Windows.Forms;
 using MultiViewTree;
 using Xunit;
 
-// The main window's tree is shared program state; its tests run one at a time.
-
 // Moving in the tree, Go To, special folders, hover tips, the status bar, per-folder view memory,
 // live updates and drive changes, through the main window as Program.Initialize builds it.
 public class NavigationTests : IDisposable
@@ -24,9 +22,7 @@ public class NavigationTests : IDisposable
 		foreach (string dir in new[] { "a/b/c", "a/b2", "a/b3" })
 			Directory.CreateDirectory(Path.Combine(root, dir));
 		File.WriteAllText(Path.Combine(root, "a/f1.txt"), "one");
-		if (Program.GetMainForm() != null)
-			TestWindows.StopMonitor(Program.GetMainForm().FileBrowser); // a closed window's tree watches no more
-		Program.Initialize();
+		TestWindows.Initialize();
 		form = Program.GetMainForm();
 		form.Show();
 		Application.DoEvents();
@@ -194,7 +190,7 @@ public class NavigationTests : IDisposable
 		Application.DoEvents();
 		Assert.Contains(Directory.GetFiles(Program.GetDocumentsPath()), f => File.GetLastWriteTime(f) >= start);
 
-		Program.Initialize();
+		TestWindows.Initialize();
 		MainForm again = Program.GetMainForm();
 		again.Show();
 		Application.DoEvents();

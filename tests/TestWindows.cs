@@ -1,12 +1,29 @@
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
+using Xunit;
+
+// Windows Forms windows, the one main window, Mono's clipboard and the PATH are per process: the
+// tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // The program ends when its main window closes, so nothing stops a view's folder monitor (its timer
 // and folder watchers) or its thumbnail thread when the view goes. Tests that show a window in this
 // one process stop them before the window and its folders go.
 static class TestWindows
 {
+	// Program.Initialize builds a new main window each time; the one before goes first.
+	public static void Initialize()
+	{
+		MainForm last = Program.GetMainForm();
+		if (last != null)
+		{
+			StopMonitor(last.FileBrowser);
+			last.Dispose();
+		}
+		Program.Initialize();
+	}
+
 	public static void StopMonitor(FileBrowserView view)
 	{
 		object monitor = Field(view, "monitor");

@@ -50,9 +50,7 @@ public class ViewerTests : IDisposable
 
 	PictureViewer OpenViewer()
 	{
-		if (Program.GetMainForm() != null && Program.GetMainForm().IsHandleCreated)
-			TestWindows.StopMonitor(Program.GetMainForm().FileBrowser);
-		Program.Initialize();
+		TestWindows.Initialize();
 		form = Program.GetMainForm();
 		form.Show();
 		Application.DoEvents();
@@ -282,7 +280,7 @@ public class ViewerTests : IDisposable
 	[Fact]
 	public void OverviewMovesTheViewAndKeepsItsPlace()
 	{
-		Program.Initialize();
+		TestWindows.Initialize();
 		File.Delete(Program.GetLicenseManager().GetDefaultFilePath()); // no place saved yet
 		PictureViewer viewer = OpenViewer();
 		Preview(MakePicture("a.png", 1600, 1200, ImageFormat.Png));

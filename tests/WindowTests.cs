@@ -9,7 +9,6 @@ using Xunit;
 // Window, options and settings jobs as Program, MainForm, FolderViewOptionsForm and AppSettingsFile
 // join them: start-up, single instance, exit and save, error dialog, options, view menu, full
 // screen, help.
-[Collection("Program")]
 public class WindowTests
 {
 	static T Get<T>(object owner, string field)
@@ -45,7 +44,7 @@ public class WindowTests
 	static MainForm Start(bool fresh)
 	{
 		if (fresh) File.Delete(Path.Combine(Program.GetUserDataPath(), ResourceStrings.GetString(102200270)));
-		Program.Initialize();
+		TestWindows.Initialize();
 		MainForm form = Program.GetMainForm();
 		form.Show();
 		Application.DoEvents();
@@ -68,6 +67,7 @@ public class WindowTests
 			Assert.Equal(new Size(1024, 768), form.Size);
 			Assert.True(form.ShowToolbars && form.ShowStatusBar && !form.ShowViewer && !form.IsFullScreen());
 			Assert.NotEmpty(Program.GetSessionManager());
+			Assert.NotNull(form.FileBrowser.FindNode(Path.GetPathRoot(Path.GetTempPath())));
 		}
 		finally { Exit(form); }
 	}
@@ -185,7 +185,7 @@ public class WindowTests
 	[Fact]
 	public void FolderStoresStayInTheDocumentsFolder()
 	{
-		Program.Initialize();
+		TestWindows.Initialize();
 		DocumentStore.CloseAll();
 		string pattern = "*" + ResourceStrings.GetString(102193638);
 		foreach (string file in Directory.GetFiles(Program.GetDocumentsPath(), pattern)) File.Delete(file);
