@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
@@ -21,6 +22,10 @@ static class TestWindows
 			StopMonitor(last.FileBrowser);
 			last.Dispose();
 		}
+		// libgdiplus can fail deleting fonts on the finalizer thread while the UI thread makes
+		// others, so what is left to finalize is finalized here, while the UI thread waits.
+		GC.Collect();
+		GC.WaitForPendingFinalizers();
 		Program.Initialize();
 	}
 
