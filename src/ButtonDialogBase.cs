@@ -25,7 +25,7 @@ internal class ButtonDialogBase : HelpForm
         this.ApplyButtonTexts();
         // Mono closes a modal form as soon as a button sets its DialogResult, before the OK
         // handler can refuse; there the result is set by the handler once the inputs are valid.
-        if (Type.GetType("Mono.Runtime") != null) this.okButton.DialogResult = DialogResult.None;
+        if (Helpers.IsMono()) this.okButton.DialogResult = DialogResult.None;
     }
 
     private void ApplyButtonTexts()
@@ -245,7 +245,7 @@ internal class ButtonDialogBase : HelpForm
 		//
 		// Mono scales the buttons here and again when the subclass sets its own dimensions; there
 		// only the subclass's scaling is done.
-		if (Type.GetType("Mono.Runtime") == null)
+		if (!Helpers.IsMono())
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 		this.ClientSize = new System.Drawing.Size(411, 273);

@@ -416,7 +416,7 @@ static class UiHelper
     public static void ShowWithoutActivating(Form form)
     {
         // Shows the window in its current state without taking focus from the active window.
-        if (Type.GetType("Mono.Runtime") != null)
+        if (Helpers.IsMono())
         {
             // Mono: the user32 stand-in shows nothing, and Show takes the focus, so it is handed back.
             Control focused = null;

@@ -324,7 +324,7 @@ static class FileActions
 
 		// Mono's shell execute starts programs only; another file goes to the desktop's default
 		// program there.
-		if (!Helpers.StartProcess(path, null, false, 0) && Type.GetType("Mono.Runtime") != null)
+		if (!Helpers.StartProcess(path, null, false, 0) && Helpers.IsMono())
 			FileTransfer.Open(path);
 	}
 

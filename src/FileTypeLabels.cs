@@ -42,7 +42,7 @@ static class FileTypeLabels
 	private static string FindTemplateHotkey(string extension)
 	{
 		// Mono here has no Windows registry content: no description, and the stand-in key text is no registry root.
-		if (Type.GetType("Mono.Runtime") != null) return null;
+		if (Helpers.IsMono()) return null;
 
 		string key = ResourceStrings.GetString(102195131);
 

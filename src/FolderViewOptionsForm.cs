@@ -63,7 +63,7 @@ internal sealed partial class FolderViewOptionsForm : ButtonDialogBase
 	{
 		Point location = new Point(170, 10);
 		// Mono has scaled the list to its font by now; the pages go beside it.
-		if (Type.GetType("Mono.Runtime") != null) location = new Point(lstSelection.Right + 10, lstSelection.Top);
+		if (Helpers.IsMono()) location = new Point(lstSelection.Right + 10, lstSelection.Top);
 		pnlListing.Location = location;
 		pnlImages.Location = location;
 		pnlImageView.Location = location;

@@ -87,7 +87,7 @@ internal sealed class FolderWatcher
       this.watcher.NotifyFilter = (NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.Attributes | NotifyFilters.Size | NotifyFilters.LastWrite | NotifyFilters.LastAccess | NotifyFilters.CreationTime);
       // Mono's inotify watcher reports every read as a change, so the browser's own reads of a
       // refreshed file would report it again on each tick; there, last access is not watched.
-      if (Type.GetType("Mono.Runtime") != null)
+      if (Helpers.IsMono())
          this.watcher.NotifyFilter &= ~NotifyFilters.LastAccess;
       this.watcher.Changed += new FileSystemEventHandler(this.OnChanged);
       this.watcher.Created += new FileSystemEventHandler(this.OnCreated);

@@ -49,7 +49,7 @@ internal static class GdiNative
 	public static void DrawXorRectangle(Graphics g, System.Drawing.Rectangle r, int color)
 	{
 		// Mono has no gdi32 here; there Windows Forms draws the same reversible outline.
-		if (Environment.OSVersion.Platform == PlatformID.Unix)
+		if (Helpers.IsMono())
 		{
 			DrawReversibleFrame(r, color);
 			return;

@@ -13,6 +13,15 @@ using Microsoft.Win32;
 internal static class Helpers
 {
     /// <summary>
+    /// Tests whether the program runs on Mono, where Windows itself (its DLLs, shell and window
+    /// manager) is not there and some jobs take a managed path.
+    /// </summary>
+    public static bool IsMono()
+    {
+        return Type.GetType("Mono.Runtime") != null;
+    }
+
+    /// <summary>
     /// Tests whether the current value exists in the specified array of objects.
     /// </summary>
     public static bool ArrayContains(this object value, params object[] values)

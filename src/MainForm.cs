@@ -27,7 +27,7 @@ internal sealed partial class MainForm : MainForm2
 		InitializeComponent();
 		ApplyTexts();
 		
-		if (Type.GetType ("Mono.Runtime") != null)
+		if (Helpers.IsMono ())
 		{
 			// Mono's ToolStripPanel ignores the designer's rows and sizes the top panel for one
 			// row, which hides the toolbars, and keeps the room of a hidden bar; there the bars
@@ -1380,7 +1380,7 @@ internal sealed partial class MainForm : MainForm2
 			{
 				// Mono's DropDown setter throws on null; an empty dropdown leaves the item without
 				// a submenu there as well.
-				ToolStripDropDown none = (Type.GetType ("Mono.Runtime") != null) ? new ToolStripDropDownMenu() : null;
+				ToolStripDropDown none = Helpers.IsMono () ? new ToolStripDropDownMenu() : null;
 				openWithMenuItem.DropDown = none;
 				openWithContextMenuItem.DropDown = none;
 			}

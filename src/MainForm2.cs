@@ -368,7 +368,7 @@ internal class MainForm2 : Form
     {
         // The win32 stand-in's SetWindowPos moves no window, so under Mono the form's own bounds
         // are set.
-        if (Type.GetType("Mono.Runtime") != null)
+        if (Helpers.IsMono())
         {
             mainForm.Bounds = Screen.PrimaryScreen.Bounds;
             return;
@@ -384,7 +384,7 @@ internal class MainForm2 : Form
     {
         // The win32 stand-in's WindowFromPoint finds no window, so under Mono the visible form
         // whose bounds hold the point stands for it.
-        if (Type.GetType("Mono.Runtime") != null)
+        if (Helpers.IsMono())
         {
             foreach (Form form in Application.OpenForms)
                 if (form.Visible && form.Bounds.Contains(P))

@@ -307,7 +307,7 @@ internal sealed class PictureViewer : ZoomPanel
 	/// </summary>
 	private void CopyImageOnMono()
 	{
-		if (Type.GetType("Mono.Runtime") != null)
+		if (Helpers.IsMono())
 		{
 			Image copy = ((Bitmap)_image).Clone(new Rectangle(Point.Empty, _image.Size), _image.PixelFormat);
 			_image.Dispose();

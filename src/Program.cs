@@ -23,7 +23,7 @@ static class Program
 		Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(OnThreadException);
 		//
 		// The Windows version gate cannot pass under Mono, where the host is not Windows.
-		if (Type.GetType("Mono.Runtime") == null && !NativeMethods.IsNtVersionAtLeast()) {
+		if (!Helpers.IsMono() && !NativeMethods.IsNtVersionAtLeast()) {
 			// Nothing is created or registered before this check, so returning leaves no state
 			// behind.
 			MessageHelper.ShowWarning(ResourceStrings.GetString(102194049));
@@ -83,7 +83,7 @@ static class Program
 		DocumentStore.CloseAll();
 		// Mono gives an owned window no FormOwnerClosing when the main window closes, so the Close
 		// below only hides the tool window: its place is saved here, as its OnClosed does on Windows.
-		if (toolWindow != null && toolWindow.IsHandleCreated && Type.GetType("Mono.Runtime") != null) toolWindow.SaveSettings();
+		if (toolWindow != null && toolWindow.IsHandleCreated && Helpers.IsMono()) toolWindow.SaveSettings();
 		//
 		if (toolWindow != null) toolWindow.Close();
 		//

@@ -174,7 +174,7 @@ sealed class TipPopupForm : System.Windows.Forms.Form
         if (tipBounds.Contains(
             System.Windows.Forms.Control.MousePosition))
             // Mono here has no foreground window (user32 stand-in); the owner holding the focus stands for it.
-            if (System.Type.GetType("Mono.Runtime") != null ? ownerForm.ContainsFocus : NativeMethods.GetForegroundWindow() == ownerForm.Handle)
+            if (Helpers.IsMono() ? ownerForm.ContainsFocus : NativeMethods.GetForegroundWindow() == ownerForm.Handle)
                 return true;
         return false;
     }

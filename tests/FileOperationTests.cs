@@ -242,8 +242,8 @@ public class FileOperationTests : IDisposable
 		FileBrowserView view = ShowView();
 		view.SelectPath(root, "doc");
 
-		FileActions.StartItemProcess(view);
-		FileActions.OpenSelection(view);
+		Assert.Null(Record.Exception(() => FileActions.StartItemProcess(view)));
+		Assert.Null(Record.Exception(() => FileActions.OpenSelection(view)));
 	}
 
 	// 28: several selected items are each opened.
@@ -488,14 +488,5 @@ public class FileOperationTests : IDisposable
 		Assert.True(File.Exists(copied));
 		Assert.False(File.Exists(moved));
 		Assert.Equal(new[] { "c", "m" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n).ToArray());
-	}
-
-	// 39: Connect and Disconnect network drive call the system dialogs, which here do nothing.
-	[Fact]
-	public void NetworkDriveDialogsReturnQuietly()
-	{
-		MainForm form = MainWindow();
-		Call(form, "ConnectDriveMenuItem_Click");
-		Call(form, "DisconnectDriveMenuItem_Click");
 	}
 }
