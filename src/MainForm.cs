@@ -31,9 +31,11 @@ internal sealed partial class MainForm : MainForm2
 		{
 			// Mono's ToolStripPanel ignores the designer's rows and sizes the top panel for one
 			// row, which hides the toolbars, and keeps the room of a hidden bar; there the bars
-			// are docked around the content instead.
+			// are docked around the content instead. The status bar gets back its table layout,
+			// which the panel had set to a stack that overflows the items after the spring label.
 			mainToolStrip.Dock = imageToolStrip.Dock = DockStyle.Top;
 			statusStrip.Dock = DockStyle.Bottom;
+			statusStrip.LayoutStyle = ToolStripLayoutStyle.Table;
 			toolStripContainer.ContentPanel.Controls.Add (imageToolStrip);
 			toolStripContainer.ContentPanel.Controls.Add (mainToolStrip);
 			toolStripContainer.ContentPanel.Controls.Add (statusStrip);

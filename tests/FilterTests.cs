@@ -195,6 +195,7 @@ public class FilterDialogTests
 		Assert.Same(chosen, form.FileBrowser.GetFilter());
 		ToolStripStatusLabel label = Field<ToolStripStatusLabel>(form, "filterStatusLabel");
 		Assert.StartsWith(chosen.Name, label.Text);
+		Assert.Equal(ToolStripItemPlacement.Main, label.Placement);
 		Assert.True(label.DoubleClickEnabled);
 		TestWindows.StopMonitor(form.FileBrowser);
 		form.Dispose();

@@ -162,9 +162,12 @@ public class NavigationTests : IDisposable
 	[Fact]
 	public void StatusBarShowsTheFolderTheFilterAndTheClickedPixel()
 	{
+		browser.SetFilter(new FileFilter("Plain text files only", null));
 		browser.SelectPath(P("a/b"), null);
 		Assert.Equal(P("a/b"), Field<ToolStripStatusLabel>(form, "messageStatusLabel").Text);
-		Assert.StartsWith(browser.GetFilter().Name, Field<ToolStripStatusLabel>(form, "filterStatusLabel").Text);
+		ToolStripStatusLabel filter = Field<ToolStripStatusLabel>(form, "filterStatusLabel");
+		Assert.StartsWith("Plain text files only", filter.Text);
+		Assert.Equal(ToolStripItemPlacement.Main, filter.Placement);
 
 		Field<PictureViewer>(form, "pictureViewer").SetImage(new Bitmap(10, 8));
 		ToolStripStatusLabel position = Field<ToolStripStatusLabel>(form, "positionStatusLabel");

@@ -118,7 +118,9 @@ public class ViewerTests : IDisposable
 		Preview(MakePicture("a.jpg", 300, 200, ImageFormat.Jpeg));
 
 		Assert.Equal(new Size(300, 200), viewer.GetImage().Size);
-		Assert.Equal("300" + ResourceStrings.GetString(102193129) + "200", Field<ToolStripStatusLabel>(form, "imageSizeStatusLabel").Text);
+		ToolStripStatusLabel size = Field<ToolStripStatusLabel>(form, "imageSizeStatusLabel");
+		Assert.Equal("300" + ResourceStrings.GetString(102193129) + "200", size.Text);
+		Assert.Equal(ToolStripItemPlacement.Main, size.Placement);
 		Assert.True(Field<ToolStripMenuItem>(form, "rotateLeftMenuItem").Enabled);
 		// Drawn centred in the pane at actual size.
 		Rectangle view = viewer.GetViewport();
