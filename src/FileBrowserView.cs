@@ -1176,6 +1176,8 @@ internal sealed class FileBrowserView : NodeTreeView
         // reapplied only while a refresh is running and not cancelled.
         this.cancelRequested = false;
         this.isRefreshing = true;
+        // The window is told it is busy, as for the bulk walks, so Stop is enabled.
+        this.OnSelectionChanged(new EventArgs());
 
         if (node == null)
         {
@@ -1211,6 +1213,7 @@ internal sealed class FileBrowserView : NodeTreeView
         // The flag is cleared on normal return only. An exception during loading would leave it
         // set.
         this.isRefreshing = false;
+        this.OnLayoutChanged3(new EventArgs());
 
         UiHelper.ResetCursors();
 

@@ -416,24 +416,26 @@ internal sealed partial class MainForm : MainForm2
 		ShowStatusBar = !ShowStatusBar;
 	}
 	
+	// The bulk walks run after the click has returned: Mono's menu holds the input until its
+	// Click handler ends, so Stop and Esc could not reach a walk run inside it.
 	private void ExpandAllMenuItem_Click (object sender, EventArgs e)
 	{
-		fileBrowser.ExpandAll();
+		BeginInvoke (new MethodInvoker (fileBrowser.ExpandAll));
 	}
 	
 	private void CollapseAllMenuItem_Click (object sender, EventArgs e)
 	{
-		fileBrowser.CollapseAllAndCollect();
+		BeginInvoke (new MethodInvoker (fileBrowser.CollapseAllAndCollect));
 	}
 	
 	private void CheckAllMenuItem_Click (object sender, EventArgs e)
 	{
-		fileBrowser.CheckAll();
+		BeginInvoke (new MethodInvoker (fileBrowser.CheckAll));
 	}
 	
 	private void UncheckAllMenuItem_Click (object sender, EventArgs e)
 	{
-		fileBrowser.UncheckAllAndCollect();
+		BeginInvoke (new MethodInvoker (fileBrowser.UncheckAllAndCollect));
 	}
 	
 	private void ListModeMenuItem_Click (object sender, EventArgs e)

@@ -195,7 +195,12 @@ static class Program
 	private static void OnThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
 	{
 		//
-		if (ErrorDialog.Show(e.Exception) == DialogResult.Abort) Exit(false);
+		if (ErrorDialog.Show(e.Exception) == DialogResult.Abort) {
+			Exit(false);
+			// Mono's Application.Exit ends only the innermost message loop, so after an error in a
+			// dialog the main loop went on with no window, and the browser's timer with it.
+			if (Helpers.IsMono()) Environment.Exit(1);
+		}
 	}
 	//----------
 	private static void OnUnhandledException(object sender, UnhandledExceptionEventArgs e)

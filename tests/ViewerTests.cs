@@ -332,6 +332,7 @@ public class ViewerTests : IDisposable
 		browser.SetShowFolders(true);
 		browser.SetShowFiles(true);
 		Menu("UncheckAllMenuItem_Click"); // within the cap of folders showing files
+		Application.DoEvents();
 		Assert.True(browser.SelectPath(root, "a.png"));
 		FileKind a = browser.FindFile(root, "a.png"), b = browser.FindFile(root, "b.bmp");
 		browser.Refresh(); // a paint starts the pass
@@ -354,6 +355,7 @@ public class ViewerTests : IDisposable
 		browser.SetShowFolders(true);
 		browser.SetShowFiles(true);
 		Menu("UncheckAllMenuItem_Click");
+		Application.DoEvents();
 		Assert.True(browser.SelectPath(root, "p0.jpg"));
 		browser.Refresh(); // a paint starts the pass
 		Func<Thread> pass = () => Field<Thread>(browser, "imageThread");
@@ -363,6 +365,7 @@ public class ViewerTests : IDisposable
 		bool passRunning = true;
 		browser.AddSelectionChanged(delegate { passRunning = pass() != null && pass().IsAlive; });
 		Menu("UncheckAllMenuItem_Click");
+		Application.DoEvents();
 
 		Assert.False(passRunning);
 	}
