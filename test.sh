@@ -11,10 +11,10 @@ fi
 pkgs=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 runner="$pkgs/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 # -noshadow: App.exe must be loaded beside its App.exe.config (dllmap) and libwin32stub.so.
-# The program's data folder (settings, folder stores) is a fresh one for each run.
+# The program's data folder (settings, folder stores) and Mono's registry are fresh ones for each run.
 run() {
 	data=$(mktemp -d)
-	XDG_DATA_HOME="$data" timeout -k 10 300 xvfb-run -a -s '-screen 0 1280x1024x24' \
+	XDG_DATA_HOME="$data" MONO_REGISTRY_PATH="$data/registry" timeout -k 10 300 xvfb-run -a -s '-screen 0 1280x1024x24' \
 		mono "$runner" tests/bin/Debug/net48/Tests.dll -noshadow -nologo 2>&1 | tee test.log
 	rc=${PIPESTATUS[0]}
 	rm -rf "$data"

@@ -36,10 +36,26 @@ internal sealed class FolderWatcher
       {
          // The watcher thread only sets up the FileSystemWatcher and returns, because event
          // callbacks arrive on pool threads, not on this one.
-         this.thread = Helpers.StartThread("RemovableDriveWatcher thread", new ThreadStart(this.RunWatcher), ThreadPriority.AboveNormal, true);
+         this.thread = Helpers.StartThread("RemovableDriveWatcher thread", new ThreadStart(this.StartWatcher), ThreadPriority.AboveNormal, true);
          return true;
       }
       return false;
+   }
+
+   /// <summary>
+   /// A watcher that cannot start (the folder went, or under Mono the user's last inotify instance
+   /// went between Mono's check for a free one and the start) leaves the folder unwatched, in the
+   /// tree; Refresh still reads it again.
+   /// </summary>
+   private void StartWatcher()
+   {
+      try
+      {
+         this.RunWatcher();
+      }
+      catch (Exception)
+      {
+      }
    }
 
    /// <summary>
@@ -98,7 +114,8 @@ internal sealed class FolderWatcher
    }
 
    // Paths are joined from the watched folder and e.Name: Mono's polling watcher, used when no
-   // inotify instance is left, reports the full path as Name and so doubles it in FullPath.
+   // inotify instance is left as the watcher starts, reports the full path as Name and so doubles
+   // it in FullPath.
    private void OnChanged(object sender, FileSystemEventArgs e)
    {
       object obj;

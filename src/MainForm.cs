@@ -1282,6 +1282,7 @@ internal sealed partial class MainForm : MainForm2
 		// is clicked; Mono leaves that owner at the item last given the dropdown, so the item that
 		// opens it is made its owner, as Windows Forms on .NET does when it shows it.
 		sendToContextMenu.OwnerItem = sendToMenuItem;
+		openWithContextMenu.OwnerItem = openWithMenuItem;
 	}
 	
 	private void ShellMenuItem_DropDownOpening (object sender, EventArgs e)

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 // File operations as the menus run them (FileActions on the folder view, MainForm's handlers,
@@ -276,6 +277,47 @@ public class FileOperationTests : IDisposable
 		Assert.True(openWith.Enabled);
 		Assert.False(openWith.HasDropDownItems);
 		Call(form, "OpenWithMenuItem_Click");
+	}
+
+	// 29: with two programs listed for the file's type (in Mono's registry, under the key names the
+	// code reads), a pick from File > Open With starts it with the file and closes the File menu.
+	[Fact]
+	public void OpenWithStartsThePickedProgramAndClosesTheFileMenu()
+	{
+		string type = ".t" + Guid.NewGuid().ToString("N").Substring(0, 8), log = Path.Combine(root, "opened.log");
+		string[] programs = { "a" + type, "b" + type };
+		try
+		{
+			using (RegistryKey ids = Registry.ClassesRoot.CreateSubKey(type + "\\" + ResourceStrings.GetString(102202350)))
+				foreach (string id in programs)
+				{
+					string program = Path.Combine(root, id);
+					File.WriteAllText(program, "#!/bin/sh\necho \"$1\" >> '" + log + "'\n");
+					Process.Start("chmod", "+x " + program).WaitForExit();
+					ids.SetValue(id, "");
+					using (RegistryKey command = Registry.ClassesRoot.CreateSubKey(id + "\\" + ResourceStrings.GetString(102202158) + "\\" + ResourceStrings.GetString(102202162)))
+						command.SetValue("", program + " " + ResourceStrings.GetString(102201459));
+				}
+			string doc = MakeFile("doc" + type, "x");
+			MainForm form = MainWindow();
+			form.Show();
+			form.FileBrowser.SelectPath(root, "doc" + type);
+			ToolStripMenuItem file = Field<ToolStripMenuItem>(form, "fileMenuItem"), openWith = Field<ToolStripMenuItem>(form, "openWithMenuItem");
+			file.ShowDropDown();
+			openWith.ShowDropDown();
+			Application.DoEvents();
+
+			openWith.DropDownItems.Cast<ToolStripItem>().First(item => item.Text.StartsWith(Path.Combine(root, programs[1]))).PerformClick();
+			Application.DoEvents();
+
+			Assert.EndsWith(doc, Opened(log, 1)[0]); // after the hidden separator's placeholder
+			Assert.False(file.DropDown.Visible);
+		}
+		finally
+		{
+			foreach (string key in programs.Concat(new[] { type }))
+				Registry.ClassesRoot.DeleteSubKeyTree(key, false);
+		}
 	}
 
 	// 30: the New menu's two entries: a file after the name prompt, and a folder.

@@ -252,6 +252,17 @@ public class NavigationTests : IDisposable
 		Assert.Contains(watcher.TakePending(), entry => entry.GetFullPath() == P("a/g.txt"));
 	}
 
+	// A watcher that cannot start (here the folder is gone; under Mono also when the user's last
+	// inotify instance goes as it starts) leaves the folder unwatched, and the program goes on.
+	[Fact]
+	public void WatcherThatCannotStartLeavesTheFolderUnwatched()
+	{
+		FolderWatcher watcher = new FolderWatcher();
+		Assert.True(watcher.StartWatching(P("gone")));
+		watcher.Stop();
+		Assert.False(watcher.HasPending());
+	}
+
 	// Drive arrival and removal reach the tree through these two calls (no shell notices here).
 	[Fact]
 	public void RemovedDriveLeavesTheTreeAndComesBack()
