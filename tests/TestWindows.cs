@@ -16,6 +16,9 @@ static class TestWindows
 	// Program.Initialize builds a new main window each time; the one before goes first.
 	public static void Initialize()
 	{
+		// A test that closed its main window ended the program (Application.Exit), whose quit
+		// message waits in Mono's queue and would end the next dialog's loop at once: it goes here.
+		Application.DoEvents();
 		MainForm last = Program.GetMainForm();
 		if (last != null)
 		{
