@@ -242,14 +242,14 @@ internal sealed class CacheFile
             long previousOffset;
             long nextOffset;
             // FindGap returns a start offset plus the neighbouring records, and these become this
-            // record's prev and next pointers. When there are no neighbours, the record becomes
-            // the first one.
+            // record's prev and next pointers. When there is no previous neighbour, the record
+            // becomes the first one.
             archiveFileMap.FindGap(record.EstimateSize(), out offset, out previousOffset, out nextOffset);
             record.StartOffset(offset);
             record.EndOffset(previousOffset);
             record.Checksum(nextOffset);
 
-            if (previousOffset == -1 && nextOffset == -1)
+            if (previousOffset == -1)
                 WriteFirstInMapPointer(offset);
 
             // Patches the neighbours so that they point back at the new record's start.

@@ -153,16 +153,17 @@ static class FileActions
 	/// <summary>
 	/// Accepts only a byte array or a string. Strings are written as ASCII, so characters outside
 	/// ASCII are replaced. Any other type leaves bytes null, and the Write call then throws into
-	/// the warning handler after the empty file has already been created.
+	/// the warning handler after the empty file has already been created; the file is closed there.
 	/// </summary>
 	private static void CreateFile(string destinationPath, object value)
 	{
 		if (!File.Exists(destinationPath))
 		{
+			FileStream fileStream = null;
 			try
 			{
 				string destination = destinationPath;
-				var fileStream = File.Create(destination);
+				fileStream = File.Create(destination);
 				byte[] bytes = null;
 
 				if (value is byte[])
@@ -183,6 +184,7 @@ static class FileActions
 			}
 			catch (Exception x)
 			{
+				if (fileStream != null) fileStream.Dispose();
 				MessageHelper.ShowWarning(String.Format(CursorResources.WriteErrorFormat(), destinationPath, x.Message));
 			}
 		}

@@ -1563,8 +1563,10 @@ internal sealed class FileBrowserView : NodeTreeView
     {
         if (this.GetSelectedItems().Count > 0 && this.GetSelectedItems()[0] != null)
         {
-            // Returns the folder that contains the first selected item, not the item itself.
-            return ((this.GetSelectedItems()[0].GetParentNode()).GetTag() as PathNode).GetFullPath();
+            // Returns the folder that contains the first selected item, not the item itself; a
+            // drive root, which has none, is returned itself.
+            ItemBase first = this.GetSelectedItems()[0];
+            return ((first.GetParentNode() ?? first).GetTag() as PathNode).GetFullPath();
         }
         return null;
     }
@@ -2097,11 +2099,11 @@ internal sealed class FileBrowserView : NodeTreeView
                 {
                     this.HideContextMenu();
 
-                    // DoDragDrop blocks until the drag finishes. The flag set after it records
-                    // that this control was the drag source.
-                    this.DoDragDrop(new DataObject(DataFormats.FileDrop, paths), (DragDropEffects.Copy | DragDropEffects.Move));
-
+                    // DoDragDrop blocks until the drag finishes; the flag holds during it, and the
+                    // drop or the leaving clears it.
                     this.isDragActive = true;
+
+                    this.DoDragDrop(new DataObject(DataFormats.FileDrop, paths), (DragDropEffects.Copy | DragDropEffects.Move));
                 }
             }
         }
@@ -2326,12 +2328,13 @@ internal sealed class FileBrowserView : NodeTreeView
             }
 
             // Refuses to drop a folder into itself or into one of its own descendants. The
-            // trailing separator keeps "C:\A" from matching a target such as "C:\AB". The test is
-            // a case-insensitive substring match on the whole target path.
+            // trailing separator, on both, keeps "C:\A" from matching a target such as "C:\AB" and
+            // lets "C:\A" match itself. The test is a case-insensitive substring match on the whole
+            // target path.
             bool isInsideSource = false;
             foreach (string path in paths)
             {
-                if (targetFolder.ToLower().Contains(FileSystemHelper.WithTrailingSeparator(path).ToLower()))
+                if (FileSystemHelper.WithTrailingSeparator(targetFolder).ToLower().Contains(FileSystemHelper.WithTrailingSeparator(path).ToLower()))
                 {
                     isInsideSource = true;
                     break;

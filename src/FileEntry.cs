@@ -47,6 +47,11 @@ internal sealed class FileEntry : PathNode
             this.lastAccessTime = info.LastAccessTime;
             this.size = info.Length;
             this.attributes = info.Attributes;
+            // Values built from the name and the attributes are built again on their next read.
+            this.displayName = null;
+            this.attributeText = null;
+            this.shortNameWithoutExtension = null;
+            this.shortExtension = null;
             return true;
         }
         catch

@@ -164,9 +164,8 @@ internal static class FileSystemHelper
 
     public static string GetUniqueFileName(string path, string attempt, string extension)
     {
-        // EnsurePrefix is given ".txt", not ".", so the extension that results depends on that
-        // helper.
-        extension = StringHelper.EnsurePrefix(extension, ".txt");
+        // The dot is added when missing, so "txt" and ".txt" give the same names.
+        extension = StringHelper.EnsurePrefix(extension, ".");
 
         string title = attempt;
 
@@ -252,7 +251,7 @@ internal static class FileSystemHelper
         // paths.
         path = StringHelper.Left(path, 1);
 
-        path = StringHelper.EnsureSuffix(path, @"\\");
+        path = StringHelper.EnsureSuffix(path, @":\");
 
         long ret = GetVolumeInformation(path, lbl, (UInt32)lbl.Capacity, ref serial, ref max, ref flags, fsName, (UInt32)fsName.Capacity);
 
@@ -282,6 +281,10 @@ internal static class FileSystemHelper
         StringBuilder sb = new StringBuilder(32767);
 
         int ret = GetShortPathName(longFileName, sb, sb.Capacity);
+
+        // A path that is missing or relative has no short form: it is returned as given.
+        if (ret == 0)
+            return StringHelper.TrimPrefix(longFileName, prefix);
 
         return StringHelper.TrimPrefix(sb.ToString(), prefix);
     }

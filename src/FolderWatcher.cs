@@ -25,6 +25,9 @@ internal sealed class FolderWatcher
 
    private object syncRoot = new object();
 
+
+   private volatile bool stopped;
+
    public FolderWatcher()
    {
    }
@@ -85,12 +88,14 @@ internal sealed class FolderWatcher
 
    /// <summary>
    /// Blocks, polling every 500 ms, until the drive is ready, so a removable drive inserted later
-   /// is picked up without restarting.
+   /// is picked up without restarting; Stop ends the wait with no watcher made.
    /// </summary>
    private void RunWatcher()
    {
       while (!FileSystemHelper.IsDriveReady(this.path))
       {
+         if (this.stopped)
+            return;
          Thread.Sleep(500);
       }
       this.watcher = new FileSystemWatcher();
@@ -178,11 +183,12 @@ internal sealed class FolderWatcher
    }
 
    /// <summary>
-   /// Rebuilds the watcher after an error and retries every 500 ms until events are enabled again;
-   /// the old watcher instance is replaced without being disposed.
+   /// Disposes the failed watcher, then rebuilds it and retries every 500 ms until events are
+   /// enabled again, the folder is gone or the watcher is stopped.
    /// </summary>
    private void OnError(object sender, ErrorEventArgs e)
    {
+      this.watcher.Dispose();
       do
       {
          try
@@ -194,7 +200,7 @@ internal sealed class FolderWatcher
             Thread.Sleep(500);
          }
       }
-      while (!this.watcher.EnableRaisingEvents);
+      while (!this.watcher.EnableRaisingEvents && !this.stopped && Directory.Exists(this.path));
    }
 
    /// <summary>
@@ -222,9 +228,11 @@ internal sealed class FolderWatcher
    public void Stop()
    {
       // Waits for the setup thread to finish so that the watcher field is assigned before it is
-      // disposed.
+      // disposed; a stopped wait for the drive leaves none.
+      this.stopped = true;
       this.thread.Join();
-      this.watcher.Dispose();
+      if (this.watcher != null)
+         this.watcher.Dispose();
    }
 
    public bool HasPending()

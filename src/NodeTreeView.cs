@@ -721,7 +721,7 @@ class NodeTreeView : ScrollableCanvas
 					ExtendSelectionTo(newCurrentNode);
 					needToRepaint = true;
 				}
-				else if (GetSelectedItems().Count > 1 && newCurrentNode.GetSelected())
+				else if (GetSelectedItems().Count > 1 && newCurrentNode.GetSelected() && !hitDetails.ShowHiddenFiles && !hitDetails.ShowThumbnails)
 				{
 					return;
 				}
@@ -911,6 +911,8 @@ class NodeTreeView : ScrollableCanvas
 		if (IsRefreshing())
 			return;
 
+		// The worker reads the viewport, so it stops before the scroll; the next paint starts it.
+		StopImageLoading();
 		base.OnMouseWheelScroll(delta);
 
 		Point mousePos = System.Windows.Forms.Control.MousePosition;
@@ -2483,6 +2485,7 @@ class NodeTreeView : ScrollableCanvas
 			if (propertyWidth > longestWidth)
 				longestWidth = propertyWidth;
 		}
+		gfx.Dispose();
 
 		column.SetWidth(longestWidth);
 	}

@@ -145,14 +145,12 @@ internal class ScrollableCanvas : Control
 
 	protected virtual void OnViewChanged(EventArgs e)
 	{
-		if (this.evtViewChanged != null)
-			this.evtViewChanged(this, e);
+		this.evtViewChanged?.Invoke(this, e);
 	}
     
 	protected virtual void OnLayoutChanged(EventArgs e)
 	{
-		if (this.evtLayoutChanged != null)
-			this.evtLayoutChanged(this, e);
+		this.evtLayoutChanged?.Invoke(this, e);
 	}
 
 	private void OnViewClickEvent(object sender, EventArgs e)

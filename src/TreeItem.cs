@@ -521,11 +521,11 @@ sealed class TreeItem : ItemBase {
             }
         }
 
-        // Headers and tiles are tested only while tiles are shown, since their stored bounds may
-        // be stale otherwise.
+        // Headers and tiles are tested only while tiles are shown, and headers only in Details
+        // mode, as Paint draws them, since their stored bounds may be stale otherwise.
         if (!found && this.m_DisplayFields) {
             Rectangle headerRectangle = this.m_HeaderPanel.Bounds();
-            if (headerRectangle.Contains(x, y)) {
+            if (GetViewMode() == FolderViewMode.Details && this.m_FieldItems.Count > 0 && headerRectangle.Contains(x, y)) {
                 state.ViewMode = this;
                 this.m_HeaderPanel.FindColumnAt(x, y, ref state);
 

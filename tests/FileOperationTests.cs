@@ -503,6 +503,14 @@ public class FileOperationTests : IDisposable
 		FileActions.MoveItemsTo(view);
 
 		Assert.False(picker);
+
+		// A folder selected after the drive, and focused, is copied: the picker opens at the drive.
+		view.SelectPath(root, null);
+		view.SetItemSelection(view.FindNode(Path.GetPathRoot(root)), true, true, true);
+		view.SetItemSelection(view.FindNode(root), true, true, false);
+		Answer(dialog => { picker = true; dialog.Close(); });
+		FileActions.CopyItemsTo(view);
+		Assert.True(picker);
 	}
 
 	// 38: a drop on a folder copies with Ctrl and moves without.
@@ -526,6 +534,11 @@ public class FileOperationTests : IDisposable
 			DragEventArgs drop = new DragEventArgs(data, over.KeyState, point.X, point.Y, over.AllowedEffect, over.Effect);
 			typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { drop });
 		}
+
+		// Ctrl held over the dragged folder's own node: nothing is dropped.
+		DragEventArgs self = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { folder }), 8, point.X, point.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
+		typeof(Control).GetMethod("OnDragOver", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { self });
+		Assert.Equal(DragDropEffects.None, self.Effect);
 
 		Assert.True(File.Exists(copied));
 		Assert.False(File.Exists(moved));

@@ -1,7 +1,10 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Text;
 using Xunit;
 
-// The per-folder store's index and byte codec (TagIndexStore, BinaryCodec).
+// The per-folder store's archive, index and byte codec (CacheFile, SpanIndex, TagIndexStore,
+// BinaryCodec).
 public class StoreTests
 {
 	[Fact]
@@ -44,5 +47,37 @@ public class StoreTests
 		Assert.False(loaded.IsEmpty());
 		loaded.RemoveValue("ab", 2L);
 		Assert.True(loaded.IsEmpty());
+	}
+
+	// Pages rewritten into the space of the first record and of an inner one stay in the record
+	// chain, which rebuilds the maps when the index file is gone.
+	[Fact]
+	public void RewrittenPagesStayInTheChain()
+	{
+		string path = Path.Combine(Path.GetTempPath(), "cf-" + System.Guid.NewGuid().ToString("N"));
+		string[] names = { "a", "b", "c", "d" };
+		CacheFile file = new CacheFile();
+		file.Open(path);
+		foreach (string name in names) file.SetPage(name, Encoding.UTF8.GetBytes(name + "1"));
+		file.Save();
+		file = new CacheFile();
+		file.Open(path);
+		file.SetPage("a", Encoding.UTF8.GetBytes("a2"));
+		file.SetPage("c", Encoding.UTF8.GetBytes("c2"));
+		file.Save();
+		File.Delete(path + ResourceStrings.GetString(102201385));
+		file = new CacheFile();
+		file.Open(path);
+		try
+		{
+			foreach (string name in names)
+				Assert.Equal(name + (name == "a" || name == "c" ? "2" : "1"), Encoding.UTF8.GetString(file.GetPage(name)));
+		}
+		finally
+		{
+			file.Save();
+			File.Delete(path);
+			File.Delete(path + ResourceStrings.GetString(102201385));
+		}
 	}
 }

@@ -57,10 +57,7 @@ namespace MultiViewTree
                         if (leading >= size)
                         {
                             gapOffset = 24L;
-                            if (index < this.spans.Count - 1)
-                            {
-                                nextOffset = this.spans[index + 1].Offset;
-                            }
+                            nextOffset = current.Offset;
                             break;
                         }
                     }
@@ -75,11 +72,8 @@ namespace MultiViewTree
                         {
                             gapOffset = previous.Offset + previous.Length;
                             previousOffset = previous.Offset;
-                            if (index < this.spans.Count - 1)
-                            {
-                                // The next offset is the span after the current one.
-                                nextOffset = this.spans[index + 1].Offset;
-                            }
+                            // The span right after the gap is the current one.
+                            nextOffset = current.Offset;
                             break;
                         }
                     }
