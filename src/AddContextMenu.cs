@@ -232,8 +232,12 @@ internal sealed class ShellContextMenu : ContextMenuBuilder2
                             Image image = FileTransfer.GetAssociatedIcon(extension, false);
                             AddMenuItem(menuText, null, image, entry, null);
                         }
+                        classKey?.Close();
                     }
+                    newItemKey?.Close();
+                    nestedClassKey?.Close();
                 }
+                extensionKey?.Close();
             }
         }
     }

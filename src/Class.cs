@@ -140,7 +140,7 @@ sealed class SendToMenu : ContextMenuBuilder2
         if (!NativeMethods.IsNtVersionAtLeastAlt())
             return true;
         {
-            RegistryKey key = Registry.CurrentUser.OpenSubKey(ResourceStrings.GetString(0x6176686));
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(ResourceStrings.GetString(0x6176686)))
             if ((key != null) && ((key.GetValue(ResourceStrings.GetString(0x6176640)) as
                 int?) == 1))
                 return false;
@@ -210,7 +210,8 @@ sealed class CaseSensitiveComparer : EqualityComparer<string>
 
     public override int GetHashCode(string obj)
     {
-        return obj.GetHashCode();
+        // Strings that Equals finds equal, with or without case, get the same hash code.
+        return (this.CaseSensitive ? StringComparer.CurrentCulture : StringComparer.CurrentCultureIgnoreCase).GetHashCode(obj);
     }
 }
 

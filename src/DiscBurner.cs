@@ -27,17 +27,20 @@ static class DiscBurner
         int b = 0;
         g.RecordableDrivePresent(ref b);
         if (b == 0)
+        {
+            System.Runtime.InteropServices.Marshal.ReleaseComObject(g);
             throw new System.Exception(ResourceStrings.GetString(102191540));
+        }
         // Four characters are enough for a root such as "E:\"; only the first letter is returned.
         System.Text.StringBuilder e = new System.Text.StringBuilder(4);
         uint n = g.GetRecorderDriveLetter(e, 4);
+        // Released before the failure below is thrown.
+        System.Runtime.InteropServices.Marshal.ReleaseComObject(g);
         if (n != 0)
         {
             BurnResult h = (BurnResult)n;
             throw new System.Exception(ResourceStrings.GetString(102191445) + h);
         }
-        // Released only on the success path; the throwing paths above skip this call.
-        System.Runtime.InteropServices.Marshal.ReleaseComObject(g);
         string f = StringHelper.Left(e.ToString(), 1);
         return f;
     }
@@ -101,8 +104,12 @@ static class DiscBurner
     [System.Runtime.InteropServices.ComImport, System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown), System.Runtime.InteropServices.Guid("3d73a659-e5d0-4d42-afc0-5121ba425c8d")]
     private interface ICDBurn
     {
+        // Each method returns its HRESULT as the value, so a failure or a cancel is not thrown.
+        [System.Runtime.InteropServices.PreserveSig]
         uint GetRecorderDriveLetter(System.Text.StringBuilder pszDrive, uint cch);
+        [System.Runtime.InteropServices.PreserveSig]
         int Burn(System.IntPtr hWnd);
+        [System.Runtime.InteropServices.PreserveSig]
         int RecordableDrivePresent(ref int iHasRecorder);
     }
 }

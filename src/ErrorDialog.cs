@@ -23,6 +23,8 @@ sealed class ErrorDialog: HelpForm {
         
         // Uses the standard system error icon so it matches other Windows error messages.
         picError.Image = SystemIcons.Error.ToBitmap();
+        Image errorImage = picError.Image;
+        Disposed += delegate { errorImage.Dispose(); };
     }
 
     private void InitializeText() {

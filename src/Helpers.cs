@@ -170,8 +170,8 @@ internal static class Helpers
         {
             subKey = root.CreateSubKey(subKeyName);
         }
-        // The key handles are not closed here.
         subKey.SetValue(valueName, value);
+        subKey.Close();
     }
 
     /// <summary>

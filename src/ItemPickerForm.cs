@@ -142,12 +142,13 @@ internal sealed class ItemPickerForm : ButtonDialogBase
 
         selectedListBox.SelectedItems.Clear();
         // Walks backwards because removing an item shrinks the SelectedItems collection being
-        // read.
+        // read; each item goes in before the ones added after it, so their order is kept.
+        int end = selectedListBox.Items.Count;
         for (int index = availableListBox.SelectedItems.Count - 1; index >= 0; index--)
         {
             object item = availableListBox.SelectedItems[index];
 
-            selectedListBox.Items.Add(item);
+            selectedListBox.Items.Insert(end, item);
             availableListBox.Items.Remove(item);
             selectedListBox.SelectedItems.Add(item);
         }

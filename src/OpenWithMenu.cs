@@ -364,10 +364,12 @@ internal sealed class OpenWithMenu : ContextMenuBuilder2
                         }
                         mruList = valueName + mruList;
                         key.SetValue(ResourceStrings.GetString(102202124), mruList, RegistryValueKind.String);
+                        key.Close();
                         return;
                     }
                 }
             }
+            key.Close();
         }
     }
 }

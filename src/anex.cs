@@ -481,7 +481,11 @@ internal sealed class AboutDialog : System.Windows.Forms.Form
         // The bitmap is a copy of the icon. The icon stays owned by the caller and is not disposed
         // here.
         if (aIcon != null)
+        {
             pbIcon.Image = aIcon.ToBitmap();
+            Image iconImage = pbIcon.Image;
+            Disposed += delegate { iconImage.Dispose(); };
+        }
 
     }
     #endregion

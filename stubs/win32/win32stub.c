@@ -189,7 +189,9 @@ typedef struct { int x, y; } POINT;
 int SetWindowPos(void *h, void *after, int x, int y, int cx, int cy, uint32_t flags) { return 1; }
 void *WindowFromPoint(POINT p) { return NULL; }          /* no native window is known here */
 void *GetForegroundWindow(void) { return NULL; }
-int SetClipboardViewer(void *h) { return 0; }             /* no next viewer in the chain */
+void *SetClipboardViewer(void *h) { return NULL; }        /* no next viewer in the chain */
+int ChangeClipboardChain(void *h, void *next) { return 0; }
+intptr_t SendMessage(void *h, int msg, intptr_t w, intptr_t l) { return 0; }
 int EnableWindow(void *h, int enable) { return 0; }
 int ShowWindow(void *h, int cmd) { return 0; }
 int DestroyIcon(void *icon) { return 1; }
