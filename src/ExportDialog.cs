@@ -45,6 +45,12 @@ internal sealed class ExportDialog : HelpForm
 		{
 			components.Dispose();
 		}
+		// The loaded picture and its thumbnail, which may be the same image, go with the dialog.
+		if (disposing && image != null)
+		{
+			if (previewPictureBox.Image != image) previewPictureBox.Image.Dispose();
+			image.Dispose();
+		}
 		base.Dispose(disposing);
 	}
 

@@ -32,10 +32,10 @@ internal static class ImageLoader
 	/// </summary>
 	public static Image LoadThumbnail(string key, string path, DateTime timestamp, int size)
 	{
+		FileStream stream = null;
 		try
 		{
 			Image image = null;
-			FileStream stream = null;
 			string extension = Path.GetExtension(path).ToLower();
 			if (string.IsNullOrEmpty(extension))
 			{
@@ -50,7 +50,8 @@ internal static class ImageLoader
 			}
 			else if (extension == ResourceStrings.GetString(102191745))
 			{
-				image = new Icon(path).ToBitmap();
+				using (Icon icon = new Icon(path))
+					image = icon.ToBitmap();
 			}
 			else if (extension == ResourceStrings.GetString(102191861) || extension == ResourceStrings.GetString(102191795))
 			{
@@ -77,6 +78,11 @@ internal static class ImageLoader
 		}
 		catch
 		{
+			// A file that is no image leaves its stream open here: it is closed.
+			if (stream != null)
+			{
+				stream.Close();
+			}
 			return null;
 		}
 	}

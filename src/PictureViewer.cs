@@ -61,8 +61,11 @@ internal sealed class PictureViewer : ZoomPanel
 			if (_image is Metafile)
 			{
 				// Only a Metafile reaches this point, and ConvertToImage returns another Metafile
-				// drawn from it, so HasRasterImage stays false and Rotate and Flip do nothing.
+				// drawn from it, so HasRasterImage stays false and Rotate and Flip do nothing. The
+				// metafile passed in is disposed once copied.
+				Image metafile = _image;
 				_image = ConvertToImage();
+				metafile.Dispose();
 			}
 			// The view size is set before the zoom because the fit modes size themselves from the
 			// image.

@@ -139,10 +139,10 @@ internal class ZoomPanel : ScrollableCanvas {
         SetContentHeight((int)(viewSize.Height * factor));
 
         // Only scroll on an axis where the content overflows the viewport; smaller content needs
-        // no offset.
+        // no offset. Centred content that was smaller has a negative offset, which counts too.
         if (GetContentWidth() > GetViewportWidth()) {
-            int viewX = GetViewportX() < 0 ? 0 : GetViewportX();
-            int position = x + Math.Abs(viewX);
+            int viewX = GetViewportX();
+            int position = x + viewX;
             // Scales the content position by new over old zoom, e.g. x=100, offset 300, zoom 1 to
             // 2: position 400 becomes 800, offset 700.
             int scaled = (int)(factor * position / zoom);
@@ -151,8 +151,8 @@ internal class ZoomPanel : ScrollableCanvas {
         }
 
         if (GetContentHeight() > GetViewportHeight()) {
-            int viewY = GetViewportY() < 0 ? 0 : GetViewportY();
-            int position = y + Math.Abs(viewY);
+            int viewY = GetViewportY();
+            int position = y + viewY;
             int scaled = (int)(factor * position / zoom);
 
             SetViewportY(scaled - y);

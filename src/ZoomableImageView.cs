@@ -66,7 +66,13 @@ internal sealed class ZoomableImageView : Control
         
         
         
-        // Set image.
+        // Set image. The last preview is released first.
+
+        if (previewImage != null)
+        {
+            previewImage.Dispose();
+            previewImage = null;
+        }
 
         if (scroller != null && scroller.GetImage() != null)
         {
@@ -175,23 +181,23 @@ internal sealed class ZoomableImageView : Control
             case Keys.Up:
                 
                 // Arrow keys step by one preview pixel's worth of content, so one press moves the
-                // marker about one pixel.
-                scroller.SetViewportY(scroller.GetViewportY() - (Int32)scale);
+                // marker about one pixel, and by at least one content pixel.
+                scroller.SetViewportY(scroller.GetViewportY() - Math.Max(1, (Int32)scale));
                 
                 break;
             case Keys.Down:
                 
-                scroller.SetViewportY(scroller.GetViewportY() + (Int32)scale);
+                scroller.SetViewportY(scroller.GetViewportY() + Math.Max(1, (Int32)scale));
                 
                 break;
             case Keys.Left: 
                 
-                scroller.SetViewportX(scroller.GetViewportX() - (Int32)scale);
+                scroller.SetViewportX(scroller.GetViewportX() - Math.Max(1, (Int32)scale));
                 
                 break;
             case Keys.Right:
                 
-                scroller.SetViewportX(scroller.GetViewportX() + (Int32)scale);
+                scroller.SetViewportX(scroller.GetViewportX() + Math.Max(1, (Int32)scale));
                 
                 break;
             case Keys.PageUp: 
@@ -429,5 +435,6 @@ internal sealed class ZoomableImageView : Control
     public void FrameStyle(BorderStyle value)
     {
         frameStyle = value;
+        OnResize(new EventArgs());
     }
 }

@@ -204,6 +204,21 @@ public class ViewerTests : IDisposable
 		Assert.Equal(scale, viewer.GetZoomFactor(), 3);
 		Menu("DragMode3MenuItem_Click");
 		Assert.Equal(0, viewer.GetDragMode());
+
+		// A click on a picture smaller than the view, centred in it, keeps the point under the
+		// pointer where it was once the picture outgrows the view.
+		Size view = viewer.GetViewport().Size;
+		Preview(MakePicture("b.png", view.Width * 2 / 3, view.Height * 2 / 3, ImageFormat.Png));
+		viewer.SetZoom(1f);
+		Menu("DragMode2MenuItem_Click");
+		int x = view.Width / 2 + 40, y = view.Height / 2 + 30;
+		PointF point = new PointF(x + viewer.GetViewportX(), y + viewer.GetViewportY());
+		Assert.True(point.X < x);
+		Call(viewer, "OnCanvasMouseDownAt", MouseButtons.Left, x, y);
+		Call(viewer, "ResetCursorAt", MouseButtons.Left, x, y);
+		Assert.Equal(2f, viewer.GetZoomFactor());
+		Assert.InRange((x + viewer.GetViewportX()) / 2f - point.X, -1, 1);
+		Assert.InRange((y + viewer.GetViewportY()) / 2f - point.Y, -1, 1);
 	}
 
 	// Image > Zoom... asks through ValueInputDialog; a value beyond the viewer's limits is refused
@@ -305,6 +320,11 @@ public class ViewerTests : IDisposable
 		Call(overview, "OnCanvasMouseDown", canvas, new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
 		Call(overview, "OnCanvasMouseMove", canvas, new MouseEventArgs(MouseButtons.Left, 0, 30, 25, 0));
 		Assert.Equal(new Point((int)(20 * scale), (int)(15 * scale)), viewer.GetViewport().Location);
+
+		// A resized overview makes a new preview and releases the old one.
+		overview.Width += 10;
+		Assert.NotSame(preview, Field<Image>(overview, "previewImage"));
+		Assert.Throws<ArgumentException>(() => preview.Width);
 
 		window.Close(); // the user's close only hides it
 		Assert.False(window.Visible);
