@@ -17,7 +17,8 @@ static class DiscBurner
         return g;
     }
     /// <summary>
-    /// 取得光盘刻录驱动器盘符。
+    /// 取得光盘刻录驱动器盘符。 Empty when there is no burner or no recordable drive, so the Send To
+    /// menu and the folder watcher, which compare it with a drive letter, also work without one.
     /// </summary>
     public static string GetRecorderDrive()
     {
@@ -29,7 +30,7 @@ static class DiscBurner
         if (b == 0)
         {
             System.Runtime.InteropServices.Marshal.ReleaseComObject(g);
-            throw new System.Exception(ResourceStrings.GetString(102191540));
+            return string.Empty;
         }
         // Four characters are enough for a root such as "E:\"; only the first letter is returned.
         System.Text.StringBuilder e = new System.Text.StringBuilder(4);
