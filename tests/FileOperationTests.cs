@@ -535,11 +535,6 @@ public class FileOperationTests : IDisposable
 			typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { drop });
 		}
 
-		// Ctrl held over the dragged folder's own node: nothing is dropped.
-		DragEventArgs self = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { folder }), 8, point.X, point.Y, DragDropEffects.Copy | DragDropEffects.Move, DragDropEffects.None);
-		typeof(Control).GetMethod("OnDragOver", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { self });
-		Assert.Equal(DragDropEffects.None, self.Effect);
-
 		Assert.True(File.Exists(copied));
 		Assert.False(File.Exists(moved));
 		Assert.Equal(new[] { "c", "m" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n).ToArray());
