@@ -141,8 +141,7 @@ internal class ZoomPanel : ScrollableCanvas {
         // Only scroll on an axis where the content overflows the viewport; smaller content needs
         // no offset. Centred content that was smaller has a negative offset, which counts too.
         if (GetContentWidth() > GetViewportWidth()) {
-            int viewX = GetViewportX();
-            int position = x + viewX;
+            int position = x + GetViewportX();
             // Scales the content position by new over old zoom, e.g. x=100, offset 300, zoom 1 to
             // 2: position 400 becomes 800, offset 700.
             int scaled = (int)(factor * position / zoom);
@@ -151,8 +150,7 @@ internal class ZoomPanel : ScrollableCanvas {
         }
 
         if (GetContentHeight() > GetViewportHeight()) {
-            int viewY = GetViewportY();
-            int position = y + viewY;
+            int position = y + GetViewportY();
             int scaled = (int)(factor * position / zoom);
 
             SetViewportY(scaled - y);
