@@ -211,7 +211,7 @@ internal sealed class FileKind : ItemBase
 	}
 
 	//Determines whether the specified point is in the item or one of its subitems
-	public bool HitTest(int x, int y, ref FolderViewState hti)
+	public bool HitTest(int x, int y, ref HitTestInfo hti)
 	{
 		bool isIn = Bounds.Contains(x, y);
 		// In details view the subitem cells lie outside Bounds, so a point in any column still
@@ -232,7 +232,7 @@ internal sealed class FileKind : ItemBase
 		{
 			// The hit test info is written only on a hit; on a miss it keeps whatever the caller
 			// passed in.
-			hti.Location = this;
+			hti.Leaf = this;
 		}
 
 		return isIn;

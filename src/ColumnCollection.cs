@@ -81,7 +81,7 @@ internal sealed class ColumnCollection : CollectionBase, IEnumerable<ColumnHeade
         }
     }
 
-    public void FindColumnAt(int x, int y, ref FolderViewState state)
+    public void FindColumnAt(int x, int y, ref HitTestInfo state)
     {
         foreach (ColumnHeader item in this)
         {

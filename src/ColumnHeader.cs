@@ -109,21 +109,21 @@ internal sealed class ColumnHeader : HeaderBase
 		g.DrawLine(colors.GetLinePen(), this.Bounds.Right, this.Bounds.Top, this.Bounds.Right, this.Bounds.Bottom);
 	}
 	
-	public bool HitTestHeader(int x, int y, ref FolderViewState outsHitInfo)
+	public bool HitTestHeader(int x, int y, ref HitTestInfo outsHitInfo)
 	{
 		// The right 2 pixels are the resize grip and are tested before the body; only the x
 		// position is checked there.
 		int separatorX1 = this.Bounds.Right - 2;
 		if (NumericHelper.IsInRange(x, separatorX1, this.Bounds.Right, true))
 		{
-			outsHitInfo.SortMode = this;
-			outsHitInfo.RememberSettings = true;
+			outsHitInfo.Column = this;
+			outsHitInfo.OnResizeGrip = true;
 			return true;
 		}
 		
 		if (this.Bounds.Contains(x, y))
 		{
-			outsHitInfo.SortMode = this;
+			outsHitInfo.Column = this;
 			if (this.showSortInfo)
 			{
 				// This box sits 1 pixel right of where the arrow is drawn and is grown by 3 pixels
@@ -132,7 +132,7 @@ internal sealed class ColumnHeader : HeaderBase
 				int checkBoxY = this.Bounds.Top + this.Bounds.Height / 2 - 4;
 				Rectangle checkBoxBounds = new Rectangle(checkBoxX, checkBoxY, 9, 9);
 				checkBoxBounds = GdiNative.Inflate(checkBoxBounds, 3, 3);
-				outsHitInfo.ShowTips = checkBoxBounds.Contains(x, y);
+				outsHitInfo.OnSortArrow = checkBoxBounds.Contains(x, y);
 			}
 			return true;
 		}

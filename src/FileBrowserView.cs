@@ -2052,14 +2052,14 @@ internal sealed class FileBrowserView : NodeTreeView
 
         this.isDragActive = false;
 
-        FolderViewState hit = default(FolderViewState);
+        HitTestInfo hit = default(HitTestInfo);
         // Hit testing works in content coordinates, so the viewport offset is added to the client
         // point. The same conversion is used in OnDragOver and OnDragDrop.
         if (!this.GetRootNodes().HitTestItems(x + this.GetViewportX(), y + this.GetViewportY(), ref hit))
             return;
         // A press on a column header or on the two state areas of an item never arms a drag, so
         // header clicks and toggles keep their own meaning.
-        if ((hit.SortMode != null) || hit.ShowHiddenFiles || hit.ShowThumbnails)
+        if ((hit.Column != null) || hit.OnExpandBox || hit.OnCheckBox)
             return;
 
         if ((buttons & MouseButtons.Left) != MouseButtons.Left)
@@ -2167,7 +2167,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
         Point point = this.PointToClient(new Point(e.X, e.Y));
 
-        FolderViewState hit = default(FolderViewState);
+        HitTestInfo hit = default(HitTestInfo);
         if (!this.GetRootNodes().HitTestItems(point.X + this.GetViewportX(), point.Y + this.GetViewportY(), ref hit))
             return;
 
@@ -2176,9 +2176,9 @@ internal sealed class FileBrowserView : NodeTreeView
         // A file under the cursor is offered the drop first, for example an executable or a shell
         // drop handler. Only if it accepts neither copy nor move does the drop fall through to the
         // folder that holds that file.
-        if (hit.Location != null)
+        if (hit.Leaf != null)
         {
-            FileEntry file = hit.Location.GetTag() as FileEntry;
+            FileEntry file = hit.Leaf.GetTag() as FileEntry;
 
             DragDropEffects effect = FileTransfer.GetDropEffect(paths, file.GetFullPath());
             if (((effect & DragDropEffects.Copy) == DragDropEffects.Copy) || ((effect & DragDropEffects.Move) == DragDropEffects.Move))
@@ -2187,11 +2187,11 @@ internal sealed class FileBrowserView : NodeTreeView
                 return;
             }
 
-            targetFolder = (hit.Location.GetParentNode().GetTag() as PathNode).GetFullPath();
+            targetFolder = (hit.Leaf.GetParentNode().GetTag() as PathNode).GetFullPath();
         }
-        else if (hit.ViewMode != null)
+        else if (hit.Node != null)
         {
-            targetFolder = (hit.ViewMode.GetTag() as PathNode).GetFullPath();
+            targetFolder = (hit.Node.GetTag() as PathNode).GetFullPath();
         }
 
         if (string.IsNullOrEmpty(targetFolder))
@@ -2244,7 +2244,7 @@ internal sealed class FileBrowserView : NodeTreeView
         // The timer tick rechecks the same band using the live mouse position.
         this.scrollTimer.Enabled = (point.Y < 30) || (point.Y > (this.GetViewportHeight() - 30));
 
-        FolderViewState hit = default(FolderViewState);
+        HitTestInfo hit = default(HitTestInfo);
         if (!this.GetRootNodes().HitTestItems(point.X + this.GetViewportX(), point.Y + this.GetViewportY(), ref hit))
         {
             e.Effect = DragDropEffects.None;
@@ -2260,14 +2260,14 @@ internal sealed class FileBrowserView : NodeTreeView
             return;
         }
 
-        if (hit.Location != null)
+        if (hit.Leaf != null)
         {
             // The target is unchanged since the last DragOver, so e.Effect is left as it is. This
             // avoids asking the shell for the drop effect again on every mouse move.
-            if (this.dropTarget == hit.Location)
+            if (this.dropTarget == hit.Leaf)
                 return;
 
-            FileEntry file = hit.Location.GetTag() as FileEntry;
+            FileEntry file = hit.Leaf.GetTag() as FileEntry;
             // A file cannot be a drop target for itself. The comparison uses the equality comparer
             // that AppHost supplies.
             if (paths.Contains(file.GetFullPath(), AppHost.GetInstance()))
@@ -2293,7 +2293,7 @@ internal sealed class FileBrowserView : NodeTreeView
                     this.dropTarget.SetDropHighlight(false);
                 }
 
-                this.dropTarget = hit.Location;
+                this.dropTarget = hit.Leaf;
                 this.dropTarget.SetDropHighlight(true);
 
                 this.InvalidateCanvas();
@@ -2302,14 +2302,14 @@ internal sealed class FileBrowserView : NodeTreeView
             }
         }
 
-        if (hit.ViewMode != null)
+        if (hit.Node != null)
         {
             // KeyState bit 4 is the Shift key and bit 8 is the Ctrl key during an OLE drag. Mono's
             // drag leaves KeyState 0, so the keyboard is asked as well.
             bool shiftPressed = (e.KeyState & 4) == 4 || (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
             bool controlPressed = (e.KeyState & 8) == 8 || (Control.ModifierKeys & Keys.Control) == Keys.Control;
             string sourceRoot = Path.GetPathRoot(paths[0]);
-            string targetFolder = (hit.ViewMode.GetTag() as PathNode).GetFullPath();
+            string targetFolder = (hit.Node.GetTag() as PathNode).GetFullPath();
             string targetRoot = Path.GetPathRoot(targetFolder);
             // This follows the shell convention. Across different drive roots the default is copy
             // and Shift forces a move. On the same root the default is move and Ctrl forces a
@@ -2352,14 +2352,14 @@ internal sealed class FileBrowserView : NodeTreeView
                 && (string.Compare(Path.GetDirectoryName(paths[0]), targetFolder, true) != 0)
                 || (e.Effect == DragDropEffects.Copy))
             {
-                if (this.dropTarget != hit.ViewMode)
+                if (this.dropTarget != hit.Node)
                 {
                     if (this.dropTarget != null)
                     {
                         this.dropTarget.SetDropHighlight(false);
                     }
 
-                    this.dropTarget = hit.ViewMode;
+                    this.dropTarget = hit.Node;
 
                     this.dropTarget.SetDropHighlight(true);
 

@@ -603,28 +603,28 @@ class NodeTreeView : ScrollableCanvas
 		x += GetViewportX();
 		y += GetViewportY();
 
-		FolderViewState hitDetails = new FolderViewState();
+		HitTestInfo hitDetails = new HitTestInfo();
 		if (GetRootNodes().HitTestItems(x, y, ref hitDetails))
 		{
-			if (hitDetails.Location != null)
+			if (hitDetails.Leaf != null)
 			{
-				OnLeafClicked(hitDetails.Location);
+				OnLeafClicked(hitDetails.Leaf);
 			}
-			else if (hitDetails.SortMode != null)
+			else if (hitDetails.Column != null)
 			{
-				if (hitDetails.RememberSettings)
+				if (hitDetails.OnResizeGrip)
 				{
-					AutoSizeColumn(hitDetails.SortMode);
-					LayoutColumn(hitDetails.SortMode);
+					AutoSizeColumn(hitDetails.Column);
+					LayoutColumn(hitDetails.Column);
 				}
 			}
-            else if (hitDetails.ViewMode != null)
+            else if (hitDetails.Node != null)
             {
                 // A branch hit counts as a click only away from its expand box, check box, tip
                 // area and column resize zone.
-                if (!(hitDetails.ShowHiddenFiles || hitDetails.ShowThumbnails || hitDetails.ShowTips || hitDetails.RememberSettings))
+                if (!(hitDetails.OnExpandBox || hitDetails.OnCheckBox || hitDetails.OnSortArrow || hitDetails.OnResizeGrip))
                 {
-                    OnBranchClicked(hitDetails.ViewMode);
+                    OnBranchClicked(hitDetails.Node);
                 }
             }
         }
@@ -657,13 +657,13 @@ class NodeTreeView : ScrollableCanvas
 		x += GetViewportX();
 		y += GetViewportY();
 
-		FolderViewState hitDetails = new FolderViewState();
+		HitTestInfo hitDetails = new HitTestInfo();
 
 		if (GetRootNodes().HitTestItems(x, y, ref hitDetails))
 		{
 			StopImageLoading();
 
-			if (hitDetails.SortMode != null)
+			if (hitDetails.Column != null)
 			{
 				bool stateChanging = false;
 
@@ -672,10 +672,10 @@ class NodeTreeView : ScrollableCanvas
 				else
 				{
 					if (GetSelectedBranch() != null)
-						stateChanging = GetSelectedBranch() != hitDetails.ViewMode || !GetSelectedBranch().GetSelected();
+						stateChanging = GetSelectedBranch() != hitDetails.Node || !GetSelectedBranch().GetSelected();
 					if (GetSelectedLeaf() != null)
 					{
-						if (GetSelectedLeaf().GetParentNode() == hitDetails.ViewMode)
+						if (GetSelectedLeaf().GetParentNode() == hitDetails.Node)
 						{
 							if (!GetSelectedLeaf().GetSelected())
 								SetItemSelection(GetSelectedLeaf(), true, true, true);
@@ -686,28 +686,28 @@ class NodeTreeView : ScrollableCanvas
 				}
 
 				if (stateChanging)
-					SetItemSelection(hitDetails.ViewMode, true, true, true);
+					SetItemSelection(hitDetails.Node, true, true, true);
 
-				if (hitDetails.RememberSettings)
+				if (hitDetails.OnResizeGrip)
 				{
-					columnDrag.SetColumn(hitDetails.SortMode);
+					columnDrag.SetColumn(hitDetails.Column);
 				}
-				else if (hitDetails.ShowTips)
+				else if (hitDetails.OnSortArrow)
 				{
-					OnNodeSelected(new ItemEventArgs(hitDetails.SortMode));
+					OnNodeSelected(new ItemEventArgs(hitDetails.Column));
 				}
 				return;
 			}
 			else
 			{
 				ItemBase newCurrentNode = null;
-				if (hitDetails.Location != null)
+				if (hitDetails.Leaf != null)
 				{
-					newCurrentNode = hitDetails.Location;
+					newCurrentNode = hitDetails.Leaf;
 				}
-				else if (hitDetails.ViewMode != null)
+				else if (hitDetails.Node != null)
 				{
-					newCurrentNode = hitDetails.ViewMode;
+					newCurrentNode = hitDetails.Node;
 				}
 
 				// A Ctrl click is left to the button-release handler, which toggles the item
@@ -721,7 +721,7 @@ class NodeTreeView : ScrollableCanvas
 					ExtendSelectionTo(newCurrentNode);
 					needToRepaint = true;
 				}
-				else if (GetSelectedItems().Count > 1 && newCurrentNode.GetSelected() && !hitDetails.ShowHiddenFiles && !hitDetails.ShowThumbnails)
+				else if (GetSelectedItems().Count > 1 && newCurrentNode.GetSelected() && !hitDetails.OnExpandBox && !hitDetails.OnCheckBox)
 				{
 					return;
 				}
@@ -733,12 +733,12 @@ class NodeTreeView : ScrollableCanvas
 
 				// A click on the expand box or the check box is repainted through the relayout
 				// below instead.
-				if (needToRepaint && !hitDetails.ShowHiddenFiles && !hitDetails.ShowThumbnails)
+				if (needToRepaint && !hitDetails.OnExpandBox && !hitDetails.OnCheckBox)
 					InvalidateCanvas();
 
-				if (hitDetails.ViewMode != null)
+				if (hitDetails.Node != null)
 				{
-					if (hitDetails.ShowHiddenFiles)
+					if (hitDetails.OnExpandBox)
 					{
 						if (GetSelectedBranch().GetExpanded())
 							CollapseNode(GetSelectedBranch());
@@ -747,7 +747,7 @@ class NodeTreeView : ScrollableCanvas
 
 						RefreshScrollBars();
 					}
-					else if (hitDetails.ShowThumbnails)
+					else if (hitDetails.OnCheckBox)
 					{
 						if (GetSelectedBranch().GetShowSubItems())
 							UncheckNode(GetSelectedBranch());
@@ -789,33 +789,33 @@ class NodeTreeView : ScrollableCanvas
 		if (button != MouseButtons.None)
 			return;
 
-		FolderViewState ht = new FolderViewState();
+		HitTestInfo ht = new HitTestInfo();
 
 		GetRootNodes().HitTestItems(x + GetViewportX(), y + GetViewportY(), ref ht);
-		if (ht.SortMode != null && ht.RememberSettings)
+		if (ht.Column != null && ht.OnResizeGrip)
 			Cursor = Cursors.SizeWE;
 		else
 			Cursor = Cursors.Default;
 
-		if (ht.Location != null)
+		if (ht.Leaf != null)
 		{
-			if (ht.Location != hitTarget)
-				OnHitTargetChanged(ht.Location);
-			hitTarget = ht.Location;
+			if (ht.Leaf != hitTarget)
+				OnHitTargetChanged(ht.Leaf);
+			hitTarget = ht.Leaf;
 			return;
 		}
-		if (ht.SortMode != null)
+		if (ht.Column != null)
 		{
-			if (ht.SortMode != hitTarget)
-				OnHitTargetChanged(ht.SortMode);
-			hitTarget = ht.SortMode;
+			if (ht.Column != hitTarget)
+				OnHitTargetChanged(ht.Column);
+			hitTarget = ht.Column;
 			return;
 		}
-		if (ht.ViewMode != null)
+		if (ht.Node != null)
 		{
-			if (ht.ViewMode != hitTarget)
-				OnHitTargetChanged(ht.ViewMode);
-			hitTarget = ht.ViewMode;
+			if (ht.Node != hitTarget)
+				OnHitTargetChanged(ht.Node);
+			hitTarget = ht.Node;
 			return;
 		}
 
@@ -851,18 +851,18 @@ class NodeTreeView : ScrollableCanvas
 		x += GetViewportX();
 		y += GetViewportY();
 
-		FolderViewState hitDetails = new FolderViewState();
+		HitTestInfo hitDetails = new HitTestInfo();
 
 		if (GetRootNodes().HitTestItems(x, y, ref hitDetails))
 		{
 			ItemBase newCurrentNode = null;
-			if (hitDetails.Location != null)
+			if (hitDetails.Leaf != null)
 			{
-				newCurrentNode = hitDetails.Location;
+				newCurrentNode = hitDetails.Leaf;
 			}
-			else if (hitDetails.ViewMode != null)
+			else if (hitDetails.Node != null)
 			{
-				newCurrentNode = hitDetails.ViewMode;
+				newCurrentNode = hitDetails.Node;
 			}
 
 			if (addingToSelection)

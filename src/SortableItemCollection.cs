@@ -121,7 +121,7 @@ sealed class SortableItemCollection : System.Collections.CollectionBase, System.
     /// <summary>
     /// Stops at the first node that reports a hit; part is set by that node.
     /// </summary>
-    public bool HitTestItems(int x, int y, ref FolderViewState part)
+    public bool HitTestItems(int x, int y, ref HitTestInfo part)
     {
         bool hit = false;
         foreach (TreeItem node in List)

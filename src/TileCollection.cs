@@ -212,7 +212,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 			node.PaintItem(g, dirtyArea, onlyPlusMinus);
 	}
 	
-	public bool HitTestTiles(int x, int y, ref FolderViewState outsHitInfo)
+	public bool HitTestTiles(int x, int y, ref HitTestInfo outsHitInfo)
 	{
 		bool result = false;
 		foreach (FileKind node in this.List)

@@ -495,20 +495,20 @@ sealed class TreeItem : ItemBase {
     /// Checks the row first, then headers and tiles, then children, and stops at the first hit;
     /// state gets this node plus flags for a hit near either glyph.
     /// </summary>
-    public Boolean HitTest(Int32 x, Int32 y, ref FolderViewState state) {
+    public Boolean HitTest(Int32 x, Int32 y, ref HitTestInfo state) {
         Boolean found = false;
 
         if (this.m_NodeBounds.Contains(x, y)) {
             found = true;
 
-            state.ViewMode = this;
+            state.Node = this;
 
             if (this.m_HasChildren || this.m_Nodes.Count > 0) {
                 // A 9x9 glyph box grown by 3 on every side so clicks near the glyph still count.
                 Rectangle ExpandMinusBounds = new Rectangle(m_NodeBounds.X + 1 + 5, m_NodeBounds.Top + m_NodeBounds.Height / 2 - 4, 9, 9);
                 ExpandMinusBounds = GdiNative.Inflate(ExpandMinusBounds, 3, 3);
                 if (ExpandMinusBounds.Contains(x, y)) {
-                    state.ShowHiddenFiles = true;
+                    state.OnExpandBox = true;
                 }
             }
 
@@ -516,7 +516,7 @@ sealed class TreeItem : ItemBase {
                 Rectangle ExpandPlusBounds = new Rectangle(m_NodeBounds.X + 1 + 5 + 9 + 5, m_NodeBounds.Top + m_NodeBounds.Height / 2 - 4, 9, 9);
                 ExpandPlusBounds = GdiNative.Inflate(ExpandPlusBounds, 3, 3);
                 if (ExpandPlusBounds.Contains(x, y)) {
-                    state.ShowThumbnails = true;
+                    state.OnCheckBox = true;
                 }
             }
         }
@@ -526,14 +526,14 @@ sealed class TreeItem : ItemBase {
         if (!found && this.m_DisplayFields) {
             Rectangle headerRectangle = this.m_HeaderPanel.Bounds();
             if (GetViewMode() == FolderViewMode.Details && this.m_FieldItems.Count > 0 && headerRectangle.Contains(x, y)) {
-                state.ViewMode = this;
+                state.Node = this;
                 this.m_HeaderPanel.FindColumnAt(x, y, ref state);
 
                 found = true;
             }
 
             if (!found && this.m_FieldItemsBounds.Contains(x, y)) {
-                state.ViewMode = this;
+                state.Node = this;
                 this.m_FieldItems.HitTestTiles(x, y, ref state);
 
                 found = true;

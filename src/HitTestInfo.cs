@@ -1,0 +1,14 @@
+/// <summary>
+/// What a point hits in the tree: the node, column header or leaf under it, and whether it lies on
+/// one of their boxes.
+/// </summary>
+internal struct HitTestInfo
+{
+	public TreeItem Node;
+	public ColumnHeader Column;
+	public FileKind Leaf;
+	public bool OnExpandBox;
+	public bool OnCheckBox;
+	public bool OnSortArrow;
+	public bool OnResizeGrip;
+}
