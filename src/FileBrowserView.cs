@@ -132,7 +132,7 @@ internal sealed class FileBrowserView : NodeTreeView
         base.OnNodeAction(e);
     }
 
-    protected override void OnLeafDrawing(FileKind leaf)
+    protected override void OnLeafDrawing(LeafItem leaf)
     {
         FileEntry file = leaf.GetTag() as FileEntry;
         string path = file.GetFullPath();
@@ -206,9 +206,9 @@ internal sealed class FileBrowserView : NodeTreeView
             }
             else
             {
-                if (item is FileKind)
+                if (item is LeafItem)
                 {
-                    node = (item as FileKind).GetParentNode();
+                    node = (item as LeafItem).GetParentNode();
                 }
                 else
                 {
@@ -220,7 +220,7 @@ internal sealed class FileBrowserView : NodeTreeView
                 node.SetViewMode(mode);
                 if (node.GetShowSubItems())
                 {
-                    foreach (FileKind leaf in node.GetSubItems())
+                    foreach (LeafItem leaf in node.GetSubItems())
                     {
                         this.UpdateLeafIcon(leaf, leaf.GetTag() as FileEntry);
                     }
@@ -237,7 +237,7 @@ internal sealed class FileBrowserView : NodeTreeView
         {
             return;
         }
-        TreeItem node = (this.GetSelectedItem() is FileKind) ? this.GetSelectedLeaf().GetParentNode() : this.GetSelectedBranch();
+        TreeItem node = (this.GetSelectedItem() is LeafItem) ? this.GetSelectedLeaf().GetParentNode() : this.GetSelectedBranch();
         if (node == null)
         {
             return;
@@ -262,7 +262,7 @@ internal sealed class FileBrowserView : NodeTreeView
         {
             return;
         }
-        TreeItem node = (this.GetSelectedItem() is FileKind) ? this.GetSelectedLeaf().GetParentNode() : this.GetSelectedBranch();
+        TreeItem node = (this.GetSelectedItem() is LeafItem) ? this.GetSelectedLeaf().GetParentNode() : this.GetSelectedBranch();
         if (node == null)
         {
             return;
@@ -416,14 +416,14 @@ internal sealed class FileBrowserView : NodeTreeView
         node.GetHeaderPanel().ColumnAt(0).SetMinimumWidth(this.GetRowHeightWithPadding());
     }
 
-    private void LoadFileLeaf(FileKind leaf, FileEntry file)
+    private void LoadFileLeaf(LeafItem leaf, FileEntry file)
     {
         file.FileType(leaf);
 
         this.UpdateLeafIcon(leaf, file);
         this.FillSubItems(leaf, file);
     }
-    private void FillSubItems(FileKind leaf, FileEntry file)
+    private void FillSubItems(LeafItem leaf, FileEntry file)
     {
         leaf.GetSubItems().Clear();
         // Column 0 is the name column, which the leaf text shows, so cells start at column 1. Each
@@ -443,7 +443,7 @@ internal sealed class FileBrowserView : NodeTreeView
     /// true when a shell icon was loaded, and false when the leaf is left for the thumbnail path in
     /// OnLeafDrawing.
     /// </summary>
-    private bool UpdateLeafIcon(FileKind leaf, FileEntry file)
+    private bool UpdateLeafIcon(LeafItem leaf, FileEntry file)
     {
         if (leaf.GetImage() != null)
         {
@@ -486,7 +486,7 @@ internal sealed class FileBrowserView : NodeTreeView
         return false;
     }
 
-    private void LoadShellIcon(FileKind leaf, FileEntry file)
+    private void LoadShellIcon(LeafItem leaf, FileEntry file)
     {
         // Large shell icons are used once the relevant dimension (width in large-icon mode, height
         // otherwise) reaches the normal painter's size.
@@ -631,7 +631,7 @@ internal sealed class FileBrowserView : NodeTreeView
             FileEntry file = new FileEntry(Path.Combine(parentPath, name));
             container.AddFolder(file);
 
-            FileKind leaf = new FileKind(file.GetName(), file);
+            LeafItem leaf = new LeafItem(file.GetName(), file);
             parent.GetSubItems().AddTile(leaf);
 
             this.LoadFileLeaf(leaf, file);
@@ -703,7 +703,7 @@ internal sealed class FileBrowserView : NodeTreeView
         FileEntry file = container.GetFolder(name);
         if (file != null)
         {
-            FileKind leaf = parent.GetSubItems().FirstOrDefault(n => n.GetTag() == file);
+            LeafItem leaf = parent.GetSubItems().FirstOrDefault(n => n.GetTag() == file);
             if (leaf != null)
                 this.RemoveLeaf(leaf);
 
@@ -767,7 +767,7 @@ internal sealed class FileBrowserView : NodeTreeView
                 return false;
             }
 
-            FileKind leaf = parent.GetSubItems().FirstOrDefault(n => n.GetTag() == file);
+            LeafItem leaf = parent.GetSubItems().FirstOrDefault(n => n.GetTag() == file);
             if (leaf != null)
             {
                 if (lastWrite != file.LastWriteTime2())
@@ -828,7 +828,7 @@ internal sealed class FileBrowserView : NodeTreeView
             // The leaf is found by its old name because the container entry was already replaced.
             // The icon is reloaded only when the extension changed, since the shell icon depends
             // on it.
-            FileKind leaf = parent.GetSubItems().FirstOrDefault(n => (n.GetTag() as FileEntry).GetName() == oldName);
+            LeafItem leaf = parent.GetSubItems().FirstOrDefault(n => (n.GetTag() as FileEntry).GetName() == oldName);
             if (leaf != null)
             {
                 leaf.SetText(newFile.GetName());
@@ -1099,7 +1099,7 @@ internal sealed class FileBrowserView : NodeTreeView
         base.UpdateLayout();
     }
 
-    protected void ScrollIntoView(TreeItem node, FileKind leaf)
+    protected void ScrollIntoView(TreeItem node, LeafItem leaf)
     {
         // In tile layout the content size must be recomputed before scrolling, or the scroll
         // targets would use stale extents.
@@ -1132,7 +1132,7 @@ internal sealed class FileBrowserView : NodeTreeView
             TreeItem branch = this.GetSelectedBranch();
             if (branch == null)
             {
-                FileKind leaf = this.GetSelectedLeaf();
+                LeafItem leaf = this.GetSelectedLeaf();
                 if (leaf != null)
                 {
                     this.RefreshNode(leaf.GetParentNode());
@@ -1225,7 +1225,7 @@ internal sealed class FileBrowserView : NodeTreeView
         foreach (TreeItem node in nodes)
         {
             FolderViewMode mode = node.GetViewMode();
-            foreach (FileKind leaf in node.GetSubItems())
+            foreach (LeafItem leaf in node.GetSubItems())
             {
                 bool update = false;
                 if (mode == FolderViewMode.List)
@@ -1370,7 +1370,7 @@ internal sealed class FileBrowserView : NodeTreeView
         this.RaiseDirectoryChanged(new EventArgs());
     }
 
-    protected override void OnLeafClicked(FileKind leaf)
+    protected override void OnLeafClicked(LeafItem leaf)
     {
         this.RaiseFileClicked(new TextEventArgs((leaf.GetTag() as PathNode).GetFullPath()));
     }
@@ -1638,7 +1638,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
         return null;
     }
-    public FileKind FindFile(string parentPath, string name)
+    public LeafItem FindFile(string parentPath, string name)
     {
         TreeItem parent = this.FindNode(parentPath);
         if (parent != null)
@@ -1668,7 +1668,7 @@ internal sealed class FileBrowserView : NodeTreeView
             IDictionary level = this.drives;
 
             TreeItem node = null;
-            FileKind leaf = null;
+            LeafItem leaf = null;
 
             // Same walk as FindNode, but it expands collapsed ancestors along the way so their
             // children load. The last segment is left collapsed, because only its parents need to

@@ -18,7 +18,7 @@ internal sealed class FileEntry : PathNode
     private string displayName;
     private string shortNameWithoutExtension;
     private string shortExtension;
-    private FileKind fileKind;
+    private LeafItem fileKind;
 
     public FileEntry(string path)
     {
@@ -155,12 +155,12 @@ internal sealed class FileEntry : PathNode
         return this.shortExtension;
     }
 
-    public FileKind FileType()
+    public LeafItem FileType()
     {
         return this.fileKind;
     }
 
-    public void FileType(FileKind value)
+    public void FileType(LeafItem value)
     {
         this.fileKind = value;
     }

@@ -6,7 +6,7 @@ internal struct HitTestInfo
 {
 	public TreeItem Node;
 	public ColumnHeader Column;
-	public FileKind Leaf;
+	public LeafItem Leaf;
 	public bool OnExpandBox;
 	public bool OnCheckBox;
 	public bool OnSortArrow;

@@ -7,17 +7,17 @@ using System.Reflection;
 internal sealed class ItemCollection : System.Collections.CollectionBase
 {
     /// <summary>
-    /// Holds the file kind whose headers are assigned to the entries
+    /// Holds the leaf whose headers are assigned to the entries
     /// </summary>
-    private FileKind fileKind;
+    private LeafItem leaf;
 
     /// <summary>
-    /// Build a collection with reference of the file kind
+    /// Build a collection with reference of the leaf
     /// </summary>
-    /// <param name="fileKind">The file kind whose headers are used.</param>
-    public ItemCollection(FileKind fileKind)
+    /// <param name="leaf">The leaf whose headers are used.</param>
+    public ItemCollection(LeafItem leaf)
     {
-        this.fileKind = fileKind;
+        this.leaf = leaf;
     }
 
     /// <summary>
@@ -45,7 +45,7 @@ internal sealed class ItemCollection : System.Collections.CollectionBase
         List.Add(entry);
         // The header is looked up by the new count, so the first entry gets header 1, not 0; the
         // entry must be added before this call.
-        entry.SetTag(this.fileKind.GetParentNode().GetHeaderPanel().ColumnAt(List.Count));
+        entry.SetTag(this.leaf.GetParentNode().GetHeaderPanel().ColumnAt(List.Count));
     }
 
     /// <summary>

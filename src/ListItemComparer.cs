@@ -18,8 +18,8 @@ internal sealed class ListItemComparer : IComparer
     public int Compare(object x, object y)
     {
         // Accepts either raw entries or file leaves whose tag holds the entry.
-        FileEntry xRow = (x is FileEntry) ? (FileEntry)x : ((FileKind)x).GetTag() as FileEntry;
-        FileEntry yRow = (y is FileEntry) ? (FileEntry)y : ((FileKind)y).GetTag() as FileEntry;            
+        FileEntry xRow = (x is FileEntry) ? (FileEntry)x : ((LeafItem)x).GetTag() as FileEntry;
+        FileEntry yRow = (y is FileEntry) ? (FileEntry)y : ((LeafItem)y).GetTag() as FileEntry;            
 
         int returnVal = 0;
 

@@ -48,7 +48,7 @@ class NodeTreeView : ScrollableCanvas
 	private int maxCheckedNodes = 100;
 	private List<TreeItem> checkedNodes = new List<TreeItem>();
 	private object imageLock = new object();
-	private List<FileKind> pendingLeaves = new List<FileKind>();
+	private List<LeafItem> pendingLeaves = new List<LeafItem>();
 
     public NodeTreeView()
 	{
@@ -397,7 +397,7 @@ class NodeTreeView : ScrollableCanvas
                 bool clearComponentComponentsTree = (ns.GetViewMode() == FolderViewMode.List && includeNamespaces) || (ns.GetViewMode() == FolderViewMode.Details && includeComponents);
 
                 if (clearComponentComponentsTree)
-                    foreach (FileKind comp in ns.GetSubItems())
+                    foreach (LeafItem comp in ns.GetSubItems())
                         if (comp.GetImage() != null)
                             comp.SetImage((Image)null);
 
@@ -449,10 +449,10 @@ class NodeTreeView : ScrollableCanvas
 			case Keys.Left:
 					// Left and Right only move between tiles of a branch in Compressed mode. In
 					// other modes, and on branches, these keys do nothing.
-					if (!(GetSelectedItem() is FileKind) || GetSelectedItem().GetParentNode().GetViewMode() != FolderViewMode.List)
+					if (!(GetSelectedItem() is LeafItem) || GetSelectedItem().GetParentNode().GetViewMode() != FolderViewMode.List)
 						break;
 
-					FileKind prevComponent = GetSelectedLeaf().GetParentNode().GetSubItems().GetPreviousTile(GetSelectedLeaf());
+					LeafItem prevComponent = GetSelectedLeaf().GetParentNode().GetSubItems().GetPreviousTile(GetSelectedLeaf());
 					if (control)
 					{
 						if (prevComponent != null)
@@ -475,10 +475,10 @@ class NodeTreeView : ScrollableCanvas
 					InvalidateCanvas();
 					break;
 			case Keys.Right:
-					if (!(GetSelectedItem() is FileKind) || GetSelectedItem().GetParentNode().GetViewMode() != FolderViewMode.List)
+					if (!(GetSelectedItem() is LeafItem) || GetSelectedItem().GetParentNode().GetViewMode() != FolderViewMode.List)
 						break;
 					
-					FileKind nextComponent = GetSelectedLeaf().GetParentNode().GetSubItems().GetNextTile(GetSelectedLeaf());
+					LeafItem nextComponent = GetSelectedLeaf().GetParentNode().GetSubItems().GetNextTile(GetSelectedLeaf());
 					if (control)
 					{
 						if (nextComponent != null)
@@ -582,7 +582,7 @@ class NodeTreeView : ScrollableCanvas
 							CheckNode(GetSelectedBranch());
 						UpdateLayout();
 					}
-					else if (GetSelectedItem() is FileKind)
+					else if (GetSelectedItem() is LeafItem)
 						OnLeafClicked(GetSelectedLeaf());
 					break;
 			}
@@ -1068,9 +1068,9 @@ class NodeTreeView : ScrollableCanvas
 			if (newNode == null)
 				newNode = namespaceOrComponent.GetParentNode();
 		}
-		else if (item is FileKind)
+		else if (item is LeafItem)
 		{
-			FileKind component = item as FileKind;
+			LeafItem component = item as LeafItem;
 
 			// Leaf siblings are taken from the current leaf's parent. This holds only because the
 			// code above returns unless the leaf is the current item.
@@ -1107,10 +1107,10 @@ class NodeTreeView : ScrollableCanvas
 				return;
 			}
 
-			if (item is FileKind)
+			if (item is LeafItem)
 			{
-				FileKind firstComponent = (FileKind)selectionAnchor;
-				FileKind lastComponent = (FileKind)item;
+				LeafItem firstComponent = (LeafItem)selectionAnchor;
+				LeafItem lastComponent = (LeafItem)item;
 
 				if (firstComponent.GetParentNode() == lastComponent.GetParentNode())
 				{
@@ -1181,7 +1181,7 @@ class NodeTreeView : ScrollableCanvas
 
 		if (item.GetParentNode() != null)
 		{
-			foreach (FileKind component in item.GetParentNode().GetSubItems())
+			foreach (LeafItem component in item.GetParentNode().GetSubItems())
 				SelectItem(component);
 		}
 
@@ -1194,7 +1194,7 @@ class NodeTreeView : ScrollableCanvas
 
 	public void ToggleChildrenSelection(ItemBase item)
 	{
-		foreach (FileKind component in item.GetParentNode().GetSubItems())
+		foreach (LeafItem component in item.GetParentNode().GetSubItems())
 		{
 			if (component.GetSelected())
 				DeselectItem(component);
@@ -1302,10 +1302,10 @@ class NodeTreeView : ScrollableCanvas
 		selectedItem = item;
 	}
 
-	public FileKind GetSelectedLeaf()
+	public LeafItem GetSelectedLeaf()
 	{
-		if (selectedItem is FileKind)
-			return (FileKind) selectedItem;
+		if (selectedItem is LeafItem)
+			return (LeafItem) selectedItem;
 		return null;
 	}
 
@@ -1513,8 +1513,8 @@ class NodeTreeView : ScrollableCanvas
 			TreeItem ns = (TreeItem) o;
 			return ns.IsInVerticalRange(GetViewport());
 		}
-		else if (item is FileKind)
-			return ((FileKind) item).CoversHorizontally(GetViewport());
+		else if (item is LeafItem)
+			return ((LeafItem) item).CoversHorizontally(GetViewport());
 		else
 			return false;
 	}
@@ -1524,16 +1524,16 @@ class NodeTreeView : ScrollableCanvas
         ItemBase o = item;
         if (o is TreeItem)
             ScrollBranchToTop((TreeItem) o);
-        else if (item is FileKind)
-            ScrollLeafToTop((FileKind) item);
+        else if (item is LeafItem)
+            ScrollLeafToTop((LeafItem) item);
     }
 
 	public void ScrollObjectIntoView(object target)
 	{
 		if (target is TreeItem)
 			ScrollBranchToBottom((TreeItem)target);
-		else if (target is FileKind)
-			ScrollLeafToBottom((FileKind)target);
+		else if (target is LeafItem)
+			ScrollLeafToBottom((LeafItem)target);
 	}
 
 	/// <summary>
@@ -1553,24 +1553,24 @@ class NodeTreeView : ScrollableCanvas
 		SetViewportY(sourceY - GetViewportHeight() + branch.GetItemBounds().Height + 4);
 	}
 
-	public void ScrollLeafToTop(FileKind leaf)
+	public void ScrollLeafToTop(LeafItem leaf)
 	{
 		SetViewportY(leaf.GetBounds().Y - 4);
 	}
 
-	public void ScrollLeafToBottom(FileKind leaf)
+	public void ScrollLeafToBottom(LeafItem leaf)
 	{
 		Rectangle cdnRect = leaf.GetBounds();
 		int sourceY = cdnRect.Y;
 		SetViewportY(sourceY - GetViewportHeight() + leaf.GetBounds().Height + 4);
 	}
 
-	public void ScrollLeafToLeft(FileKind leaf)
+	public void ScrollLeafToLeft(LeafItem leaf)
 	{
 		SetViewportX(leaf.GetBounds().X - 4);
 	}
 
-	public void ScrollLeafToRight(FileKind leaf)
+	public void ScrollLeafToRight(LeafItem leaf)
 	{
 		Rectangle cdnRect = leaf.GetBounds();
 		int sourceX = cdnRect.X;
@@ -1599,10 +1599,10 @@ class NodeTreeView : ScrollableCanvas
 					retval = precedingNS;
 			}
 		}
-		else if (item is FileKind)
+		else if (item is LeafItem)
 		{
-			FileKind comp = (FileKind) item;
-			FileKind precedingComponent = GetPreviousGridLeaf(comp);
+			LeafItem comp = (LeafItem) item;
+			LeafItem precedingComponent = GetPreviousGridLeaf(comp);
 
 			if (precedingComponent != null)
 				retval = precedingComponent;
@@ -1627,10 +1627,10 @@ class NodeTreeView : ScrollableCanvas
 			else
 				retval = GetNextVisibleBranch(ns);
 		}
-		else if (item is FileKind)
+		else if (item is LeafItem)
 		{
-			FileKind comp = (FileKind) item;
-			FileKind followingComponent = GetNextGridLeaf(comp);
+			LeafItem comp = (LeafItem) item;
+			LeafItem followingComponent = GetNextGridLeaf(comp);
 
 			if (followingComponent != null)
 				retval = followingComponent;
@@ -1653,7 +1653,7 @@ class NodeTreeView : ScrollableCanvas
 
 			if (lastNS.GetSubItems().Count > 0)
 			{
-				FileKind lastComp = GetGridLeafBelow(lastNS.GetSubItems().GetTile(0));
+				LeafItem lastComp = GetGridLeafBelow(lastNS.GetSubItems().GetTile(0));
 
 				if (lastComp != null)
 					retval = lastComp;
@@ -1663,9 +1663,9 @@ class NodeTreeView : ScrollableCanvas
 			else
 				retval = lastNS;
 		}
-		else if (item is FileKind)
+		else if (item is LeafItem)
 		{
-			FileKind comp = (FileKind) item;
+			LeafItem comp = (LeafItem) item;
 			retval = GetGridLeafBelow(comp);
 		}
 
@@ -1691,9 +1691,9 @@ class NodeTreeView : ScrollableCanvas
 			startY = ns.GetItemBounds().Y;
 			pageHeight = GetViewportHeight() - ns.GetItemBounds().Height - 4;
 		}
-		else if (item is FileKind)
+		else if (item is LeafItem)
 		{
-			FileKind comp = (FileKind) item;
+			LeafItem comp = (LeafItem) item;
 			startY = comp.GetBounds().Y;
 			pageHeight = GetViewportHeight() - comp.GetBounds().Height - 4;
 		}
@@ -1713,8 +1713,8 @@ class NodeTreeView : ScrollableCanvas
 			{
 				if (curNode is TreeItem)
 					tmp = (curNode as TreeItem).GetItemBounds().Y;
-				else if (curNode is FileKind)
-					tmp = (curNode as FileKind).GetBounds().Y;
+				else if (curNode is LeafItem)
+					tmp = (curNode as LeafItem).GetBounds().Y;
 
 				// The distance is measured between top edges. Page down measures from the start's
 				// top edge to each item's bottom edge.
@@ -1747,9 +1747,9 @@ class NodeTreeView : ScrollableCanvas
 			startY = ns.GetItemBounds().Y;
 			pageHeight = GetViewportHeight() - 4;
 		}
-		else if (item is FileKind)
+		else if (item is LeafItem)
 		{
-			FileKind comp = (FileKind) item;
+			LeafItem comp = (LeafItem) item;
 			startY = comp.GetBounds().Y;
 			pageHeight = GetViewportHeight() - 4;
 		}
@@ -1769,8 +1769,8 @@ class NodeTreeView : ScrollableCanvas
 			{
 				if (curNode is TreeItem)
 					tmp = (curNode as TreeItem).GetItemBounds().Bottom;
-				else if (curNode is FileKind)
-					tmp = (curNode as FileKind).GetBounds().Bottom;
+				else if (curNode is LeafItem)
+					tmp = (curNode as LeafItem).GetBounds().Bottom;
 
 				if (tmp - startY > pageHeight)
 				{
@@ -1868,9 +1868,9 @@ class NodeTreeView : ScrollableCanvas
 		return retval;
 	}
 
-	public FileKind GetPreviousGridLeaf(FileKind leaf)
+	public LeafItem GetPreviousGridLeaf(LeafItem leaf)
 	{
-		FileKind retval = null;
+		LeafItem retval = null;
 
 		TileCollection parent = leaf.GetParentNode().GetSubItems();
 		if (leaf.GetParentNode().GetViewMode() == FolderViewMode.List)
@@ -1888,9 +1888,9 @@ class NodeTreeView : ScrollableCanvas
 		return retval;
 	}
 
-	public FileKind GetNextGridLeaf(FileKind leaf)
+	public LeafItem GetNextGridLeaf(LeafItem leaf)
 	{
-		FileKind retval = null;
+		LeafItem retval = null;
 
 		var parent = leaf.GetParentNode().GetSubItems();
 		if (leaf.GetParentNode().GetViewMode() == FolderViewMode.List)
@@ -1908,9 +1908,9 @@ class NodeTreeView : ScrollableCanvas
 		return retval;
 	}
 
-	public FileKind GetGridLeafBelow(FileKind leaf)
+	public LeafItem GetGridLeafBelow(LeafItem leaf)
 	{
-		FileKind retval = null;
+		LeafItem retval = null;
 
 		TileCollection parent = leaf.GetParentNode().GetSubItems();
 		if (leaf.GetParentNode().GetViewMode() == FolderViewMode.List)
@@ -2132,11 +2132,11 @@ class NodeTreeView : ScrollableCanvas
 	/// </summary>
 	private void LoadImages()
 	{
-		List<FileKind> visibleComponents;
+		List<LeafItem> visibleComponents;
 
 		lock (imageLock)
 		{
-			visibleComponents = new List<FileKind>(pendingLeaves);
+			visibleComponents = new List<LeafItem>(pendingLeaves);
 			pendingLeaves.Clear();
 		}
 
@@ -2146,7 +2146,7 @@ class NodeTreeView : ScrollableCanvas
 		Graphics gfx = CreateCanvasGraphics();
 		gfx.TranslateTransform(-GetViewport().X, -GetViewport().Y);
 
-		foreach (FileKind component in visibleComponents)
+		foreach (LeafItem component in visibleComponents)
 		{
 			// Cancellation is checked between leaves, so a stop request waits for at most one leaf
 			// to finish drawing.
@@ -2165,7 +2165,7 @@ class NodeTreeView : ScrollableCanvas
 		SetImagesPending(false);
 	}
 
-	protected virtual void OnLeafDrawing(FileKind leaf)
+	protected virtual void OnLeafDrawing(LeafItem leaf)
 	{
 	}
 
@@ -2202,13 +2202,13 @@ class NodeTreeView : ScrollableCanvas
 	/// and only those with bsh() below zero and no bsg() value. Recursion follows only expanded
 	/// branches, so leaves under collapsed folders are never queued.
 	/// </summary>
-	private void CollectPendingLeaves(SortableItemCollection items, List<FileKind> leaves)
+	private void CollectPendingLeaves(SortableItemCollection items, List<LeafItem> leaves)
 	{
 		foreach (TreeItem childNamespace in items)
 		{
 			if (childNamespace.IsVisibleIn(GetViewport()) && childNamespace.GetShowSubItems())
 			{
-				foreach (FileKind component in childNamespace.GetSubItems())
+				foreach (LeafItem component in childNamespace.GetSubItems())
 				{
 					if (component.IsVisibleIn(GetViewport()) && component.GetImageIndex() < 0 && component.GetImage() == null)
 						leaves.Add(component);
@@ -2251,7 +2251,7 @@ class NodeTreeView : ScrollableCanvas
 	{
 	}
 
-	protected virtual void OnLeafClicked(FileKind leaf)
+	protected virtual void OnLeafClicked(LeafItem leaf)
 	{
 	}
 
@@ -2326,7 +2326,7 @@ class NodeTreeView : ScrollableCanvas
 			branch.SetShowSubItems(false);
 			checkedNodes.Remove(branch);
 
-			foreach (FileKind comp in branch.GetSubItems())
+			foreach (LeafItem comp in branch.GetSubItems())
 			{
 				if (GetSelectedItems().Contains(comp))
 					GetSelectedItems().Remove(comp);
@@ -2353,7 +2353,7 @@ class NodeTreeView : ScrollableCanvas
 		parent.RemoveItem(branch);
 	}
 
-	protected virtual void RemoveLeaf(FileKind leaf)
+	protected virtual void RemoveLeaf(LeafItem leaf)
 	{
 		if (leaf.GetSelected())
 			DeselectItem(leaf);
@@ -2473,7 +2473,7 @@ class NodeTreeView : ScrollableCanvas
 		if (column.GetShowSortArrow()) longestWidth += 14;
 
 		int position = column.GetParentNode().GetHeaderPanel().IndexOfColumn(column);
-		foreach (FileKind component in column.GetParentNode().GetSubItems())
+		foreach (LeafItem component in column.GetParentNode().GetSubItems())
 		{
 			string propertyValue = position == 0
 				                       ? component.GetText()

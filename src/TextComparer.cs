@@ -14,8 +14,8 @@ internal sealed class TextComparer : IComparer
     public int Compare(object x, object y)
     {
         // Accepts either plain strings or objects whose text is compared.
-        string xText = (x is string) ? (string)x : ((FileKind)x).GetText();
-        string yText = (y is string) ? (string)y : ((FileKind)y).GetText();
+        string xText = (x is string) ? (string)x : ((LeafItem)x).GetText();
+        string yText = (y is string) ? (string)y : ((LeafItem)y).GetText();
 
         // Case-insensitive unless requested; invariant culture keeps the order the same on every
         // system.

@@ -7,7 +7,7 @@ using System.Drawing;
 /// Ordered collection of tiles under one owner item; adding a tile attaches it to the owner and
 /// view, removing or clearing detaches it and drops it from the view's selection.
 /// </summary>
-internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
+internal sealed class TileCollection : CollectionBase, IEnumerable<LeafItem>
 {
 	private TreeItem owner;
 	private NodeTreeView view;
@@ -27,7 +27,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 	/// </summary>
 	protected override void OnRemoveComplete(int index, object value)
 	{
-		FileKind node = (FileKind)value;
+		LeafItem node = (LeafItem)value;
 		node.SetOwner(null);
 		node.SetView(null);
 		this.view.GetSelectedItems().Remove(node);
@@ -39,7 +39,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 	/// </summary>
 	protected override void OnClear()
 	{
-		foreach (FileKind node in this.List)
+		foreach (LeafItem node in this.List)
 		{
 			node.SetOwner(null);
 			node.SetView(null);
@@ -47,35 +47,35 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 		}
 	}
 	
-	public FileKind GetTile(int index)
+	public LeafItem GetTile(int index)
 	{
-		return (FileKind)this.List[index];
+		return (LeafItem)this.List[index];
 	}
 	
-	public void SetTile(int index, FileKind node)
+	public void SetTile(int index, LeafItem node)
 	{
 		this.List[index] = node;
 	}
 	
-	IEnumerator<FileKind> IEnumerable<FileKind>.GetEnumerator()
+	IEnumerator<LeafItem> IEnumerable<LeafItem>.GetEnumerator()
 	{
-		foreach (FileKind node in this.List)
+		foreach (LeafItem node in this.List)
 			yield return node;
 	}
 	
-	public void AddTile(FileKind node)
+	public void AddTile(LeafItem node)
 	{
 		node.SetOwner(this.owner);
 		node.SetView(this.view);
 		this.DoAdd(node);
 	}
 	
-	public int IndexOfTile(FileKind node)
+	public int IndexOfTile(LeafItem node)
 	{
 		return this.List.IndexOf(node);
 	}
 	
-	public void RemoveTile(FileKind node)
+	public void RemoveTile(LeafItem node)
 	{
 		this.List.Remove(node);
 	}
@@ -84,7 +84,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 	/// Removing through the inner list skips the remove callback, so the node keeps its owner, view
 	/// and selection while it is moved to its sorted position.
 	/// </summary>
-	public void ResortTile(FileKind node)
+	public void ResortTile(LeafItem node)
 	{
 		this.InnerList.Remove(node);
 		this.DoAdd(node);
@@ -94,7 +94,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 	/// With no comparer, tiles keep insertion order; otherwise the list is assumed already sorted
 	/// by the comparer so the binary search finds a valid slot.
 	/// </summary>
-	private void DoAdd(FileKind node)
+	private void DoAdd(LeafItem node)
 	{
 		if (this.comparer == null)
 			this.List.Add(node);
@@ -114,7 +114,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 		this.InnerList.Sort(this.comparer);
 	}
 	
-	private int GetIndexForSort(FileKind node)
+	private int GetIndexForSort(LeafItem node)
 	{
 		return this.InnerList.BinarySearch(node, this.comparer);
 	}
@@ -151,7 +151,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 		int rowY = y;
 		for (int i = 0; i < this.Count; i++)
 		{
-			FileKind node = this.GetTile(i);
+			LeafItem node = this.GetTile(i);
 			node.SetBounds(new Rectangle(rowX, rowY, rowWidth, rowHeight));
 			// After every full row the cursor wraps to the left edge and moves down one row.
 			if ((i + 1) % this.childNodesPerRow == 0)
@@ -186,7 +186,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 		
 		int startX = x;
 		int startY = y;
-		foreach (FileKind node in this)
+		foreach (LeafItem node in this)
 		{
 			startX = x;
 			node.SetBounds(new Rectangle(startX, startY, this.owner.GetHeaderPanel().ColumnAt(0).GetWidth(), rowHeight));
@@ -208,14 +208,14 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 	
 	public void PaintTiles(Graphics g, Rectangle dirtyArea, bool onlyPlusMinus)
 	{
-		foreach (FileKind node in this.List)
+		foreach (LeafItem node in this.List)
 			node.PaintItem(g, dirtyArea, onlyPlusMinus);
 	}
 	
 	public bool HitTestTiles(int x, int y, ref HitTestInfo outsHitInfo)
 	{
 		bool result = false;
-		foreach (FileKind node in this.List)
+		foreach (LeafItem node in this.List)
 		{
 			bool check = node.HitTest(x, y, ref outsHitInfo);
 			if (check)
@@ -246,7 +246,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 	public void ApplyLayout(NodeTreeView view)
 	{
 		this.view = view;
-		foreach (FileKind node in this.List)
+		foreach (LeafItem node in this.List)
 			node.SetView(view);
 	}
 	
@@ -272,13 +272,13 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 	/// One-based row number, e.g. index 4 at 3 per row is row 2; valid only after a layout has set
 	/// the per-row count.
 	/// </summary>
-	public int GetRowIndex(FileKind node)
+	public int GetRowIndex(LeafItem node)
 	{
 		int index = this.IndexOfTile(node);
 		return (int)Math.Ceiling((float)(index + 1) / (float)this.childNodesPerRow);
 	}
 	
-	public FileKind GetNextTile(FileKind node)
+	public LeafItem GetNextTile(LeafItem node)
 	{
 		int index = this.IndexOfTile(node);
 		int nextIndex = index + 1;
@@ -288,7 +288,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 			return null;
 	}
 	
-	public FileKind GetPreviousTile(FileKind node)
+	public LeafItem GetPreviousTile(LeafItem node)
 	{
 		int index = this.IndexOfTile(node);
 		int prevIndex = index - 1;

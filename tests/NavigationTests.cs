@@ -118,7 +118,7 @@ public class NavigationTests : IDisposable
 
 		browser.SelectPath(P("a"), "f1.txt"); // as Navigate does, without its warnings' message boxes
 
-		Assert.IsType<FileKind>(browser.GetSelectedItem());
+		Assert.IsType<LeafItem>(browser.GetSelectedItem());
 		Assert.Equal(file, Selected());
 		Assert.Equal(file, Field<ToolStripStatusLabel>(form, "messageStatusLabel").Text);
 	}

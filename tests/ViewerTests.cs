@@ -354,7 +354,7 @@ public class ViewerTests : IDisposable
 		Menu("UncheckAllMenuItem_Click"); // within the cap of folders showing files
 		Application.DoEvents();
 		Assert.True(browser.SelectPath(root, "a.png"));
-		FileKind a = browser.FindFile(root, "a.png"), b = browser.FindFile(root, "b.bmp");
+		LeafItem a = browser.FindFile(root, "a.png"), b = browser.FindFile(root, "b.bmp");
 		browser.Refresh(); // a paint starts the pass
 		Wait(() => a.GetImage() != null && b.GetImage() != null);
 

@@ -105,10 +105,10 @@ internal abstract class ItemBase : HeaderBase
 
 #endregion ItemBase
 
-#region FileKind
+#region LeafItem
 
 //Item that draws in large icon or details style
-internal sealed class FileKind : ItemBase
+internal sealed class LeafItem : ItemBase
 {
 	#region Fields
 
@@ -130,7 +130,7 @@ internal sealed class FileKind : ItemBase
 	#region Construction and Initialization
 
 	//Constructs the item with the given text
-	public FileKind(string text, object obj) : base(text, obj)
+	public LeafItem(string text, object obj) : base(text, obj)
 	{
 		subItems = new ItemCollection(this);
 	}
@@ -544,5 +544,5 @@ internal sealed class FileKind : ItemBase
 		graphics.DrawImage(iconImage, iconX, iconY, width, height);
 	}//DrawSmallIcon
 	#endregion Rendering
-}//FileKind
-#endregion FileKind
+}//LeafItem
+#endregion LeafItem
