@@ -306,9 +306,9 @@ internal sealed class FileBrowserView : NodeTreeView
 
         this.BeginDragTracking(buttons, x, y);
     }
-    protected override void OnCanvasMouseUpAt(MouseButtons buttons, int x, int y)
+    protected override void OnCanvasMouseMoveAt(MouseButtons buttons, int x, int y)
     {
-        base.OnCanvasMouseUpAt(buttons, x, y);
+        base.OnCanvasMouseMoveAt(buttons, x, y);
 
         // A drag that is already running is not restarted.
         if (this.IsDragging())
@@ -316,9 +316,9 @@ internal sealed class FileBrowserView : NodeTreeView
 
         this.StartDragIfMoved(buttons, x, y);
     }
-    protected override void ResetCursorAt(MouseButtons buttons, int x, int y)
+    protected override void OnCanvasMouseUpAt(MouseButtons buttons, int x, int y)
     {
-        base.ResetCursorAt(buttons, x, y);
+        base.OnCanvasMouseUpAt(buttons, x, y);
 
         this.EndDrag();
     }

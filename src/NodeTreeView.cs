@@ -323,7 +323,7 @@ class NodeTreeView : ScrollableCanvas
 	/// tree is changing underneath. The image worker is stopped before drawing and restarted
 	/// afterwards, so it picks up whatever is now visible.
 	/// </summary>
-	protected override void OnDrawOverlay(Graphics graphics)
+	protected override void OnDrawCanvas(Graphics graphics)
 	{
 		if (IsRefreshing()) return;
 		StopImageLoading();
@@ -598,7 +598,7 @@ class NodeTreeView : ScrollableCanvas
 	/// Coordinates arrive in client space and are shifted into content space before hit testing. An
 	/// empty hit raises the view-changed event.
 	/// </summary>
-	protected override void OnPointerMoveAt(int x, int y)
+	protected override void OnDoubleClickAt(int x, int y)
 	{
 		x += GetViewportX();
 		y += GetViewportY();
@@ -778,7 +778,7 @@ class NodeTreeView : ScrollableCanvas
 	/// OnHitTargetChanged fires when the item under the pointer changes. Leaves take priority over
 	/// headers, and headers over branches.
 	/// </summary>
-	protected override void OnCanvasMouseUpAt(MouseButtons button, int x, int y)
+	protected override void OnCanvasMouseMoveAt(MouseButtons button, int x, int y)
 	{
 		if (IsDragging())
 		{
@@ -829,7 +829,7 @@ class NodeTreeView : ScrollableCanvas
 	/// the item. It replaces the selection when selecting it would mix parents, as
 	/// IsSameParentSelection decides.
 	/// </summary>
-	protected override void ResetCursorAt(MouseButtons button, int x, int y)
+	protected override void OnCanvasMouseUpAt(MouseButtons button, int x, int y)
 	{
 		StopImageLoading();
 		EndColumnDrag();
@@ -917,7 +917,7 @@ class NodeTreeView : ScrollableCanvas
 
 		Point mousePos = System.Windows.Forms.Control.MousePosition;
 		mousePos = PointToClient(mousePos);
-		this.OnCanvasMouseUpAt(Control.MouseButtons, mousePos.X, mousePos.Y);
+		this.OnCanvasMouseMoveAt(Control.MouseButtons, mousePos.X, mousePos.Y);
 	}
 
 	public void RefreshScrollBars()
@@ -1263,12 +1263,12 @@ class NodeTreeView : ScrollableCanvas
 		selectedItems.Remove(item);
 	}
 
-	protected override void RedrawOnFocus()
+	protected override void OnCanvasGotFocus()
 	{
 		InvalidateCanvas();
 	}
 
-	protected override void ResetSelection()
+	protected override void OnCanvasLostFocus()
 	{
 		InvalidateCanvas();
 	}

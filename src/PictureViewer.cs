@@ -194,14 +194,14 @@ internal sealed class PictureViewer : ZoomPanel
 	}
 
 
-	protected override void OnCanvasMouseUpAt(MouseButtons button, int x, int y)
+	protected override void OnCanvasMouseMoveAt(MouseButtons button, int x, int y)
 	{
-		base.OnCanvasMouseUpAt(button, x, y);
+		base.OnCanvasMouseMoveAt(button, x, y);
 		OnImageClick(new MouseEventArgs(button, 0, x, y, 0));
 	}
 
 
-	protected override void OnDrawOverlay(Graphics g)
+	protected override void OnDrawCanvas(Graphics g)
 	{
 		g.CompositingQuality = CompositingQuality.HighSpeed;
 		g.SmoothingMode = SmoothingMode.None;

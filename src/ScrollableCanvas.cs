@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 
 /// <summary>
-/// Hosts a CanvasPanel that shows a window onto a larger content area. actualBounds holds the
+/// Hosts a CanvasPanel that shows a window onto a larger content area. contentBounds holds the
 /// content size, and viewBounds holds the visible rectangle in content coordinates. The scrollbars
 /// drive viewBounds.X and Y.
 /// </summary>
@@ -20,7 +20,7 @@ internal class ScrollableCanvas : Control
 	private int                        dragMode;
 	private Point                      lastPoint;
 	private Color                      backColor         = SystemColors.Window;
-	private Rectangle                  actualBounds      = Rectangle.Empty;
+	private Rectangle                  contentBounds     = Rectangle.Empty;
 	private Rectangle                  viewBounds        = Rectangle.Empty;
 	private bool                       centerContent     = true;
 	private bool                       scrollBarsVisible = true;
@@ -166,9 +166,9 @@ internal class ScrollableCanvas : Control
 	{
 		Point pt = PointToClient(Control.MousePosition);
 	
-		// A double-click goes through OnPointerMoveAt, which decides whether ViewChanged is
+		// A double-click goes through OnDoubleClickAt, which decides whether ViewChanged is
 		// raised.
-		OnPointerMoveAt(pt.X, pt.Y);
+		OnDoubleClickAt(pt.X, pt.Y);
 	}
 
 	private void OnViewGotFocusEvent(object sender, EventArgs e)
@@ -178,7 +178,7 @@ internal class ScrollableCanvas : Control
 		base.OnGotFocus(e);
 
 		// Raise event
-		RedrawOnFocus();
+		OnCanvasGotFocus();
 	}
 
 	private void OnViewKeyDownEvent(object sender, KeyEventArgs e)
@@ -188,27 +188,27 @@ internal class ScrollableCanvas : Control
 
 	private void OnViewLostFocusEvent(object sender, EventArgs e)
 	{
-		ResetSelection();
+		OnCanvasLostFocus();
 	}
 
 	private void OnViewMouseDownEvent(object sender, MouseEventArgs e)
 	{
 		// Give focus to the view
-		bool result = this.view.Focus();
+		this.view.Focus();
 		
 		OnCanvasMouseDownAt(e.Button, e.X, e.Y);
 	}
 
 	private void OnViewMouseMoveEvent(object sender, MouseEventArgs e)
 	{
-		// Mouse moves are routed to OnCanvasMouseUpAt, which refreshes the cursor and continues a
+		// Mouse moves are routed to OnCanvasMouseMoveAt, which refreshes the cursor and continues a
 		// drag scroll.
-		OnCanvasMouseUpAt(e.Button, e.X, e.Y);
+		OnCanvasMouseMoveAt(e.Button, e.X, e.Y);
 	}
 
 	private void OnViewMouseUpEvent(object sender, MouseEventArgs e)
 	{
-		ResetCursorAt(e.Button, e.X, e.Y);
+		OnCanvasMouseUpAt(e.Button, e.X, e.Y);
 	}
 
 	private void OnViewMouseWheelEvent(object sender, MouseEventArgs e)
@@ -217,7 +217,7 @@ internal class ScrollableCanvas : Control
 	}
 
 	/// <summary>
-	/// The whole view is filled with backColor before OnDrawOverlay runs, so overrides draw on a
+	/// The whole view is filled with backColor before OnDrawCanvas runs, so overrides draw on a
 	/// cleared surface.
 	/// </summary>
 	private void OnViewPaintEvent(object sender, PaintEventArgs e)
@@ -227,13 +227,13 @@ internal class ScrollableCanvas : Control
 			e.Graphics.FillRectangle(backBrush, this.view.ClientRectangle);
 
 		// Give the derived type a chance to draw visible elements.
-		OnDrawOverlay(e.Graphics);
+		OnDrawCanvas(e.Graphics);
 	}
 
 	private void OnHorizontalScrollBarGotFocus(object sender, EventArgs e)
 	{
 		// Give focus to the view
-		bool result = this.view.Focus();
+		this.view.Focus();
 	}
 
 	private void OnHorizontalScrollBarScroll(object sender, ScrollEventArgs e)
@@ -257,7 +257,7 @@ internal class ScrollableCanvas : Control
 	private void OnVerticalScrollBarGotFocus(object sender, EventArgs e)
 	{
 		// Give focus to the view
-		bool result = this.view.Focus();
+		this.view.Focus();
 	}
 
 	private void OnVerticalScrollBarScroll(object sender, ScrollEventArgs e)
@@ -285,7 +285,7 @@ internal class ScrollableCanvas : Control
 	/// Pass on OnPaint event to the view control. 
 	/// </summary>
 	/// <param name="g">Graphics for drawing.</param>
-	protected virtual void OnDrawOverlay(Graphics g)
+	protected virtual void OnDrawCanvas(Graphics g)
 	{                                                          
 	}
 
@@ -377,7 +377,7 @@ internal class ScrollableCanvas : Control
 	/// </summary>
 	/// <param name="x">X position.</param>
 	/// <param name="y">Y position.</param>
-	protected virtual void OnPointerMoveAt(int x, int y)
+	protected virtual void OnDoubleClickAt(int x, int y)
 	{
 		// In a non-zero drag mode, a double-click inside the content does not raise ViewChanged.
 		// Adding the viewport offset converts view coordinates to content coordinates.
@@ -395,14 +395,14 @@ internal class ScrollableCanvas : Control
 	/// <summary>
 	/// Notification of receiving input focus.
 	/// </summary>
-	protected virtual void RedrawOnFocus()
+	protected virtual void OnCanvasGotFocus()
 	{                                                          
 	}
 
 	/// <summary>
 	/// Notification of losing input focus.
 	/// </summary>
-	protected virtual void ResetSelection()
+	protected virtual void OnCanvasLostFocus()
 	{                                                          
 	}
 
@@ -431,7 +431,7 @@ internal class ScrollableCanvas : Control
 	/// <param name="button">Mouse button pressed during the move.</param>
 	/// <param name="x">X position of mouse.</param>
 	/// <param name="y">Y position of mouse.</param>
-	protected virtual void OnCanvasMouseUpAt(MouseButtons button, int x, int y)
+	protected virtual void OnCanvasMouseMoveAt(MouseButtons button, int x, int y)
 	{   
 		// Cursor changes when left button is pressed
 		bool leftButton = (button == MouseButtons.Left);
@@ -450,7 +450,7 @@ internal class ScrollableCanvas : Control
 	/// <param name="button">Mouse button that caused event.</param>
 	/// <param name="x">X position of mouse.</param>
 	/// <param name="y">Y position of mouse.</param>
-	protected virtual void ResetCursorAt(MouseButtons button, int x, int y)
+	protected virtual void OnCanvasMouseUpAt(MouseButtons button, int x, int y)
 	{   
 		// Only releasing the left button restores the non-dragging cursor.
 		if (button == MouseButtons.Left)
@@ -570,20 +570,20 @@ internal class ScrollableCanvas : Control
 		// the other direction is tested against the reduced size. For example, a client area
 		// 300x200 with content 400x190 and a 17 px bar needs a horizontal bar. Because 190 > 200 -
 		// 17, it then needs a vertical bar as well.
-		if (this.actualBounds.Width > clientBounds.Width && this.actualBounds.Height > clientBounds.Height)
+		if (this.contentBounds.Width > clientBounds.Width && this.contentBounds.Height > clientBounds.Height)
 		{
 			needHorizontal = true;
 			needVertical   = true;
 		}
-		else if (this.actualBounds.Width > clientBounds.Width)
+		else if (this.contentBounds.Width > clientBounds.Width)
 		{
 			needHorizontal = true;
-			needVertical   = this.actualBounds.Height > clientBounds.Height - scrollHeight;
+			needVertical   = this.contentBounds.Height > clientBounds.Height - scrollHeight;
 		}
-		else if (this.actualBounds.Height > clientBounds.Height)
+		else if (this.contentBounds.Height > clientBounds.Height)
 		{
 			needVertical   = true;
-			needHorizontal = this.actualBounds.Width > clientBounds.Width - scrollWidth;
+			needHorizontal = this.contentBounds.Width > clientBounds.Width - scrollWidth;
 		}
 		else
 		{
@@ -607,7 +607,7 @@ internal class ScrollableCanvas : Control
 
 			// The range is 0 to width-1 with LargeChange set to the visible width, so the thumb
 			// size matches the visible fraction of the content.
-			this.hsbHorizontal.Maximum     = this.actualBounds.Width - 1;
+			this.hsbHorizontal.Maximum     = this.contentBounds.Width - 1;
 			this.hsbHorizontal.LargeChange = this.viewBounds.Width;
 
 			int posX = this.viewBounds.X;
@@ -622,7 +622,7 @@ internal class ScrollableCanvas : Control
 			// When the content fits, a negative offset centres it. For example, content 100 wide
 			// in a view 300 wide gives X = (100-300)/2 = -100, so the content is drawn 100 px in
 			// from the left.
-			this.viewBounds.X             = this.centerContent ? (this.actualBounds.Width - this.viewBounds.Width) / 2 : 0;
+			this.viewBounds.X             = this.centerContent ? (this.contentBounds.Width - this.viewBounds.Width) / 2 : 0;
 			this.hsbHorizontal.Value      = 0;
 			this.hsbHorizontal.Maximum    = 0;
 			this.hsbHorizontal.Visible    = false;
@@ -635,7 +635,7 @@ internal class ScrollableCanvas : Control
 			if (this.vsbVertical.Visible)
 				this.vsbVertical.SetBounds(clientBounds.Right - scrollWidth, clientBounds.Top, scrollWidth, clientBounds.Height - usedHeight);
 
-			this.vsbVertical.Maximum     = this.actualBounds.Height - 1;
+			this.vsbVertical.Maximum     = this.contentBounds.Height - 1;
 			this.vsbVertical.LargeChange = this.viewBounds.Height;
 
 			int posY = this.viewBounds.Y;
@@ -649,7 +649,7 @@ internal class ScrollableCanvas : Control
 		{
 			// Centres vertically in the same way as the horizontal case; the offset is negative
 			// whenever the content is shorter than the view.
-			this.viewBounds.Y          = this.centerContent ? (this.actualBounds.Height - this.viewBounds.Height) / 2 : 0;
+			this.viewBounds.Y          = this.centerContent ? (this.contentBounds.Height - this.viewBounds.Height) / 2 : 0;
 			this.vsbVertical.Value     = 0;
 			this.vsbVertical.Maximum   = 0;
 			this.vsbVertical.Visible   = false;
@@ -862,7 +862,7 @@ internal class ScrollableCanvas : Control
 	/// </summary>
 	public Rectangle GetContentBounds()
 	{  
-		return this.actualBounds;
+		return this.contentBounds;
 	}
 
 	/// <summary>
@@ -870,7 +870,7 @@ internal class ScrollableCanvas : Control
 	/// </summary>
 	public int GetContentWidth()
 	{              
-		return this.actualBounds.Width;
+		return this.contentBounds.Width;
 	}
 
 	/// <summary>
@@ -880,7 +880,7 @@ internal class ScrollableCanvas : Control
 	{
 		// The content size setters do not relayout; call RefreshLayout afterwards to update the
 		// scrollbars and the view.
-		this.actualBounds.Width = value;
+		this.contentBounds.Width = value;
 	}
 
 	/// <summary>
@@ -888,7 +888,7 @@ internal class ScrollableCanvas : Control
 	/// </summary>
 	public int GetContentHeight()
 	{              
-		return this.actualBounds.Height;
+		return this.contentBounds.Height;
 	}
 
 	/// <summary>
@@ -896,7 +896,7 @@ internal class ScrollableCanvas : Control
 	/// </summary>
 	public void SetContentHeight(int value)
 	{
-		this.actualBounds.Height = value;
+		this.contentBounds.Height = value;
 	}
 
 	/// <summary>
@@ -904,10 +904,7 @@ internal class ScrollableCanvas : Control
 	/// </summary>
 	public Size GetContentSize()
 	{  
-		int w = this.actualBounds.Width;
-		int h = this.actualBounds.Height;
-			
-		return new Size(w, h); 
+		return new Size(this.contentBounds.Width, this.contentBounds.Height);
 	}
 
 	/// <summary>
@@ -915,8 +912,8 @@ internal class ScrollableCanvas : Control
 	/// </summary>
 	public void SetContentSize(Size value)
 	{
-		this.actualBounds.Width  = value.Width;	
-		this.actualBounds.Height = value.Height;	
+		this.contentBounds.Width  = value.Width;	
+		this.contentBounds.Height = value.Height;	
 	}
 
 	/// <summary>

@@ -67,16 +67,16 @@ internal class ZoomPanel : ScrollableCanvas {
         }
     }
 
-    protected override void OnCanvasMouseUpAt(MouseButtons button, int x, int y) {
-        base.OnCanvasMouseUpAt(button, x, y);
+    protected override void OnCanvasMouseMoveAt(MouseButtons button, int x, int y) {
+        base.OnCanvasMouseMoveAt(button, x, y);
 
         if (button == MouseButtons.Left && GetDragMode() == 2) {
             UpdateSelection(x, y);
         }
     }
 
-    protected override void ResetCursorAt(MouseButtons button, int x, int y) {
-        base.ResetCursorAt(button, x, y);
+    protected override void OnCanvasMouseUpAt(MouseButtons button, int x, int y) {
+        base.OnCanvasMouseUpAt(button, x, y);
 
         if (button == MouseButtons.Left) {
             if (GetDragMode() == 2) {
@@ -97,7 +97,7 @@ internal class ZoomPanel : ScrollableCanvas {
         }
     }
 
-    protected override void ResetSelection() {
+    protected override void OnCanvasLostFocus() {
         if (selection.IsSelecting()) {
             selection.Complete();
         }

@@ -127,7 +127,7 @@ public class ViewerTests : IDisposable
 		using (Bitmap shot = new Bitmap(view.Width, view.Height))
 		{
 			using (Graphics g = Graphics.FromImage(shot))
-				Call(viewer, "OnDrawOverlay", g);
+				Call(viewer, "OnDrawCanvas", g);
 			Assert.Equal(new Point(-(view.Width - 300) / 2, -(view.Height - 200) / 2), view.Location);
 			Color blue = shot.GetPixel(-view.X + 70, -view.Y + 50), red = shot.GetPixel(-view.X + 220, -view.Y + 150);
 			Assert.True(blue.B > 200 && blue.R < 60 && red.R > 200 && red.B < 60);
@@ -179,28 +179,28 @@ public class ViewerTests : IDisposable
 
 		Menu("DragMode1MenuItem_Click");
 		Call(viewer, "OnCanvasMouseDownAt", MouseButtons.Left, 100, 100);
+		Call(viewer, "OnCanvasMouseMoveAt", MouseButtons.Left, 60, 95);
 		Call(viewer, "OnCanvasMouseUpAt", MouseButtons.Left, 60, 95);
-		Call(viewer, "ResetCursorAt", MouseButtons.Left, 60, 95);
 		Assert.Equal(new Point(40, 5), viewer.GetViewport().Location);
 
 		Menu("DragMode2MenuItem_Click");
 		Assert.True(Field<ToolStripMenuItem>(form, "dragMode2MenuItem").Checked);
 		canvas.Capture = true;
 		Call(viewer, "OnCanvasMouseDownAt", MouseButtons.Left, 10, 10);
-		Call(viewer, "OnCanvasMouseUpAt", MouseButtons.Left, 60, 40);
+		Call(viewer, "OnCanvasMouseMoveAt", MouseButtons.Left, 60, 40);
+		Call(viewer, "OnCanvasMouseMoveAt", MouseButtons.Left, 110, 60);
 		Call(viewer, "OnCanvasMouseUpAt", MouseButtons.Left, 110, 60);
-		Call(viewer, "ResetCursorAt", MouseButtons.Left, 110, 60);
 		canvas.Capture = false;
 		float scale = Math.Min(viewer.GetViewport().Width / 100f, viewer.GetViewport().Height / 50f);
 		Assert.Equal(scale, viewer.GetZoomFactor(), 3);
 		Assert.Equal(new Point((int)(50 * scale), (int)(15 * scale)), viewer.GetViewport().Location);
 		Call(viewer, "OnCanvasMouseDownAt", MouseButtons.Left, 10, 10);
-		Call(viewer, "ResetCursorAt", MouseButtons.Left, 10, 10);
+		Call(viewer, "OnCanvasMouseUpAt", MouseButtons.Left, 10, 10);
 		Assert.Equal(scale * 2, viewer.GetZoomFactor(), 3);
 
 		Menu("DragMode3MenuItem_Click");
 		Call(viewer, "OnCanvasMouseDownAt", MouseButtons.Left, 10, 10);
-		Call(viewer, "ResetCursorAt", MouseButtons.Left, 10, 10);
+		Call(viewer, "OnCanvasMouseUpAt", MouseButtons.Left, 10, 10);
 		Assert.Equal(scale, viewer.GetZoomFactor(), 3);
 		Menu("DragMode3MenuItem_Click");
 		Assert.Equal(0, viewer.GetDragMode());
@@ -215,7 +215,7 @@ public class ViewerTests : IDisposable
 		PointF point = new PointF(x + viewer.GetViewportX(), y + viewer.GetViewportY());
 		Assert.True(point.X < x);
 		Call(viewer, "OnCanvasMouseDownAt", MouseButtons.Left, x, y);
-		Call(viewer, "ResetCursorAt", MouseButtons.Left, x, y);
+		Call(viewer, "OnCanvasMouseUpAt", MouseButtons.Left, x, y);
 		Assert.Equal(2f, viewer.GetZoomFactor());
 		Assert.InRange((x + viewer.GetViewportX()) / 2f - point.X, -1, 1);
 		Assert.InRange((y + viewer.GetViewportY()) / 2f - point.Y, -1, 1);
