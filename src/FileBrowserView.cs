@@ -93,8 +93,8 @@ internal sealed class FileBrowserView : NodeTreeView
         this.largePainter = new ShellImageList(ImageListSize.Small);
         this.normalPainter = new ShellImageList(ImageListSize.Large);
         this.extraLargePainter = new ShellImageList(ImageListSize.ExtraLarge);
-        this.SetSelectedIcon(this.largePainter);
-        this.SetMaxNodeSize(this.GetMaxNodeWidth(), this.GetMaxNodeHeight());
+        this.SetNodeImages(this.largePainter);
+        this.SetImageSizes(this.GetListImageSize(), this.GetDetailsImageSize());
         this.SetSelectMode(SelectMode.Multiple);
 
         this.drives = new Dictionary<string, NodeContainer>();
@@ -136,10 +136,10 @@ internal sealed class FileBrowserView : NodeTreeView
     {
         FileEntry file = leaf.GetTag() as FileEntry;
         string path = file.GetFullPath();
-        // The thumbnail is sized to the node width in large-icon mode and to the row height
+        // The thumbnail is sized to the list image size in large-icon mode and to the row height
         // otherwise. The last write time lets a changed file get a fresh thumbnail. When no
         // thumbnail comes back, the shell icon is used.
-        Image image = ImageLoader.LoadThumbnail(DisplayFormatter.ShortenPath(path), path, file.LastWriteTime2(), (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.GetMaxNodeWidth() : this.GetMaxNodeHeight());
+        Image image = ImageLoader.LoadThumbnail(DisplayFormatter.ShortenPath(path), path, file.LastWriteTime2(), (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.GetListImageSize() : this.GetDetailsImageSize());
         if (image != null)
         {
             leaf.SetImage(image);
@@ -151,44 +151,44 @@ internal sealed class FileBrowserView : NodeTreeView
     }
 
     /// <summary>
-    /// Picks icon painters from the available node size. The width chooses the collapsed icon and
-    /// the height the expanded icon. Each picks the largest painter whose item width fits, falling
+    /// Picks icon painters from the image sizes. The width chooses the list images and
+    /// the height the details images. Each picks the largest painter whose item width fits, falling
     /// back to the large painter.
     /// </summary>
-    public override void SetMaxNodeSize(int width, int height)
+    public override void SetImageSizes(int width, int height)
     {
         Size extraLargeSize = this.extraLargePainter.GetItemSize();
         if (width >= extraLargeSize.Width)
         {
-            this.SetCollapsedIcon(this.extraLargePainter);
+            this.SetListImages(this.extraLargePainter);
         }
         else
         {
             if (width >= this.normalPainter.GetItemSize().Width)
             {
-                this.SetCollapsedIcon(this.normalPainter);
+                this.SetListImages(this.normalPainter);
             }
             else
             {
-                this.SetCollapsedIcon(this.largePainter);
+                this.SetListImages(this.largePainter);
             }
         }
 
         // The height is compared against painter widths, since the icons are square.
         if (height >= this.extraLargePainter.GetItemSize().Width)
         {
-            this.SetExpandedIcon(this.extraLargePainter);
+            this.SetDetailsImages(this.extraLargePainter);
         }
         else if (height >= this.normalPainter.GetItemSize().Width)
         {
-            this.SetExpandedIcon(this.normalPainter);
+            this.SetDetailsImages(this.normalPainter);
         }
         else
         {
-            this.SetExpandedIcon(this.largePainter);
+            this.SetDetailsImages(this.largePainter);
         }
 
-        base.SetMaxNodeSize(width, height);
+        base.SetImageSizes(width, height);
     }
 
     #region ... Folders ...
@@ -383,7 +383,7 @@ internal sealed class FileBrowserView : NodeTreeView
         else{this.ResetNodeSettings(node);}
 
         // Keeps the name column wide enough for the icon plus 8 pixels of padding.
-        node.GetHeaderPanel().ColumnAt(0).SetMinimumWidth(8 + this.GetMaxNodeHeight());
+        node.GetHeaderPanel().ColumnAt(0).SetMinimumWidth(8 + this.GetDetailsImageSize());
     }
     private void LoadFolderNode(TreeItem node, FileEntry2 folder, bool restoreSettings)
     {
@@ -490,7 +490,7 @@ internal sealed class FileBrowserView : NodeTreeView
     {
         // Large shell icons are used once the relevant dimension (width in large-icon mode, height
         // otherwise) reaches the normal painter's size.
-        bool largeIcons = (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.GetMaxNodeWidth() >= this.normalPainter.GetItemSize().Width : this.GetMaxNodeHeight() >= this.normalPainter.GetItemSize().Width;
+        bool largeIcons = (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.GetListImageSize() >= this.normalPainter.GetItemSize().Width : this.GetDetailsImageSize() >= this.normalPainter.GetItemSize().Width;
         int imageIndex, overlayIndex;
         if (FileTransfer.GetIconIndices(file.GetFullPath(), largeIcons, true, out imageIndex, out overlayIndex))
         {
@@ -1103,7 +1103,7 @@ internal sealed class FileBrowserView : NodeTreeView
     {
         // In tile layout the content size must be recomputed before scrolling, or the scroll
         // targets would use stale extents.
-        if (this.GetSorter() == ItemCountMode.Automatic)
+        if (this.GetItemCountMode() == ItemCountMode.Automatic)
         {
             this.SetContentSize(this.ComputeContentSize());
         }

@@ -326,14 +326,14 @@ internal sealed class LeafItem : ItemBase
 
 		int captionX = Bounds.X + 1;
 		// The caption sits below the icon area: an 8 px top margin, then the icon area, then a 4
-		// px gap. With Bounds.Y = 100 and a max node width of 32, the caption starts at 144.
-		int captionY = Bounds.Y + 8 + ListHost.GetMaxNodeWidth() + 4;
+		// px gap. With Bounds.Y = 100 and a list image size of 32, the caption starts at 144.
+		int captionY = Bounds.Y + 8 + ListHost.GetListImageSize() + 4;
 		// Despite the name, this is the caption width, with a 1 px margin on each side.
 		int captionY2 = Bounds.Width - 2;
 
-		// The height is item height times GetBorderWidth. With an item height of 16 and a value of
+		// The height is item height times GetCaptionLines. With an item height of 16 and a value of
 		// 2, the box is 32 px tall.
-		Rectangle captionBox = new Rectangle(captionX, captionY, captionY2, ListHost.GetItemHeight() * ListHost.GetBorderWidth());
+		Rectangle captionBox = new Rectangle(captionX, captionY, captionY2, ListHost.GetItemHeight() * ListHost.GetCaptionLines());
 
 		Color captionColor;
 		if (!Selected || !isOk)
@@ -348,7 +348,7 @@ internal sealed class LeafItem : ItemBase
 		TextFormatFlags flags = TextFormatFlags.EndEllipsis | TextFormatFlags.HorizontalCenter | TextFormatFlags.NoPrefix | TextFormatFlags.PreserveGraphicsTranslateTransform;
 		// A value of 1 gives a single ellipsised line; any other value lets the caption word-wrap
 		// within the box.
-		if (ListHost.GetBorderWidth() == 1)
+		if (ListHost.GetCaptionLines() == 1)
 		{
 			flags |= TextFormatFlags.SingleLine;
 		}
@@ -409,11 +409,11 @@ internal sealed class LeafItem : ItemBase
 
 		// The text starts past the icon column, which is a 4 px icon margin, the icon, and a 4 px
 		// gap. With Bounds.X = 0 and an icon size of 16, the text starts at 24.
-		int textX = Bounds.X + ListHost.GetMaxNodeHeight() + 8;
+		int textX = Bounds.X + ListHost.GetDetailsImageSize() + 8;
 		int textY = Bounds.Y;
 		// This is a width despite the name. It shrinks by the same amount so the right edge stays
 		// at Bounds.Right.
-		int textY2 = Bounds.Width - ListHost.GetMaxNodeHeight() - 8;
+		int textY2 = Bounds.Width - ListHost.GetDetailsImageSize() - 8;
 		Rectangle captionBounds = GetCaptionBounds();
 		Rectangle captionBox = new Rectangle(textX, textY, textY2, captionBounds.Height);
 
@@ -472,10 +472,10 @@ internal sealed class LeafItem : ItemBase
 			return;
 		}
 
-		int iconSize = ListHost.GetMaxNodeWidth();
+		int iconSize = ListHost.GetListImageSize();
 		// A valid index takes precedence over iconImage, and its size is the image list's item
 		// size.
-		Size imageSize = iconIndex >= 0 ? ListHost.GetCollapsedIcon().GetItemSize() : iconImage.Size;
+		Size imageSize = iconIndex >= 0 ? ListHost.GetListImages().GetItemSize() : iconImage.Size;
 		int iconX = Bounds.X + 12;
 		if (imageSize.Width < iconSize)
 		{
@@ -497,7 +497,7 @@ internal sealed class LeafItem : ItemBase
 			// uses the item coordinates unchanged.
 			iconX -= dirtyRectangle.X;
 			iconY -= dirtyRectangle.Y;
-			ListHost.GetCollapsedIcon().Draw(graphics, iconX, iconY, iconIndex, drawStyle, highlighted);
+			ListHost.GetListImages().Draw(graphics, iconX, iconY, iconIndex, drawStyle, highlighted);
 			return;
 		}
 
@@ -516,8 +516,8 @@ internal sealed class LeafItem : ItemBase
 			return;
 		}
 
-		int iconSize = ListHost.GetMaxNodeHeight();
-		Size imageSize = iconIndex >= 0 ? ListHost.GetExpandedIcon().GetItemSize() : iconImage.Size;
+		int iconSize = ListHost.GetDetailsImageSize();
+		Size imageSize = iconIndex >= 0 ? ListHost.GetDetailsImages().GetItemSize() : iconImage.Size;
 		int iconX = Bounds.X + 4;
 		if (imageSize.Width < iconSize)
 		{
@@ -535,7 +535,7 @@ internal sealed class LeafItem : ItemBase
 		{
 			iconX -= dirtyRectangle.X;
 			iconY -= dirtyRectangle.Y;
-			ListHost.GetExpandedIcon().Draw(graphics, iconX, iconY, iconIndex, drawStyle, highlighted);
+			ListHost.GetDetailsImages().Draw(graphics, iconX, iconY, iconIndex, drawStyle, highlighted);
 			return;
 		}
 

@@ -696,14 +696,14 @@ partial class MainForm
 		// 
 		fileBrowser.AllowDrop = true;
 		fileBrowser.SetCenterContent (false);
-		fileBrowser.SetMaxNodeHeight (50);
+		fileBrowser.SetDetailsImageSize (50);
 		fileBrowser.Dock = System.Windows.Forms.DockStyle.Fill;
-		fileBrowser.SetMaxNodeWidth (100);
+		fileBrowser.SetListImageSize (100);
 		fileBrowser.Location = new System.Drawing.Point (0, 0);
 		fileBrowser.SetMaxCheckedNodes (100);
 		fileBrowser.SetDragMode (0);
 		fileBrowser.Name = ResourceStrings.GetString (102187809);
-		fileBrowser.SetNodeIndent (16);
+		fileBrowser.SetNodeImageSize (16);
 		fileBrowser.SetShowHidden (false);
 		fileBrowser.SetShowFiles (false);
 		fileBrowser.SetShowFolders (false);

@@ -1544,8 +1544,8 @@ internal sealed partial class MainForm : MainForm2
 		fileBrowser.SetMaxCheckedNodes (3);
 		fileBrowser.SetViewStyle (Program.GetLicenseManager().GetBrowserSettings().InitialFolderViewMode);
 		fileBrowser.SetShowHidden (Program.GetLicenseManager().GetBrowserSettings().ShowObjectTips);
-		fileBrowser.SetSorter (Program.GetLicenseManager().GetBrowserSettings().HorizontalItemCountType);
-		fileBrowser.SetScrollStep (Program.GetLicenseManager().GetBrowserSettings().HorizontalItemCount);
+		fileBrowser.SetItemCountMode (Program.GetLicenseManager().GetBrowserSettings().HorizontalItemCountType);
+		fileBrowser.SetHorizontalItemCount (Program.GetLicenseManager().GetBrowserSettings().HorizontalItemCount);
 		fileBrowser.SetShowFolders (Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInListMode);
 		fileBrowser.SetShowFiles (Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInDetailsMode);
 		
@@ -1553,7 +1553,7 @@ internal sealed partial class MainForm : MainForm2
 		// The saved filter is found by name, so a renamed or removed filter yields whatever
 		// FindFilter returns for an unknown name.
 		fileBrowser.SetFilter (Program.GetSessionManager().FindByName (filterName));
-		fileBrowser.SetMaxNodeSize (Program.GetLicenseManager().GetBrowserSettings().ListImageSize, Program.GetLicenseManager().GetBrowserSettings().DetailsImageSize);
+		fileBrowser.SetImageSizes (Program.GetLicenseManager().GetBrowserSettings().ListImageSize, Program.GetLicenseManager().GetBrowserSettings().DetailsImageSize);
 	}
 	
 	public void LoadImageViewSettings()

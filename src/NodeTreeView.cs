@@ -8,11 +8,11 @@ class NodeTreeView : ScrollableCanvas
 {
 	private SortableItemCollection rootNodes;
 	private ItemBase selectedItem;
-	private IItemPainter selectedIcon;
-	private IItemPainter collapsedIcon;
-	private IItemPainter expandedIcon;
+	private IItemPainter nodeImages;
+	private IItemPainter listImages;
+	private IItemPainter detailsImages;
 	public FolderViewMode viewStyle;
-	private ItemCountMode sorter;
+	private ItemCountMode itemCountMode;
 	private SelectMode selectMode;
 	private RenderPalette painter;
 	private int itemHeight;
@@ -29,12 +29,12 @@ class NodeTreeView : ScrollableCanvas
 	private EventHandler selectionChanged;
 	private EventHandler layoutChanged;
 	private ColumnDragTracker columnDrag;
-	private int nodeIndent = 16;
-	private int maxNodeWidth = 100;
-	private int maxNodeHeight = 50;
-	private int scrollStep = 10;
-	private int borderWidth = 2;
-	private int toolTipDelay = 30;
+	private int nodeImageSize = 16;
+	private int listImageSize = 100;
+	private int detailsImageSize = 50;
+	private int horizontalItemCount = 10;
+	private int captionLines = 2;
+	private int childIndent = 30;
 	private Color normalTextColor = SystemColors.WindowText;
 	private Color hoverTextColor = SystemColors.WindowText;
 	private Color disabledTextColor = SystemColors.WindowText;
@@ -72,64 +72,64 @@ class NodeTreeView : ScrollableCanvas
 		return checkedNodes;	
 	}
 
-	public int GetNodeIndent()
+	public int GetNodeImageSize()
 	{
-		return nodeIndent;
+		return nodeImageSize;
 	}
 
-	public void SetNodeIndent(int value)
+	public void SetNodeImageSize(int value)
 	{
-		nodeIndent = value;
+		nodeImageSize = value;
 	}
 
-	public virtual int GetMaxNodeWidth()
+	public virtual int GetListImageSize()
 	{
-		return maxNodeWidth;
+		return listImageSize;
 	}
 
-	public virtual void SetMaxNodeWidth(int value)
+	public virtual void SetListImageSize(int value)
 	{
-		maxNodeWidth = value;	
+		listImageSize = value;	
 	}
 
-	public virtual int GetMaxNodeHeight()
+	public virtual int GetDetailsImageSize()
 	{
-		return maxNodeHeight;
+		return detailsImageSize;
 	}
 
-	public virtual void SetMaxNodeHeight(int value)
+	public virtual void SetDetailsImageSize(int value)
 	{
-		maxNodeHeight = value;
+		detailsImageSize = value;
 	}
 
-	public IItemPainter GetCollapsedIcon()
+	public IItemPainter GetListImages()
 	{
-		return collapsedIcon;
+		return listImages;
 	}
 
-	public void SetCollapsedIcon(IItemPainter value)
+	public void SetListImages(IItemPainter value)
 	{
-		collapsedIcon = value;
+		listImages = value;
 	}
 
-	public IItemPainter GetExpandedIcon()
+	public IItemPainter GetDetailsImages()
 	{
-		return expandedIcon;
+		return detailsImages;
 	}
 
-	public void SetExpandedIcon(IItemPainter value)
+	public void SetDetailsImages(IItemPainter value)
 	{
-		expandedIcon = value;
+		detailsImages = value;
 	}
 
-	public IItemPainter GetSelectedIcon()
+	public IItemPainter GetNodeImages()
 	{
-		return selectedIcon;
+		return nodeImages;
 	}
 
-	public void SetSelectedIcon(IItemPainter value)
+	public void SetNodeImages(IItemPainter value)
 	{
-		selectedIcon = value;
+		nodeImages = value;
 	}
 
 	public FolderViewMode GetViewStyle()
@@ -142,34 +142,34 @@ class NodeTreeView : ScrollableCanvas
 		viewStyle = value;
 	}
 
-	public ItemCountMode GetSorter()
+	public ItemCountMode GetItemCountMode()
 	{
-		return sorter;
+		return itemCountMode;
 	}
 
-	public void SetSorter(ItemCountMode value)
+	public void SetItemCountMode(ItemCountMode value)
 	{
-		sorter = value;
+		itemCountMode = value;
 	}
 
-	public int GetScrollStep()
+	public int GetHorizontalItemCount()
 	{
-		return scrollStep;
+		return horizontalItemCount;
 	}
 
-	public void SetScrollStep(int value)
+	public void SetHorizontalItemCount(int value)
 	{
-		scrollStep = value;
+		horizontalItemCount = value;
 	}
 
-	public int GetBorderWidth()
+	public int GetCaptionLines()
 	{
-		return borderWidth;
+		return captionLines;
 	}
 
-	public void SetBorderWidth(int value)
+	public void SetCaptionLines(int value)
 	{
-		borderWidth = value;
+		captionLines = value;
 	}
 
 	public SelectMode GetSelectMode()
@@ -182,14 +182,14 @@ class NodeTreeView : ScrollableCanvas
 		selectMode = value;
 	}
 
-	public int GetToolTipDelay()
+	public int GetChildIndent()
 	{
-		return toolTipDelay;
+		return childIndent;
 	}
 
-	public void SetToolTipDelay(int value)
+	public void SetChildIndent(int value)
 	{
-		toolTipDelay = value;
+		childIndent = value;
 	}
 
 	public Color GetNormalTextColor()
@@ -379,10 +379,10 @@ class NodeTreeView : ScrollableCanvas
 		selectedItem = null;
 	}
 
-	public virtual void SetMaxNodeSize(int navigationPaneWidth, int navigationPaneMinimumWidth)
+	public virtual void SetImageSizes(int listSize, int detailsSize)
 	{
-		SetMaxNodeWidth(navigationPaneWidth);
-		SetMaxNodeHeight(navigationPaneMinimumWidth);
+		SetListImageSize(listSize);
+		SetDetailsImageSize(detailsSize);
 	}
 
 	/// <summary>
@@ -2461,7 +2461,7 @@ class NodeTreeView : ScrollableCanvas
 	/// <summary>
 	/// The column width is the widest of the header and all cells. The header gets 9 pixels of
 	/// padding, plus 14 when a sort arrow shows, so header text 60 wide becomes 69, or 83 with the
-	/// arrow. Cells get 8 pixels, and the first column also reserves GetMaxNodeHeight for the
+	/// arrow. Cells get 8 pixels, and the first column also reserves GetDetailsImageSize for the
 	/// image.
 	/// </summary>
 	private void AutoSizeColumn(ColumnHeader column)
@@ -2481,7 +2481,7 @@ class NodeTreeView : ScrollableCanvas
 			int propertyWidth = TextRenderer.MeasureText(gfx, propertyValue, this.Font).Width;
 			propertyWidth += 8;
 			if (position == 0)
-				propertyWidth += GetMaxNodeHeight();
+				propertyWidth += GetDetailsImageSize();
 			if (propertyWidth > longestWidth)
 				longestWidth = propertyWidth;
 		}
@@ -2497,7 +2497,7 @@ class NodeTreeView : ScrollableCanvas
 	public int GetRowHeightWithPadding()
 	{
 		int retval = 8;
-		retval += GetMaxNodeHeight();
+		retval += GetDetailsImageSize();
 		return retval;
 	}
 }

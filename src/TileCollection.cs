@@ -131,11 +131,11 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<LeafItem>
 	{
 		// Tile width and height both start from the widest node, so tiles are laid out on a square
 		// base plus room for the label lines.
-		int rowWidth = this.view.GetMaxNodeWidth() + 24;
-		int rowHeight = this.view.GetMaxNodeWidth() + 16 + this.view.GetItemHeight() * this.view.GetBorderWidth();
+		int rowWidth = this.view.GetListImageSize() + 24;
+		int rowHeight = this.view.GetListImageSize() + 16 + this.view.GetItemHeight() * this.view.GetCaptionLines();
 		double childNodesPerRow;
-		if (this.view.GetSorter() == ItemCountMode.Custom)
-			this.childNodesPerRow = this.view.GetScrollStep();
+		if (this.view.GetItemCountMode() == ItemCountMode.Custom)
+			this.childNodesPerRow = this.view.GetHorizontalItemCount();
 		else
 		{
 			// Integer division already truncates, e.g. (500 - 10) / 124 = 3 tiles per row; the
@@ -178,11 +178,11 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<LeafItem>
 	private Rectangle DoTreeLayoutMultipleColumns(int x, int y)
 	{
 		int rowHeight;
-		// Row height is the larger of item height and node height plus 4 pixels of padding.
-		if (this.view.GetItemHeight() > this.view.GetMaxNodeHeight())
+		// Row height is the larger of item height and details image size plus 4 pixels of padding.
+		if (this.view.GetItemHeight() > this.view.GetDetailsImageSize())
 			rowHeight = this.view.GetItemHeight() + 4;
 		else
-			rowHeight = this.view.GetMaxNodeHeight() + 4;
+			rowHeight = this.view.GetDetailsImageSize() + 4;
 		
 		int startX = x;
 		int startY = y;

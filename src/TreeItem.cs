@@ -182,21 +182,21 @@ sealed class TreeItem : ItemBase {
         int expandWidth = 34; //10 + 9 + 5 + 10;
         Size imageSize = Size.Empty;
         // Icon width is reserved only when a custom image or a non-negative index is set for the
-        // current state; a custom image takes the indent as its square size.
+        // current state; a custom image takes the node image size as its square size.
         if (m_IsExpanded) {
             if (m_ExpandedCustomIcon != null) {
-                imageSize = new Size(View.GetNodeIndent(), View.GetNodeIndent());
+                imageSize = new Size(View.GetNodeImageSize(), View.GetNodeImageSize());
             } else {
                 if (m_ExpandedCustomIconIndex >= 0) {
-                    imageSize = View.GetSelectedIcon().GetItemSize();
+                    imageSize = View.GetNodeImages().GetItemSize();
                 }
             }
         } else {
             if (m_CollapsedCustomIcon != null) {
-                imageSize = new Size(View.GetNodeIndent(), View.GetNodeIndent());
+                imageSize = new Size(View.GetNodeImageSize(), View.GetNodeImageSize());
             } else {
                 if (m_CollapsedCustomIconIndex >= 0) {
-                    imageSize = View.GetSelectedIcon().GetItemSize();
+                    imageSize = View.GetNodeImages().GetItemSize();
                 }
             }
         }
@@ -240,9 +240,9 @@ sealed class TreeItem : ItemBase {
             width = RightHandBound;
         }
 
-        // Children are indented by the view's tool tip delay value; Paint uses the same value to
+        // Children are indented by the view's child indent; Paint uses the same value to
         // reach back to the connector column.
-        x = x + View.GetToolTipDelay();
+        x = x + View.GetChildIndent();
         // Eight pixels of spacing below each node.
         y = y + (Bounds.Height + 8);
 
@@ -387,7 +387,7 @@ sealed class TreeItem : ItemBase {
 
             // A custom image wins over an image list index when both are set.
             if (image != null || imageIndex >= 0) {
-                int y1 = m_NodeBounds.Top + (int)Math.Ceiling((m_NodeBounds.Height - View.GetNodeIndent()) / 2f);
+                int y1 = m_NodeBounds.Top + (int)Math.Ceiling((m_NodeBounds.Height - View.GetNodeImageSize()) / 2f);
 
                 if (image != null) {
                     g.DrawImageUnscaled(image, x, y1);
@@ -397,9 +397,9 @@ sealed class TreeItem : ItemBase {
                     int DrawImageX = x - ClipRectangle.X;
                     int DrawImageY = y1 - ClipRectangle.Y;
 
-                    View.GetSelectedIcon().Draw(g, DrawImageX, DrawImageY, imageIndex, m_CustomImageIndex, m_IsChecked);
+                    View.GetNodeImages().Draw(g, DrawImageX, DrawImageY, imageIndex, m_CustomImageIndex, m_IsChecked);
                 }
-                x = x + View.GetNodeIndent() + 4;
+                x = x + View.GetNodeImageSize() + 4;
             }
 
             y = m_NodeBounds.Y + 4;
@@ -465,7 +465,7 @@ sealed class TreeItem : ItemBase {
         if (topHalfLine || bottomHalfLine) {
             // The vertical line sits in the gap made by the child indent, 10 pixels right of the
             // owner's left edge.
-            left = this.m_NodeBounds.X - View.GetToolTipDelay() + 8 + 2;
+            left = this.m_NodeBounds.X - View.GetChildIndent() + 8 + 2;
             right = this.m_NodeBounds.X;
             middle = this.m_NodeBounds.Y + this.m_NodeBounds.Height / 2;
 

@@ -358,7 +358,7 @@ public class ViewerTests : IDisposable
 		browser.Refresh(); // a paint starts the pass
 		Wait(() => a.GetImage() != null && b.GetImage() != null);
 
-		int size = a.GetParentNode().GetViewMode() == FolderViewMode.List ? browser.GetMaxNodeWidth() : browser.GetMaxNodeHeight();
+		int size = a.GetParentNode().GetViewMode() == FolderViewMode.List ? browser.GetListImageSize() : browser.GetDetailsImageSize();
 		Assert.Equal(new Size(size, size * 3 / 4), a.GetImage().Size);
 		Assert.Equal(new Size(30, 60), b.GetImage().Size);
 	}

@@ -148,9 +148,9 @@ public class WindowTests
 			Assert.True(beside);
 
 			Assert.Equal(48, Program.GetLicenseManager().GetBrowserSettings().ListImageSize);
-			Assert.Equal(48, form.FileBrowser.GetMaxNodeWidth());
+			Assert.Equal(48, form.FileBrowser.GetListImageSize());
 			Assert.False(form.FileBrowser.ShowHidden());
-			Assert.Equal(ItemCountMode.Custom, form.FileBrowser.GetSorter());
+			Assert.Equal(ItemCountMode.Custom, form.FileBrowser.GetItemCountMode());
 			Assert.False(form.PictureViewer.GetCenterContent());
 		}
 		finally { Exit(form); }
