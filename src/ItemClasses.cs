@@ -262,7 +262,7 @@ internal sealed class LeafItem : ItemBase
 	#region Rendering
 
 	//Renders the item in the owner's current view
-	public void PaintItem(Graphics graphics, Rectangle dirtyRectangle, bool isOk)
+	public void PaintItem(Graphics graphics, Rectangle dirtyRectangle, bool viewFocused)
 	{
 		// Items outside the area being repainted are skipped entirely, including the hover
 		// assignment below.
@@ -279,20 +279,20 @@ internal sealed class LeafItem : ItemBase
 
 		if (Owner.GetViewMode() == FolderViewMode.List)
 		{
-			this.DrawLarge(graphics, dirtyRectangle, isOk);
+			this.DrawLarge(graphics, dirtyRectangle, viewFocused);
 			return;
 		}
-		this.DrawSmall(graphics, dirtyRectangle, isOk);
+		this.DrawSmall(graphics, dirtyRectangle, viewFocused);
 	}//PaintItem
 
 	//Paints the item when the owner is in large icon mode
-	private void DrawLarge(Graphics graphics, Rectangle dirtyRectangle, bool isOk)
+	private void DrawLarge(Graphics graphics, Rectangle dirtyRectangle, bool viewFocused)
 	{
 		RenderPalette palette = ListHost.GetPainter();
 		Rectangle itemBox = new Rectangle(Bounds.X + 1, Bounds.Y + 1, Bounds.Width - 1, Bounds.Height - 1);
 
 		//Paint the item box
-		if (isOk)
+		if (viewFocused)
 		{
 			if (Selected)
 			{
@@ -328,15 +328,15 @@ internal sealed class LeafItem : ItemBase
 		// The caption sits below the icon area: an 8 px top margin, then the icon area, then a 4
 		// px gap. With Bounds.Y = 100 and a list image size of 32, the caption starts at 144.
 		int captionY = Bounds.Y + 8 + ListHost.GetListImageSize() + 4;
-		// Despite the name, this is the caption width, with a 1 px margin on each side.
-		int captionY2 = Bounds.Width - 2;
+		// The caption width, with a 1 px margin on each side.
+		int captionWidth = Bounds.Width - 2;
 
 		// The height is item height times GetCaptionLines. With an item height of 16 and a value of
 		// 2, the box is 32 px tall.
-		Rectangle captionBox = new Rectangle(captionX, captionY, captionY2, ListHost.GetItemHeight() * ListHost.GetCaptionLines());
+		Rectangle captionBox = new Rectangle(captionX, captionY, captionWidth, ListHost.GetItemHeight() * ListHost.GetCaptionLines());
 
 		Color captionColor;
-		if (!Selected || !isOk)
+		if (!Selected || !viewFocused)
 		{
 			captionColor = ListHost.GetNormalTextColor();
 		}
@@ -368,7 +368,7 @@ internal sealed class LeafItem : ItemBase
 	}//DrawLarge
 
 	//Paints the item when the owner is in detail mode
-	private void DrawSmall(Graphics graphics, Rectangle dirtyRectangle, bool isOk)
+	private void DrawSmall(Graphics graphics, Rectangle dirtyRectangle, bool viewFocused)
 	{
 		RenderPalette palette = ListHost.GetPainter();
 		Rectangle headerBounds = Owner.GetHeaderPanel().Bounds();
@@ -376,7 +376,7 @@ internal sealed class LeafItem : ItemBase
 		// column of the row.
 		Rectangle itemBox = new Rectangle(Bounds.X + 1, Bounds.Y + 1, headerBounds.Width - 1, Bounds.Height - 1);
 
-		if (isOk)
+		if (viewFocused)
 		{
 			if (Selected)
 			{
@@ -411,14 +411,14 @@ internal sealed class LeafItem : ItemBase
 		// gap. With Bounds.X = 0 and an icon size of 16, the text starts at 24.
 		int textX = Bounds.X + ListHost.GetDetailsImageSize() + 8;
 		int textY = Bounds.Y;
-		// This is a width despite the name. It shrinks by the same amount so the right edge stays
+		// The width shrinks by the same amount so the right edge stays
 		// at Bounds.Right.
-		int textY2 = Bounds.Width - ListHost.GetDetailsImageSize() - 8;
+		int textWidth = Bounds.Width - ListHost.GetDetailsImageSize() - 8;
 		Rectangle captionBounds = GetCaptionBounds();
-		Rectangle captionBox = new Rectangle(textX, textY, textY2, captionBounds.Height);
+		Rectangle captionBox = new Rectangle(textX, textY, textWidth, captionBounds.Height);
 
 		Color captionColor;
-		if (!Selected || !isOk)
+		if (!Selected || !viewFocused)
 		{
 			captionColor = ListHost.GetNormalTextColor();
 		}
