@@ -11,7 +11,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<LeafItem>
 {
 	private TreeItem owner;
 	private NodeTreeView view;
-	private int childNodesPerRow;
+	private int tilesPerRow;
 	private IComparer comparer;
 	
 	
@@ -122,29 +122,29 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<LeafItem>
 	public Rectangle LayoutTiles(int availableWidth, int x, int y)
 	{
 		if (this.owner.GetViewMode() == FolderViewMode.List)
-			return this.DoTreeLayoutSingleColumn(availableWidth, x, y);
+			return this.LayoutGrid(availableWidth, x, y);
 		else
-			return this.DoTreeLayoutMultipleColumns(x, y);
+			return this.LayoutRows(x, y);
 	}
 	
-	private Rectangle DoTreeLayoutSingleColumn(int availableWidth, int x, int y)
+	private Rectangle LayoutGrid(int availableWidth, int x, int y)
 	{
-		// Tile width and height both start from the widest node, so tiles are laid out on a square
+		// Tile width and height both start from the list image size, so tiles are laid out on a square
 		// base plus room for the label lines.
 		int rowWidth = this.view.GetListImageSize() + 24;
 		int rowHeight = this.view.GetListImageSize() + 16 + this.view.GetItemHeight() * this.view.GetCaptionLines();
-		double childNodesPerRow;
+		double perRow;
 		if (this.view.GetItemCountMode() == ItemCountMode.Custom)
-			this.childNodesPerRow = this.view.GetHorizontalItemCount();
+			this.tilesPerRow = this.view.GetHorizontalItemCount();
 		else
 		{
 			// Integer division already truncates, e.g. (500 - 10) / 124 = 3 tiles per row; the
 			// floor only converts the result back to int.
-			childNodesPerRow = (availableWidth - x) / rowWidth;
-			this.childNodesPerRow = (int)Math.Floor(childNodesPerRow);
+			perRow = (availableWidth - x) / rowWidth;
+			this.tilesPerRow = (int)Math.Floor(perRow);
 			// At least one tile per row, so narrow widths do not cause a modulo by zero below.
-			if (this.childNodesPerRow == 0)
-				this.childNodesPerRow = 1;
+			if (this.tilesPerRow == 0)
+				this.tilesPerRow = 1;
 		}
 		
 		int rowX = x;
@@ -154,7 +154,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<LeafItem>
 			LeafItem node = this.GetTile(i);
 			node.SetBounds(new Rectangle(rowX, rowY, rowWidth, rowHeight));
 			// After every full row the cursor wraps to the left edge and moves down one row.
-			if ((i + 1) % this.childNodesPerRow == 0)
+			if ((i + 1) % this.tilesPerRow == 0)
 			{
 				rowX = x;
 				rowY += rowHeight;
@@ -165,8 +165,8 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<LeafItem>
 		
 		// With fewer tiles than fit in a row, the reported width shrinks to the tiles present;
 		// with no tiles the column count becomes 0 and the row count 0.
-		this.childNodesPerRow = this.Count < this.childNodesPerRow ? this.Count : this.childNodesPerRow;
-		int totalWidth = rowWidth * this.childNodesPerRow;
+		this.tilesPerRow = this.Count < this.tilesPerRow ? this.Count : this.tilesPerRow;
+		int totalWidth = rowWidth * this.tilesPerRow;
 		int totalHeight = rowHeight * this.GetRowCount();
 		return new Rectangle(x, y, totalWidth, totalHeight);
 	}
@@ -175,7 +175,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<LeafItem>
 	/// Detail view: one row per tile, the first cell sized to header 0 and each further cell to its
 	/// own column header width.
 	/// </summary>
-	private Rectangle DoTreeLayoutMultipleColumns(int x, int y)
+	private Rectangle LayoutRows(int x, int y)
 	{
 		int rowHeight;
 		// Row height is the larger of item height and details image size plus 4 pixels of padding.
@@ -206,19 +206,18 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<LeafItem>
 	}
 	
 	
-	public void PaintTiles(Graphics g, Rectangle dirtyArea, bool onlyPlusMinus)
+	public void PaintTiles(Graphics g, Rectangle dirtyArea, bool viewFocused)
 	{
 		foreach (LeafItem node in this.List)
-			node.PaintItem(g, dirtyArea, onlyPlusMinus);
+			node.PaintItem(g, dirtyArea, viewFocused);
 	}
 	
-	public bool HitTestTiles(int x, int y, ref HitTestInfo outsHitInfo)
+	public bool HitTestTiles(int x, int y, ref HitTestInfo hitInfo)
 	{
 		bool result = false;
 		foreach (LeafItem node in this.List)
 		{
-			bool check = node.HitTest(x, y, ref outsHitInfo);
-			if (check)
+			if (node.HitTest(x, y, ref hitInfo))
 			{
 				result = true;
 				break;
@@ -229,7 +228,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<LeafItem>
 	
 	public int GetColumnCount()
 	{
-		return this.childNodesPerRow;
+		return this.tilesPerRow;
 	}
 	
 	/// <summary>
@@ -237,13 +236,13 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<LeafItem>
 	/// </summary>
 	public int GetRowCount()
 	{
-		if (this.childNodesPerRow == 0)
+		if (this.tilesPerRow == 0)
 			return 0;
 		float total = this.Count;
-		return (int)Math.Ceiling(total / this.childNodesPerRow);
+		return (int)Math.Ceiling(total / this.tilesPerRow);
 	}
 	
-	public void ApplyLayout(NodeTreeView view)
+	public void SetHost(NodeTreeView view)
 	{
 		this.view = view;
 		foreach (LeafItem node in this.List)
@@ -261,8 +260,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<LeafItem>
 	/// </summary>
 	public void SetSorter(IComparer value)
 	{
-		IComparer oldValue = this.comparer;
-		bool sortAgain = (oldValue != value);
+		bool sortAgain = (this.comparer != value);
 		this.comparer = value;
 		if (sortAgain)
 			this.SortItems();
@@ -275,7 +273,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<LeafItem>
 	public int GetRowIndex(LeafItem node)
 	{
 		int index = this.IndexOfTile(node);
-		return (int)Math.Ceiling((float)(index + 1) / (float)this.childNodesPerRow);
+		return (int)Math.Ceiling((float)(index + 1) / this.tilesPerRow);
 	}
 	
 	public LeafItem GetNextTile(LeafItem node)

@@ -43,7 +43,7 @@ sealed class TreeItem : ItemBase {
         base.SetParent(view);
         m_Nodes.SetHost(view);
         m_HeaderPanel.ApplyStyle(view);
-        m_FieldItems.ApplyLayout(view);
+        m_FieldItems.SetHost(view);
     }
 
     // A selected node is drawn with the selection colours.
