@@ -349,7 +349,7 @@ class NodeTreeView : ScrollableCanvas
 	{
 		StopImageLoading();
 
-		int y = 8, height = 8;
+		int x = 8, y = 8;
 
 		// The wrap width leaves room for the vertical scroll bar plus 16 pixels. With a 500 pixel
 		// client area and a 17 pixel scroll bar, tiles wrap at 467.
@@ -357,10 +357,9 @@ class NodeTreeView : ScrollableCanvas
 		int maxWidth = 0;
 		using (Graphics gfx = CreateCanvasGraphics())
 		{
-			rootNodes.DrawItems(gfx, viewWidth, y, ref height, ref maxWidth);
+			rootNodes.LayoutItems(gfx, viewWidth, x, ref y, ref maxWidth);
 		}
-		Size vTS = new Size(maxWidth, height);
-		return new Size(vTS.Width + 8, vTS.Height + 8);
+		return new Size(maxWidth + 8, y + 8);
 	}
 
 	private void MeasureItemHeight()
@@ -933,10 +932,10 @@ class NodeTreeView : ScrollableCanvas
 	{
 		int xPos = column.GetParentNode().GetBounds().X;
 
-		int Y = column.GetParentNode().GetBounds().Y, height = 0;
+		int y = column.GetParentNode().GetBounds().Y, width = 0;
 		using (System.Drawing.Graphics gfx = CreateCanvasGraphics())
 		{
-			column.GetParentNode().Layout(gfx, 0, xPos, ref Y, ref height, false);
+			column.GetParentNode().Layout(gfx, 0, xPos, ref y, ref width, false);
 		}
 
 		int viewWidth = 0;
@@ -950,11 +949,11 @@ class NodeTreeView : ScrollableCanvas
 	{
 		int xPos = branch.GetBounds().X;
 
-		int Y = branch.GetBounds().Y, height = 0;
+		int y = branch.GetBounds().Y, width = 0;
 		int viewWidth = UiHelper.GetClientBounds(this, GetBorderStyle()).Width - System.Windows.Forms.SystemInformation.VerticalScrollBarWidth - 16;
 		using (System.Drawing.Graphics gfx = CreateCanvasGraphics())
 		{
-			branch.Layout(gfx, viewWidth, xPos, ref Y, ref height, false);
+			branch.Layout(gfx, viewWidth, xPos, ref y, ref width, false);
 		}
 
 		InvalidateCanvas();

@@ -98,10 +98,10 @@ sealed class SortableItemCollection : System.Collections.CollectionBase, System.
     {
         return InnerList.BinarySearch(node, comparer);
     }
-    public void DrawItems(System.Drawing.Graphics g, int x, int y, ref int w, ref int h)
+    public void LayoutItems(System.Drawing.Graphics g, int availableWidth, int x, ref int y, ref int width)
     {
         foreach (TreeItem treeNode in List)
-            treeNode.Layout(g, x, y, ref w, ref h, true);
+            treeNode.Layout(g, availableWidth, x, ref y, ref width, true);
     }
     public void UpdateMaxRight(ref int width)
     {
@@ -113,10 +113,10 @@ sealed class SortableItemCollection : System.Collections.CollectionBase, System.
         }
     }
     public void PaintItems(System.Drawing.Graphics g, System.Drawing.Rectangle rectangle,
-        bool showNodesAsColors)
+        bool viewFocused)
     {
         foreach (TreeItem treeNode in List)
-            treeNode.Paint(g, rectangle, showNodesAsColors);
+            treeNode.Paint(g, rectangle, viewFocused);
     }
     /// <summary>
     /// Stops at the first node that reports a hit; part is set by that node.

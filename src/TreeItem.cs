@@ -175,7 +175,7 @@ sealed class TreeItem : ItemBase {
     /// advanced past this node and its spacing, and width grows to the widest right edge seen, so
     /// the caller must seed both before the first call.
     /// </summary>
-    public void Layout(Graphics g, Int32 level, Int32 x, ref int y, ref int width, Boolean recurse) {
+    public void Layout(Graphics g, Int32 availableWidth, Int32 x, ref int y, ref int width, Boolean recurse) {
         string tempText = Text;
         SizeF textSize = g.MeasureString(tempText, View.Font);
         // Room for the two glyphs and their gaps ahead of the icon: 10 + 9 + 5 + 10 = 34.
@@ -214,7 +214,7 @@ sealed class TreeItem : ItemBase {
         }
 
         if (this.m_DisplayFields && this.m_FieldItems.Count > 0) {
-            m_FieldItemsBounds = this.m_FieldItems.LayoutTiles(level, x, rectangleSize);
+            m_FieldItemsBounds = this.m_FieldItems.LayoutTiles(availableWidth, x, rectangleSize);
         } else {
             m_FieldItemsBounds = Rectangle.Empty;
         }
@@ -248,7 +248,7 @@ sealed class TreeItem : ItemBase {
 
         //now calc the bounds of the children
         if (recurse && this.m_IsExpanded) {
-            m_Nodes.DrawItems(g, level, x, ref y, ref width);
+            m_Nodes.LayoutItems(g, availableWidth, x, ref y, ref width);
         }
     }
 
