@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 
-internal sealed partial class MainForm : MainForm2
+internal sealed partial class MainForm : FullScreenForm
 {
 	private bool showOverview;
 	private bool showViewer;

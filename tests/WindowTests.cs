@@ -243,7 +243,7 @@ public class WindowTests
 			Assert.Equal(FormBorderStyle.None, form.FormBorderStyle);
 			Assert.Equal(Screen.PrimaryScreen.Bounds, form.Bounds);
 			Assert.False(form.MainMenuStrip.Visible);
-			Assert.Equal(form.Handle, MainForm2.GetWindowAtPoint(new Point(100, 1)));
+			Assert.Equal(form.Handle, FullScreenForm.GetWindowAtPoint(new Point(100, 1)));
 
 			form.SetFullScreen(false);
 			Application.DoEvents();

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 /// Base form with a full-screen mode that hides the menu strip and shows it again when the mouse
 /// reaches a thin strip along the top of the primary screen.
 /// </summary>
-internal class MainForm2 : Form
+internal class FullScreenForm : Form
 {
     private bool isFullScreen;
     private bool menuNotShown;
@@ -18,9 +18,9 @@ internal class MainForm2 : Form
     private ToolStripPanel panelMenu;
     private System.ComponentModel.IContainer components;
 
-    private MouseLeaveWatcher formHandler = new MouseLeaveWatcher();
+    private MouseLeaveWatcher hoverWatcher = new MouseLeaveWatcher();
 
-    public MainForm2()
+    public FullScreenForm()
     {
         InitializeComponent();
     }
@@ -30,7 +30,7 @@ internal class MainForm2 : Form
         base.OnClosing(e);
 
         if (isFullScreen == true)
-            formHandler.StopPolling();
+            hoverWatcher.StopPolling();
     }
 
     /// <summary>
@@ -50,7 +50,7 @@ internal class MainForm2 : Form
                 if (MouseButtons != MouseButtons.None)
                     return;
 
-                formHandler.StopPolling();
+                hoverWatcher.StopPolling();
                 mnuStrip.Visible = true;
                 mnuStrip.Items[0].Select();
             }
@@ -68,9 +68,9 @@ internal class MainForm2 : Form
         if (isFullScreen == true)
         {
             mnuStrip.Visible = false;
-            formHandler.HoverBounds = HotSpotRect;
+            hoverWatcher.HoverBounds = HotSpotRect;
             menuNotShown = true;
-            formHandler.StartPolling();
+            hoverWatcher.StartPolling();
         }
     }
 
@@ -82,7 +82,7 @@ internal class MainForm2 : Form
         if (isFullScreen == false)
             return;
 
-        formHandler.StopPolling();
+        hoverWatcher.StopPolling();
     }
 
     /// <summary>
@@ -94,9 +94,9 @@ internal class MainForm2 : Form
             return;
 
         mnuStrip.Visible = false;
-        formHandler.HoverBounds = HotSpotRect;
+        hoverWatcher.HoverBounds = HotSpotRect;
         menuNotShown = true;
-        formHandler.StartPolling();
+        hoverWatcher.StartPolling();
     }
 
     // coordinates, absolute reference
@@ -148,7 +148,7 @@ internal class MainForm2 : Form
                 mnuStrip.Visible = true;
                 // Once shown, the hover area becomes everything below the menu, so moving down
                 // into the content hides it.
-                formHandler.HoverBounds = MenuRect;
+                hoverWatcher.HoverBounds = MenuRect;
                 menuNotShown = false;
             }
             else
@@ -157,7 +157,7 @@ internal class MainForm2 : Form
                 // cursor in the content area.
                 if (isMenuActive() == false)
                 {
-                    formHandler.HoverBounds = HotSpotRect;
+                    hoverWatcher.HoverBounds = HotSpotRect;
                     mnuStrip.Visible = false;
                     menuNotShown = true;
                 }
@@ -208,7 +208,7 @@ internal class MainForm2 : Form
     /// </summary>
     private bool FindControlsPopupMenu(Control ctrl)
     {
-        bool num = false;            
+        bool found = false;            
 
         foreach (Control child in ctrl.Controls)
         {
@@ -218,7 +218,7 @@ internal class MainForm2 : Form
             {
                 if (child.ContextMenuStrip.Visible == true)
                 {
-                    num = true;
+                    found = true;
                     break;
                 }
             }
@@ -226,12 +226,12 @@ internal class MainForm2 : Form
             // Check if control has children controls
             if (FindControlsPopupMenu(child) == true)
             {
-                num = true;
+                found = true;
                 break;
             }
         }
 
-        return num;
+        return found;
     }
 
     // check if mouse is hovering a form or one of its controls
@@ -314,18 +314,18 @@ internal class MainForm2 : Form
             PinToScreen(this);
 
             // manage the hotspot
-            formHandler.HoverBounds = HotSpotRect;
+            hoverWatcher.HoverBounds = HotSpotRect;
             menuNotShown = true;
-            formHandler.AddMouseLeaveHandler(new MouseEventHandler(HandleGlobalMouseDown));
-            formHandler.StartPolling();
+            hoverWatcher.AddMouseLeaveHandler(new MouseEventHandler(HandleGlobalMouseDown));
+            hoverWatcher.StartPolling();
         }
         else
         {
-            formHandler.StopPolling();
+            hoverWatcher.StopPolling();
             // A new delegate over the same target and method compares equal, so the one added on
             // entry is removed.
-            formHandler.RemoveMouseLeaveHandler(new MouseEventHandler(HandleGlobalMouseDown));
-            formHandler.HoverBounds = Rectangle.Empty;
+            hoverWatcher.RemoveMouseLeaveHandler(new MouseEventHandler(HandleGlobalMouseDown));
+            hoverWatcher.HoverBounds = Rectangle.Empty;
 
             WindowState = prevState;
             // The border goes back before the bounds: Mono resizes the window when the border
@@ -374,7 +374,7 @@ internal class MainForm2 : Form
             return;
         }
 
-        SetWindowPos(mainForm.Handle, m_HWND,
+        SetWindowPos(mainForm.Handle, HWND_TOP,
                      0, 0,
                      Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height,
                      64u);
@@ -400,7 +400,7 @@ internal class MainForm2 : Form
     private static extern void SetWindowPos(IntPtr hWnd, IntPtr hWndInsertAfter, int X,
                                             int Y, int cx, int cy, uint uFlags);
 
-    private static IntPtr m_HWND = IntPtr.Zero;
+    private static IntPtr HWND_TOP = IntPtr.Zero;
 
     [System.Runtime.InteropServices.DllImport("user32.dll")]
     private static extern IntPtr WindowFromPoint(Point P);
@@ -420,7 +420,7 @@ internal class MainForm2 : Form
     {
         this.SuspendLayout();
         // 
-        // MainForm2
+        // FullScreenForm
         // 
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
