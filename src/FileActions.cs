@@ -331,31 +331,31 @@ static class FileActions
 	}
 
 	/// <summary>
-	/// When options are enabled, the program is started, with a 10000 ms argument, only if extra
+	/// When the handler uses DDE, the program is started, with a 10000 ms argument, only if extra
 	/// arguments are set or no process with its name is found. Launch then runs every time, whether
 	/// or not the program was started.
 	/// </summary>
-	public static void LaunchItem(FileBrowserView view, Options options)
+	public static void LaunchItem(FileBrowserView view, OpenWithHandler handler)
 	{
-		if (options.IsEnabled())
+		if (handler.UsesDde())
 		{
-			bool start = !String.IsNullOrEmpty(options.FifthText());
+			bool start = !String.IsNullOrEmpty(handler.ProgramArguments());
 
 			if (!start)
 			{
-				string processName = Path.GetFileNameWithoutExtension(options.FourthText()).ToUpper();
+				string processName = Path.GetFileNameWithoutExtension(handler.ProgramPath()).ToUpper();
 				Process[] processes = Process.GetProcessesByName(processName);
 				start = Helpers.IsNullOrEmpty(processes);
 			}
 
 			if (start)
-				Helpers.StartProcess(options.FourthText(), options.FifthText() + ResourceStrings.GetString(102195186) + options.SeventhText(), true, 10000);
+				Helpers.StartProcess(handler.ProgramPath(), handler.ProgramArguments() + ResourceStrings.GetString(102195186) + handler.Arguments(), true, 10000);
 
-			ShellLauncher.Launch(options.NinthText(), options.TenthText(), options.EighthText());
+			ShellLauncher.Launch(handler.DdeApplication(), handler.DdeTopic(), handler.DdeCommand());
 			return;
 		}
 
-		Helpers.StartProcess(options.FourthText(), options.FifthText() + ResourceStrings.GetString(102195186) + options.SeventhText(), false, 0);
+		Helpers.StartProcess(handler.ProgramPath(), handler.ProgramArguments() + ResourceStrings.GetString(102195186) + handler.Arguments(), false, 0);
 	}
 
 	public static void AssignItemsTo(FileBrowserView view, string target)

@@ -16,7 +16,7 @@ using System.Runtime.CompilerServices;
 internal sealed class OpenWithMenu : ContextMenuBuilder2
 {
     private ViewEventHandler itemClicked;
-    private List<Options> handlers = new List<Options>();
+    private List<OpenWithHandler> handlers = new List<OpenWithHandler>();
 
     public OpenWithMenu(ContextMenuStrip menu, ToolStripItem anchorItem)
         : base(menu, anchorItem)
@@ -188,12 +188,12 @@ internal sealed class OpenWithMenu : ContextMenuBuilder2
                         ddeKey = shellKey.OpenSubKey(verbs[0] + ResourceStrings.GetString(102201577));
                     }
                 }
-                Options item = this.CreateOptions(commandKey, key, ddeKey, path, extension);
+                OpenWithHandler item = this.CreateOptions(commandKey, key, ddeKey, path, extension);
                 if (item != null)
                 {
                     // Handlers are unique by executable or module file name, so the first source
                     // to supply a program wins and later duplicates are dropped.
-                    if (this.handlers.Where<Options>(g => g.SecondText() == item.SecondText()).Count() == 0)
+                    if (this.handlers.Where<OpenWithHandler>(g => g.FileName() == item.FileName()).Count() == 0)
                     {
                         this.handlers.Add(item);
                     }
@@ -202,7 +202,7 @@ internal sealed class OpenWithMenu : ContextMenuBuilder2
         }
     }
 
-    private Options CreateOptions(RegistryKey commandKey, RegistryKey applicationKey, RegistryKey ddeKey, string path, string extension)
+    private OpenWithHandler CreateOptions(RegistryKey commandKey, RegistryKey applicationKey, RegistryKey ddeKey, string path, string extension)
     {
         if (commandKey == null)
         {
@@ -256,21 +256,21 @@ internal sealed class OpenWithMenu : ContextMenuBuilder2
         {
             text = program + ResourceStrings.GetString(102195186) + programArguments;
         }
-        Options item = new Options();
-        item.FirstText(extension);
+        OpenWithHandler item = new OpenWithHandler();
+        item.Extension(extension);
         if (!string.IsNullOrEmpty(module))
         {
-            item.SecondText(module);
+            item.FileName(module);
         }
         else
         {
-            item.SecondText(Path.GetFileName(program));
+            item.FileName(Path.GetFileName(program));
         }
-        item.ThirdText(text);
-        item.FourthText(program);
-        item.FifthText(programArguments);
-        item.SixthText(module);
-        item.SeventhText(arguments);
+        item.MenuText(text);
+        item.ProgramPath(program);
+        item.ProgramArguments(programArguments);
+        item.Module(module);
+        item.Arguments(arguments);
         // DDE details are recorded only when the command line had no file placeholder and the
         // command, application and topic are all present.
         if (!replaced && (ddeKey != null))
@@ -282,11 +282,11 @@ internal sealed class OpenWithMenu : ContextMenuBuilder2
             string ddeTopic = Helpers.GetRegistryString(topicKey, string.Empty);
             if ((!string.IsNullOrEmpty(ddeCommand) && !string.IsNullOrEmpty(ddeApplication)) && !string.IsNullOrEmpty(ddeTopic))
             {
-                item.IsEnabled(true);
+                item.UsesDde(true);
                 CommandLine.ReplacePlaceholders(ref ddeCommand, path);
-                item.EighthText(ddeCommand);
-                item.NinthText(ddeApplication);
-                item.TenthText(ddeTopic);
+                item.DdeCommand(ddeCommand);
+                item.DdeApplication(ddeApplication);
+                item.DdeTopic(ddeTopic);
             }
         }
         return item;
@@ -295,18 +295,18 @@ internal sealed class OpenWithMenu : ContextMenuBuilder2
     private void BuildMenu()
     {
         this.RemoveAddedItems();
-        foreach (Options item in this.handlers)
+        foreach (OpenWithHandler item in this.handlers)
         {
             Image icon = null;
-            if (!string.IsNullOrEmpty(item.SixthText()))
+            if (!string.IsNullOrEmpty(item.Module()))
             {
-                icon = NativeMethods.ExtractIconImage(item.SixthText(), 0, false);
+                icon = NativeMethods.ExtractIconImage(item.Module(), 0, false);
             }
             else
             {
-                icon = FileTransfer.GetFileIcon(item.FourthText(), false, false);
+                icon = FileTransfer.GetFileIcon(item.ProgramPath(), false, false);
             }
-            this.AddMenuItem(item.ThirdText(), null, icon, new SourceEventArgs(item), null);
+            this.AddMenuItem(item.MenuText(), null, icon, new SourceEventArgs(item), null);
         }
     }
 
@@ -341,9 +341,9 @@ internal sealed class OpenWithMenu : ContextMenuBuilder2
     /// Moves the chosen handler's letter to the front of the per-user list; the list is left
     /// unchanged when the key, list or a matching value is missing.
     /// </summary>
-    public void SetPreferredHandler(Options handler)
+    public void SetPreferredHandler(OpenWithHandler handler)
     {
-        RegistryKey key = Registry.CurrentUser.OpenSubKey(ResourceStrings.GetString(102202179) + handler.FirstText() + ResourceStrings.GetString(102201409), true);
+        RegistryKey key = Registry.CurrentUser.OpenSubKey(ResourceStrings.GetString(102202179) + handler.Extension() + ResourceStrings.GetString(102201409), true);
         if (key != null)
         {
             string mruList = Helpers.GetRegistryString(key, ResourceStrings.GetString(102202124));
@@ -353,7 +353,7 @@ internal sealed class OpenWithMenu : ContextMenuBuilder2
                 {
                     string value = Helpers.GetRegistryString(key, valueName);
                     // Values are compared with the handler's file name ignoring case.
-                    if (string.Compare(value, handler.SecondText(), true) == 0)
+                    if (string.Compare(value, handler.FileName(), true) == 0)
                     {
                         // The letter is removed before it is put in front, so it appears only once
                         // in the list.

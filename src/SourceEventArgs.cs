@@ -3,15 +3,15 @@
 /// </summary>
 internal sealed class SourceEventArgs : System.EventArgs
 {
-    private readonly Options source;
+    private readonly OpenWithHandler source;
 
-    public SourceEventArgs(Options source)
+    public SourceEventArgs(OpenWithHandler source)
     {
         // The options are stored as given and handed back unchanged.
         this.source = source;
     }
 
-    public Options GetSource()
+    public OpenWithHandler GetSource()
     {
         return this.source;
     }
