@@ -165,7 +165,7 @@ internal sealed class EntryEditorForm : ButtonDialogBase
         {
             return false;
         }
-        FilterEntryCollection entries = Program.GetSessionManager();
+        FilterEntryCollection entries = Program.GetFilterEntries();
         // The lookup uses the trimmed name, the same form OnAccepted stores, so names differing
         // only by edge spaces count as duplicates.
         FileFilter existing = entries.FindByName(path_txt.Text.Trim());

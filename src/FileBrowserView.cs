@@ -244,9 +244,9 @@ internal sealed class FileBrowserView : NodeTreeView
         }
         // The current sort column and direction seed the dialog. The chosen formatter's key then
         // becomes the new sort column, and its header gets the sort arrow.
-        object handler = Program.GetHandlers()[(node.GetSubItems().GetSorter() as ListItemComparer).GetColumnName()];
+        object handler = Program.GetFormatters()[(node.GetSubItems().GetSorter() as ListItemComparer).GetColumnName()];
         bool ascending = (node.GetSubItems().GetSorter() as ListItemComparer).IsAscending();
-        if (InputDialog2.ShowEditor(Program.GetHandlers().Values, "Sort By", ref handler, ref ascending, Program.GetHelpFilePath(), "Select a sort category:", (Form)Program.GetMainForm()) == DialogResult.OK)
+        if (InputDialog2.ShowEditor(Program.GetFormatters().Values, "Sort By", ref handler, ref ascending, Program.GetHelpFilePath(), "Select a sort category:", (Form)Program.GetMainForm()) == DialogResult.OK)
         {
             IItemFormatter formatter = handler as IItemFormatter;
             ColumnHeader column = node.GetHeaderPanel().FirstOrDefault(c => c.GetTag().ToString() == formatter.ID);
@@ -427,10 +427,10 @@ internal sealed class FileBrowserView : NodeTreeView
     {
         leaf.GetSubItems().Clear();
         // Column 0 is the name column, which the leaf text shows, so cells start at column 1. Each
-        // column tag must be a key in Program.GetHandlers().
+        // column tag must be a key in Program.GetFormatters().
         for (int index = 1; index <= leaf.GetParentNode().GetHeaderPanel().Count - 1; index++)
         {
-            IItemFormatter formatter = Program.GetHandlers()[leaf.GetParentNode().GetHeaderPanel().ColumnAt(index).GetTag().ToString()];
+            IItemFormatter formatter = Program.GetFormatters()[leaf.GetParentNode().GetHeaderPanel().ColumnAt(index).GetTag().ToString()];
             leaf.GetSubItems().Add(new ListEntry2(formatter.FormatName(file)));
         }
     }
@@ -900,7 +900,7 @@ internal sealed class FileBrowserView : NodeTreeView
         node.GetHeaderPanel().Clear();
         foreach (string key in keys)
         {
-            IItemFormatter formatter = Program.GetHandlers()[key];
+            IItemFormatter formatter = Program.GetFormatters()[key];
             node.GetHeaderPanel().AddColumn(new ColumnHeader(formatter.DisplayName, key, formatter.Width, formatter.Alignment, true));
         }
     }
@@ -914,20 +914,20 @@ internal sealed class FileBrowserView : NodeTreeView
         bool remember = true;
         PathNode item = (node.GetTag() as PathNode);
         DriveType driveType = FileSystemHelper.GetDriveType(item.GetFullPath());
-        if (driveType == DriveType.Fixed && !Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForLocalDisks)
+        if (driveType == DriveType.Fixed && !Program.GetSettings().GetBrowserSettings().RememberFolderSettingsForLocalDisks)
         {
             remember = false;
         }
         if (driveType == DriveType.Removable || driveType == DriveType.CDRom)
         {
-            if (!Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForRemovableDisks)
+            if (!Program.GetSettings().GetBrowserSettings().RememberFolderSettingsForRemovableDisks)
             {
                 remember = false;
             }
         }
         if (driveType == DriveType.Network)
         {
-            if (!Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForNetworkDisks)
+            if (!Program.GetSettings().GetBrowserSettings().RememberFolderSettingsForNetworkDisks)
             {
                 remember = false;
             }
@@ -957,11 +957,11 @@ internal sealed class FileBrowserView : NodeTreeView
                     ColumnHeader sortColumn = null;
 
                     // Columns are rebuilt in saved order with saved widths. Each saved name must
-                    // exist in Program.GetHandlers(), or the indexer throws.
+                    // exist in Program.GetFormatters(), or the indexer throws.
                     node.GetHeaderPanel().Clear();
                     foreach (BundleItem item in bundle.Items())
                     {
-                        IItemFormatter formatter = Program.GetHandlers()[item.Name()];
+                        IItemFormatter formatter = Program.GetFormatters()[item.Name()];
                         ColumnHeader column = node.GetHeaderPanel().AddColumn(new ColumnHeader(formatter.DisplayName, formatter.ID, item.Quantity(), formatter.Alignment, true));
                         if (item.Name() == bundle.Title())
                         {

@@ -44,7 +44,7 @@ sealed class FilterEntryCollection: CollectionBase {
     public void LoadFromConfiguration() {
         // Appends to the current contents without clearing first. Loading twice, or after
         // LoadDefaults, leaves duplicate names.
-        foreach(FilterElement filter in Program.GetLicenseManager().GetFilterSettings().Filters) {
+        foreach(FilterElement filter in Program.GetSettings().GetFilterSettings().Filters) {
             FileFilter item=new FileFilter();
             item.Name = filter.Name;
             // Extensions are stored as one ";"-separated string. The separator must stay the same
@@ -61,11 +61,11 @@ sealed class FilterEntryCollection: CollectionBase {
     public void SaveToConfiguration() {
         // The stored list is replaced, not merged. After saving it holds exactly this collection
         // in the same order, so filters removed here are gone from the settings.
-        Program.GetLicenseManager().GetFilterSettings().Filters.Clear();
+        Program.GetSettings().GetFilterSettings().Filters.Clear();
         foreach(FileFilter filter in this.List) {
             // A filter with no values is saved with whatever JoinValues returns for an empty list,
             // and it is read back through ParseValues with the same ";".
-            Program.GetLicenseManager().GetFilterSettings().Filters.Add(new FilterElement(filter.Name,
+            Program.GetSettings().GetFilterSettings().Filters.Add(new FilterElement(filter.Name,
                 filter.JoinValues(";"),
                 filter.IsExcluded()));
         }

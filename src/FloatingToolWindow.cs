@@ -34,7 +34,7 @@ internal sealed class FloatingToolWindow : FloatingWindow
 
     protected override FloatingWindowSettingsSection GetSettingsSection()
     {
-        return Program.GetLicenseManager().GetFloatingWindowSettings();
+        return Program.GetSettings().GetFloatingWindowSettings();
     }
 
     /// <summary>

@@ -158,12 +158,12 @@ internal sealed partial class FolderViewOptionsForm : ButtonDialogBase
 		DisableItemDockWidth();
 		// Same index-to-enum rule as the appearance combo. The two view-mode items must stay in
 		// FolderViewMode order.
-		cbxInitialFolderViewMode.SelectedIndex = (int)Program.GetLicenseManager().GetBrowserSettings().InitialFolderViewMode;
+		cbxInitialFolderViewMode.SelectedIndex = (int)Program.GetSettings().GetBrowserSettings().InitialFolderViewMode;
 		// This assignment raises ValueChanged, which checks the Fixed button. The Automatic/Fixed
 		// choice that follows must therefore come after it, or the stored Automatic mode would be
 		// lost.
-		nudHorizontalItemCount.Value = Program.GetLicenseManager().GetBrowserSettings().HorizontalItemCount;
-		if (Program.GetLicenseManager().GetBrowserSettings().HorizontalItemCountType == ItemCountMode.Automatic)
+		nudHorizontalItemCount.Value = Program.GetSettings().GetBrowserSettings().HorizontalItemCount;
+		if (Program.GetSettings().GetBrowserSettings().HorizontalItemCountType == ItemCountMode.Automatic)
 		{
 			rbtnHorizontalItemCountAutomatic.Checked = true;
 		}
@@ -171,18 +171,18 @@ internal sealed partial class FolderViewOptionsForm : ButtonDialogBase
 		{
 			rbtnHorizontalItemCountFixed.Checked = true;
 		}
-		chkShowObjectTips.Checked = Program.GetLicenseManager().GetBrowserSettings().ShowObjectTips;
-		nudImageSizeFolders.Value = Program.GetLicenseManager().GetBrowserSettings().ListImageSize;
-		nudImageSizeFiles.Value = Program.GetLicenseManager().GetBrowserSettings().DetailsImageSize;
-		chkShowThumbnailsInListMode.Checked = Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInListMode;
-		chkShowThumbnailsInDetailsMode.Checked = Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInDetailsMode;
-		chkCenterImage.Checked = Program.GetLicenseManager().GetViewerSettings().CenterImage;
-		chkShowScrollBars.Checked = Program.GetLicenseManager().GetViewerSettings().ShowScrollBars;
-		chkLimitFitZoomToActualSize.Checked = Program.GetLicenseManager().GetViewerSettings().LimitFitZoomToActualSize;
+		chkShowObjectTips.Checked = Program.GetSettings().GetBrowserSettings().ShowObjectTips;
+		nudImageSizeFolders.Value = Program.GetSettings().GetBrowserSettings().ListImageSize;
+		nudImageSizeFiles.Value = Program.GetSettings().GetBrowserSettings().DetailsImageSize;
+		chkShowThumbnailsInListMode.Checked = Program.GetSettings().GetBrowserSettings().ShowThumbnailsInListMode;
+		chkShowThumbnailsInDetailsMode.Checked = Program.GetSettings().GetBrowserSettings().ShowThumbnailsInDetailsMode;
+		chkCenterImage.Checked = Program.GetSettings().GetViewerSettings().CenterImage;
+		chkShowScrollBars.Checked = Program.GetSettings().GetViewerSettings().ShowScrollBars;
+		chkLimitFitZoomToActualSize.Checked = Program.GetSettings().GetViewerSettings().LimitFitZoomToActualSize;
 		// Setting the zoom factor may raise SelectedIndexChanged, which checks Custom. The switch
 		// below then restores the stored zoom type.
-		cbxInitialZoomFactor.SetPercentValue(Program.GetLicenseManager().GetViewerSettings().InitialZoomFactor);
-		switch (Program.GetLicenseManager().GetViewerSettings().InitialZoomType)
+		cbxInitialZoomFactor.SetPercentValue(Program.GetSettings().GetViewerSettings().InitialZoomFactor);
+		switch (Program.GetSettings().GetViewerSettings().InitialZoomType)
 		{
 			case ZoomType.Fit:
 				rbtnInitialZoomTypeFit.Checked = true;
@@ -200,9 +200,9 @@ internal sealed partial class FolderViewOptionsForm : ButtonDialogBase
 				rbtnInitialZoomTypeCustom.Checked = true;
 				break;
 		}
-		chkRememberFolderSettingForLocalDisks.Checked = Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForLocalDisks;
-		chkRememberFolderSettingForRemovableDisks.Checked = Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForRemovableDisks;
-		chkRememberFolderSettingForNetworkDisks.Checked = Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForNetworkDisks;
+		chkRememberFolderSettingForLocalDisks.Checked = Program.GetSettings().GetBrowserSettings().RememberFolderSettingsForLocalDisks;
+		chkRememberFolderSettingForRemovableDisks.Checked = Program.GetSettings().GetBrowserSettings().RememberFolderSettingsForRemovableDisks;
+		chkRememberFolderSettingForNetworkDisks.Checked = Program.GetSettings().GetBrowserSettings().RememberFolderSettingsForNetworkDisks;
 	}
 
 	protected override bool ValidateInputs()
@@ -217,55 +217,55 @@ internal sealed partial class FolderViewOptionsForm : ButtonDialogBase
 	{
 		MainForm mainForm = Program.GetMainForm();
 		mainForm.Appearance = (AppearanceMode)cbxAppearanceMode.SelectedIndex;
-		Program.GetLicenseManager().GetBrowserSettings().InitialFolderViewMode = (FolderViewMode)cbxInitialFolderViewMode.SelectedIndex;
-		Program.GetLicenseManager().GetBrowserSettings().HorizontalItemCountType = rbtnHorizontalItemCountAutomatic.Checked ? ItemCountMode.Automatic : ItemCountMode.Custom;
-		Program.GetLicenseManager().GetBrowserSettings().HorizontalItemCount = (int)nudHorizontalItemCount.Value;
-		Program.GetLicenseManager().GetBrowserSettings().ShowObjectTips = chkShowObjectTips.Checked;
+		Program.GetSettings().GetBrowserSettings().InitialFolderViewMode = (FolderViewMode)cbxInitialFolderViewMode.SelectedIndex;
+		Program.GetSettings().GetBrowserSettings().HorizontalItemCountType = rbtnHorizontalItemCountAutomatic.Checked ? ItemCountMode.Automatic : ItemCountMode.Custom;
+		Program.GetSettings().GetBrowserSettings().HorizontalItemCount = (int)nudHorizontalItemCount.Value;
+		Program.GetSettings().GetBrowserSettings().ShowObjectTips = chkShowObjectTips.Checked;
 		// The old sizes must be compared before they are overwritten below. Comparing after the
 		// assignment would always give false, and the folder page would never be re-applied.
-		bool listImageSizeChanged = Program.GetLicenseManager().GetBrowserSettings().ListImageSize != (int)nudImageSizeFolders.Value;
-		bool detailsImageSizeChanged = Program.GetLicenseManager().GetBrowserSettings().DetailsImageSize != (int)nudImageSizeFiles.Value;
-		Program.GetLicenseManager().GetBrowserSettings().ListImageSize = (int)nudImageSizeFolders.Value;
-		Program.GetLicenseManager().GetBrowserSettings().DetailsImageSize = (int)nudImageSizeFiles.Value;
+		bool listImageSizeChanged = Program.GetSettings().GetBrowserSettings().ListImageSize != (int)nudImageSizeFolders.Value;
+		bool detailsImageSizeChanged = Program.GetSettings().GetBrowserSettings().DetailsImageSize != (int)nudImageSizeFiles.Value;
+		Program.GetSettings().GetBrowserSettings().ListImageSize = (int)nudImageSizeFolders.Value;
+		Program.GetSettings().GetBrowserSettings().DetailsImageSize = (int)nudImageSizeFiles.Value;
 		// Same rule as the size flags: read both stored thumbnail flags before the next two lines
 		// replace them.
-		bool thumbnailsChanged = Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInListMode != chkShowThumbnailsInListMode.Checked || Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInDetailsMode != chkShowThumbnailsInDetailsMode.Checked;
-		Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInListMode = chkShowThumbnailsInListMode.Checked;
-		Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInDetailsMode = chkShowThumbnailsInDetailsMode.Checked;
-		Program.GetLicenseManager().GetViewerSettings().CenterImage = chkCenterImage.Checked;
-		Program.GetLicenseManager().GetViewerSettings().ShowScrollBars = chkShowScrollBars.Checked;
-		Program.GetLicenseManager().GetViewerSettings().LimitFitZoomToActualSize = chkLimitFitZoomToActualSize.Checked;
+		bool thumbnailsChanged = Program.GetSettings().GetBrowserSettings().ShowThumbnailsInListMode != chkShowThumbnailsInListMode.Checked || Program.GetSettings().GetBrowserSettings().ShowThumbnailsInDetailsMode != chkShowThumbnailsInDetailsMode.Checked;
+		Program.GetSettings().GetBrowserSettings().ShowThumbnailsInListMode = chkShowThumbnailsInListMode.Checked;
+		Program.GetSettings().GetBrowserSettings().ShowThumbnailsInDetailsMode = chkShowThumbnailsInDetailsMode.Checked;
+		Program.GetSettings().GetViewerSettings().CenterImage = chkCenterImage.Checked;
+		Program.GetSettings().GetViewerSettings().ShowScrollBars = chkShowScrollBars.Checked;
+		Program.GetSettings().GetViewerSettings().LimitFitZoomToActualSize = chkLimitFitZoomToActualSize.Checked;
 		// The zoom radio buttons share one group, so exactly one branch assigns. If none were
 		// checked, the stored zoom type would keep its old value.
 		if (rbtnInitialZoomTypeFit.Checked)
 		{
-			Program.GetLicenseManager().GetViewerSettings().InitialZoomType = ZoomType.Fit;
+			Program.GetSettings().GetViewerSettings().InitialZoomType = ZoomType.Fit;
 		}
 		if (rbtnInitialZoomTypeFitWidth.Checked)
 		{
-			Program.GetLicenseManager().GetViewerSettings().InitialZoomType = ZoomType.FitWidth;
+			Program.GetSettings().GetViewerSettings().InitialZoomType = ZoomType.FitWidth;
 		}
 		if (rbtnInitialZoomTypeFitHeight.Checked)
 		{
-			Program.GetLicenseManager().GetViewerSettings().InitialZoomType = ZoomType.FitHeight;
+			Program.GetSettings().GetViewerSettings().InitialZoomType = ZoomType.FitHeight;
 		}
 		if (rbtnInitialZoomTypeActualSize.Checked)
 		{
-			Program.GetLicenseManager().GetViewerSettings().InitialZoomType = ZoomType.ActualSize;
+			Program.GetSettings().GetViewerSettings().InitialZoomType = ZoomType.ActualSize;
 		}
 		if (rbtnInitialZoomTypeCustom.Checked)
 		{
-			Program.GetLicenseManager().GetViewerSettings().InitialZoomType = ZoomType.Custom;
+			Program.GetSettings().GetViewerSettings().InitialZoomType = ZoomType.Custom;
 		}
 		// GetPercentValue is read with .Value, so this relies on ValidateInputs having passed
 		// first.
-		Program.GetLicenseManager().GetViewerSettings().InitialZoomFactor = (float)cbxInitialZoomFactor.GetPercentValue().Value;
+		Program.GetSettings().GetViewerSettings().InitialZoomFactor = (float)cbxInitialZoomFactor.GetPercentValue().Value;
 		// Only a switch from off to on counts as a change here. Turning remembering off for a disk
 		// type does not re-anchor the browser.
-		bool rememberSettingsChanged = (!Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForLocalDisks && chkRememberFolderSettingForLocalDisks.Checked) || (!Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForRemovableDisks && chkRememberFolderSettingForRemovableDisks.Checked) || (!Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForNetworkDisks && chkRememberFolderSettingForNetworkDisks.Checked);
-		Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForLocalDisks = chkRememberFolderSettingForLocalDisks.Checked;
-		Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForRemovableDisks = chkRememberFolderSettingForRemovableDisks.Checked;
-		Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForNetworkDisks = chkRememberFolderSettingForNetworkDisks.Checked;
+		bool rememberSettingsChanged = (!Program.GetSettings().GetBrowserSettings().RememberFolderSettingsForLocalDisks && chkRememberFolderSettingForLocalDisks.Checked) || (!Program.GetSettings().GetBrowserSettings().RememberFolderSettingsForRemovableDisks && chkRememberFolderSettingForRemovableDisks.Checked) || (!Program.GetSettings().GetBrowserSettings().RememberFolderSettingsForNetworkDisks && chkRememberFolderSettingForNetworkDisks.Checked);
+		Program.GetSettings().GetBrowserSettings().RememberFolderSettingsForLocalDisks = chkRememberFolderSettingForLocalDisks.Checked;
+		Program.GetSettings().GetBrowserSettings().RememberFolderSettingsForRemovableDisks = chkRememberFolderSettingForRemovableDisks.Checked;
+		Program.GetSettings().GetBrowserSettings().RememberFolderSettingsForNetworkDisks = chkRememberFolderSettingForNetworkDisks.Checked;
 		Program.GetMainForm().LoadFolderViewSettings();
 		Program.GetMainForm().LoadImageViewSettings();
 		// The slower refresh work runs only when something that changes the folder listing

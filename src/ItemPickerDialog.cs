@@ -63,7 +63,7 @@ internal sealed class ItemPickerDialog : ButtonDialogBase
 		filterList.Items.Clear();
 		// The list holds the same filter objects as the session manager, so edits made in place
 		// also change the stored filters.
-		foreach (FileFilter item in Program.GetSessionManager())
+		foreach (FileFilter item in Program.GetFilterEntries())
 			filterList.Items.Add(item);
 	}
 
@@ -91,7 +91,7 @@ internal sealed class ItemPickerDialog : ButtonDialogBase
 		{
 			// The filter is stored only after the editor returns OK; a cancelled new filter is
 			// dropped.
-			Program.GetSessionManager().Add(item);
+			Program.GetFilterEntries().Add(item);
 			filterList.Items.Add(item);
 			filterList.SelectedItem = item;
 		}
@@ -133,7 +133,7 @@ internal sealed class ItemPickerDialog : ButtonDialogBase
 		if (!MessageHelper.Confirm(question, Application.ProductName))
 			return;
 
-		Program.GetSessionManager().Remove(filter);
+		Program.GetFilterEntries().Remove(filter);
 		// The next item is selected before removal, or the previous one if the deleted item was
 		// last. When it was the only item, the index becomes -1 and nothing is selected.
 		if (filterList.SelectedIndex < filterList.Items.Count - 1)

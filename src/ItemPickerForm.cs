@@ -175,7 +175,7 @@ internal sealed class ItemPickerForm : ButtonDialogBase
         // The available list is rebuilt from all handlers so it keeps handler order instead of
         // appending removed items at the end.
         availableListBox.Items.Clear();
-        foreach (IItemFormatter handler in Program.GetHandlers().Values)
+        foreach (IItemFormatter handler in Program.GetFormatters().Values)
         {
             // Fill list only with items that are not selected
             if (selectedListBox.Items.IndexOf(handler) == -1)
@@ -245,13 +245,13 @@ internal sealed class ItemPickerForm : ButtonDialogBase
     {
         this.selectedListBox.Items.Clear();
         // The first item added becomes index 0, which cannot be removed or moved.
-        this.selectedListBox.Items.Add(Program.GetHandlers()["Name"]);
-        this.selectedListBox.Items.Add(Program.GetHandlers()["Size"]);
-        this.selectedListBox.Items.Add(Program.GetHandlers()["Type"]);
-        this.selectedListBox.Items.Add(Program.GetHandlers()["LastWriteTime"]);
+        this.selectedListBox.Items.Add(Program.GetFormatters()["Name"]);
+        this.selectedListBox.Items.Add(Program.GetFormatters()["Size"]);
+        this.selectedListBox.Items.Add(Program.GetFormatters()["Type"]);
+        this.selectedListBox.Items.Add(Program.GetFormatters()["LastWriteTime"]);
 
         this.availableListBox.Items.Clear();
-        foreach (IItemFormatter handler in Program.GetHandlers().Values)
+        foreach (IItemFormatter handler in Program.GetFormatters().Values)
         {
             // Fill list only with items that are not selected
             if (this.selectedListBox.Items.IndexOf(handler) == -1)
@@ -293,7 +293,7 @@ internal sealed class ItemPickerForm : ButtonDialogBase
         item.GetHeaderPanel().Clear();
         foreach (string key in keys)
         {
-            IItemFormatter handler = Program.GetHandlers()[key];
+            IItemFormatter handler = Program.GetFormatters()[key];
 
             item.GetHeaderPanel().
                 AddColumn(new ColumnHeader(handler.DisplayName, key, widths[handler.ID], handler.Alignment, true));
@@ -364,13 +364,13 @@ internal sealed class ItemPickerForm : ButtonDialogBase
         this.selectedListBox.DisplayMember = ResourceStrings.GetString(102200100);
         foreach (ColumnHeader header in treeItem.GetHeaderPanel())
         {
-            selectedListBox.Items.Add(Program.GetHandlers()[header.GetTag().ToString()]);
+            selectedListBox.Items.Add(Program.GetFormatters()[header.GetTag().ToString()]);
             // Add throws if the dialog is bound twice or the panel holds a duplicate key.
             widths.Add(header.GetTag().ToString(), header.GetWidth());
         }
 
         this.availableListBox.DisplayMember = ResourceStrings.GetString(102200100);
-        foreach (IItemFormatter handler in Program.GetHandlers().Values)
+        foreach (IItemFormatter handler in Program.GetFormatters().Values)
         {
             // Fill list only with items that are not selected
             if (this.selectedListBox.Items.IndexOf(handler) == -1)

@@ -23,7 +23,7 @@ internal sealed class ListItemComparer : IComparer
 
         int returnVal = 0;
 
-        IItemFormatter col = Program.GetHandlers()[column];
+        IItemFormatter col = Program.GetFormatters()[column];
         returnVal = col.Compare(xRow, yRow);
 
         // Except for the extension column, ties fall back to name, then extension, so the order

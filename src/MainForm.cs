@@ -591,13 +591,13 @@ internal sealed partial class MainForm : FullScreenForm
 			// OverviewWindow_Closed and sets this property to false.
 			if (showOverview && showViewer)
 			{
-				Program.GetNotifyWindow().Show();
-				Program.GetNotifyWindow().AddClosed (new EventHandler (OverviewWindow_Closed));
+				Program.GetOverviewWindow().Show();
+				Program.GetOverviewWindow().AddClosed (new EventHandler (OverviewWindow_Closed));
 			}
 			else
 			{
-				Program.GetNotifyWindow().RemoveClosed (new EventHandler (OverviewWindow_Closed));
-				Program.GetNotifyWindow().Hide();
+				Program.GetOverviewWindow().RemoveClosed (new EventHandler (OverviewWindow_Closed));
+				Program.GetOverviewWindow().Hide();
 			}
 			
 			UpdateControls();
@@ -664,7 +664,7 @@ internal sealed partial class MainForm : FullScreenForm
 			{
 				// The overview window follows the viewer's visibility, but only while the overview
 				// is turned on.
-				Program.GetNotifyWindow().Visible = showViewer;
+				Program.GetOverviewWindow().Visible = showViewer;
 			}
 			
 			if (!showViewer)
@@ -1456,17 +1456,17 @@ internal sealed partial class MainForm : FullScreenForm
 		LoadFolderViewSettings();
 		LoadImageViewSettings();
 		
-		ShowToolbars = Program.GetLicenseManager().GetMainWindowSettings().ShowToolbars;
-		ShowStatusBar = Program.GetLicenseManager().GetMainWindowSettings().ShowStatusBar;
-		ShowViewer = Program.GetLicenseManager().GetMainWindowSettings().ShowViewer;
-		Appearance = Program.GetLicenseManager().GetMainWindowSettings().Appearance;
-		ShowOverview = Program.GetLicenseManager().GetMainWindowSettings().ShowOverview;
+		ShowToolbars = Program.GetSettings().GetMainWindowSettings().ShowToolbars;
+		ShowStatusBar = Program.GetSettings().GetMainWindowSettings().ShowStatusBar;
+		ShowViewer = Program.GetSettings().GetMainWindowSettings().ShowViewer;
+		Appearance = Program.GetSettings().GetMainWindowSettings().Appearance;
+		ShowOverview = Program.GetSettings().GetMainWindowSettings().ShowOverview;
 		// Size and location are applied before the window state, so a maximized window restores to
 		// the saved normal bounds.
-		Size = Program.GetLicenseManager().GetMainWindowSettings().Size;
-		Location = Program.GetLicenseManager().GetMainWindowSettings().Location;
+		Size = Program.GetSettings().GetMainWindowSettings().Size;
+		Location = Program.GetSettings().GetMainWindowSettings().Location;
 		
-		FormWindowState windowState = Program.GetLicenseManager().GetMainWindowSettings().WindowState;
+		FormWindowState windowState = Program.GetSettings().GetMainWindowSettings().WindowState;
 		
 		// A saved minimized state is not restored, so the window never starts minimized.
 		if (windowState != FormWindowState.Minimized)
@@ -1481,29 +1481,29 @@ internal sealed partial class MainForm : FullScreenForm
 			UiHelper.KeepFormOnScreen (this);
 		}
 		
-		int splitterDistance = Program.GetLicenseManager().GetMainWindowSettings().SplitterDistance;
+		int splitterDistance = Program.GetSettings().GetMainWindowSettings().SplitterDistance;
 		// -1 means no saved distance, so the splitter goes to half the form's width, for example
 		// 508 for a width of 1016.
 		splitContainer.SplitterDistance = splitterDistance == -1 ? this.Width / 2 : splitterDistance;
 		// Full screen is applied last, after the normal bounds and state have been set, so they
 		// are what leaving full screen returns to.
-		this.SetFullScreen (Program.GetLicenseManager().GetMainWindowSettings().FullScreen);
+		this.SetFullScreen (Program.GetSettings().GetMainWindowSettings().FullScreen);
 		UpdateControls();
 	}
 	
 	public void SaveSettings()
 	{
-		MultiViewTree.Configuration.MainWindowSettingsSection mainWindowSettingsSection = Program.GetLicenseManager().GetMainWindowSettings();
+		MultiViewTree.Configuration.MainWindowSettingsSection mainWindowSettingsSection = Program.GetSettings().GetMainWindowSettings();
 		mainWindowSettingsSection.ShowToolbars = ShowToolbars;
-		MultiViewTree.Configuration.MainWindowSettingsSection mainWindowSettingsSection1 = Program.GetLicenseManager().GetMainWindowSettings();
+		MultiViewTree.Configuration.MainWindowSettingsSection mainWindowSettingsSection1 = Program.GetSettings().GetMainWindowSettings();
 		mainWindowSettingsSection1.ShowStatusBar = ShowStatusBar;
-		MultiViewTree.Configuration.MainWindowSettingsSection mainWindowSettingsSection2 = Program.GetLicenseManager().GetMainWindowSettings();
+		MultiViewTree.Configuration.MainWindowSettingsSection mainWindowSettingsSection2 = Program.GetSettings().GetMainWindowSettings();
 		mainWindowSettingsSection2.ShowViewer = ShowViewer;
 		
-		Program.GetLicenseManager().GetMainWindowSettings().Appearance = Appearance;
-		Program.GetLicenseManager().GetMainWindowSettings().ShowOverview = ShowOverview;
-		Program.GetLicenseManager().GetMainWindowSettings().SplitterDistance = splitContainer.SplitterDistance;
-		Program.GetLicenseManager().GetMainWindowSettings().FullScreen = IsFullScreen();
+		Program.GetSettings().GetMainWindowSettings().Appearance = Appearance;
+		Program.GetSettings().GetMainWindowSettings().ShowOverview = ShowOverview;
+		Program.GetSettings().GetMainWindowSettings().SplitterDistance = splitContainer.SplitterDistance;
+		Program.GetSettings().GetMainWindowSettings().FullScreen = IsFullScreen();
 		
 		// Outside full screen, the current state is saved. A minimized state is never saved, and
 		// size and location are saved only for a normal window.
@@ -1511,30 +1511,30 @@ internal sealed partial class MainForm : FullScreenForm
 		{
 			if (WindowState != FormWindowState.Minimized)
 			{
-				Program.GetLicenseManager().GetMainWindowSettings().WindowState = WindowState;
+				Program.GetSettings().GetMainWindowSettings().WindowState = WindowState;
 				
 				if (WindowState != FormWindowState.Maximized)
 				{
-					Program.GetLicenseManager().GetMainWindowSettings().Size = Size;
-					Program.GetLicenseManager().GetMainWindowSettings().Location = Location;
+					Program.GetSettings().GetMainWindowSettings().Size = Size;
+					Program.GetSettings().GetMainWindowSettings().Location = Location;
 				}
 			}
 		}
 		else if (GetSavedWindowState() != FormWindowState.Minimized)
 		{
-			Program.GetLicenseManager().GetMainWindowSettings().WindowState = GetSavedWindowState();
+			Program.GetSettings().GetMainWindowSettings().WindowState = GetSavedWindowState();
 			
 			if (GetSavedWindowState() != FormWindowState.Maximized)
 			{
-				Program.GetLicenseManager().GetMainWindowSettings().Size = GetSavedBounds().Size;
-				Program.GetLicenseManager().GetMainWindowSettings().Location = GetSavedBounds().Location;
+				Program.GetSettings().GetMainWindowSettings().Size = GetSavedBounds().Size;
+				Program.GetSettings().GetMainWindowSettings().Location = GetSavedBounds().Location;
 			}
 		}
 		
 		// With no filter set, the saved filter name is left as it was.
 		if (fileBrowser.GetFilter() != null)
 		{
-			Program.GetLicenseManager().GetBrowserSettings().FilterName = fileBrowser.GetFilter().Name;
+			Program.GetSettings().GetBrowserSettings().FilterName = fileBrowser.GetFilter().Name;
 		}
 	}
 	
@@ -1542,27 +1542,27 @@ internal sealed partial class MainForm : FullScreenForm
 	{
 		// This overrides the value of 100 set in the designer.
 		fileBrowser.SetMaxCheckedNodes (3);
-		fileBrowser.SetViewStyle (Program.GetLicenseManager().GetBrowserSettings().InitialFolderViewMode);
-		fileBrowser.SetShowHidden (Program.GetLicenseManager().GetBrowserSettings().ShowObjectTips);
-		fileBrowser.SetSorter (Program.GetLicenseManager().GetBrowserSettings().HorizontalItemCountType);
-		fileBrowser.SetScrollStep (Program.GetLicenseManager().GetBrowserSettings().HorizontalItemCount);
-		fileBrowser.SetShowFolders (Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInListMode);
-		fileBrowser.SetShowFiles (Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInDetailsMode);
+		fileBrowser.SetViewStyle (Program.GetSettings().GetBrowserSettings().InitialFolderViewMode);
+		fileBrowser.SetShowHidden (Program.GetSettings().GetBrowserSettings().ShowObjectTips);
+		fileBrowser.SetSorter (Program.GetSettings().GetBrowserSettings().HorizontalItemCountType);
+		fileBrowser.SetScrollStep (Program.GetSettings().GetBrowserSettings().HorizontalItemCount);
+		fileBrowser.SetShowFolders (Program.GetSettings().GetBrowserSettings().ShowThumbnailsInListMode);
+		fileBrowser.SetShowFiles (Program.GetSettings().GetBrowserSettings().ShowThumbnailsInDetailsMode);
 		
-		string filterName = Program.GetLicenseManager().GetBrowserSettings().FilterName;
+		string filterName = Program.GetSettings().GetBrowserSettings().FilterName;
 		// The saved filter is found by name, so a renamed or removed filter yields whatever
 		// FindFilter returns for an unknown name.
-		fileBrowser.SetFilter (Program.GetSessionManager().FindByName (filterName));
-		fileBrowser.SetMaxNodeSize (Program.GetLicenseManager().GetBrowserSettings().ListImageSize, Program.GetLicenseManager().GetBrowserSettings().DetailsImageSize);
+		fileBrowser.SetFilter (Program.GetFilterEntries().FindByName (filterName));
+		fileBrowser.SetMaxNodeSize (Program.GetSettings().GetBrowserSettings().ListImageSize, Program.GetSettings().GetBrowserSettings().DetailsImageSize);
 	}
 	
 	public void LoadImageViewSettings()
 	{
-		pictureViewer.SetCenterContent (Program.GetLicenseManager().GetViewerSettings().CenterImage);
-		pictureViewer.SetScrollBarsVisible (Program.GetLicenseManager().GetViewerSettings().ShowScrollBars);
-		pictureViewer.SetSizeMode (Program.GetLicenseManager().GetViewerSettings().InitialZoomType);
-		pictureViewer.SetZoom2 (Program.GetLicenseManager().GetViewerSettings().InitialZoomFactor);
-		pictureViewer.SetPreventEnlarge (Program.GetLicenseManager().GetViewerSettings().LimitFitZoomToActualSize);
+		pictureViewer.SetCenterContent (Program.GetSettings().GetViewerSettings().CenterImage);
+		pictureViewer.SetScrollBarsVisible (Program.GetSettings().GetViewerSettings().ShowScrollBars);
+		pictureViewer.SetSizeMode (Program.GetSettings().GetViewerSettings().InitialZoomType);
+		pictureViewer.SetZoom2 (Program.GetSettings().GetViewerSettings().InitialZoomFactor);
+		pictureViewer.SetPreventEnlarge (Program.GetSettings().GetViewerSettings().LimitFitZoomToActualSize);
 	}
 	
 	public AppearanceMode Appearance

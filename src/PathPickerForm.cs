@@ -27,7 +27,7 @@ internal sealed class PathPickerForm : ButtonDialogBase
         // working area.
         MaximumSize = new Size(Screen.PrimaryScreen.WorkingArea.Width, 100);
         // Restores the width saved by OnAccepted on the last accepted use.
-        Width = Program.GetLicenseManager().GetGoToDialogSettings().Width;
+        Width = Program.GetSettings().GetGoToDialogSettings().Width;
 
         SetHelpFile(Program.GetHelpFilePath());
         SetHelpKeyword(ResourceStrings.GetString(102191604));
@@ -149,7 +149,7 @@ internal sealed class PathPickerForm : ButtonDialogBase
     }
     protected override void OnAfterLoad()
     {
-        foreach (MultiViewTree.StringElement item in Program.GetLicenseManager().GetGoToDialogSettings().RecentPaths)
+        foreach (MultiViewTree.StringElement item in Program.GetSettings().GetGoToDialogSettings().RecentPaths)
         {
             // Only the first ten stored paths are shown, matching the cap enforced when saving.
             if (path_combo_box.Items.Count < 10)
@@ -188,13 +188,13 @@ internal sealed class PathPickerForm : ButtonDialogBase
         path_combo_box.Items.Insert(0, FormObject);
         // The stored list is rebuilt from the combo box items so the settings follow the same
         // most-recent-first order.
-        Program.GetLicenseManager().GetGoToDialogSettings().RecentPaths.Clear();
+        Program.GetSettings().GetGoToDialogSettings().RecentPaths.Clear();
         foreach (String add_item in path_combo_box.Items)
         {
-            Program.GetLicenseManager().GetGoToDialogSettings().RecentPaths.Add(new StringElement(add_item));
+            Program.GetSettings().GetGoToDialogSettings().RecentPaths.Add(new StringElement(add_item));
         }
         // Width is saved only on OK; cancelling leaves the previous width.
-        Program.GetLicenseManager().GetGoToDialogSettings().Width = this.Width;
+        Program.GetSettings().GetGoToDialogSettings().Width = this.Width;
     }
     private void browse_button_Click(object sender, EventArgs e)
     {

@@ -9,7 +9,7 @@ static class Program
 	private static MainForm mainForm;	// Main form instance
 	private static FloatingToolWindow toolWindow;
 	private static FilterEntryCollection filterEntries;
-	private static Dictionary<string, IItemFormatter> handlers;
+	private static Dictionary<string, IItemFormatter> formatters;
 	private static AppSettingsFile settingsFile;
 	//----------
 	// Main ednrypoint to the applicaion
@@ -52,7 +52,7 @@ static class Program
 		//
 		CreateDataDirectories();
 		//
-		RegisterHandlers();
+		RegisterFormatters();
 		//
 		filterEntries = new FilterEntryCollection();
 		//
@@ -209,10 +209,10 @@ static class Program
 		DialogResult result = ErrorDialog.Show(e.ExceptionObject as Exception);
 	}
 	//----------
-	private static void RegisterHandlers()
+	private static void RegisterFormatters()
 	{
 		//
-		handlers = new Dictionary<string, IItemFormatter>();
+		formatters = new Dictionary<string, IItemFormatter>();
 		//
 		Register(new NameThenIdSorter());
 
@@ -232,9 +232,9 @@ static class Program
 		Register(new PathColumnSorter());
 	}
 	//----------
-	private static void Register(IItemFormatter handler)
+	private static void Register(IItemFormatter formatter)
 	{
-		handlers.Add(handler.ID, handler);
+		formatters.Add(formatter.ID, formatter);
 	}
 	//----------
 	public static MainForm GetMainForm()
@@ -242,20 +242,20 @@ static class Program
 		return mainForm;
 	}
 	//----------
-	public static FloatingToolWindow GetNotifyWindow()
+	public static FloatingToolWindow GetOverviewWindow()
 	{
 		return toolWindow;
 	}
 	//----------
-	public static AppSettingsFile GetLicenseManager()
+	public static AppSettingsFile GetSettings()
 	{
 		// Returns the settings file object set by LoadSettings, null before Initialize.
 		return settingsFile;
 	}
 	//----------
-	public static Dictionary<string, IItemFormatter> GetHandlers()
+	public static Dictionary<string, IItemFormatter> GetFormatters()
 	{
-		return handlers;
+		return formatters;
 	}
 	//----------
 	public static string GetUserDataPath()
@@ -280,7 +280,7 @@ static class Program
 		return Path.Combine(GetUserDataPath(), ResourceStrings.GetString(102193255));
 	}
 	//----------
-	public static FilterEntryCollection GetSessionManager()
+	public static FilterEntryCollection GetFilterEntries()
 	{
 		return filterEntries;
 	}

@@ -48,7 +48,7 @@ public class FileOperationTests : IDisposable
 		window.Controls.Add(view);
 		view.InitializeView();
 		views.Add(view);
-		view.SetFilter(Program.GetSessionManager().FindByName(Program.GetLicenseManager().GetBrowserSettings().FilterName));
+		view.SetFilter(Program.GetFilterEntries().FindByName(Program.GetSettings().GetBrowserSettings().FilterName));
 		window.Show();
 		view.RefreshNode(null);
 		return view;

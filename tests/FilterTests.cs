@@ -163,8 +163,8 @@ public class FilterDialogTests
 	static MainForm Initialize()
 	{
 		TestWindows.Initialize();
-		Program.GetSessionManager().Clear();
-		Program.GetSessionManager().LoadDefaults();
+		Program.GetFilterEntries().Clear();
+		Program.GetFilterEntries().LoadDefaults();
 		return Program.GetMainForm();
 	}
 
@@ -174,10 +174,10 @@ public class FilterDialogTests
 		MainForm form = Initialize();
 		// The tree is reloaded without the folder states other runs left in the shared settings,
 		// and the window is disposed, not closed, so these settings are not saved.
-		Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForLocalDisks = false;
+		Program.GetSettings().GetBrowserSettings().RememberFolderSettingsForLocalDisks = false;
 		form.Show();
-		FileFilter before = Program.GetSessionManager().GetItem(0);
-		FileFilter chosen = Program.GetSessionManager().GetItem(1);
+		FileFilter before = Program.GetFilterEntries().GetItem(0);
+		FileFilter chosen = Program.GetFilterEntries().GetItem(1);
 		form.FileBrowser.SetFilter(before);
 		string shown = null;
 
@@ -205,7 +205,7 @@ public class FilterDialogTests
 	public void NewRefusesEmptyDuplicateAndBadValuesThenAddsAndDeleteAsksFirst()
 	{
 		Initialize();
-		FilterEntryCollection filters = Program.GetSessionManager();
+		FilterEntryCollection filters = Program.GetFilterEntries();
 		string existing = filters.GetItem(0).Name;
 		List<string> dialogs = new List<string>();
 		Func<string, string, Func<Form, string>> ok = (name, values) => d =>

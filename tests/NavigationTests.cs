@@ -109,7 +109,7 @@ public class NavigationTests : IDisposable
 			Field<Button>(picker, "okButton").PerformClick();
 			Assert.Equal(file, picker.GetPath());
 		}
-		Assert.Equal(file, Program.GetLicenseManager().GetGoToDialogSettings().RecentPaths[0].Value);
+		Assert.Equal(file, Program.GetSettings().GetGoToDialogSettings().RecentPaths[0].Value);
 		using (PathPickerForm picker = new PathPickerForm())
 		{
 			picker.Show();

@@ -298,7 +298,7 @@ public class ViewerTests : IDisposable
 	public void OverviewMovesTheViewAndKeepsItsPlace()
 	{
 		TestWindows.Initialize();
-		File.Delete(Program.GetLicenseManager().GetDefaultFilePath()); // no place saved yet
+		File.Delete(Program.GetSettings().GetDefaultFilePath()); // no place saved yet
 		PictureViewer viewer = OpenViewer();
 		Preview(MakePicture("a.png", 1600, 1200, ImageFormat.Png));
 		Call(form, "UpdateControls", true);
@@ -307,7 +307,7 @@ public class ViewerTests : IDisposable
 
 		form.ShowOverview = false;
 		Menu("OverviewMenuItem_Click");
-		FloatingToolWindow window = Program.GetNotifyWindow();
+		FloatingToolWindow window = Program.GetOverviewWindow();
 		Assert.True(window.Visible);
 		Assert.Equal(new Point(Screen.PrimaryScreen.Bounds.Width - window.Width, 10), window.Location);
 		Assert.Same(viewer, window.GetCurrentNode());
@@ -337,8 +337,8 @@ public class ViewerTests : IDisposable
 		form.Close(); // saves the place as the program exits
 		Application.DoEvents();
 		OpenViewer();
-		Assert.True(Program.GetNotifyWindow().Visible);
-		Assert.Equal(new Point(123, 321), Program.GetNotifyWindow().Location);
+		Assert.True(Program.GetOverviewWindow().Visible);
+		Assert.Equal(new Point(123, 321), Program.GetOverviewWindow().Location);
 	}
 
 	// Shown files get their thumbnails from a background pass, drawn at the list's item size.

@@ -66,7 +66,7 @@ public class WindowTests
 		{
 			Assert.Equal(new Size(1024, 768), form.Size);
 			Assert.True(form.ShowToolbars && form.ShowStatusBar && !form.ShowViewer && !form.IsFullScreen());
-			Assert.NotEmpty(Program.GetSessionManager());
+			Assert.NotEmpty(Program.GetFilterEntries());
 			Assert.NotNull(form.FileBrowser.FindNode(Path.GetPathRoot(Path.GetTempPath())));
 		}
 		finally { Exit(form); }
@@ -112,7 +112,7 @@ public class WindowTests
 			Assert.True(!form.ShowToolbars && !form.ShowStatusBar && form.ShowViewer);
 			Assert.Equal(AppearanceMode.System, form.Appearance);
 			Assert.Equal(300, Get<SplitContainer>(form, "splitContainer").SplitterDistance);
-			Assert.Equal(path, Program.GetLicenseManager().GetGoToDialogSettings().RecentPaths[0].Value);
+			Assert.Equal(path, Program.GetSettings().GetGoToDialogSettings().RecentPaths[0].Value);
 		}
 		finally { Exit(form); }
 	}
@@ -147,7 +147,7 @@ public class WindowTests
 			// The pages sit beside the page list after Mono scaled the list to its font.
 			Assert.True(beside);
 
-			Assert.Equal(48, Program.GetLicenseManager().GetBrowserSettings().ListImageSize);
+			Assert.Equal(48, Program.GetSettings().GetBrowserSettings().ListImageSize);
 			Assert.Equal(48, form.FileBrowser.GetMaxNodeWidth());
 			Assert.False(form.FileBrowser.ShowHidden());
 			Assert.Equal(ItemCountMode.Custom, form.FileBrowser.GetSorter());
