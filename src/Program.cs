@@ -206,7 +206,7 @@ static class Program
 	private static void OnUnhandledException(object sender, UnhandledExceptionEventArgs e)
 	{
 		//
-		DialogResult result = ErrorDialog.Show(e.ExceptionObject as Exception);
+		ErrorDialog.Show(e.ExceptionObject as Exception);
 	}
 	//----------
 	private static void RegisterFormatters()
@@ -295,7 +295,7 @@ static class Program
 		// The resource suffix is appended, so callers pass the name without it.
 		name += ResourceStrings.GetString(102193181);
 		// Whether the process started is not checked; a failure is silent here.
-		bool started = Helpers.StartProcess(Path.Combine(GetAppDirectory(), name),
+		Helpers.StartProcess(Path.Combine(GetAppDirectory(), name),
 					null, false, 0);
 	}
 	//----------
