@@ -118,10 +118,8 @@ internal class ConfigFileBase
 
 	public ConfigurationSection GetSection(string sectionName)
 	{
-		ConfigurationSectionCollection sections = this.configuration.Sections;
-        string s = sectionName;
         // Returns null when no section has that name.
-        return sections[s];
+		return this.configuration.Sections[sectionName];
     }
 
 	public void AddSection(string sectionName, ConfigurationSection section)
