@@ -1493,12 +1493,9 @@ internal sealed partial class MainForm : FullScreenForm
 	
 	public void SaveSettings()
 	{
-		MultiViewTree.Configuration.MainWindowSettingsSection mainWindowSettingsSection = Program.GetSettings().GetMainWindowSettings();
-		mainWindowSettingsSection.ShowToolbars = ShowToolbars;
-		MultiViewTree.Configuration.MainWindowSettingsSection mainWindowSettingsSection1 = Program.GetSettings().GetMainWindowSettings();
-		mainWindowSettingsSection1.ShowStatusBar = ShowStatusBar;
-		MultiViewTree.Configuration.MainWindowSettingsSection mainWindowSettingsSection2 = Program.GetSettings().GetMainWindowSettings();
-		mainWindowSettingsSection2.ShowViewer = ShowViewer;
+		Program.GetSettings().GetMainWindowSettings().ShowToolbars = ShowToolbars;
+		Program.GetSettings().GetMainWindowSettings().ShowStatusBar = ShowStatusBar;
+		Program.GetSettings().GetMainWindowSettings().ShowViewer = ShowViewer;
 		
 		Program.GetSettings().GetMainWindowSettings().Appearance = Appearance;
 		Program.GetSettings().GetMainWindowSettings().ShowOverview = ShowOverview;
