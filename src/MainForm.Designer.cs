@@ -710,19 +710,19 @@ partial class MainForm
 		fileBrowser.Size = new System.Drawing.Size (427, 639);
 		fileBrowser.TabIndex = 0;
 		fileBrowser.SetBackColor (System.Drawing.SystemColors.Window);
-		fileBrowser.AddFileClicked (new ItemEventHandler (FileBrowser_ItemDoubleClicked));
-		fileBrowser.AddFolderClicked (new ItemEventHandler (FileBrowser_ItemActivated));
-		fileBrowser.AddSelectionChanged2 (new System.EventHandler (FileBrowser_SelectionChanged2));
-		fileBrowser.AddLayoutChanged3 (new System.EventHandler (FileBrowser_LayoutChanged));
-		fileBrowser.AddFolderChecked (new ItemEventHandler (FileBrowser_ItemUpdated));
-		fileBrowser.AddFileSelected (new ItemEventHandler (FileBrowser_ItemFocused));
-		fileBrowser.AddSelectionChanged (new System.EventHandler (FileBrowser_SelectionChanged));
-		fileBrowser.AddFolderExpanded (new ItemEventHandler (FileBrowser_ItemAdded));
+		fileBrowser.AddFileClicked (new ItemEventHandler (FileBrowser_FileClicked));
+		fileBrowser.AddFolderClicked (new ItemEventHandler (FileBrowser_FolderClicked));
+		fileBrowser.AddSelectionChanged2 (new System.EventHandler (FileBrowser_SelectedItemsChanged));
+		fileBrowser.AddLayoutChanged3 (new System.EventHandler (FileBrowser_RefreshEnded));
+		fileBrowser.AddFolderChecked (new ItemEventHandler (FileBrowser_FolderChecked));
+		fileBrowser.AddFileSelected (new ItemEventHandler (FileBrowser_FileSelected));
+		fileBrowser.AddSelectionChanged (new System.EventHandler (FileBrowser_RefreshStarted));
+		fileBrowser.AddFolderExpanded (new ItemEventHandler (FileBrowser_FolderExpanded));
 		fileBrowser.AddDirectoryChanged (new System.EventHandler (FileBrowser_DirectoryChanged));
-		fileBrowser.AddFolderCollapsed (new ItemEventHandler (FileBrowser_ItemRemoved));
-		fileBrowser.AddFolderSelected (new ItemEventHandler (FileBrowser_StatusTextChanged));
-		fileBrowser.AddFolderUnchecked (new ItemEventHandler (FileBrowser_ItemRenamed));
-		fileBrowser.AddItemLoading (new ItemEventHandler (FileBrowser_TipTextChanged));
+		fileBrowser.AddFolderCollapsed (new ItemEventHandler (FileBrowser_FolderCollapsed));
+		fileBrowser.AddFolderSelected (new ItemEventHandler (FileBrowser_FolderSelected));
+		fileBrowser.AddFolderUnchecked (new ItemEventHandler (FileBrowser_FolderUnchecked));
+		fileBrowser.AddItemLoading (new ItemEventHandler (FileBrowser_ItemLoading));
 		// 
 		// pictureViewer
 		// 

@@ -96,23 +96,23 @@ internal sealed partial class MainForm : FullScreenForm
 		base.OnClosing (e);
 	}
 	
-	private void FileBrowser_ItemActivated (object sender, TextEventArgs e)
+	private void FileBrowser_FolderClicked (object sender, TextEventArgs e)
 	{
 		OpenMenuItem_Click (sender, new EventArgs());
 	}
 	
-	private void FileBrowser_ItemDoubleClicked (object sender, TextEventArgs e)
+	private void FileBrowser_FileClicked (object sender, TextEventArgs e)
 	{
 		OpenMenuItem_Click (sender, new EventArgs());
 	}
 	
-	private void FileBrowser_StatusTextChanged (object sender, TextEventArgs e)
+	private void FileBrowser_FolderSelected (object sender, TextEventArgs e)
 	{
 		SetStatusText (e.GetText());
 		UpdateControls();
 	}
 	
-	private void FileBrowser_ItemFocused (object sender, TextEventArgs e)
+	private void FileBrowser_FileSelected (object sender, TextEventArgs e)
 	{
 		// The same path is not loaded twice in a row. previewPath changes only on success, so an
 		// image that failed to load is tried again the next time it gets focus. Non-image items,
@@ -132,12 +132,12 @@ internal sealed partial class MainForm : FullScreenForm
 		UpdateControls();
 	}
 	
-	private void FileBrowser_TipTextChanged (object sender, TextEventArgs e)
+	private void FileBrowser_ItemLoading (object sender, TextEventArgs e)
 	{
 		SetStatusText (e.GetText());
 	}
 	
-	private void FileBrowser_ItemAdded (object sender, TextEventArgs e)
+	private void FileBrowser_FolderExpanded (object sender, TextEventArgs e)
 	{
 		// Per-item updates during a refresh are skipped so the command state is not recomputed for
 		// every item. It is recomputed once the refresh settles.
@@ -147,7 +147,7 @@ internal sealed partial class MainForm : FullScreenForm
 		}
 	}
 	
-	private void FileBrowser_ItemRemoved (object sender, TextEventArgs e)
+	private void FileBrowser_FolderCollapsed (object sender, TextEventArgs e)
 	{
 		if (!fileBrowser.IsRefreshing())
 		{
@@ -155,7 +155,7 @@ internal sealed partial class MainForm : FullScreenForm
 		}
 	}
 	
-	private void FileBrowser_ItemRenamed (object sender, TextEventArgs e)
+	private void FileBrowser_FolderUnchecked (object sender, TextEventArgs e)
 	{
 		if (!fileBrowser.IsRefreshing())
 		{
@@ -163,7 +163,7 @@ internal sealed partial class MainForm : FullScreenForm
 		}
 	}
 	
-	private void FileBrowser_ItemUpdated (object sender, TextEventArgs e)
+	private void FileBrowser_FolderChecked (object sender, TextEventArgs e)
 	{
 		if (!fileBrowser.IsRefreshing())
 		{
@@ -171,19 +171,19 @@ internal sealed partial class MainForm : FullScreenForm
 		}
 	}
 	
-	private void FileBrowser_SelectionChanged (object sender, EventArgs e)
+	private void FileBrowser_RefreshStarted (object sender, EventArgs e)
 	{
-		// A selection change marks the form busy. The other layout and selection events restore
-		// the normal state.
+		// The start of a refresh marks the form busy. Its end and a change of the selected items
+		// restore the normal state.
 		UpdateControls (true);
 	}
 	
-	private void FileBrowser_LayoutChanged (object sender, EventArgs e)
+	private void FileBrowser_RefreshEnded (object sender, EventArgs e)
 	{
 		UpdateControls (false);
 	}
 	
-	private void FileBrowser_SelectionChanged2 (object sender, EventArgs e)
+	private void FileBrowser_SelectedItemsChanged (object sender, EventArgs e)
 	{
 		UpdateControls (false);
 	}
