@@ -187,14 +187,14 @@ internal sealed class ExportDialog : HelpForm
 		GdiNative.SaveImage(image, path, Color.White);
 		// Center is the default; if both other buttons were checked, stretch would win because it
 		// is tested last.
-		ExportFormat style = ExportFormat.Center;
+		WallpaperStyle style = WallpaperStyle.Center;
 		if (tileRadioButton.Checked)
 		{
-			style = ExportFormat.Tile;
+			style = WallpaperStyle.Tile;
 		}
 		if (stretchRadioButton.Checked)
 		{
-			style = ExportFormat.Stretch;
+			style = WallpaperStyle.Stretch;
 		}
 		WallpaperHelper.SetWallpaper(path, style);
 		Cursor = Cursors.Default;

@@ -767,27 +767,27 @@ internal sealed class WallpaperHelper
 
     /// <summary>
     /// Both registry values are written before the wallpaper is applied, so the style change is
-    /// picked up. An ExportFormat outside the three cases leaves both values null.
+    /// picked up. A WallpaperStyle outside the three cases leaves both values null.
     /// </summary>
-    public static void SetWallpaper(string i_Effect, ExportFormat i_Value)
+    public static void SetWallpaper(string i_Effect, WallpaperStyle i_Value)
     {
         string fadeInt = null, fadeOut = null;
 
         switch (i_Value)
         {
-            case ExportFormat.Center:
+            case WallpaperStyle.Center:
                 {
                     fadeInt = ResourceStrings.GetString(102193850);
                     fadeOut = ResourceStrings.GetString(102193850);
                     break;
                 }
-            case ExportFormat.Stretch:
+            case WallpaperStyle.Stretch:
                 {
                     fadeInt = ResourceStrings.GetString(102193730);
                     fadeOut = ResourceStrings.GetString(102193850);
                     break;
                 }
-            case ExportFormat.Tile:
+            case WallpaperStyle.Tile:
                 {
                     fadeInt = ResourceStrings.GetString(102193850);
                     fadeOut = ResourceStrings.GetString(102193738);

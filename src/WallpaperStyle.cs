@@ -1,7 +1,7 @@
 /// <summary>
 /// How the wallpaper is placed on the desktop.
 /// </summary>
-internal enum ExportFormat
+internal enum WallpaperStyle
 {
 	Center,
 	Tile,
