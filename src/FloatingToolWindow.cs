@@ -8,7 +8,7 @@ using MultiViewTree.Configuration;
 internal sealed class FloatingToolWindow : FloatingWindow
 {
     private System.ComponentModel.IContainer components;
-    private ZoomableImageView viewControl;            
+    private PictureOverview viewControl;            
 
     public FloatingToolWindow()
     {
@@ -90,7 +90,7 @@ internal sealed class FloatingToolWindow : FloatingWindow
 
     private void InitializeComponent()
     {
-        this.viewControl = new ZoomableImageView();
+        this.viewControl = new PictureOverview();
         this.SuspendLayout();
         // 
         // viewControl

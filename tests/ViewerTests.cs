@@ -311,7 +311,7 @@ public class ViewerTests : IDisposable
 		Assert.True(window.Visible);
 		Assert.Equal(new Point(Screen.PrimaryScreen.Bounds.Width - window.Width, 10), window.Location);
 		Assert.Same(viewer, window.GetCurrentNode());
-		ZoomableImageView overview = Field<ZoomableImageView>(window, "viewControl");
+		PictureOverview overview = Field<PictureOverview>(window, "viewControl");
 		Image preview = Field<Image>(overview, "previewImage");
 		float scale = Field<float>(overview, "scale");
 		Assert.Equal(1600f / preview.Width, scale, 2);

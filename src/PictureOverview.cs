@@ -8,7 +8,7 @@ using System.Windows.Forms;
 /// Overview of a PictureViewer's image. It shows a scaled copy with a rectangle marking the visible
 /// area, and panning by keys or mouse moves the viewer's viewport.
 /// </summary>
-internal sealed class ZoomableImageView : Control
+internal sealed class PictureOverview : Control
 {
     private BorderStyle frameStyle;
 
@@ -28,7 +28,7 @@ internal sealed class ZoomableImageView : Control
 
     private CanvasPanel canvas;
     
-    public ZoomableImageView()
+    public PictureOverview()
     {
         InitializeCanvas();
     }
