@@ -8,7 +8,7 @@ using MultiViewTree.Configuration;
 internal sealed class FloatingToolWindow : FloatingWindow
 {
     private System.ComponentModel.IContainer components;
-    private PictureOverview viewControl;            
+    private PictureOverview overview;            
 
     public FloatingToolWindow()
     {
@@ -42,7 +42,7 @@ internal sealed class FloatingToolWindow : FloatingWindow
     /// </summary>
     protected override void OnHandleCreated(EventArgs e)
     {
-        SetCurrentNode(Program.GetMainForm().PictureViewer);
+        SetViewer(Program.GetMainForm().PictureViewer);
         base.OnHandleCreated(e);
     }
 
@@ -50,7 +50,7 @@ internal sealed class FloatingToolWindow : FloatingWindow
     {
         base.OnClosed(e);
         // Detached on close so the window no longer holds the viewer.
-        SetCurrentNode(null);
+        SetViewer(null);
     }
 
     /// <summary>
@@ -67,14 +67,14 @@ internal sealed class FloatingToolWindow : FloatingWindow
         RemoveLayoutChanged(handler);
     }
 
-    public PictureViewer GetCurrentNode()
+    public PictureViewer GetViewer()
     {
-        return viewControl.Scroller();
+        return overview.Scroller();
     }
 
-    public void SetCurrentNode(PictureViewer viewer)
+    public void SetViewer(PictureViewer viewer)
     {
-        viewControl.Scroller(viewer);
+        overview.Scroller(viewer);
     }
 
     protected override void Dispose(bool disposing)
@@ -90,24 +90,24 @@ internal sealed class FloatingToolWindow : FloatingWindow
 
     private void InitializeComponent()
     {
-        this.viewControl = new PictureOverview();
+        this.overview = new PictureOverview();
         this.SuspendLayout();
         // 
-        // viewControl
+        // overview
         // 
-        this.viewControl.Dock = System.Windows.Forms.DockStyle.Fill;
-        this.viewControl.Scroller(null);
-        this.viewControl.Location = new System.Drawing.Point(0, 0);
-        this.viewControl.Name = "viewControl";
-        this.viewControl.Size = new System.Drawing.Size(192, 176);
-        this.viewControl.TabIndex = 1;
+        this.overview.Dock = System.Windows.Forms.DockStyle.Fill;
+        this.overview.Scroller(null);
+        this.overview.Location = new System.Drawing.Point(0, 0);
+        this.overview.Name = "overview";
+        this.overview.Size = new System.Drawing.Size(192, 176);
+        this.overview.TabIndex = 1;
         // 
         // FloatingToolWindow
         // 
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.ClientSize = new System.Drawing.Size(192, 176);
-        this.Controls.Add(this.viewControl);
+        this.Controls.Add(this.overview);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
         this.Name = "FloatingWindow";
         this.ShowInTaskbar = false;

@@ -310,8 +310,8 @@ public class ViewerTests : IDisposable
 		FloatingToolWindow window = Program.GetNotifyWindow();
 		Assert.True(window.Visible);
 		Assert.Equal(new Point(Screen.PrimaryScreen.Bounds.Width - window.Width, 10), window.Location);
-		Assert.Same(viewer, window.GetCurrentNode());
-		PictureOverview overview = Field<PictureOverview>(window, "viewControl");
+		Assert.Same(viewer, window.GetViewer());
+		PictureOverview overview = Field<PictureOverview>(window, "overview");
 		Image preview = Field<Image>(overview, "previewImage");
 		float scale = Field<float>(overview, "scale");
 		Assert.Equal(1600f / preview.Width, scale, 2);
