@@ -69,12 +69,12 @@ internal sealed class FloatingToolWindow : FloatingWindow
 
     public PictureViewer GetViewer()
     {
-        return overview.Scroller();
+        return overview.Viewer();
     }
 
     public void SetViewer(PictureViewer viewer)
     {
-        overview.Scroller(viewer);
+        overview.Viewer(viewer);
     }
 
     protected override void Dispose(bool disposing)
@@ -96,7 +96,7 @@ internal sealed class FloatingToolWindow : FloatingWindow
         // overview
         // 
         this.overview.Dock = System.Windows.Forms.DockStyle.Fill;
-        this.overview.Scroller(null);
+        this.overview.Viewer(null);
         this.overview.Location = new System.Drawing.Point(0, 0);
         this.overview.Name = "overview";
         this.overview.Size = new System.Drawing.Size(192, 176);

@@ -12,7 +12,7 @@ internal sealed class PictureOverview : Control
 {
     private BorderStyle frameStyle;
 
-    private PictureViewer scroller = null;
+    private PictureViewer viewer = null;
 
     /// <summary>
     /// Content pixels per preview pixel. It converts between overview coordinates and viewer
@@ -74,38 +74,38 @@ internal sealed class PictureOverview : Control
             previewImage = null;
         }
 
-        if (scroller != null && scroller.GetImage() != null)
+        if (viewer != null && viewer.GetImage() != null)
         {
             Int32 screenWidth;
             Int32 screenHeight;
 
             // Calculate size.
 
-            if ((Single)canvas.Width / (Single)scroller.GetImage().Width > 
-                (Single)canvas.Height / (Single)scroller.GetImage().Height)
+            if ((Single)canvas.Width / (Single)viewer.GetImage().Width > 
+                (Single)canvas.Height / (Single)viewer.GetImage().Height)
             {
                 screenHeight = canvas.Height;
-                screenWidth = (Int32)((Single)screenHeight * (Single)scroller.GetImage().Width / 
-                    scroller.GetImage().Height);
+                screenWidth = (Int32)((Single)screenHeight * (Single)viewer.GetImage().Width / 
+                    viewer.GetImage().Height);
             }
             else
             {
                 screenWidth = canvas.Width;
-                screenHeight = (Int32)((Single)screenWidth * (Single)scroller.GetImage().Height / 
-                    scroller.GetImage().Width);
+                screenHeight = (Int32)((Single)screenWidth * (Single)viewer.GetImage().Height / 
+                    viewer.GetImage().Width);
             }
             
 
 
             // Zoom image.
 
-            if (scroller.GetImage().Width > screenWidth && scroller.GetImage().Height > screenHeight)
+            if (viewer.GetImage().Width > screenWidth && viewer.GetImage().Height > screenHeight)
             {
-                previewImage = GdiNative.ResizeImage(scroller.GetImage(), screenWidth, screenHeight);
+                previewImage = GdiNative.ResizeImage(viewer.GetImage(), screenWidth, screenHeight);
             }
             else
             {
-                previewImage = (Image)scroller.GetImage().Clone();
+                previewImage = (Image)viewer.GetImage().Clone();
             }
 
             
@@ -133,39 +133,39 @@ internal sealed class PictureOverview : Control
         base.OnResize(e);
     }
 
-    private void OnScrollerBackColorChanged(Object sender, EventArgs e) 
+    private void OnViewerBackColorChanged(Object sender, EventArgs e) 
     {
         canvas.Invalidate();
     }
 
-    private void OnScrollerImageChanged(Object sender, EventArgs e) 
+    private void OnViewerImageChanged(Object sender, EventArgs e) 
     {
         OnResize(new EventArgs());
     }
     
-    private void OnScrollerRotated(Object sender, EventArgs e) 
+    private void OnViewerRotated(Object sender, EventArgs e) 
     {
         OnResize(new EventArgs());
     }
     
-    private void OnScrollerViewLayoutChanged(Object sender, EventArgs e) 
+    private void OnViewerViewLayoutChanged(Object sender, EventArgs e) 
     {
         OnResize(new EventArgs());
     }
 
-    private void OnScrollerResize(Object sender, EventArgs e) 
+    private void OnViewerResize(Object sender, EventArgs e) 
     {
         UpdateScale();
         
         canvas.Invalidate();
     }
 
-    private void OnScrollerLayoutChanged(Object sender, EventArgs e) 
+    private void OnViewerLayoutChanged(Object sender, EventArgs e) 
     {
         canvas.Invalidate();
     }
 
-    private void OnScrollerZoomChanged(Object sender, EventArgs e) 
+    private void OnViewerZoomChanged(Object sender, EventArgs e) 
     {
         UpdateScale();
             
@@ -182,44 +182,44 @@ internal sealed class PictureOverview : Control
                 
                 // Arrow keys step by one preview pixel's worth of content, so one press moves the
                 // marker about one pixel, and by at least one content pixel.
-                scroller.SetViewportY(scroller.GetViewportY() - Math.Max(1, (Int32)scale));
+                viewer.SetViewportY(viewer.GetViewportY() - Math.Max(1, (Int32)scale));
                 
                 break;
             case Keys.Down:
                 
-                scroller.SetViewportY(scroller.GetViewportY() + Math.Max(1, (Int32)scale));
+                viewer.SetViewportY(viewer.GetViewportY() + Math.Max(1, (Int32)scale));
                 
                 break;
             case Keys.Left: 
                 
-                scroller.SetViewportX(scroller.GetViewportX() - Math.Max(1, (Int32)scale));
+                viewer.SetViewportX(viewer.GetViewportX() - Math.Max(1, (Int32)scale));
                 
                 break;
             case Keys.Right:
                 
-                scroller.SetViewportX(scroller.GetViewportX() + Math.Max(1, (Int32)scale));
+                viewer.SetViewportX(viewer.GetViewportX() + Math.Max(1, (Int32)scale));
                 
                 break;
             case Keys.PageUp: 
                 
-                scroller.SetViewportY(scroller.GetViewportY() - scroller.GetViewportHeight());
+                viewer.SetViewportY(viewer.GetViewportY() - viewer.GetViewportHeight());
                 
                 break;
             case Keys.PageDown: 
                 
-                scroller.SetViewportY(scroller.GetViewportY() + scroller.GetViewportHeight());
+                viewer.SetViewportY(viewer.GetViewportY() + viewer.GetViewportHeight());
                 
                 break;
             case Keys.Home:
                 
-                scroller.SetViewportY(0);
+                viewer.SetViewportY(0);
                 
                 break;
             case Keys.End: 
                 
                 // Scrolls to the bottom. ResetLayout below is then relied on to bring the viewport
                 // back into range.
-                scroller.SetViewportY(scroller.GetContentHeight() - scroller.GetViewportHeight() + 1);
+                viewer.SetViewportY(viewer.GetContentHeight() - viewer.GetViewportHeight() + 1);
                 
                 break;
         }
@@ -228,7 +228,7 @@ internal sealed class PictureOverview : Control
         
         // Check value.
 
-        scroller.ResetLayout();
+        viewer.ResetLayout();
 
 
 
@@ -261,14 +261,14 @@ internal sealed class PictureOverview : Control
 
             // Move image.
 
-            scroller.SetViewportX(scroller.GetViewportX() + (Int32)(deltaX * scale));
-            scroller.SetViewportY(scroller.GetViewportY() + (Int32)(deltaY * scale));
+            viewer.SetViewportX(viewer.GetViewportX() + (Int32)(deltaX * scale));
+            viewer.SetViewportY(viewer.GetViewportY() + (Int32)(deltaY * scale));
             
 
 
             // Check values.
 
-            scroller.ResetLayout();
+            viewer.ResetLayout();
 
 
 
@@ -292,11 +292,11 @@ internal sealed class PictureOverview : Control
 
         // Draw image.
 
-        if (scroller != null && previewImage != null)
+        if (viewer != null && previewImage != null)
         {
             // Draw background.
 
-            using (SolidBrush imageBrush = new SolidBrush(scroller.GetBackColor()))
+            using (SolidBrush imageBrush = new SolidBrush(viewer.GetBackColor()))
             {
                 graphics.FillRectangle(imageBrush, canvas.ClientRectangle);
             }
@@ -322,16 +322,16 @@ internal sealed class PictureOverview : Control
 
             // A non-positive viewport position is drawn at the image edge, so the marker never
             // starts left of or above the preview.
-            imageRectangle.X = xPosition + (scroller.GetViewportX() > 0 ? 
-                (Int32)(Math.Abs(scroller.GetViewportX()) / scale) : 0);
-            imageRectangle.Y = yPosition + (scroller.GetViewportY() > 0 ? 
-                (Int32)(Math.Abs(scroller.GetViewportY()) / scale) : 0);
+            imageRectangle.X = xPosition + (viewer.GetViewportX() > 0 ? 
+                (Int32)(Math.Abs(viewer.GetViewportX()) / scale) : 0);
+            imageRectangle.Y = yPosition + (viewer.GetViewportY() > 0 ? 
+                (Int32)(Math.Abs(viewer.GetViewportY()) / scale) : 0);
             // Uses the smaller of content and viewport, so when the whole image fits the marker
             // covers only the image.
-            imageRectangle.Width = (Int32)(Math.Min(scroller.GetContentWidth(), 
-                scroller.GetViewportWidth()) / scale);
-            imageRectangle.Height = (Int32)(Math.Min(scroller.GetContentHeight(), 
-                scroller.GetViewportHeight()) / scale);
+            imageRectangle.Width = (Int32)(Math.Min(viewer.GetContentWidth(), 
+                viewer.GetViewportWidth()) / scale);
+            imageRectangle.Height = (Int32)(Math.Min(viewer.GetContentHeight(), 
+                viewer.GetViewportHeight()) / scale);
             
             
             
@@ -369,55 +369,55 @@ internal sealed class PictureOverview : Control
     {
         // Check image.
 
-        if (scroller != null && previewImage != null)
+        if (viewer != null && previewImage != null)
         {
             // Calculate values.
 
-            scale = (Single)scroller.GetContentWidth() / previewImage.Width;
+            scale = (Single)viewer.GetContentWidth() / previewImage.Width;
         }
     }
     
-    public PictureViewer Scroller()
+    public PictureViewer Viewer()
     {
-        return scroller;
+        return viewer;
     }
 
-    public void Scroller(PictureViewer value)
+    public void Viewer(PictureViewer value)
     {
         // Clear settings event handlers.
 
-        if (scroller != null)
+        if (viewer != null)
         {
-            scroller.BackColorChanged -= OnScrollerBackColorChanged;
+            viewer.BackColorChanged -= OnViewerBackColorChanged;
 
-            scroller.RemoveImageChanged(OnScrollerImageChanged);
-            scroller.RemoveRotated(OnScrollerRotated);
-            scroller.RemoveLayoutChanged2(OnScrollerViewLayoutChanged);
-            scroller.Resize -= OnScrollerResize;
-            scroller.RemoveLayoutChanged(OnScrollerLayoutChanged);
-            scroller.RemoveZoomChanged(OnScrollerZoomChanged);
+            viewer.RemoveImageChanged(OnViewerImageChanged);
+            viewer.RemoveRotated(OnViewerRotated);
+            viewer.RemoveLayoutChanged2(OnViewerViewLayoutChanged);
+            viewer.Resize -= OnViewerResize;
+            viewer.RemoveLayoutChanged(OnViewerLayoutChanged);
+            viewer.RemoveZoomChanged(OnViewerZoomChanged);
         }
 
 
 
         // Set values.
 
-        scroller = value;
+        viewer = value;
 
 
 
         // Set settings event handlers.
 
-        if (scroller != null)
+        if (viewer != null)
         {
-            scroller.BackColorChanged += OnScrollerBackColorChanged;
+            viewer.BackColorChanged += OnViewerBackColorChanged;
 
-            scroller.AddImageChanged(OnScrollerImageChanged);
-            scroller.AddRotated(OnScrollerRotated);
-            scroller.AddLayoutChanged2(OnScrollerViewLayoutChanged);
-            scroller.Resize += OnScrollerResize;
-            scroller.AddLayoutChanged(OnScrollerLayoutChanged);
-            scroller.AddZoomChanged(OnScrollerZoomChanged);
+            viewer.AddImageChanged(OnViewerImageChanged);
+            viewer.AddRotated(OnViewerRotated);
+            viewer.AddLayoutChanged2(OnViewerViewLayoutChanged);
+            viewer.Resize += OnViewerResize;
+            viewer.AddLayoutChanged(OnViewerLayoutChanged);
+            viewer.AddZoomChanged(OnViewerZoomChanged);
 
 
 
