@@ -54,17 +54,17 @@ internal sealed class FloatingToolWindow : FloatingWindow
     }
 
     /// <summary>
-    /// A user close only hides this window (FloatingWindow.OnFormClosing) and raises LayoutChanged,
+    /// A user close only hides this window (FloatingWindow.OnFormClosing) and raises UserClosed,
     /// not Closed, so that is the event the owner is told of the close by.
     /// </summary>
     public void AddClosed(EventHandler handler)
     {
-        AddLayoutChanged(handler);
+        AddUserClosed(handler);
     }
 
     public void RemoveClosed(EventHandler handler)
     {
-        RemoveLayoutChanged(handler);
+        RemoveUserClosed(handler);
     }
 
     public PictureViewer GetViewer()

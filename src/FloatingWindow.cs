@@ -11,7 +11,7 @@ using MultiViewTree.Configuration;
 /// </summary>
 internal class FloatingWindow : Form {
     private IContainer components;
-    EventHandler layoutChanged;
+    EventHandler userClosed;
 
     public FloatingWindow() {
         InitializeComponent();
@@ -39,13 +39,13 @@ internal class FloatingWindow : Form {
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public void AddLayoutChanged(EventHandler handler) {
-        layoutChanged = (EventHandler)Delegate.Combine(layoutChanged, handler);
+    public void AddUserClosed(EventHandler handler) {
+        userClosed = (EventHandler)Delegate.Combine(userClosed, handler);
     }
 
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public void RemoveLayoutChanged(EventHandler handler) {
-        layoutChanged = (EventHandler)Delegate.Remove(layoutChanged, handler);
+    public void RemoveUserClosed(EventHandler handler) {
+        userClosed = (EventHandler)Delegate.Remove(userClosed, handler);
     }
 
     protected override void OnHandleCreated(EventArgs e) {
@@ -95,14 +95,14 @@ internal class FloatingWindow : Form {
 
             // Listeners are told the window was hidden so they can update whatever reflects its
             // visibility.
-            OnLayoutChanged(new EventArgs());
+            OnUserClosed(new EventArgs());
         }
 
         base.OnFormClosing(e);
     }
 
-    protected virtual void OnLayoutChanged(EventArgs e) {
-        if (layoutChanged != null) layoutChanged(this, e);
+    protected virtual void OnUserClosed(EventArgs e) {
+        if (userClosed != null) userClosed(this, e);
     }
 
     /// <summary>
