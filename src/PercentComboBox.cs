@@ -9,7 +9,7 @@ using System.Windows.Forms;
 internal sealed class PercentComboBox : ComboBox
 {
     #region Fields.
-    private EventHandler validatedHandler;
+    private EventHandler validationFailed;
     #endregion Fields.
 
     #region Constructor.
@@ -27,25 +27,25 @@ internal sealed class PercentComboBox : ComboBox
     /// Adds a handler that is called when the entered value fails validation.
     /// </summary>
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public void AddValidated(EventHandler handler)
+    public void AddValidationFailed(EventHandler handler)
     {
-        validatedHandler += handler;
+        validationFailed += handler;
     }
 
     /// <summary>
-    /// Removes a handler added with AddValidated.
+    /// Removes a handler added with AddValidationFailed.
     /// </summary>
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public void RemoveValidated(EventHandler handler)
+    public void RemoveValidationFailed(EventHandler handler)
     {
-        validatedHandler -= handler;
+        validationFailed -= handler;
     }
     #endregion Events.
 
     #region Protected Methods.
-    protected new void OnValidated(EventArgs args)
+    protected void OnValidationFailed(EventArgs args)
     {
-        validatedHandler?.Invoke(this, args);
+        validationFailed?.Invoke(this, args);
     }
     #endregion Protected Methods.
 
@@ -97,8 +97,8 @@ internal sealed class PercentComboBox : ComboBox
                 (page.Parent as TabControl).SelectedTab = page;
             }
 
-            // Validated handlers are raised only on failure, before the warning box appears.
-            OnValidated(new EventArgs());
+            // ValidationFailed handlers are raised only on failure, before the warning box appears.
+            OnValidationFailed(new EventArgs());
             Focus();
             MessageHelper.ShowWarning(message, caption);
             return false;
