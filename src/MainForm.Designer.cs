@@ -728,7 +728,7 @@ partial class MainForm
 		// 
 		pictureViewer.ContextMenuStrip = imageContextMenu;
 		pictureViewer.Dock = System.Windows.Forms.DockStyle.Fill;
-		pictureViewer.SetZoom2 (1f);
+		pictureViewer.SetCustomZoom (1f);
 		pictureViewer.SetSizeMode (ZoomType.ActualSize);
 		pictureViewer.SetPreventEnlarge (true);
 		pictureViewer.Location = new System.Drawing.Point (0, 0);

@@ -1561,7 +1561,7 @@ internal sealed partial class MainForm : MainForm2
 		pictureViewer.SetCenterContent (Program.GetLicenseManager().GetViewerSettings().CenterImage);
 		pictureViewer.SetScrollBarsVisible (Program.GetLicenseManager().GetViewerSettings().ShowScrollBars);
 		pictureViewer.SetSizeMode (Program.GetLicenseManager().GetViewerSettings().InitialZoomType);
-		pictureViewer.SetZoom2 (Program.GetLicenseManager().GetViewerSettings().InitialZoomFactor);
+		pictureViewer.SetCustomZoom (Program.GetLicenseManager().GetViewerSettings().InitialZoomFactor);
 		pictureViewer.SetPreventEnlarge (Program.GetLicenseManager().GetViewerSettings().LimitFitZoomToActualSize);
 	}
 	

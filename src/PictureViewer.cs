@@ -15,7 +15,7 @@ internal sealed class PictureViewer : ZoomPanel
 	private ZoomType _sizeMode;
 	private event EventHandler ImageChanged;
 
-	private float _zoomLevel = 1f;
+	private float _customZoom = 1f;
 	private bool _reduceOnly = true;
 
 	public PictureViewer()
@@ -89,7 +89,7 @@ internal sealed class PictureViewer : ZoomPanel
 					FitToHeight();
 					break;
 				case ZoomType.Custom:
-					SetZoom(_zoomLevel);
+					SetZoom(_customZoom);
 					break;
 				// An unknown mode keeps whatever zoom the panel already has.
 				default:
@@ -153,18 +153,18 @@ internal sealed class PictureViewer : ZoomPanel
 		_sizeMode = value;
 	}
 
-	public float GetZoom()
+	public float GetCustomZoom()
 	{
-		return _zoomLevel;
+		return _customZoom;
 	}
 
 	/// <summary>
 	/// This only stores the level that Custom mode uses on the next SetImage; it does not rezoom
 	/// the current image.
 	/// </summary>
-	public void SetZoom2(float value)
+	public void SetCustomZoom(float value)
 	{
-		_zoomLevel = value;
+		_customZoom = value;
 	}
 
 	public bool GetPreventEnlarge()
