@@ -60,11 +60,11 @@ internal sealed class PictureViewer : ZoomPanel
 			// See whether the Image is a Metafile.
 			if (_image is Metafile)
 			{
-				// Only a Metafile reaches this point, and ConvertToImage returns another Metafile
+				// Only a Metafile reaches this point, and ConvertToEmfPlus returns another Metafile
 				// drawn from it, so HasRasterImage stays false and Rotate and Flip do nothing. The
 				// metafile passed in is disposed once copied.
 				Image metafile = _image;
-				_image = ConvertToImage();
+				_image = ConvertToEmfPlus();
 				metafile.Dispose();
 			}
 			// The view size is set before the zoom because the fit modes size themselves from the
@@ -126,7 +126,7 @@ internal sealed class PictureViewer : ZoomPanel
 		}
 	}
 
-	private Metafile ConvertToImage()
+	private Metafile ConvertToEmfPlus()
 	{
 		using (Graphics refGraphics = GetCanvas().CreateGraphics())
 		{
@@ -134,9 +134,9 @@ internal sealed class PictureViewer : ZoomPanel
 			// be released before refGraphics is disposed.
 			IntPtr hdc = refGraphics.GetHdc();
 			Metafile metafile = new Metafile(hdc, EmfType.EmfPlusOnly);
-			using (Graphics canvasGraphics = Graphics.FromImage(metafile))
+			using (Graphics metafileGraphics = Graphics.FromImage(metafile))
 			{
-				canvasGraphics.DrawImage(_image, 0, 0, _image.Width, _image.Height);
+				metafileGraphics.DrawImage(_image, 0, 0, _image.Width, _image.Height);
 			}
 			refGraphics.ReleaseHdc(hdc);
 			return metafile;
