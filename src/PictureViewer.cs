@@ -213,22 +213,22 @@ internal sealed class PictureViewer : ZoomPanel
 		// Draw the image.
 		if (_image != null)
 		{
-			Rectangle srcRect = new Rectangle();
-			// A negative viewport offset shifts where the source starts. When the content is
+			Rectangle destRect = new Rectangle();
+			// A negative viewport offset shifts where the destination starts. When the content is
 			// smaller than the viewport, the whole content size is used.
-			srcRect.X = (GetViewportX() < 0) ? -GetViewportX() : 0;
-			srcRect.Y = (GetViewportY() < 0) ? -GetViewportY() : 0;
-			srcRect.Width = (GetContentWidth() < GetViewportWidth()) ? GetContentWidth() : GetViewportWidth();
-			srcRect.Height = (GetContentHeight() < GetViewportHeight()) ? GetContentHeight() : GetViewportHeight();
+			destRect.X = (GetViewportX() < 0) ? -GetViewportX() : 0;
+			destRect.Y = (GetViewportY() < 0) ? -GetViewportY() : 0;
+			destRect.Width = (GetContentWidth() < GetViewportWidth()) ? GetContentWidth() : GetViewportWidth();
+			destRect.Height = (GetContentHeight() < GetViewportHeight()) ? GetContentHeight() : GetViewportHeight();
 
-			// Destination values are in image pixels, so offsets and the viewport size are divided
+			// Source values are in image pixels, so offsets and the viewport size are divided
 			// by the zoom. Example: viewport 400 at zoom 2 covers 200 image pixels.
-			float destX = (GetViewportX() > 0) ? GetViewportX() / GetZoomFactor() : 0f;
-			float destY = (GetViewportY() > 0) ? GetViewportY() / GetZoomFactor() : 0f;
-			float destWidth = (GetContentWidth() < GetViewportWidth()) ? _image.Width : (GetViewportWidth() / GetZoomFactor());
-			float destHeight = (GetContentHeight() < GetViewportHeight()) ? _image.Height : (GetViewportHeight() / GetZoomFactor());
+			float srcX = (GetViewportX() > 0) ? GetViewportX() / GetZoomFactor() : 0f;
+			float srcY = (GetViewportY() > 0) ? GetViewportY() / GetZoomFactor() : 0f;
+			float srcWidth = (GetContentWidth() < GetViewportWidth()) ? _image.Width : (GetViewportWidth() / GetZoomFactor());
+			float srcHeight = (GetContentHeight() < GetViewportHeight()) ? _image.Height : (GetViewportHeight() / GetZoomFactor());
 
-			g.DrawImage(_image, srcRect, destX, destY, destWidth, destHeight, GraphicsUnit.Pixel);
+			g.DrawImage(_image, destRect, srcX, srcY, srcWidth, srcHeight, GraphicsUnit.Pixel);
 		}
 	}
 
