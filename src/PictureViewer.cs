@@ -318,12 +318,12 @@ internal sealed class PictureViewer : ZoomPanel
 		}
 	}
 
-	public void Rotate(RotateDirection mode)
+	public void Rotate(RotateDirection direction)
 	{
 		if (HasRasterImage())
 		{
 			CopyImageOnMono();
-			switch (mode)
+			switch (direction)
 			{
 				case RotateDirection.Left:
 					{
@@ -347,12 +347,12 @@ internal sealed class PictureViewer : ZoomPanel
 		}
 	}
 
-	public void Flip(FlipAxis mode)
+	public void Flip(FlipAxis axis)
 	{
 		if (HasRasterImage())
 		{
 			CopyImageOnMono();
-			switch (mode)
+			switch (axis)
 			{
 				case FlipAxis.Horizontal:
 					{
