@@ -127,9 +127,7 @@ internal class ZoomPanel : ScrollableCanvas {
     /// under (x, y) fixed on screen.
     /// </summary>
     void ZoomAt(int x, int y, float factor) {
-        float lowest = this.minZoom;
-
-        NumericHelper.Clamp(ref factor, lowest, this.maxZoom);
+        NumericHelper.Clamp(ref factor, this.minZoom, this.maxZoom);
 
         OnZoomFactorChanged(factor);
 
@@ -196,8 +194,8 @@ internal class ZoomPanel : ScrollableCanvas {
         if (!rect.IsEmpty) {
             // Takes the smaller axis scale so the whole rectangle fits, e.g. viewport 800x600 and
             // rectangle 200x100 give min(4, 6) = 4.
-            float scaleX = (float)GetViewportWidth() / (float)rect.Width;
-            float scaleY = (float)GetViewportHeight() / (float)rect.Height;
+            float scaleX = (float)GetViewportWidth() / rect.Width;
+            float scaleY = (float)GetViewportHeight() / rect.Height;
             float scale = scaleX <= scaleY ? scaleX : scaleY;
 
             // Capped so the zoom never exceeds maxZoom; no lower bound applies here.
