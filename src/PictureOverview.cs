@@ -81,17 +81,17 @@ internal sealed class PictureOverview : Control
 
             // Calculate size.
 
-            if ((Single)canvas.Width / (Single)viewer.GetImage().Width > 
-                (Single)canvas.Height / (Single)viewer.GetImage().Height)
+            if ((Single)canvas.Width / viewer.GetImage().Width > 
+                (Single)canvas.Height / viewer.GetImage().Height)
             {
                 screenHeight = canvas.Height;
-                screenWidth = (Int32)((Single)screenHeight * (Single)viewer.GetImage().Width / 
+                screenWidth = (Int32)((Single)screenHeight * viewer.GetImage().Width / 
                     viewer.GetImage().Height);
             }
             else
             {
                 screenWidth = canvas.Width;
-                screenHeight = (Int32)((Single)screenWidth * (Single)viewer.GetImage().Height / 
+                screenHeight = (Int32)((Single)screenWidth * viewer.GetImage().Height / 
                     viewer.GetImage().Width);
             }
             
