@@ -77,7 +77,7 @@ internal class FloatingWindow : Form {
         Rectangle bounds =
             Screen.PrimaryScreen.Bounds;
         return
-            new Size(bounds.Width / 2, Screen.PrimaryScreen.Bounds.Height / 2);
+            new Size(bounds.Width / 2, bounds.Height / 2);
     }
 
     protected override void OnClosed(EventArgs e) {
