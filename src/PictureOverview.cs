@@ -76,22 +76,22 @@ internal sealed class PictureOverview : Control
 
         if (viewer != null && viewer.GetImage() != null)
         {
-            Int32 screenWidth;
-            Int32 screenHeight;
+            Int32 previewWidth;
+            Int32 previewHeight;
 
             // Calculate size.
 
             if ((Single)canvas.Width / viewer.GetImage().Width > 
                 (Single)canvas.Height / viewer.GetImage().Height)
             {
-                screenHeight = canvas.Height;
-                screenWidth = (Int32)((Single)screenHeight * viewer.GetImage().Width / 
+                previewHeight = canvas.Height;
+                previewWidth = (Int32)((Single)previewHeight * viewer.GetImage().Width / 
                     viewer.GetImage().Height);
             }
             else
             {
-                screenWidth = canvas.Width;
-                screenHeight = (Int32)((Single)screenWidth * viewer.GetImage().Height / 
+                previewWidth = canvas.Width;
+                previewHeight = (Int32)((Single)previewWidth * viewer.GetImage().Height / 
                     viewer.GetImage().Width);
             }
             
@@ -99,9 +99,9 @@ internal sealed class PictureOverview : Control
 
             // Zoom image.
 
-            if (viewer.GetImage().Width > screenWidth && viewer.GetImage().Height > screenHeight)
+            if (viewer.GetImage().Width > previewWidth && viewer.GetImage().Height > previewHeight)
             {
-                previewImage = GdiNative.ResizeImage(viewer.GetImage(), screenWidth, screenHeight);
+                previewImage = GdiNative.ResizeImage(viewer.GetImage(), previewWidth, previewHeight);
             }
             else
             {
@@ -318,19 +318,19 @@ internal sealed class PictureOverview : Control
 
             // Set rectangle.
 
-            Rectangle imageRectangle = new Rectangle();
+            Rectangle markerRectangle = new Rectangle();
 
             // A non-positive viewport position is drawn at the image edge, so the marker never
             // starts left of or above the preview.
-            imageRectangle.X = xPosition + (viewer.GetViewportX() > 0 ? 
+            markerRectangle.X = xPosition + (viewer.GetViewportX() > 0 ? 
                 (Int32)(Math.Abs(viewer.GetViewportX()) / scale) : 0);
-            imageRectangle.Y = yPosition + (viewer.GetViewportY() > 0 ? 
+            markerRectangle.Y = yPosition + (viewer.GetViewportY() > 0 ? 
                 (Int32)(Math.Abs(viewer.GetViewportY()) / scale) : 0);
             // Uses the smaller of content and viewport, so when the whole image fits the marker
             // covers only the image.
-            imageRectangle.Width = (Int32)(Math.Min(viewer.GetContentWidth(), 
+            markerRectangle.Width = (Int32)(Math.Min(viewer.GetContentWidth(), 
                 viewer.GetViewportWidth()) / scale);
-            imageRectangle.Height = (Int32)(Math.Min(viewer.GetContentHeight(), 
+            markerRectangle.Height = (Int32)(Math.Min(viewer.GetContentHeight(), 
                 viewer.GetViewportHeight()) / scale);
             
             
@@ -339,7 +339,7 @@ internal sealed class PictureOverview : Control
 
             using (Pen pen = new Pen(Color.FromArgb(150, Color.Red), 2))
             {
-                graphics.DrawRectangle(pen, imageRectangle);
+                graphics.DrawRectangle(pen, markerRectangle);
             }
         }
         else
