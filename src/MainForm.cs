@@ -1558,7 +1558,7 @@ internal sealed partial class MainForm : FullScreenForm
 		pictureViewer.SetCenterContent (Program.GetSettings().GetViewerSettings().CenterImage);
 		pictureViewer.SetScrollBarsVisible (Program.GetSettings().GetViewerSettings().ShowScrollBars);
 		pictureViewer.SetSizeMode (Program.GetSettings().GetViewerSettings().InitialZoomType);
-		pictureViewer.SetZoom2 (Program.GetSettings().GetViewerSettings().InitialZoomFactor);
+		pictureViewer.SetCustomZoom (Program.GetSettings().GetViewerSettings().InitialZoomFactor);
 		pictureViewer.SetPreventEnlarge (Program.GetSettings().GetViewerSettings().LimitFitZoomToActualSize);
 	}
 	
