@@ -246,8 +246,8 @@ internal sealed class CacheFile
             // becomes the first one.
             archiveFileMap.FindGap(record.EstimateSize(), out offset, out previousOffset, out nextOffset);
             record.StartOffset(offset);
-            record.EndOffset(previousOffset);
-            record.Checksum(nextOffset);
+            record.PreviousOffset(previousOffset);
+            record.NextOffset(nextOffset);
 
             if (previousOffset == -1)
                 WriteFirstInMapPointer(offset);
@@ -272,8 +272,8 @@ internal sealed class CacheFile
         CacheRecord result = new CacheRecord();
         result.StartOffset(offset);
 
-        result.EndOffset(BinaryCodec.ReadInt64(archiveFile, ref offset));
-        result.Checksum(BinaryCodec.ReadInt64(archiveFile, ref offset));
+        result.PreviousOffset(BinaryCodec.ReadInt64(archiveFile, ref offset));
+        result.NextOffset(BinaryCodec.ReadInt64(archiveFile, ref offset));
 
         int nameSize = BinaryCodec.ReadInt32(archiveFile, ref offset);
         result.Name(BinaryCodec.ReadString(archiveFile, ref offset, nameSize));
@@ -290,8 +290,8 @@ internal sealed class CacheFile
     /// <param name="record"></param>
     private void WriteFileDescriptor(CacheRecord record)
     {
-        var prev = BinaryCodec.ToBytesInt64(record.EndOffset());
-        var next = BinaryCodec.ToBytesInt64(record.Checksum());
+        var prev = BinaryCodec.ToBytesInt64(record.PreviousOffset());
+        var next = BinaryCodec.ToBytesInt64(record.NextOffset());
         var name = BinaryCodec.EncodeString(record.Name());
         var content = BinaryCodec.PrefixLength(record.Data());
 
@@ -311,7 +311,7 @@ internal sealed class CacheFile
         var emptyBlock = new byte[record.EstimateSize()];
 
         // When a record has no neighbours it was the only one, so the list becomes empty.
-        if (record.EndOffset() == -1 && record.Checksum() == -1)
+        if (record.PreviousOffset() == -1 && record.NextOffset() == -1)
         {
             WriteFirstInMapPointer(-1);
         }
@@ -319,10 +319,10 @@ internal sealed class CacheFile
         {
             // When the record has no previous record it was the head, so the head pointer moves to
             // its next record.
-            if (!WritePreviousRecordLink(record, record.Checksum()))
-                WriteFirstInMapPointer(record.Checksum());
+            if (!WritePreviousRecordLink(record, record.NextOffset()))
+                WriteFirstInMapPointer(record.NextOffset());
 
-            WriteNextRecordLink(record, record.EndOffset());
+            WriteNextRecordLink(record, record.PreviousOffset());
         }
 
         long offset = record.StartOffset();
@@ -334,11 +334,11 @@ internal sealed class CacheFile
     /// </summary>
     private bool WritePreviousRecordLink(CacheRecord record, long value)
     {
-        if (record.EndOffset() == -1)
+        if (record.PreviousOffset() == -1)
             return false;
 
         // The next pointer sits 8 bytes into a record, right after the prev pointer.
-        long position = record.EndOffset() + 8;
+        long position = record.PreviousOffset() + 8;
         BinaryCodec.WriteInt64(archiveFile, ref position, value);
         return true;
     }
@@ -348,10 +348,10 @@ internal sealed class CacheFile
     /// </summary>
     private bool WriteNextRecordLink(CacheRecord record, long value)
     {
-        if (record.Checksum() == -1)
+        if (record.NextOffset() == -1)
             return false;
 
-        long position = record.Checksum();
+        long position = record.NextOffset();
         BinaryCodec.WriteInt64(archiveFile, ref position, value);
         return true;
     }

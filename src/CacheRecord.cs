@@ -1,17 +1,17 @@
 using System;
 
 /// <summary>
-/// Holds a named block of data with its offsets and checksum.
+/// Holds a named block of data with its offset and the offsets of its previous and next records.
 /// </summary>
 internal sealed class CacheRecord
 {
     #region Data members
 
-    private string key;
-    private byte[] children;
-    private long createTime;
-    private long accessTime;
-    private long writeTime;
+    private string name;
+    private byte[] data;
+    private long startOffset;
+    private long previousOffset;
+    private long nextOffset;
 
     #endregion
 
@@ -21,10 +21,10 @@ internal sealed class CacheRecord
     {
     }
 
-    public CacheRecord(string key, byte[] children)
+    public CacheRecord(string name, byte[] data)
     {
-        this.key = key;
-        this.children = children;
+        this.name = name;
+        this.data = data;
     }
 
     #endregion
@@ -33,55 +33,54 @@ internal sealed class CacheRecord
 
     public string Name()
     {
-        return key;
+        return name;
     }
     public void Name(string value)
     {
-        key = value;
+        name = value;
     }
 
     public byte[] Data()
     {
-        return children;
+        return data;
     }
 
     public void Data(byte[] value)
     {
-        children = value;
+        data = value;
     }
 
     /// <summary>
-    /// The start offset, end offset and checksum are kept in fields named for times; the accessor
-    /// names give their meaning here.
+    /// The start offset of the record and the start offsets of its previous and next records.
     /// </summary>
     public long StartOffset()
     {
-        return createTime;
+        return startOffset;
     }
 
     public void StartOffset(long value)
     {
-        createTime = value;
+        startOffset = value;
     }
 
-    public long EndOffset()
+    public long PreviousOffset()
     {
-        return accessTime;
+        return previousOffset;
     }
 
-    public void EndOffset(long value)
+    public void PreviousOffset(long value)
     {
-        accessTime = value;
+        previousOffset = value;
     }
 
-    public long Checksum()
+    public long NextOffset()
     {
-        return writeTime;
+        return nextOffset;
     }
 
-    public void Checksum(long value)
+    public void NextOffset(long value)
     {
-        writeTime = value;
+        nextOffset = value;
     }
 
     public int EstimateSize()
