@@ -17,7 +17,7 @@ internal sealed class CacheFile
     private Guid archiveFileBlockUid;
     private Guid? newArchiveFileBlockUid;
 
-    private long? firstInMapOffset = default(long?);
+    private long? firstRecordOffset = default(long?);
 
     private TagIndexStore nameLookupTable = new TagIndexStore();
     private SpanIndex archiveFileMap = new SpanIndex();
@@ -38,7 +38,7 @@ internal sealed class CacheFile
 
         // A missing archive is created with only the first-record pointer set to -1, meaning it
         // has no records.
-        if (!File.Exists(archiveFilePath)) CreateEmptyFileBlocks();
+        if (!File.Exists(archiveFilePath)) CreateEmptyArchive();
 
         OpenAsReadOnly();
 
@@ -105,14 +105,14 @@ internal sealed class CacheFile
     /// <summary>
     /// Create a new archive file.
     /// </summary>
-    private void CreateEmptyFileBlocks()
+    private void CreateEmptyArchive()
     {
         archiveFile = new FileStream(archiveFilePath, FileMode.CreateNew, FileAccess.Write,
                     FileShare.None, 65536, FileOptions.RandomAccess);
 
         // Only the pointer at offset 16 is written, so the first 16 bytes, where the Uid lives,
         // start as zeros.
-        WriteFirstInMapPointer(-1);
+        WriteFirstRecordPointer(-1);
         CloseFile();
     }
 
@@ -153,27 +153,27 @@ internal sealed class CacheFile
     }
 
     /// <summary>
-    /// Also updates the cached value, so ReadFirstInMapPointer never rereads a stale pointer from
+    /// Also updates the cached value, so ReadFirstRecordPointer never rereads a stale pointer from
     /// disk.
     /// </summary>
-    private void WriteFirstInMapPointer(long value)
+    private void WriteFirstRecordPointer(long value)
     {
-        firstInMapOffset = value;
+        firstRecordOffset = value;
         long offset = 16;
 
         BinaryCodec.WriteInt64(this.archiveFile, ref offset, value);
     }
 
-    private long ReadFirstInMapPointer()
+    private long ReadFirstRecordPointer()
     {
         // The pointer is read from disk only once; after that the cached value is returned.
-        if (!firstInMapOffset.HasValue)
+        if (!firstRecordOffset.HasValue)
         {
             long offset = 16;
-            firstInMapOffset = BinaryCodec.ReadInt64(archiveFile, ref offset);
+            firstRecordOffset = BinaryCodec.ReadInt64(archiveFile, ref offset);
         }
 
-        return firstInMapOffset.Value;
+        return firstRecordOffset.Value;
     }
 
     public byte[] GetPage(string name)
@@ -230,11 +230,11 @@ internal sealed class CacheFile
             RemoveFromLookupTables(existing);
         }
 
-        if (ReadFirstInMapPointer() == -1)
+        if (ReadFirstRecordPointer() == -1)
         {
             // Brand new file descriptor, placed right after the header (Uid + first pointer).
             record.StartOffset(24);
-            WriteFirstInMapPointer(24);
+            WriteFirstRecordPointer(24);
         }
         else
         {
@@ -250,7 +250,7 @@ internal sealed class CacheFile
             record.NextOffset(nextOffset);
 
             if (previousOffset == -1)
-                WriteFirstInMapPointer(offset);
+                WriteFirstRecordPointer(offset);
 
             // Patches the neighbours so that they point back at the new record's start.
             WriteNextRecordLink(record, record.StartOffset());
@@ -313,14 +313,14 @@ internal sealed class CacheFile
         // When a record has no neighbours it was the only one, so the list becomes empty.
         if (record.PreviousOffset() == -1 && record.NextOffset() == -1)
         {
-            WriteFirstInMapPointer(-1);
+            WriteFirstRecordPointer(-1);
         }
         else
         {
             // When the record has no previous record it was the head, so the head pointer moves to
             // its next record.
             if (!WritePreviousRecordLink(record, record.NextOffset()))
-                WriteFirstInMapPointer(record.NextOffset());
+                WriteFirstRecordPointer(record.NextOffset());
 
             WriteNextRecordLink(record, record.PreviousOffset());
         }
@@ -428,7 +428,7 @@ internal sealed class CacheFile
     /// </summary>
     private void RebuildAllMaps()
     {
-        long current = ReadFirstInMapPointer();
+        long current = ReadFirstRecordPointer();
         if (current == -1) return;
 
         while (true)
@@ -486,7 +486,7 @@ internal sealed class CacheFile
         return true;
     }
 
-    public string ReadString(long offset)
+    public string ReadRecordName(long offset)
     {
         if (archiveFile.Length == 0 || offset == -1 || offset >= archiveFile.Length)
             return String.Empty;

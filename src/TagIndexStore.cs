@@ -33,7 +33,7 @@ internal sealed class TagIndexStore
 			{
 				// Confirms the full key in the cache file, since the bucket may hold ids for
 				// colliding keys.
-				string entryKey = cacheFile.ReadString(id);
+				string entryKey = cacheFile.ReadRecordName(id);
 				if (entryKey == viewKey)
 				{
 					result = cacheFile.ReadEntry(id);
