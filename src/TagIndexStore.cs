@@ -7,7 +7,7 @@ using System.Collections.Generic;
 /// </summary>
 internal sealed class TagIndexStore
 {
-	private Dictionary<int, List<long>> nodes = new Dictionary<int, List<long>>();
+	private Dictionary<int, List<long>> buckets = new Dictionary<int, List<long>>();
 	
 	
 	public TagIndexStore()
@@ -15,26 +15,26 @@ internal sealed class TagIndexStore
 	}
 	
 	
-	private List<long> GetRowList(string viewKey)
+	private List<long> GetBucket(string key)
 	{
-		int key = BinaryCodec.ChecksumString(viewKey);
-		if (this.nodes.ContainsKey(key))
-			return this.nodes[key];
+		int checksum = BinaryCodec.ChecksumString(key);
+		if (this.buckets.ContainsKey(checksum))
+			return this.buckets[checksum];
 		return null;
 	}
 	
-	public CacheRecord FindEntry(string viewKey, CacheFile cacheFile)
+	public CacheRecord FindEntry(string key, CacheFile cacheFile)
 	{
 		CacheRecord result = null;
-		List<long> rowList = this.GetRowList(viewKey);
-		if (rowList != null)
+		List<long> bucket = this.GetBucket(key);
+		if (bucket != null)
 		{
-			foreach (long id in rowList)
+			foreach (long id in bucket)
 			{
 				// Confirms the full key in the cache file, since the bucket may hold ids for
 				// colliding keys.
 				string entryKey = cacheFile.ReadRecordName(id);
-				if (entryKey == viewKey)
+				if (entryKey == key)
 				{
 					result = cacheFile.ReadEntry(id);
 					break;
@@ -51,12 +51,12 @@ internal sealed class TagIndexStore
 	public byte[] Save()
 	{
 		List<byte[]> bytes = new List<byte[]>();
-		bytes.Add(BinaryCodec.ToBytesInt32(this.nodes.Count));
-		foreach (KeyValuePair<int, List<long>> rowItem in this.nodes)
+		bytes.Add(BinaryCodec.ToBytesInt32(this.buckets.Count));
+		foreach (KeyValuePair<int, List<long>> entry in this.buckets)
 		{
-			bytes.Add(BinaryCodec.ToBytesInt32(rowItem.Key));
-			bytes.Add(BinaryCodec.ToBytesInt32(rowItem.Value.Count));
-			foreach (long item in rowItem.Value)
+			bytes.Add(BinaryCodec.ToBytesInt32(entry.Key));
+			bytes.Add(BinaryCodec.ToBytesInt32(entry.Value.Count));
+			foreach (long item in entry.Value)
 				bytes.Add(BinaryCodec.ToBytesInt64(item));
 		}
 		return BinaryCodec.ConcatBuffers(bytes);
@@ -66,21 +66,21 @@ internal sealed class TagIndexStore
 	{
 		// Load replaces the whole index; a buffer shorter than its counts claim fails partway
 		// through reading.
-		this.nodes.Clear();
-		int ptr = 0;
-		int totalKeys = BinaryCodec.ReadIntFromBuffer(buffer, ref ptr);
+		this.buckets.Clear();
+		int position = 0;
+		int totalKeys = BinaryCodec.ReadIntFromBuffer(buffer, ref position);
 		for (int i = 0; i <= totalKeys - 1; i++)
 		{
-			int key = BinaryCodec.ReadIntFromBuffer(buffer, ref ptr);
-			int count = BinaryCodec.ReadIntFromBuffer(buffer, ref ptr);
-			List<long> rowList = new List<long>();
+			int checksum = BinaryCodec.ReadIntFromBuffer(buffer, ref position);
+			int count = BinaryCodec.ReadIntFromBuffer(buffer, ref position);
+			List<long> bucket = new List<long>();
 			for (int j = 0; j <= count - 1; j++)
 			{
-				long rowItem = BinaryCodec.ReadLongFromBuffer(buffer, ref ptr);
-				rowList.Add(rowItem);
+				long id = BinaryCodec.ReadLongFromBuffer(buffer, ref position);
+				bucket.Add(id);
 			}
-			rowList.TrimExcess();
-			this.nodes.Add(key, rowList);
+			bucket.TrimExcess();
+			this.buckets.Add(checksum, bucket);
 		}
 	}
 	
@@ -89,34 +89,34 @@ internal sealed class TagIndexStore
 	/// </summary>
 	public void AddValue(string key, long itemId)
 	{
-		List<long> rowList = this.GetRowList(key);
-		if (rowList == null)
+		List<long> bucket = this.GetBucket(key);
+		if (bucket == null)
 		{
-			rowList = new List<long>();
-			rowList.Add(itemId);
-			this.nodes.Add(BinaryCodec.ChecksumString(key), rowList);
+			bucket = new List<long>();
+			bucket.Add(itemId);
+			this.buckets.Add(BinaryCodec.ChecksumString(key), bucket);
 		}
 		else
 		{
-			rowList.Add(itemId);
+			bucket.Add(itemId);
 			return;
 		}
 	}
 	
 	public void RemoveValue(string key, long itemId)
 	{
-		List<long> rowList = this.GetRowList(key);
-		if (rowList != null)
+		List<long> bucket = this.GetBucket(key);
+		if (bucket != null)
 		{
 			// Empty buckets are dropped so IsEmpty reflects only keys that still hold ids.
-			rowList.Remove(itemId);
-			if (rowList.Count == 0)
-				this.nodes.Remove(BinaryCodec.ChecksumString(key));
+			bucket.Remove(itemId);
+			if (bucket.Count == 0)
+				this.buckets.Remove(BinaryCodec.ChecksumString(key));
 		}
 	}
 	
 	public bool IsEmpty()
 	{
-		return this.nodes.Count == 0;
+		return this.buckets.Count == 0;
 	}
 }
