@@ -7,56 +7,56 @@ internal sealed class CacheStore
     /// One open cache file per key, normalized to upper case and trimmed, kept until saved and
     /// removed.
     /// </summary>
-    static Dictionary<string, CacheFile> treeSettings = new Dictionary<string, CacheFile>();
+    static Dictionary<string, CacheFile> cacheFiles = new Dictionary<string, CacheFile>();
 
-    private static CacheFile GetTreeSetting(string key)
+    private static CacheFile GetCacheFile(string key)
     {
-        CacheFile x = null;
+        CacheFile file = null;
 
         // Normalized so keys differing in case or surrounding spaces share one file.
         key = key.ToUpper().Trim();
 
-        if (treeSettings.ContainsKey(key) == false)
+        if (cacheFiles.ContainsKey(key) == false)
         {
-            x = new CacheFile();
-            x.Open(Path.Combine(Program.GetBackupPath(), key + Constants.DATA_FILENAME_EXTENSION));
-            treeSettings.Add(key, x);                
+            file = new CacheFile();
+            file.Open(Path.Combine(Program.GetBackupPath(), key + Constants.DATA_FILENAME_EXTENSION));
+            cacheFiles.Add(key, file);                
         }
         else
-            x = treeSettings[key];            
+            file = cacheFiles[key];            
 
-        return x;
+        return file;
     }
 
     public static CacheItem ReadItem(string key, string path)
     {
         byte[] data;
-        CacheFile setting = null;
+        CacheFile file = null;
 
-        setting = GetTreeSetting(key);
+        file = GetCacheFile(key);
         // Page keys are lower-cased, so lookups ignore path case.
-        data = setting.GetPage(path.ToLower());
+        data = file.GetPage(path.ToLower());
 
         // A missing or empty page reads as no item.
         if (Helpers.IsNullOrEmpty(data) == true)
             return null;
         else
         {
-            CacheItem x = new CacheItem();
-            x.SetData(data);
-            return x;
+            CacheItem item = new CacheItem();
+            item.SetData(data);
+            return item;
         }
     }
 
-    public static void WriteItem(string key, string path, CacheItem s)
+    public static void WriteItem(string key, string path, CacheItem item)
     {
-        CacheFile setting;
+        CacheFile file;
 
-        setting = GetTreeSetting(key);
+        file = GetCacheFile(key);
 
-        byte[] x = s.Serialize();
+        byte[] data = item.Serialize();
 
-        setting.SetPage(path.ToLower(), x);
+        file.SetPage(path.ToLower(), data);
     }
 
     /// <summary>
@@ -64,12 +64,12 @@ internal sealed class CacheStore
     /// </summary>
     public static void RemoveEntry(string key)
     {
-        CacheFile val = treeSettings[key];
+        CacheFile file = cacheFiles[key];
 
-        if (val != null)
+        if (file != null)
         {
-            val.Save();
-            treeSettings.Remove(key);
+            file.Save();
+            cacheFiles.Remove(key);
         }
     }
 
@@ -78,12 +78,12 @@ internal sealed class CacheStore
     /// </summary>
     public static void FlushAll()
     {
-        foreach (CacheFile val in treeSettings.Values)
+        foreach (CacheFile file in cacheFiles.Values)
         {
-            val.Save();
+            file.Save();
         }
 
-        treeSettings.Clear();
+        cacheFiles.Clear();
     }
 
     public static void DeleteCacheFiles()
@@ -91,11 +91,11 @@ internal sealed class CacheStore
         // Flushed first so no open file writes its pages back after deletion.
         FlushAll();
 
-        string[] settings = Directory.GetFiles(Program.GetBackupPath(), "*" + Constants.DATA_FILENAME_EXTENSION);
+        string[] files = Directory.GetFiles(Program.GetBackupPath(), "*" + Constants.DATA_FILENAME_EXTENSION);
 
-        foreach (string s in settings)
+        foreach (string file in files)
         {
-            File.Delete(s);
+            File.Delete(file);
         }
     }
 }
