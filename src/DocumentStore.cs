@@ -98,8 +98,6 @@ static class DocumentStore {
 		//
 		string[] files = Directory.GetFiles(Program.GetDocumentsPath(), ResourceStrings.GetString(102193660));
 		//
-		string[] fileList = files;
-		//
-		foreach (string file in fileList)	File.Delete(file);
+		foreach (string file in files)	File.Delete(file);
 	}
 } // static DocumentStore
