@@ -20,24 +20,24 @@ internal static class BinaryCodec
          return null;
       }
       stream.Seek(position, SeekOrigin.Begin);
-      byte[] array = new byte[count];
-      stream.Read(array, 0, count);
-      position += (long)count;
-      return array;
+      byte[] buffer = new byte[count];
+      stream.Read(buffer, 0, count);
+      position += count;
+      return buffer;
    }
 
    public static int ReadInt32(FileStream stream, ref long position)
    {
-      byte[] array = BinaryCodec.ReadBytes(stream, ref position, 4);
+      byte[] bytes = BinaryCodec.ReadBytes(stream, ref position, 4);
       // A null result at end of stream makes BitConverter throw here, unlike ReadGuid, which
       // returns Guid.Empty.
-      return BitConverter.ToInt32(array, 0);
+      return BitConverter.ToInt32(bytes, 0);
    }
 
    public static long ReadInt64(FileStream stream, ref long position)
    {
-      byte[] array = BinaryCodec.ReadBytes(stream, ref position, 8);
-      return BitConverter.ToInt64(array, 0);
+      byte[] bytes = BinaryCodec.ReadBytes(stream, ref position, 8);
+      return BitConverter.ToInt64(bytes, 0);
    }
 
    public static string ReadString(FileStream stream, ref long position, int length)
@@ -55,10 +55,10 @@ internal static class BinaryCodec
 
    public static Guid ReadGuid(FileStream stream, ref long position)
    {
-      byte[] array = BinaryCodec.ReadBytes(stream, ref position, 16);
-      if (array != null)
+      byte[] bytes = BinaryCodec.ReadBytes(stream, ref position, 16);
+      if (bytes != null)
       {
-         return new Guid(array);
+         return new Guid(bytes);
       }
       return Guid.Empty;
    }
@@ -67,7 +67,7 @@ internal static class BinaryCodec
    {
       stream.Seek(position, SeekOrigin.Begin);
       stream.Write(data, 0, data.Length);
-      position += (long)data.Length;
+      position += data.Length;
    }
 
    public static void WriteInt64(FileStream stream, ref long position, long value)
@@ -94,12 +94,11 @@ internal static class BinaryCodec
    /// </summary>
    public static byte[] PrefixLength(byte[] data)
    {
-      int num = 4;
-      byte[] array = new byte[num + data.Length];
+      byte[] result = new byte[4 + data.Length];
       byte[] bytes = BitConverter.GetBytes(data.Length);
-      bytes.CopyTo(array, 0);
-      data.CopyTo(array, 4);
-      return array;
+      bytes.CopyTo(result, 0);
+      data.CopyTo(result, 4);
+      return result;
    }
 
    /// <summary>
@@ -108,24 +107,22 @@ internal static class BinaryCodec
    /// </summary>
    public static byte[] EncodeString(string text)
    {
-      int num = 4;
-      byte[] array = new byte[num + text.Length * 2];
+      byte[] result = new byte[4 + text.Length * 2];
       byte[] bytes = BitConverter.GetBytes(text.Length);
-      bytes.CopyTo(array, 0);
-      byte[] array2 = BinaryCodec.GetUnicodeBytes(text);
-      array2.CopyTo(array, 4);
-      return array;
+      bytes.CopyTo(result, 0);
+      byte[] textBytes = BinaryCodec.GetUnicodeBytes(text);
+      textBytes.CopyTo(result, 4);
+      return result;
    }
 
    public static byte[] EncodeBitmap(Bitmap bitmap)
    {
-      byte[] array = GdiNative.bsd(bitmap);
-      int num = 4;
-      byte[] array2 = new byte[num + array.Length];
-      byte[] bytes = BitConverter.GetBytes(array.Length);
-      bytes.CopyTo(array2, 0);
-      array.CopyTo(array2, 4);
-      return array2;
+      byte[] bitmapBytes = GdiNative.bsd(bitmap);
+      byte[] result = new byte[4 + bitmapBytes.Length];
+      byte[] bytes = BitConverter.GetBytes(bitmapBytes.Length);
+      bytes.CopyTo(result, 0);
+      bitmapBytes.CopyTo(result, 4);
+      return result;
    }
 
    public static byte[] ToBytesInt32(int value)
@@ -145,10 +142,9 @@ internal static class BinaryCodec
 
    public static byte[] ToBytesBool(bool value)
    {
-      byte[] array = new byte[1];
-      int num = 0;
-      array[num] = (value ? (byte)1 : (byte)0);
-      return array;
+      byte[] bytes = new byte[1];
+      bytes[0] = (value ? (byte)1 : (byte)0);
+      return bytes;
    }
 
    public static byte[] ToBytesGuid(Guid value)
@@ -165,27 +161,27 @@ internal static class BinaryCodec
       int charCount = BitConverter.ToInt32(buffer, offset);
       offset += 4;
       UnicodeEncoding unicodeEncoding = new UnicodeEncoding();
-      string @string = unicodeEncoding.GetString(buffer, offset, charCount * 2);
+      string text = unicodeEncoding.GetString(buffer, offset, charCount * 2);
       offset += charCount * 2;
-      return @string;
+      return text;
    }
 
    public static Bitmap ReadBitmapFromBuffer(byte[] buffer, ref int offset)
    {
-      int num = BitConverter.ToInt32(buffer, offset);
+      int byteCount = BitConverter.ToInt32(buffer, offset);
       offset += 4;
       // Checks the byte count against the remaining buffer before copying, so corrupt data throws
       // InvalidDataException instead of IndexOutOfRange.
-      if (num < 0 || num > buffer.Length - offset)
+      if (byteCount < 0 || byteCount > buffer.Length - offset)
       {
          throw new InvalidDataException();
       }
-      byte[] array = new byte[num];
-      for (int j = 0; j <= num - 1; j++)
+      byte[] bitmapBytes = new byte[byteCount];
+      for (int j = 0; j <= byteCount - 1; j++)
       {
-         array[j] = buffer[j + offset];
+         bitmapBytes[j] = buffer[j + offset];
       }
-      return GdiNative.hg(array);
+      return GdiNative.hg(bitmapBytes);
    }
 
    public static int ReadIntFromBuffer(byte[] buffer, ref int offset)
@@ -229,38 +225,38 @@ internal static class BinaryCodec
    /// </summary>
    public static int ChecksumString(string text)
    {
-      int num = 0;
+      int sum = 0;
       for (int j = 0; j <= text.Length - 1; j++)
       {
-         num += (int)text[j];
+         sum += text[j];
       }
-      return num;
+      return sum;
    }
 
    public static byte[] ConcatBuffers(List<byte[]> buffers)
    {
-      long num = 0L;
+      long totalLength = 0L;
       using (List<byte[]>.Enumerator enumerator = buffers.GetEnumerator())
       {
          while (enumerator.MoveNext())
          {
             byte[] current = enumerator.Current;
-            num += (long)current.Length;
+            totalLength += current.Length;
          }
       }
       // An int-sized total beyond array limits makes this allocation throw; a null element would
       // already have thrown in the first pass.
-      byte[] array = new byte[num];
-      int num2 = 0;
+      byte[] result = new byte[totalLength];
+      int position = 0;
       using (List<byte[]>.Enumerator enumerator2 = buffers.GetEnumerator())
       {
          while (enumerator2.MoveNext())
          {
             byte[] current2 = enumerator2.Current;
-            current2.CopyTo(array, num2);
-            num2 += current2.Length;
+            current2.CopyTo(result, position);
+            position += current2.Length;
          }
       }
-      return array;
+      return result;
    }
 }
