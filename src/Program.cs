@@ -217,7 +217,7 @@ static class Program
 		Register(new NameThenIdSorter());
 
 		// Dictionary.Add throws on a duplicate key, so each formatter's key must be distinct.
-		Register(new NameSorter());
+		Register(new TypeSorter());
 
 		Register(new SizeSorter());
 

@@ -3,7 +3,7 @@ using System.Globalization;
 /// <summary>
 /// Formats and compares entries by the label of their file type.
 /// </summary>
-internal sealed class NameSorter : IItemFormatter
+internal sealed class TypeSorter : IItemFormatter
 {
     // See the interface.
     public string ID
