@@ -214,7 +214,7 @@ static class Program
 		//
 		handlers = new Dictionary<string, IItemFormatter>();
 		//
-		Register(new NameThenIdSorter());
+		Register(new NameThenExtensionSorter());
 
 		// Dictionary.Add throws on a duplicate key, so each formatter's key must be distinct.
 		Register(new TypeSorter());

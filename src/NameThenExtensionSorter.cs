@@ -3,7 +3,7 @@ using System.Globalization;
 /// <summary>
 /// Formats entries by their name and compares them by their display name.
 /// </summary>
-internal sealed class NameThenIdSorter : IItemFormatter
+internal sealed class NameThenExtensionSorter : IItemFormatter
 {
     // See the interface.
     public string ID
