@@ -108,11 +108,11 @@ internal sealed class TimeColumnSorter : IItemFormatter
 /// <summary>
 /// Sorter for the attributes column
 /// </summary>
-internal sealed class NameColumnSorter : IItemFormatter
+internal sealed class AttributesColumnSorter : IItemFormatter
 {
 	#region Constructors
 
-	public NameColumnSorter()
+	public AttributesColumnSorter()
 	{
 	}
 

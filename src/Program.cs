@@ -227,7 +227,7 @@ static class Program
 
 		Register(new TimeColumnSorter());
 
-		Register(new NameColumnSorter());
+		Register(new AttributesColumnSorter());
 
 		Register(new PathColumnSorter());
 	}
