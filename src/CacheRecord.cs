@@ -100,11 +100,11 @@ internal sealed class CacheRecord
 /// <summary>
 /// Sorter for the name column
 /// </summary>
-internal sealed class PathColumnSorter : IItemFormatter
+internal sealed class FileNameColumnSorter : IItemFormatter
 {
     #region Constructors
 
-    public PathColumnSorter()
+    public FileNameColumnSorter()
     {
     }
 

@@ -229,7 +229,7 @@ static class Program
 
 		Register(new AttributesColumnSorter());
 
-		Register(new PathColumnSorter());
+		Register(new FileNameColumnSorter());
 	}
 	//----------
 	private static void Register(IItemFormatter handler)
