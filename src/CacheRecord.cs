@@ -132,7 +132,7 @@ internal sealed class FileNameColumnSorter : IItemFormatter
         get { return HeaderStyle.Static; }
     }
 
-    public string FormatName(FileEntry fsd)
+    public string FormatText(FileEntry fsd)
     {
         return fsd.FileName();
     }

@@ -35,7 +35,7 @@ internal sealed class DateColumnSorter : IItemFormatter
 		get { return HeaderStyle.Static; }
 	}
 
-	public string FormatName(FileEntry fsd)
+	public string FormatText(FileEntry fsd)
 	{
 		return fsd.LastWriteTime2().ToString();
 	}
@@ -68,7 +68,7 @@ internal sealed class TimeColumnSorter : IItemFormatter
 	#region Overrides
 
 	/// <summary>
-	/// The field name says creation time, but FormatName and Compare both use the last access time.
+	/// The field name says creation time, but FormatText and Compare both use the last access time.
 	/// </summary>
 	public string ID
 	{
@@ -90,7 +90,7 @@ internal sealed class TimeColumnSorter : IItemFormatter
 		get { return HeaderStyle.Static; }
 	}
 
-	public string FormatName(FileEntry fsd)
+	public string FormatText(FileEntry fsd)
 	{
 		return fsd.LastAccessTime2().ToString();
 	}
@@ -140,7 +140,7 @@ internal sealed class AttributesColumnSorter : IItemFormatter
 		get { return HeaderStyle.Static; }
 	}
 
-	public string FormatName(FileEntry fsd)
+	public string FormatText(FileEntry fsd)
 	{
 		return fsd.AttributeText();
 	}

@@ -28,7 +28,7 @@ internal sealed class DateSorter : IItemFormatter
     }
 
     // See the interface.
-    public string FormatName(FileEntry entry)
+    public string FormatText(FileEntry entry)
     {
         // The cell shows the creation time formatted under the current culture, although the ID
         // names modification.

@@ -28,7 +28,7 @@ internal interface IItemFormatter
 		get;
 	}
 
-	string FormatName(FileEntry fileEntry);
+	string FormatText(FileEntry fileEntry);
 
 	/// <summary>
 	/// Follows the usual comparer sign convention: negative, zero or positive.

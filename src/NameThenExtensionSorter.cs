@@ -30,7 +30,7 @@ internal sealed class NameThenExtensionSorter : IItemFormatter
     }
 
     // See the interface.
-    public string FormatName(FileEntry entry)
+    public string FormatText(FileEntry entry)
     {
         return entry.GetName();
     }

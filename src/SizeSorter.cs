@@ -29,7 +29,7 @@ internal sealed class SizeSorter : IItemFormatter
     }
 
     // See the interface.
-    public string FormatName(FileEntry entry)
+    public string FormatText(FileEntry entry)
     {
         // The cell shows formatted text, but ordering uses the raw number, so "900 KB" still sorts
         // below "1 MB".

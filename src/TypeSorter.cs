@@ -30,7 +30,7 @@ internal sealed class TypeSorter : IItemFormatter
     }
 
     // See the interface.
-    public string FormatName(FileEntry entry)
+    public string FormatText(FileEntry entry)
     {
         // Entries whose extension has no known label show the unknown-file-type text instead of an
         // empty cell.
