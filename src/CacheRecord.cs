@@ -132,22 +132,22 @@ internal sealed class FileNameColumnSorter : IItemFormatter
         get { return HeaderStyle.Static; }
     }
 
-    public string FormatText(FileEntry fsd)
+    public string FormatText(FileEntry entry)
     {
-        return fsd.FileName();
+        return entry.FileName();
     }
 
-    public int Compare(FileEntry arg1, FileEntry arg2)
+    public int Compare(FileEntry entry, FileEntry other)
     {
-        string type1 = arg1.NameWithoutExtension();
-        string type2 = arg2.NameWithoutExtension();
+        string name1 = entry.NameWithoutExtension();
+        string name2 = other.NameWithoutExtension();
 
         // Sorts by base name first and uses the extension only to break ties, so "a.txt" comes
         // before "ab.doc".
-        int result = string.Compare(type1, type2, true, System.Globalization.CultureInfo.InvariantCulture);
+        int result = string.Compare(name1, name2, true, System.Globalization.CultureInfo.InvariantCulture);
 
         if (result == 0)
-            result = String.Compare(arg1.FileExtension(), arg2.FileExtension(), true, System.Globalization.CultureInfo.InvariantCulture);
+            result = String.Compare(entry.FileExtension(), other.FileExtension(), true, System.Globalization.CultureInfo.InvariantCulture);
 
         return result;
     }

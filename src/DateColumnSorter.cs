@@ -35,18 +35,18 @@ internal sealed class DateColumnSorter : IItemFormatter
 		get { return HeaderStyle.Static; }
 	}
 
-	public string FormatText(FileEntry fsd)
+	public string FormatText(FileEntry entry)
 	{
-		return fsd.LastWriteTime2().ToString();
+		return entry.LastWriteTime2().ToString();
 	}
 
 	// This comparison method uses the last write time.
 
-	public int Compare(FileEntry arg1, FileEntry arg2)
+	public int Compare(FileEntry entry, FileEntry other)
 	{
 		// Compares DateTime values, so the order is chronological, not the order of the formatted
 		// text.
-		return arg1.LastWriteTime2().CompareTo(arg2.LastWriteTime2());
+		return entry.LastWriteTime2().CompareTo(other.LastWriteTime2());
 	}
 
 	#endregion
@@ -90,16 +90,16 @@ internal sealed class TimeColumnSorter : IItemFormatter
 		get { return HeaderStyle.Static; }
 	}
 
-	public string FormatText(FileEntry fsd)
+	public string FormatText(FileEntry entry)
 	{
-		return fsd.LastAccessTime2().ToString();
+		return entry.LastAccessTime2().ToString();
 	}
 
 	// This comparison method uses the last access time.
 
-	public int Compare(FileEntry arg1, FileEntry arg2)
+	public int Compare(FileEntry entry, FileEntry other)
 	{
-		return arg1.LastAccessTime2().CompareTo(arg2.LastAccessTime2());
+		return entry.LastAccessTime2().CompareTo(other.LastAccessTime2());
 	}
 
 	#endregion
@@ -140,18 +140,18 @@ internal sealed class AttributesColumnSorter : IItemFormatter
 		get { return HeaderStyle.Static; }
 	}
 
-	public string FormatText(FileEntry fsd)
+	public string FormatText(FileEntry entry)
 	{
-		return fsd.AttributeText();
+		return entry.AttributeText();
 	}
 
 	// This comparison method uses the attribute text.
 
-	public int Compare(FileEntry arg1, FileEntry arg2)
+	public int Compare(FileEntry entry, FileEntry other)
 	{
 		// Case-insensitive and culture-invariant, so the order does not change with the user's
 		// locale.
-		return String.Compare(arg1.AttributeText(), arg2.AttributeText(), true, System.Globalization.CultureInfo.InvariantCulture);
+		return String.Compare(entry.AttributeText(), other.AttributeText(), true, System.Globalization.CultureInfo.InvariantCulture);
 	}
 
 	#endregion
