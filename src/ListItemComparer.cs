@@ -23,12 +23,12 @@ internal sealed class ListItemComparer : IComparer
 
         int returnVal = 0;
 
-        IItemFormatter col = Program.GetHandlers()[column];
-        returnVal = col.Compare(xRow, yRow);
+        IItemFormatter formatter = Program.GetHandlers()[column];
+        returnVal = formatter.Compare(xRow, yRow);
 
         // Except for the extension column, ties fall back to name, then extension, so the order
         // stays stable.
-        if (col.ID != BaseColumn.COL_EXTENSION)
+        if (formatter.ID != BaseColumn.COL_EXTENSION)
         {
             if (returnVal == 0)
                 returnVal = string.Compare(xRow.DisplayName(), yRow.DisplayName(), true, System.Globalization.CultureInfo.InvariantCulture);
