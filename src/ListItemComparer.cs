@@ -28,7 +28,7 @@ internal sealed class ListItemComparer : IComparer
 
         // Except for the extension column, ties fall back to name, then extension, so the order
         // stays stable.
-        if (formatter.ID != BaseColumn.COL_EXTENSION)
+        if (formatter.ID != ColumnKeys.COL_EXTENSION)
         {
             if (returnVal == 0)
                 returnVal = string.Compare(xRow.DisplayName(), yRow.DisplayName(), true, System.Globalization.CultureInfo.InvariantCulture);

@@ -1,7 +1,7 @@
 /// <summary>
 /// Keys of the column formatters that the comparer treats specially.
 /// </summary>
-internal static class BaseColumn
+internal static class ColumnKeys
 {
 	// The column whose ties are not broken by name and extension
 	public const string COL_EXTENSION = "ExtenFileName";
