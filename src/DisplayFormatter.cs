@@ -44,18 +44,18 @@ sealed class DisplayFormatter {
     /// <summary>
     /// Set TextFormatFlags
     /// </summary>
-    /// <param name="flags">align</param>
-    /// <param name="stringFormatFlags">flags</param>
-    public static void ApplyAlignment(HeaderStyle flags, ref TextFormatFlags stringFormatFlags) {
+    /// <param name="alignment">align</param>
+    /// <param name="flags">flags</param>
+    public static void ApplyAlignment(HeaderStyle alignment, ref TextFormatFlags flags) {
         // Any other style leaves the flags unchanged, which gives the default left alignment.
         // Flags are combined with OR, never cleared.
-        switch(flags) {
+        switch(alignment) {
         case HeaderStyle.Center:{
-            stringFormatFlags = stringFormatFlags | TextFormatFlags.HorizontalCenter;
+            flags = flags | TextFormatFlags.HorizontalCenter;
             break;
         }
         case HeaderStyle.Right:{
-            stringFormatFlags = stringFormatFlags | TextFormatFlags.Right;
+            flags = flags | TextFormatFlags.Right;
             break;
         }
         }
