@@ -61,7 +61,7 @@ sealed class DisplayFormatter {
         }
     }
 
-    public static string ShortenPath(string path) {
+    public static string GetDriveKey(string path) {
         // A drive that is not ready yields an empty label, and its serial is never queried.
         if(!FileSystemHelper.IsDriveReady(path)) {
             return String.Empty;

@@ -139,7 +139,7 @@ internal sealed class FileBrowserView : NodeTreeView
         // The thumbnail is sized to the node width in large-icon mode and to the row height
         // otherwise. The last write time lets a changed file get a fresh thumbnail. When no
         // thumbnail comes back, the shell icon is used.
-        Image image = ImageLoader.LoadThumbnail(DisplayFormatter.ShortenPath(path), path, file.LastWriteTime2(), (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.GetMaxNodeWidth() : this.GetMaxNodeHeight());
+        Image image = ImageLoader.LoadThumbnail(DisplayFormatter.GetDriveKey(path), path, file.LastWriteTime2(), (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.GetMaxNodeWidth() : this.GetMaxNodeHeight());
         if (image != null)
         {
             leaf.SetImage(image);
@@ -948,7 +948,7 @@ internal sealed class FileBrowserView : NodeTreeView
         bool restored = false;
         if (this.ShouldRememberSettings(node))
         {
-            string key = DisplayFormatter.ShortenPath(path);
+            string key = DisplayFormatter.GetDriveKey(path);
             if (!string.IsNullOrEmpty(key))
             {
                 ItemBundle bundle = DocumentStore.ReadEntry(key, path);
@@ -1034,7 +1034,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
         string path = (node.GetTag() as PathNode).GetFullPath();
 
-        string key = DisplayFormatter.ShortenPath(path);
+        string key = DisplayFormatter.GetDriveKey(path);
         if (string.IsNullOrEmpty(key))
         {
             return;

@@ -190,7 +190,7 @@ public class WindowTests
 		string pattern = "*" + ResourceStrings.GetString(102193638);
 		foreach (string file in Directory.GetFiles(Program.GetDocumentsPath(), pattern)) File.Delete(file);
 		string folder = Path.GetTempPath();
-		string name = DisplayFormatter.ShortenPath(folder);
+		string name = DisplayFormatter.GetDriveKey(folder);
 		ItemBundle bundle = new ItemBundle();
 		bundle.Title(ResourceStrings.GetString(102193138));
 		DocumentStore.WriteEntry(name, folder, bundle);
