@@ -16,17 +16,17 @@ sealed class DisplayFormatter {
         // Picks the largest unit whose value is at least 1, with one decimal and the current
         // culture. Examples: 1536 gives "1.5" KB, 1023 gives "1023" B. Zero and negative lengths
         // fall through to bytes.
-        float sum=length / 1024f / 1024f / 1024f;
-        if(sum >= 1) {
-            return sum.ToString("F1") + " " + CursorResources.GetSizeSuffixGb();
+        float size=length / 1024f / 1024f / 1024f;
+        if(size >= 1) {
+            return size.ToString("F1") + " " + CursorResources.GetSizeSuffixGb();
         }
-        sum = length / 1024f / 1024f;
-        if(sum >= 1) {
-            return sum.ToString("F1") + " " + CursorResources.GetSizeSuffixMb();
+        size = length / 1024f / 1024f;
+        if(size >= 1) {
+            return size.ToString("F1") + " " + CursorResources.GetSizeSuffixMb();
         }
-        sum = length / 1024f;
-        if(sum >= 1) {
-            return sum.ToString("F1") + " " + CursorResources.GetSizeSuffixKb();
+        size = length / 1024f;
+        if(size >= 1) {
+            return size.ToString("F1") + " " + CursorResources.GetSizeSuffixKb();
         }
         // Byte counts are shown as whole numbers without a decimal.
         return length.ToString() + " " + CursorResources.GetSizeSuffixB();
