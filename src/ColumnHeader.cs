@@ -8,18 +8,18 @@ using System.Windows.Forms.VisualStyles;
 /// </summary>
 internal sealed class ColumnHeader : HeaderBase
 {
-	private bool showSortInfo;
+	private bool showSortArrow;
 	private SortOrder sortOrder;
-	private HeaderStyle type;
+	private HeaderStyle style;
 	private int width = 100;
-	private int imageInfoWidth = 20;
+	private int minimumWidth = 20;
 	
 	
-	public ColumnHeader(string text, object tag, int width, HeaderStyle type, bool showSortInfo) : base(text, tag)
+	public ColumnHeader(string text, object tag, int width, HeaderStyle style, bool showSortArrow) : base(text, tag)
 	{
 		this.width = width;
-		this.type = type;
-		this.showSortInfo = showSortInfo;
+		this.style = style;
+		this.showSortArrow = showSortArrow;
 	}
 	
 	
@@ -38,32 +38,32 @@ internal sealed class ColumnHeader : HeaderBase
 	/// </summary>
 	public int GetMinimumWidth()
 	{
-		return this.imageInfoWidth;
+		return this.minimumWidth;
 	}
 	
 	public void SetMinimumWidth(int value)
 	{
-		this.imageInfoWidth = value;
+		this.minimumWidth = value;
 	}
 	
 	public HeaderStyle GetStyle()
 	{
-		return this.type;
+		return this.style;
 	}
 	
 	public void SetStyle(HeaderStyle value)
 	{
-		this.type = value;
+		this.style = value;
 	}
 	
 	public bool GetShowSortArrow()
 	{
-		return this.showSortInfo;
+		return this.showSortArrow;
 	}
 	
 	public void SetShowSortArrow(bool value)
 	{
-		this.showSortInfo = value;
+		this.showSortArrow = value;
 	}
 	
 	public SortOrder GetSortOrder()
@@ -84,7 +84,7 @@ internal sealed class ColumnHeader : HeaderBase
 		// Text gets 4 pixels of padding each side and 1 for the separator line, and 14 more are
 		// reserved when the sort arrow is shown.
 		int textWidth = this.Bounds.Width - 8 - 1;
-		if (this.showSortInfo)
+		if (this.showSortArrow)
 			textWidth -= 14;
 		Rectangle textBounds = new Rectangle(textX, textY, textWidth, this.Bounds.Height);
 		Color textColor = this.View.GetHoverTextColor();
@@ -92,47 +92,47 @@ internal sealed class ColumnHeader : HeaderBase
 		TextFormatFlags textFlags = TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix |
 			TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter |
 			TextFormatFlags.PreserveGraphicsTranslateTransform;
-		DisplayFormatter.ApplyAlignment(this.type, ref textFlags);
+		DisplayFormatter.ApplyAlignment(this.style, ref textFlags);
 		
 		TextRenderer.DrawText(g, this.Text, this.View.Font, textBounds, textColor, textFlags);
 		
-		int checkBoxX = this.Bounds.Right - 9 - 5;
-		int checkBoxY = this.Bounds.Top + this.Bounds.Height / 2 - 4;
-		if (this.showSortInfo)
+		int arrowX = this.Bounds.Right - 9 - 5;
+		int arrowY = this.Bounds.Top + this.Bounds.Height / 2 - 4;
+		if (this.showSortArrow)
 		{
 			// The sort order value picks the icon by position: blank, up arrow, down arrow.
 			Bitmap bitmapToDraw = (Bitmap)Helpers.GetElement((int)this.sortOrder, new object[] { ToolIcons.BlankIcon(),
 			                                                 ToolIcons.ArrowUpIcon(), ToolIcons.ArrowDownIcon() });
-			g.DrawImageUnscaled(bitmapToDraw, checkBoxX, checkBoxY);
+			g.DrawImageUnscaled(bitmapToDraw, arrowX, arrowY);
 		}
 		
 		g.DrawLine(colors.GetLinePen(), this.Bounds.Right, this.Bounds.Top, this.Bounds.Right, this.Bounds.Bottom);
 	}
 	
-	public bool HitTestHeader(int x, int y, ref FolderViewState outsHitInfo)
+	public bool HitTestHeader(int x, int y, ref FolderViewState hitInfo)
 	{
 		// The right 2 pixels are the resize grip and are tested before the body; only the x
 		// position is checked there.
 		int separatorX1 = this.Bounds.Right - 2;
 		if (NumericHelper.IsInRange(x, separatorX1, this.Bounds.Right, true))
 		{
-			outsHitInfo.SortMode = this;
-			outsHitInfo.RememberSettings = true;
+			hitInfo.SortMode = this;
+			hitInfo.RememberSettings = true;
 			return true;
 		}
 		
 		if (this.Bounds.Contains(x, y))
 		{
-			outsHitInfo.SortMode = this;
-			if (this.showSortInfo)
+			hitInfo.SortMode = this;
+			if (this.showSortArrow)
 			{
 				// This box sits 1 pixel right of where the arrow is drawn and is grown by 3 pixels
 				// each way to ease clicking.
-				int checkBoxX = this.Bounds.Right - 9 - 4;
-				int checkBoxY = this.Bounds.Top + this.Bounds.Height / 2 - 4;
-				Rectangle checkBoxBounds = new Rectangle(checkBoxX, checkBoxY, 9, 9);
-				checkBoxBounds = GdiNative.Inflate(checkBoxBounds, 3, 3);
-				outsHitInfo.ShowTips = checkBoxBounds.Contains(x, y);
+				int arrowX = this.Bounds.Right - 9 - 4;
+				int arrowY = this.Bounds.Top + this.Bounds.Height / 2 - 4;
+				Rectangle arrowBounds = new Rectangle(arrowX, arrowY, 9, 9);
+				arrowBounds = GdiNative.Inflate(arrowBounds, 3, 3);
+				hitInfo.ShowTips = arrowBounds.Contains(x, y);
 			}
 			return true;
 		}
