@@ -38,8 +38,8 @@ internal sealed class ColumnCollection : CollectionBase, IEnumerable<ColumnHeade
     public ColumnHeader AddColumn(ColumnHeader column)
     {
         column.SetOwner(owner);
-        // The column takes whatever view was last passed to ApplyStyle, which is null if
-        // ApplyStyle has not run yet.
+        // The column takes whatever view was last passed to SetView, which is null if
+        // SetView has not run yet.
         column.SetParent(treeView);
         base.List.Add(column);
         return column;
@@ -94,7 +94,7 @@ internal sealed class ColumnCollection : CollectionBase, IEnumerable<ColumnHeade
         }
     }
 
-    public void ApplyStyle(NodeTreeView view)
+    public void SetView(NodeTreeView view)
     {
         treeView = view;
         foreach (ColumnHeader item in List)

@@ -42,7 +42,7 @@ sealed class TreeItem : ItemBase {
     public override void SetParent(NodeTreeView view) {
         base.SetParent(view);
         m_Nodes.SetHost(view);
-        m_HeaderPanel.ApplyStyle(view);
+        m_HeaderPanel.SetView(view);
         m_FieldItems.ApplyLayout(view);
     }
 
