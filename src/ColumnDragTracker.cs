@@ -12,7 +12,7 @@ internal sealed class ColumnDragTracker
 	private bool dragging;
 
 	/// <summary>
-	/// -1 means no position yet, so the first Drag after SetColumn always resizes.
+	/// -1 means no position yet, so the first Drag after BeginDrag always resizes.
 	/// </summary>
 	private int lastPosition = -1;
 
@@ -21,7 +21,7 @@ internal sealed class ColumnDragTracker
 		this.view = view;
 	}
 
-	public void SetColumn(ColumnHeader column)
+	public void BeginDrag(ColumnHeader column)
 	{
 		this.column = column;
 		graphics = view.CreateCanvasGraphics();
@@ -56,7 +56,7 @@ internal sealed class ColumnDragTracker
 		{
 			return;
 		}
-		// Graphics come from SetColumn; EndDrag without a drag does nothing.
+		// Graphics come from BeginDrag; EndDrag without a drag does nothing.
 		graphics.Dispose();
 		lastPosition = -1;
 		dragging = false;

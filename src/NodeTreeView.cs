@@ -690,7 +690,7 @@ class NodeTreeView : ScrollableCanvas
 
 				if (hitDetails.RememberSettings)
 				{
-					columnDrag.SetColumn(hitDetails.SortMode);
+					columnDrag.BeginDrag(hitDetails.SortMode);
 				}
 				else if (hitDetails.ShowTips)
 				{
