@@ -36,19 +36,19 @@ internal sealed partial class ItemMonitor
 		}
 
 		// A later deletion of the same path
-		public bool MatchesChangedFirstCheck(ChangeEntry entry)
+		public bool MatchesLaterDeletion(ChangeEntry entry)
 		{
 			return IsLaterForSamePath(entry) && entry.GetKind() == ChangeKind.Deleted;
 		}
 
 		// A later creation of the same path
-		public bool MatchesChangedSecondCheck(ChangeEntry entry)
+		public bool MatchesLaterCreation(ChangeEntry entry)
 		{
 			return IsLaterForSamePath(entry) && entry.GetKind() == ChangeKind.Created;
 		}
 
 		// A later rename away from the same path
-		public bool MatchesChangedThirdCheck(ChangeEntry entry)
+		public bool MatchesLaterRenameAway(ChangeEntry entry)
 		{
 			return entry != Record && entry.GetKind() == ChangeKind.Renamed && entry.GetTimestamp() > Record.GetTimestamp() && string.Compare(entry.GetOldPath(), Record.GetFullPath(), true) == 0;
 		}

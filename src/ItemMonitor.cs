@@ -241,14 +241,14 @@ internal sealed partial class ItemMonitor
 							{
 								// A file change is applied only when none of the three later-entry
 								// checks matches, so a later entry in the batch takes precedence.
-								ChangeEntry first = entries.FirstOrDefault(new Func<ChangeEntry, bool>(holder.MatchesChangedFirstCheck));
-								if (first == null)
+								ChangeEntry deletion = entries.FirstOrDefault(new Func<ChangeEntry, bool>(holder.MatchesLaterDeletion));
+								if (deletion == null)
 								{
-									ChangeEntry second = entries.FirstOrDefault(new Func<ChangeEntry, bool>(holder.MatchesChangedSecondCheck));
-									if (second == null)
+									ChangeEntry creation = entries.FirstOrDefault(new Func<ChangeEntry, bool>(holder.MatchesLaterCreation));
+									if (creation == null)
 									{
-										ChangeEntry third = entries.FirstOrDefault(new Func<ChangeEntry, bool>(holder.MatchesChangedThirdCheck));
-										if (third == null)
+										ChangeEntry renameAway = entries.FirstOrDefault(new Func<ChangeEntry, bool>(holder.MatchesLaterRenameAway));
+										if (renameAway == null)
 										{
 											if (!FileFilter.IsIncluded(holder.Record.GetFullPath(), browser.GetFilter(), false))
 											{
