@@ -88,7 +88,7 @@ internal sealed partial class ItemMonitor
 				{
 					// When a later event in the same batch matches this arrival, only that later
 					// one is acted on, so a burst of device messages yields one update.
-					FileRecord later = events.FirstOrDefault(new Func<FileRecord, bool>(holder.MatchesArrival));
+					FileRecord later = events.FirstOrDefault(holder.MatchesArrival);
 					if (later == null)
 					{
 						if (browser.FindNode(holder.Item.GetName()) != null)
@@ -103,7 +103,7 @@ internal sealed partial class ItemMonitor
 				}
 				else if (holder.Item.GetSource() == CapturedEventKind.DeviceRemoval)
 				{
-					FileRecord later = events.FirstOrDefault(new Func<FileRecord, bool>(holder.MatchesRemoval));
+					FileRecord later = events.FirstOrDefault(holder.MatchesRemoval);
 					if (later == null)
 					{
 						// A removal message for a drive that still exists only refreshes it rather
@@ -120,7 +120,7 @@ internal sealed partial class ItemMonitor
 				}
 				else if (holder.Item.GetSource() == CapturedEventKind.DeviceChanged)
 				{
-					FileRecord later = events.FirstOrDefault(new Func<FileRecord, bool>(holder.MatchesDeviceChange));
+					FileRecord later = events.FirstOrDefault(holder.MatchesDeviceChange);
 					if (later == null)
 					{
 						changed |= browser.UpdateDriveLabel(holder.Item.GetName());
@@ -159,7 +159,7 @@ internal sealed partial class ItemMonitor
 						{
 							// A file creation is skipped when a matching entry follows later in
 							// the batch.
-							ChangeEntry later = entries.FirstOrDefault(new Func<ChangeEntry, bool>(holder.MatchesCreated));
+							ChangeEntry later = entries.FirstOrDefault(holder.MatchesCreated);
 							if (later == null && browser.AddFile(null, directory, name))
 							{
 								changed = true;
@@ -241,13 +241,13 @@ internal sealed partial class ItemMonitor
 							{
 								// A file change is applied only when none of the three later-entry
 								// checks matches, so a later entry in the batch takes precedence.
-								ChangeEntry deletion = entries.FirstOrDefault(new Func<ChangeEntry, bool>(holder.MatchesLaterDeletion));
+								ChangeEntry deletion = entries.FirstOrDefault(holder.MatchesLaterDeletion);
 								if (deletion == null)
 								{
-									ChangeEntry creation = entries.FirstOrDefault(new Func<ChangeEntry, bool>(holder.MatchesLaterCreation));
+									ChangeEntry creation = entries.FirstOrDefault(holder.MatchesLaterCreation);
 									if (creation == null)
 									{
-										ChangeEntry renameAway = entries.FirstOrDefault(new Func<ChangeEntry, bool>(holder.MatchesLaterRenameAway));
+										ChangeEntry renameAway = entries.FirstOrDefault(holder.MatchesLaterRenameAway);
 										if (renameAway == null)
 										{
 											if (!FileFilter.IsIncluded(holder.Record.GetFullPath(), browser.GetFilter(), false))
