@@ -563,7 +563,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
         this.LoadDriveNode(node, drive, restoreSettings);
 
-        this.monitor.AddItem(drive.GetFullPath());
+        this.monitor.AddWatcher(drive.GetFullPath());
 
         return true;
     }
@@ -656,7 +656,7 @@ internal sealed class FileBrowserView : NodeTreeView
         }
 
         this.RemoveBranch(node);
-        this.monitor.RemoveItem(path);
+        this.monitor.RemoveWatcher(path);
 
         return true;
     }
@@ -736,7 +736,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
         this.LoadDriveNode(node, drive, false);
 
-        this.monitor.AddItem(drive.GetFullPath());
+        this.monitor.AddWatcher(drive.GetFullPath());
 
         return true;
     }
@@ -991,7 +991,7 @@ internal sealed class FileBrowserView : NodeTreeView
                             {
                                 node.SetShowSubItems(true);
                                 this.GetCheckedNodes().Add(node);
-                                this.monitor.AddItem(path);
+                                this.monitor.AddWatcher(path);
 
                                 this.LoadFiles(node);
                             }
@@ -1006,7 +1006,7 @@ internal sealed class FileBrowserView : NodeTreeView
                         if (bundle.IsPrimary() && node.GetHasChildren())
                         {
                             node.SetExpanded(true);
-                            this.monitor.AddItem(path);
+                            this.monitor.AddWatcher(path);
                             this.LoadSubfolders(node);
                         }
                     }
@@ -1393,7 +1393,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
         if (node.GetTag() is NodeContainer)
         {
-            this.monitor.AddItem(path);
+            this.monitor.AddWatcher(path);
         }
 
         bool startedRefresh = false;
@@ -1429,7 +1429,7 @@ internal sealed class FileBrowserView : NodeTreeView
             base.CollapseNode(node);
 
             (node.GetTag() as NodeContainer).GetFiles().Clear();
-            this.monitor.RemoveItems((node.GetTag() as PathNode).GetFullPath(), !node.GetShowSubItems());
+            this.monitor.RemoveWatchers((node.GetTag() as PathNode).GetFullPath(), !node.GetShowSubItems());
 
             this.RaiseFolderCollapsed(new TextEventArgs((node.GetTag() as PathNode).GetFullPath()));
 
@@ -1446,7 +1446,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
         if (node.GetTag() is NodeContainer)
         {
-            this.monitor.AddItem(path);
+            this.monitor.AddWatcher(path);
         }
 
         this.LoadFiles(node);
@@ -1463,7 +1463,7 @@ internal sealed class FileBrowserView : NodeTreeView
         {
             base.UncheckNode(node);
             (node.GetTag() as NodeContainer).GetFolders().Clear();
-            if (!node.GetExpanded()) this.monitor.RemoveItem((node.GetTag() as PathNode).GetFullPath());
+            if (!node.GetExpanded()) this.monitor.RemoveWatcher((node.GetTag() as PathNode).GetFullPath());
             this.RaiseFolderUnchecked(new TextEventArgs((node.GetTag() as PathNode).GetFullPath()));
             this.SaveNodeSettings(node);
         }

@@ -26,14 +26,14 @@ internal sealed partial class ItemMonitor
 		timer = UiHelper.CreateTimer(500, new EventHandler(OnTimerTick), true);
 	}
 
-	public void AddItem(string path)
+	public void AddWatcher(string path)
 	{
 		// Keys are lower-cased so the same folder in different casing shares one watcher.
 		string key = path.ToLower();
 		if (!watchers.ContainsKey(key))
 		{
 			FolderWatcher watcher = new FolderWatcher();
-			// A folder whose watcher fails to start is not recorded, so a later AddItem tries
+			// A folder whose watcher fails to start is not recorded, so a later AddWatcher tries
 			// again.
 			if (watcher.StartWatching(path))
 			{
@@ -42,7 +42,7 @@ internal sealed partial class ItemMonitor
 		}
 	}
 
-	public void RemoveItem(string path)
+	public void RemoveWatcher(string path)
 	{
 		path = path.ToLower();
 		if (watchers.ContainsKey(path))
@@ -55,12 +55,12 @@ internal sealed partial class ItemMonitor
 
 	// Each expanded or shown folder has its own watcher (see FolderWatcher), so a collapsed folder
 	// stops those of the subfolders it drops, and its own when it no longer shows its files.
-	public void RemoveItems(string path, bool includeFolder)
+	public void RemoveWatchers(string path, bool includeFolder)
 	{
 		string prefix = FileSystemHelper.WithTrailingSeparator(path).ToLower();
 		foreach (string key in watchers.Keys.ToList())
 			if (key.StartsWith(prefix) || (includeFolder && key == path.ToLower()))
-				RemoveItem(key);
+				RemoveWatcher(key);
 	}
 
 	private void OnTimerTick(object sender, System.EventArgs e)
