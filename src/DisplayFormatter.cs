@@ -16,17 +16,17 @@ sealed class DisplayFormatter {
         // Picks the largest unit whose value is at least 1, with one decimal and the current
         // culture. Examples: 1536 gives "1.5" KB, 1023 gives "1023" B. Zero and negative lengths
         // fall through to bytes.
-        float sum=length / 1024f / 1024f / 1024f;
-        if(sum >= 1) {
-            return sum.ToString("F1") + " " + CursorResources.GetSizeSuffixGb();
+        float size=length / 1024f / 1024f / 1024f;
+        if(size >= 1) {
+            return size.ToString("F1") + " " + CursorResources.GetSizeSuffixGb();
         }
-        sum = length / 1024f / 1024f;
-        if(sum >= 1) {
-            return sum.ToString("F1") + " " + CursorResources.GetSizeSuffixMb();
+        size = length / 1024f / 1024f;
+        if(size >= 1) {
+            return size.ToString("F1") + " " + CursorResources.GetSizeSuffixMb();
         }
-        sum = length / 1024f;
-        if(sum >= 1) {
-            return sum.ToString("F1") + " " + CursorResources.GetSizeSuffixKb();
+        size = length / 1024f;
+        if(size >= 1) {
+            return size.ToString("F1") + " " + CursorResources.GetSizeSuffixKb();
         }
         // Byte counts are shown as whole numbers without a decimal.
         return length.ToString() + " " + CursorResources.GetSizeSuffixB();
@@ -44,24 +44,24 @@ sealed class DisplayFormatter {
     /// <summary>
     /// Set TextFormatFlags
     /// </summary>
-    /// <param name="flags">align</param>
-    /// <param name="stringFormatFlags">flags</param>
-    public static void ApplyAlignment(HeaderStyle flags, ref TextFormatFlags stringFormatFlags) {
+    /// <param name="alignment">align</param>
+    /// <param name="flags">flags</param>
+    public static void ApplyAlignment(HeaderStyle alignment, ref TextFormatFlags flags) {
         // Any other style leaves the flags unchanged, which gives the default left alignment.
         // Flags are combined with OR, never cleared.
-        switch(flags) {
+        switch(alignment) {
         case HeaderStyle.Center:{
-            stringFormatFlags = stringFormatFlags | TextFormatFlags.HorizontalCenter;
+            flags = flags | TextFormatFlags.HorizontalCenter;
             break;
         }
         case HeaderStyle.Right:{
-            stringFormatFlags = stringFormatFlags | TextFormatFlags.Right;
+            flags = flags | TextFormatFlags.Right;
             break;
         }
         }
     }
 
-    public static string ShortenPath(string path) {
+    public static string GetDriveKey(string path) {
         // A drive that is not ready yields an empty label, and its serial is never queried.
         if(!FileSystemHelper.IsDriveReady(path)) {
             return String.Empty;

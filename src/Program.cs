@@ -214,10 +214,10 @@ static class Program
 		//
 		formatters = new Dictionary<string, IItemFormatter>();
 		//
-		Register(new NameThenIdSorter());
+		Register(new NameThenExtensionSorter());
 
 		// Dictionary.Add throws on a duplicate key, so each formatter's key must be distinct.
-		Register(new NameSorter());
+		Register(new TypeSorter());
 
 		Register(new SizeSorter());
 
@@ -227,9 +227,9 @@ static class Program
 
 		Register(new TimeColumnSorter());
 
-		Register(new NameColumnSorter());
+		Register(new AttributesColumnSorter());
 
-		Register(new PathColumnSorter());
+		Register(new FileNameColumnSorter());
 	}
 	//----------
 	private static void Register(IItemFormatter formatter)

@@ -3,7 +3,7 @@ using System.Globalization;
 /// <summary>
 /// Formats and compares entries by the label of their file type.
 /// </summary>
-internal sealed class NameSorter : IItemFormatter
+internal sealed class TypeSorter : IItemFormatter
 {
     // See the interface.
     public string ID
@@ -30,7 +30,7 @@ internal sealed class NameSorter : IItemFormatter
     }
 
     // See the interface.
-    public string FormatName(FileEntry entry)
+    public string FormatText(FileEntry entry)
     {
         // Entries whose extension has no known label show the unknown-file-type text instead of an
         // empty cell.

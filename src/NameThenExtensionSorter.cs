@@ -3,7 +3,7 @@ using System.Globalization;
 /// <summary>
 /// Formats entries by their name and compares them by their display name.
 /// </summary>
-internal sealed class NameThenIdSorter : IItemFormatter
+internal sealed class NameThenExtensionSorter : IItemFormatter
 {
     // See the interface.
     public string ID
@@ -30,7 +30,7 @@ internal sealed class NameThenIdSorter : IItemFormatter
     }
 
     // See the interface.
-    public string FormatName(FileEntry entry)
+    public string FormatText(FileEntry entry)
     {
         return entry.GetName();
     }
