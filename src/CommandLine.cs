@@ -7,13 +7,13 @@ using System;
 internal static class CommandLine
 {
     /// <summary>
-    /// Every out value is set, to an empty string when its part is absent; param is result with a
-    /// leading and trailing marker removed.
+    /// Every out value is set, to an empty string when its part is absent; module is programArguments
+    /// with a leading and trailing marker removed.
     /// </summary>
-    public static void SplitCommandLine(string commandLine, out string filePath, out string result, out string param, out string arguments)
+    public static void SplitCommandLine(string commandLine, out string program, out string programArguments, out string module, out string arguments)
     {
-        filePath = string.Empty;
-        result = string.Empty;
+        program = string.Empty;
+        programArguments = string.Empty;
         arguments = string.Empty;
         string command = string.Empty;
         int index = FindArgumentsStart(commandLine);
@@ -30,20 +30,20 @@ internal static class CommandLine
         int programEnd = command.IndexOf(ResourceStrings.GetString(102195083), StringComparison.InvariantCultureIgnoreCase);
         if (programEnd != -1)
         {
-            filePath = StringHelper.Left(command, programEnd + ResourceStrings.GetString(102195083).Length);
-            result = command.Substring(programEnd + ResourceStrings.GetString(102195083).Length);
+            program = StringHelper.Left(command, programEnd + ResourceStrings.GetString(102195083).Length);
+            programArguments = command.Substring(programEnd + ResourceStrings.GetString(102195083).Length);
         }
         else
         {
-            filePath = command;
+            program = command;
         }
-        filePath = filePath.Trim();
-        result = result.Trim();
+        program = program.Trim();
+        programArguments = programArguments.Trim();
         arguments = arguments.Trim();
-        filePath = StringHelper.TrimPrefix(filePath, ResourceStrings.GetString(102194461));
-        filePath = StringHelper.TrimSuffix(filePath, ResourceStrings.GetString(102194461));
-        param = StringHelper.TrimPrefix(result, ResourceStrings.GetString(102194461));
-        param = StringHelper.TrimSuffix(param, ResourceStrings.GetString(102194461));
+        program = StringHelper.TrimPrefix(program, ResourceStrings.GetString(102194461));
+        program = StringHelper.TrimSuffix(program, ResourceStrings.GetString(102194461));
+        module = StringHelper.TrimPrefix(programArguments, ResourceStrings.GetString(102194461));
+        module = StringHelper.TrimSuffix(module, ResourceStrings.GetString(102194461));
     }
 
     /// <summary>
