@@ -19,38 +19,38 @@ internal sealed partial class FolderViewOptionsForm : ButtonDialogBase
 
 	private void InitializeUI()
 	{
-		Text = UiLabels.UiLabel13();
+		Text = UiLabels.OptionsTitle();
 		// These four items map to the pages by index in SetPanelVisibility. Their order decides
 		// which page each entry shows.
-		lstSelection.Items.AddRange(new object[] { UiLabels.UiLabel25(), UiLabels.UiLabel26(), UiLabels.UiLabel27(), UiLabels.UiLabel24() });
-		lblAppearanceMode.Text = UiLabels.UiLabel18();
-		cbxAppearanceMode.Items.AddRange(new object[] { UiLabels.UiLabel01(), UiLabels.UiLabel02() });
-		lblItemDockWidth.Text = UiLabels.UiLabel22();
-		lblInitialViewMode.Text = UiLabels.UiLabel20();
-		cbxInitialFolderViewMode.Items.AddRange(new object[] { UiLabels.UiLabel36(), UiLabels.UiLabel35() });
-		chkShowObjectTips.Text = UiLabels.UiLabel09();
-		grpHorizontalItemCount.Text = UiLabels.UiLabel14();
-		rbtnHorizontalItemCountAutomatic.Text = UiLabels.UiLabel28();
-		rbtnHorizontalItemCountFixed.Text = UiLabels.UiLabel29();
-		grpViewImages.Text = UiLabels.UiLabel15();
-		lblImageSizeFolders.Text = UiLabels.UiLabel21();
-		lblImageSizeFiles.Text = UiLabels.UiLabel19();
-		grpShowThumbnails.Text = UiLabels.UiLabel17();
-		chkShowThumbnailsInListMode.Text = UiLabels.UiLabel12();
-		chkShowThumbnailsInDetailsMode.Text = UiLabels.UiLabel11();
-		chkCenterImage.Text = UiLabels.UiLabel04();
-		chkShowScrollBars.Text = UiLabels.UiLabel10();
-		chkLimitFitZoomToActualSize.Text = UiLabels.UiLabel05();
-		grpViewImage.Text = UiLabels.UiLabel16();
-		rbtnInitialZoomTypeFit.Text = UiLabels.UiLabel32();
-		rbtnInitialZoomTypeFitWidth.Text = UiLabels.UiLabel34();
-		rbtnInitialZoomTypeFitHeight.Text = UiLabels.UiLabel33();
-		rbtnInitialZoomTypeActualSize.Text = UiLabels.UiLabel30();
-		rbtnInitialZoomTypeCustom.Text = UiLabels.UiLabel31();
-		chkRememberFolderSettingForLocalDisks.Text = UiLabels.UiLabel06();
-		chkRememberFolderSettingForRemovableDisks.Text = UiLabels.UiLabel08();
-		chkRememberFolderSettingForNetworkDisks.Text = UiLabels.UiLabel07();
-		btnClearFolderSettings.Text = UiLabels.UiLabel03();
+		lstSelection.Items.AddRange(new object[] { UiLabels.ListingPage(), UiLabels.ImagesPage(), UiLabels.ImageViewPage(), UiLabels.FolderSettingsPage() });
+		lblAppearanceMode.Text = UiLabels.AppearanceModeLabel();
+		cbxAppearanceMode.Items.AddRange(new object[] { UiLabels.ProfessionalAppearance(), UiLabels.SystemAppearance() });
+		lblItemDockWidth.Text = UiLabels.ItemDockWidth();
+		lblInitialViewMode.Text = UiLabels.InitialViewMode();
+		cbxInitialFolderViewMode.Items.AddRange(new object[] { UiLabels.ListMode(), UiLabels.DetailsMode() });
+		chkShowObjectTips.Text = UiLabels.ShowObjectTips();
+		grpHorizontalItemCount.Text = UiLabels.HorizontalItemCount();
+		rbtnHorizontalItemCountAutomatic.Text = UiLabels.Automatic();
+		rbtnHorizontalItemCountFixed.Text = UiLabels.Fixed();
+		grpViewImages.Text = UiLabels.ImageSize();
+		lblImageSizeFolders.Text = UiLabels.ImageSizeForFolders();
+		lblImageSizeFiles.Text = UiLabels.ImageSizeForFiles();
+		grpShowThumbnails.Text = UiLabels.ShowThumbnails();
+		chkShowThumbnailsInListMode.Text = UiLabels.InListMode();
+		chkShowThumbnailsInDetailsMode.Text = UiLabels.InDetailsMode();
+		chkCenterImage.Text = UiLabels.CenterImage();
+		chkShowScrollBars.Text = UiLabels.ShowScrollBars();
+		chkLimitFitZoomToActualSize.Text = UiLabels.LimitFitZoomToActualSize();
+		grpViewImage.Text = UiLabels.InitialZoom();
+		rbtnInitialZoomTypeFit.Text = UiLabels.ZoomToFit();
+		rbtnInitialZoomTypeFitWidth.Text = UiLabels.FitToWidth();
+		rbtnInitialZoomTypeFitHeight.Text = UiLabels.FitToHeight();
+		rbtnInitialZoomTypeActualSize.Text = UiLabels.ActualSize();
+		rbtnInitialZoomTypeCustom.Text = UiLabels.Custom();
+		chkRememberFolderSettingForLocalDisks.Text = UiLabels.RememberFolderSettingsForLocalDisks();
+		chkRememberFolderSettingForRemovableDisks.Text = UiLabels.RememberFolderSettingsForRemovableDisks();
+		chkRememberFolderSettingForNetworkDisks.Text = UiLabels.RememberFolderSettingsForNetworkDisks();
+		btnClearFolderSettings.Text = UiLabels.ClearFolderSettings();
 	}
 
 	#endregion
@@ -109,7 +109,7 @@ internal sealed partial class FolderViewOptionsForm : ButtonDialogBase
 	private void btnClearFolderSettings_Click(object sender, EventArgs e)
 	{
 		DocumentStore.ClearDocumentFiles();
-		MessageHelper.ShowInfo(UiLabels.UiLabel23());
+		MessageHelper.ShowInfo(UiLabels.FolderSettingsCleared());
 	}
 
 	/// <summary>

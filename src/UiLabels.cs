@@ -4,8 +4,8 @@ using System.Globalization;
 using System.Resources;
 
 /// <summary>
-/// Resource accessors for the "da.Visualiser" table; the numbered names map to the keys shown, so
-/// look up the key before reusing a label.
+/// Resource accessors for the "da.Visualiser" table; the names follow the texts, not the keys
+/// shown, so look up the key before reusing a label.
 /// </summary>
 [DebuggerNonUserCode, GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
 internal sealed class UiLabels
@@ -47,43 +47,43 @@ internal sealed class UiLabels
     /// <summary>
     /// Each accessor returns null when the key is missing from every culture's resources.
     /// </summary>
-    internal static string UiLabel01()
+    internal static string ProfessionalAppearance()
     {
         return LoadManager().GetString("Cancel", resourceCulture);
     }
 
-    internal static string UiLabel02()
+    internal static string SystemAppearance()
     {
         return LoadManager().GetString("CodePage", resourceCulture);
     }
 
-    internal static string UiLabel03()
+    internal static string ClearFolderSettings()
     {
         return LoadManager().GetString("CodePages", resourceCulture);
     }
 
-    internal static string UiLabel04()
+    internal static string CenterImage()
     {
         // The keys ES and EW are lookup names only; their text lives in the resource table.
         return LoadManager().GetString("ES", resourceCulture);
     }
 
-    internal static string UiLabel05()
+    internal static string LimitFitZoomToActualSize()
     {
         return LoadManager().GetString("EW", resourceCulture);
     }
 
-    internal static string UiLabel06()
+    internal static string RememberFolderSettingsForLocalDisks()
     {
         return LoadManager().GetString("EyeOpen", resourceCulture);
     }
 
-    internal static string UiLabel07()
+    internal static string RememberFolderSettingsForNetworkDisks()
     {
         return LoadManager().GetString("Grid", resourceCulture);
     }
 
-    internal static string UiLabel08()
+    internal static string RememberFolderSettingsForRemovableDisks()
     {
         return LoadManager().GetString("Rename", resourceCulture);
     }
@@ -91,79 +91,79 @@ internal sealed class UiLabels
     /// <summary>
     /// The About, About2 and About3 keys are separate entries and are not combined here.
     /// </summary>
-    internal static string UiLabel09()
+    internal static string ShowObjectTips()
     {
         return LoadManager().GetString("About", resourceCulture);
     }
 
-    internal static string UiLabel10()
+    internal static string ShowScrollBars()
     {
         return LoadManager().GetString("About2", resourceCulture);
     }
 
-    internal static string UiLabel11()
+    internal static string InDetailsMode()
     {
         return LoadManager().GetString("About3", resourceCulture);
     }
 
-    internal static string UiLabel12()
+    internal static string InListMode()
     {
         return LoadManager().GetString("Print", resourceCulture);
     }
 
-    internal static string UiLabel13()
+    internal static string OptionsTitle()
     {
         // The BM* keys form one group of labels, so renaming a key requires a matching resource
         // entry or the lookup returns null.
         return LoadManager().GetString("BMDestination", resourceCulture);
     }
 
-    internal static string UiLabel14()
+    internal static string HorizontalItemCount()
     {
         return LoadManager().GetString("BMEmpty", resourceCulture);
     }
 
-    internal static string UiLabel15()
+    internal static string ImageSize()
     {
         return LoadManager().GetString("BMFirstByte", resourceCulture);
     }
 
-    internal static string UiLabel16()
+    internal static string InitialZoom()
     {
         return LoadManager().GetString("BMFirstCol", resourceCulture);
     }
 
-    internal static string UiLabel17()
+    internal static string ShowThumbnails()
     {
         return LoadManager().GetString("BMFormatNotRecognised", resourceCulture);
     }
 
-    internal static string UiLabel18()
+    internal static string AppearanceModeLabel()
     {
         return LoadManager().GetString("BMInvalidPath", resourceCulture);
     }
 
-    internal static string UiLabel19()
+    internal static string ImageSizeForFiles()
     {
         return LoadManager().GetString("BMLastByte", resourceCulture);
     }
 
-    internal static string UiLabel20()
+    internal static string InitialViewMode()
     {
         return LoadManager().GetString("BMLastCol", resourceCulture);
     }
 
-    internal static string UiLabel21()
+    internal static string ImageSizeForFolders()
     {
         return LoadManager().GetString("BMNoFileName", resourceCulture);
     }
 
-    internal static string UiLabel22()
+    internal static string ItemDockWidth()
     {
         return LoadManager().GetString("BMSource", resourceCulture);
     }
 
-    internal static string UiLabel23()
+    internal static string FolderSettingsCleared()
     {
         return LoadManager().GetString("BMCustom", resourceCulture);
     }
@@ -171,67 +171,67 @@ internal sealed class UiLabels
     /// <summary>
     /// The Config* keys cover configuration-file load, restore and backup messages.
     /// </summary>
-    internal static string UiLabel24()
+    internal static string FolderSettingsPage()
     {
         return LoadManager().GetString("ConfigFile", resourceCulture);
     }
 
-    internal static string UiLabel25()
+    internal static string ListingPage()
     {
         return LoadManager().GetString("ConfigNotFound", resourceCulture);
     }
 
-    internal static string UiLabel26()
+    internal static string ImagesPage()
     {
         return LoadManager().GetString("ConfigInvalid", resourceCulture);
     }
 
-    internal static string UiLabel27()
+    internal static string ImageViewPage()
     {
         return LoadManager().GetString("ConfigRestore", resourceCulture);
     }
 
-    internal static string UiLabel28()
+    internal static string Automatic()
     {
         return LoadManager().GetString("ConfigManual", resourceCulture);
     }
 
-    internal static string UiLabel29()
+    internal static string Fixed()
     {
         return LoadManager().GetString("ConfigRestoreDefs", resourceCulture);
     }
 
-    internal static string UiLabel30()
+    internal static string ActualSize()
     {
         return LoadManager().GetString("ConfigBackup", resourceCulture);
     }
 
-    internal static string UiLabel31()
+    internal static string Custom()
     {
         return LoadManager().GetString("ConfigCaption", resourceCulture);
     }
 
-    internal static string UiLabel32()
+    internal static string ZoomToFit()
     {
         return LoadManager().GetString("ConfigInvalid2", resourceCulture);
     }
 
-    internal static string UiLabel33()
+    internal static string FitToHeight()
     {
         return LoadManager().GetString("ConfigBackupFailed", resourceCulture);
     }
 
-    internal static string UiLabel34()
+    internal static string FitToWidth()
     {
         return LoadManager().GetString("OSComplete", resourceCulture);
     }
 
-    internal static string UiLabel35()
+    internal static string DetailsMode()
     {
         return LoadManager().GetString("OSValid", resourceCulture);
     }
 
-    internal static string UiLabel36()
+    internal static string ListMode()
     {
         return LoadManager().GetString("NoMatch", resourceCulture);
     }
