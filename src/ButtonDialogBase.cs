@@ -30,8 +30,8 @@ internal class ButtonDialogBase : HelpForm
 
     private void ApplyButtonTexts()
     {
-        this.okButton.Text = StatusMessages.ErrorMessage04();
-        this.cancelButton.Text = StatusMessages.ErrorMessage01();
+        this.okButton.Text = StatusMessages.OK();
+        this.cancelButton.Text = StatusMessages.Cancel();
     }
 
     protected override void OnLoad(EventArgs e)

@@ -28,10 +28,10 @@ sealed class ErrorDialog: HelpForm {
     }
 
     private void InitializeText() {
-        this.Text                 = StatusMessages.ErrorMessage06();
-        this.btnRetry.Text        = StatusMessages.ErrorMessage02();
-        this.btnAbort.Text        = StatusMessages.ErrorMessage03();
-        this.lblMessage.Text      = StatusMessages.ErrorMessage15();
+        this.Text                 = StatusMessages.ProgramErrorTitle();
+        this.btnRetry.Text        = StatusMessages.Retry();
+        this.btnAbort.Text        = StatusMessages.Abort();
+        this.lblMessage.Text      = StatusMessages.ProgramErrorMessage();
     }
 
     private void UpdateData() {

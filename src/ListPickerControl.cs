@@ -26,10 +26,10 @@ public sealed class ListPickerControl : UserControl
 
 	private void TranslateText()
 	{
-		lblQuestion.Text = StatusMessages.ErrorMessage09();
-		grpBeyond.Text = StatusMessages.ErrorMessage08();
-		rdoOnce.Text = StatusMessages.ErrorMessage11();
-		rdoAlways.Text = StatusMessages.ErrorMessage12();
+		lblQuestion.Text = StatusMessages.SortBy();
+		grpBeyond.Text = StatusMessages.SortOrder();
+		rdoOnce.Text = StatusMessages.Ascending();
+		rdoAlways.Text = StatusMessages.Descending();
 	}
 
 	#endregion

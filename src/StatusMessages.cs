@@ -33,82 +33,82 @@ internal sealed class StatusMessages
         resourceCulture = culture;
     }
 
-    internal static string ErrorMessage01()
+    internal static string Cancel()
     {
         return LoadManager().GetString("ValueMissing", resourceCulture);
     }
 
-    internal static string ErrorMessage02()
+    internal static string Retry()
     {
         return LoadManager().GetString("NumberExpected", resourceCulture);
     }
 
-    internal static string ErrorMessage03()
+    internal static string Abort()
     {
         return LoadManager().GetString("NumbersOnly", resourceCulture);
     }
 
-    internal static string ErrorMessage04()
+    internal static string OK()
     {
         return LoadManager().GetString("Colour", resourceCulture);
     }
 
-    internal static string ErrorMessage05()
+    internal static string AboutTitle()
     {
         return LoadManager().GetString("Grey", resourceCulture);
     }
 
-    internal static string ErrorMessage06()
+    internal static string ProgramErrorTitle()
     {
         return LoadManager().GetString("Black", resourceCulture);
     }
 
-    internal static string ErrorMessage07()
+    internal static string ZoomTitle()
     {
         return LoadManager().GetString("White", resourceCulture);
     }
 
-    internal static string ErrorMessage08()
+    internal static string SortOrder()
     {
         return LoadManager().GetString("Blue", resourceCulture);
     }
 
-    internal static string ErrorMessage09()
+    internal static string SortBy()
     {
         return LoadManager().GetString("Red", resourceCulture);
     }
 
-    internal static string ErrorMessage10()
+    internal static string ZoomLabel()
     {
         return LoadManager().GetString("ExceptionMBConflict", resourceCulture);
     }
 
-    internal static string ErrorMessage11()
+    internal static string Ascending()
     {
         return LoadManager().GetString("ExceptionMBMissing", resourceCulture);
     }
 
-    internal static string ErrorMessage12()
+    internal static string Descending()
     {
         return LoadManager().GetString("ExceptionMBCorrupt", resourceCulture);
     }
 
-    internal static string ErrorMessage13()
+    internal static string UnicodeNotEnabled()
     {
         return LoadManager().GetString("BadChar", resourceCulture);
     }
 
-    internal static string ErrorMessage14()
+    internal static string UnicodeEnabled()
     {
         return LoadManager().GetString("NoData", resourceCulture);
     }
 
-    internal static string ErrorMessage15()
+    internal static string ProgramErrorMessage()
     {
         return LoadManager().GetString("IllegalMod", resourceCulture);
     }
 
-    internal static string ErrorMessage16()
+    internal static string Version()
     {
         return LoadManager().GetString("IllegalFor", resourceCulture);
     }

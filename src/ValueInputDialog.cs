@@ -101,8 +101,8 @@ internal sealed class ValueInputDialog : ButtonDialogBase
 
     private void TranslateText()
     {
-        this.Text = StatusMessages.ErrorMessage07();
-        label1.Text = StatusMessages.ErrorMessage10();
+        this.Text = StatusMessages.ZoomTitle();
+        label1.Text = StatusMessages.ZoomLabel();
     }
 
     #endregion

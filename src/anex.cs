@@ -465,11 +465,11 @@ internal sealed class AboutDialog : System.Windows.Forms.Form
     #region Protected methods
     protected override void OnLoad(EventArgs e)
     {
-        Text = StatusMessages.ErrorMessage05();
+        Text = StatusMessages.AboutTitle();
         lbVersionNumber.Text = System.String.IsNullOrEmpty(this.aProduct) ? System.Windows.Forms.Application.ProductName : this.aProduct;
-        lbVersion.Text = StatusMessages.ErrorMessage16() + ResourceStrings.GetString(102195186) + System.Windows.Forms.Application.ProductVersion;
+        lbVersion.Text = StatusMessages.Version() + ResourceStrings.GetString(102195186) + System.Windows.Forms.Application.ProductVersion;
         lbCopyRights.Text = System.String.IsNullOrEmpty(aDescription) ? Helpers.GetAssemblyCopyright(null) : this.aDescription;
-        lbHosting.Text = aIsUnicodeEnabled ? StatusMessages.ErrorMessage14() : StatusMessages.ErrorMessage13();
+        lbHosting.Text = aIsUnicodeEnabled ? StatusMessages.UnicodeEnabled() : StatusMessages.UnicodeNotEnabled();
         // The link is shown only when link text was set. Clicking it starts a process with that
         // text.
         if (!String.IsNullOrEmpty(aVersion))
@@ -477,7 +477,7 @@ internal sealed class AboutDialog : System.Windows.Forms.Form
             lnkSourceForge.Text = aVersion;
             lnkSourceForge.Visible = true;
         }
-        bOK.Text = StatusMessages.ErrorMessage04();
+        bOK.Text = StatusMessages.OK();
         // The bitmap is a copy of the icon. The icon stays owned by the caller and is not disposed
         // here.
         if (aIcon != null)
