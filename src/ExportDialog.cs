@@ -144,14 +144,14 @@ internal sealed class ExportDialog : HelpForm
 
 	private void ApplyTexts()
 	{
-		Text = Messages.GetMessage4();
-		styleGroupBox.Text = Messages.GetMessage5();
-		centerRadioButton.Text = Messages.GetMessage6();
-		tileRadioButton.Text = Messages.GetMessage8();
-		stretchRadioButton.Text = Messages.GetMessage7();
-		applyButton.Text = Messages.GetMessage3();
-		clearButton.Text = Messages.GetMessage2();
-		closeButton.Text = Messages.GetMessage1();
+		Text = Messages.GetDialogTitle();
+		styleGroupBox.Text = Messages.GetStyleText();
+		centerRadioButton.Text = Messages.GetCenterText();
+		tileRadioButton.Text = Messages.GetTileText();
+		stretchRadioButton.Text = Messages.GetStretchText();
+		applyButton.Text = Messages.GetApplyText();
+		clearButton.Text = Messages.GetClearText();
+		closeButton.Text = Messages.GetCloseText();
 	}
 
 	protected override void OnLoad(System.EventArgs e)

@@ -43,35 +43,35 @@ internal sealed class Messages {
         resourceCulture = value;
     }
     
-    internal static string GetMessage1() {
+    internal static string GetCloseText() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102193528), resourceCulture);
     }
     
-    internal static string GetMessage2() {
+    internal static string GetClearText() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102193422), resourceCulture);
     }
     
-    internal static string GetMessage3() {
+    internal static string GetApplyText() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102193438), resourceCulture);
     }
     
-    internal static string GetMessage4() {
+    internal static string GetDialogTitle() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102193453), resourceCulture);
     }
     
-    internal static string GetMessage5() {
+    internal static string GetStyleText() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102196935), resourceCulture);
     }
     
-    internal static string GetMessage6() {
+    internal static string GetCenterText() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102196945), resourceCulture);
     }
     
-    internal static string GetMessage7() {
+    internal static string GetStretchText() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102196961), resourceCulture);
     }
     
-    internal static string GetMessage8() {
+    internal static string GetTileText() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102196976), resourceCulture);
     }
 }
