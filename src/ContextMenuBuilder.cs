@@ -32,35 +32,35 @@ internal sealed class ContextMenuBuilder : ContextMenuBuilder2 {
         // Clears earlier entries first so calling this again rebuilds the list instead of
         // appending duplicates.
         RemoveAddedItems();
-        AddFolder(Strings.GetText06(), Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), FileTransfer.FolderKind.Desktop);
-        AddFolder(Strings.GetText07(), Environment.GetFolderPath(Environment.SpecialFolder.Favorites), FileTransfer.FolderKind.Favorites);
-        AddFolder(Strings.GetText12(), Environment.GetFolderPath(Environment.SpecialFolder.Personal), FileTransfer.FolderKind.Documents);
-        AddFolder(Strings.GetText14(), Environment.GetFolderPath(Environment.SpecialFolder.MyPictures), FileTransfer.FolderKind.MyPictures);
-        AddFolder(Strings.GetText13(), Environment.GetFolderPath(Environment.SpecialFolder.MyMusic), FileTransfer.FolderKind.MyMusic);
+        AddFolder(Strings.GetDesktopName(), Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), FileTransfer.FolderKind.Desktop);
+        AddFolder(Strings.GetFavoritesName(), Environment.GetFolderPath(Environment.SpecialFolder.Favorites), FileTransfer.FolderKind.Favorites);
+        AddFolder(Strings.GetDocumentsName(), Environment.GetFolderPath(Environment.SpecialFolder.Personal), FileTransfer.FolderKind.Documents);
+        AddFolder(Strings.GetMyPicturesName(), Environment.GetFolderPath(Environment.SpecialFolder.MyPictures), FileTransfer.FolderKind.MyPictures);
+        AddFolder(Strings.GetMyMusicName(), Environment.GetFolderPath(Environment.SpecialFolder.MyMusic), FileTransfer.FolderKind.MyMusic);
         // Videos, Fonts and the CD burn area are resolved through FileTransfer rather than
         // Environment.SpecialFolder.
-        AddFolder(Strings.GetText15(), FileTransfer.GetFolderPath(FileTransfer.FolderKind.MyVideos), FileTransfer.FolderKind.MyVideos);
-        AddFolder(Strings.GetText18(), Environment.GetFolderPath(Environment.SpecialFolder.Recent), FileTransfer.FolderKind.Recent);
+        AddFolder(Strings.GetMyVideosName(), FileTransfer.GetFolderPath(FileTransfer.FolderKind.MyVideos), FileTransfer.FolderKind.MyVideos);
+        AddFolder(Strings.GetRecentName(), Environment.GetFolderPath(Environment.SpecialFolder.Recent), FileTransfer.FolderKind.Recent);
         // No folder kind here, so the icon is read from the path itself.
-        AddFolder(Strings.GetText25(), FileSystemHelper.GetWindowsFolderPath());
-        AddFolder(Strings.GetText22(), Environment.GetFolderPath(Environment.SpecialFolder.System), FileTransfer.FolderKind.WindowsSystem);
-        AddFolder(Strings.GetText08(), FileTransfer.GetFolderPath(FileTransfer.FolderKind.Fonts), FileTransfer.FolderKind.Fonts);
-        AddFolder(Strings.GetText16(), Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), FileTransfer.FolderKind.ProgramFiles);
-        AddFolder(Strings.GetText04(), Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles), FileTransfer.FolderKind.CommonProgramFiles);
-        AddFolder(Strings.GetText01(), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), FileTransfer.FolderKind.ApplicationData);
-        AddFolder(Strings.GetText11(), Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), FileTransfer.FolderKind.LocalApplicationData);
-        AddFolder(Strings.GetText03(), Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), FileTransfer.FolderKind.CommonApplicationData);
-        AddFolder(Strings.GetText05(), Environment.GetFolderPath(Environment.SpecialFolder.Cookies), FileTransfer.FolderKind.Cookies);
-        AddFolder(Strings.GetText10(), Environment.GetFolderPath(Environment.SpecialFolder.InternetCache), FileTransfer.FolderKind.TemporaryInternetFiles);
-        AddFolder(Strings.GetText09(), Environment.GetFolderPath(Environment.SpecialFolder.History), FileTransfer.FolderKind.History);
-        AddFolder(Strings.GetText20(), Environment.GetFolderPath(Environment.SpecialFolder.StartMenu), FileTransfer.FolderKind.StartMenu);
-        AddFolder(Strings.GetText21(), Environment.GetFolderPath(Environment.SpecialFolder.Startup), FileTransfer.FolderKind.Startup);
-        AddFolder(Strings.GetText17(), Environment.GetFolderPath(Environment.SpecialFolder.Programs), FileTransfer.FolderKind.Programs);
-        AddFolder(Strings.GetText19(), Environment.GetFolderPath(Environment.SpecialFolder.SendTo), FileTransfer.FolderKind.SendTo);
-        AddFolder(Strings.GetText24(), Environment.GetFolderPath(Environment.SpecialFolder.Templates), FileTransfer.FolderKind.Templates);
-        AddFolder(Strings.GetText02(), FileTransfer.GetFolderPath(FileTransfer.FolderKind.CDBurnArea), FileTransfer.FolderKind.CDBurnArea);
+        AddFolder(Strings.GetWindowsName(), FileSystemHelper.GetWindowsFolderPath());
+        AddFolder(Strings.GetSystemName(), Environment.GetFolderPath(Environment.SpecialFolder.System), FileTransfer.FolderKind.WindowsSystem);
+        AddFolder(Strings.GetFontsName(), FileTransfer.GetFolderPath(FileTransfer.FolderKind.Fonts), FileTransfer.FolderKind.Fonts);
+        AddFolder(Strings.GetProgramFilesName(), Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), FileTransfer.FolderKind.ProgramFiles);
+        AddFolder(Strings.GetCommonProgramFilesName(), Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFiles), FileTransfer.FolderKind.CommonProgramFiles);
+        AddFolder(Strings.GetApplicationDataName(), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), FileTransfer.FolderKind.ApplicationData);
+        AddFolder(Strings.GetLocalApplicationDataName(), Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), FileTransfer.FolderKind.LocalApplicationData);
+        AddFolder(Strings.GetCommonApplicationDataName(), Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), FileTransfer.FolderKind.CommonApplicationData);
+        AddFolder(Strings.GetCookiesName(), Environment.GetFolderPath(Environment.SpecialFolder.Cookies), FileTransfer.FolderKind.Cookies);
+        AddFolder(Strings.GetTemporaryInternetFilesName(), Environment.GetFolderPath(Environment.SpecialFolder.InternetCache), FileTransfer.FolderKind.TemporaryInternetFiles);
+        AddFolder(Strings.GetHistoryName(), Environment.GetFolderPath(Environment.SpecialFolder.History), FileTransfer.FolderKind.History);
+        AddFolder(Strings.GetStartMenuName(), Environment.GetFolderPath(Environment.SpecialFolder.StartMenu), FileTransfer.FolderKind.StartMenu);
+        AddFolder(Strings.GetStartupName(), Environment.GetFolderPath(Environment.SpecialFolder.Startup), FileTransfer.FolderKind.Startup);
+        AddFolder(Strings.GetProgramsName(), Environment.GetFolderPath(Environment.SpecialFolder.Programs), FileTransfer.FolderKind.Programs);
+        AddFolder(Strings.GetSendToName(), Environment.GetFolderPath(Environment.SpecialFolder.SendTo), FileTransfer.FolderKind.SendTo);
+        AddFolder(Strings.GetTemplatesName(), Environment.GetFolderPath(Environment.SpecialFolder.Templates), FileTransfer.FolderKind.Templates);
+        AddFolder(Strings.GetCDBurnAreaName(), FileTransfer.GetFolderPath(FileTransfer.FolderKind.CDBurnArea), FileTransfer.FolderKind.CDBurnArea);
         // The temp path comes from Path.GetTempPath and uses the path-based icon overload as well.
-        AddFolder(Strings.GetText23(), Path.GetTempPath());
+        AddFolder(Strings.GetTempName(), Path.GetTempPath());
     }
 
     /// <summary>

@@ -41,103 +41,103 @@ internal sealed class Strings {
 
     #region Methods
 
-    internal static string GetText01() {
+    internal static string GetApplicationDataName() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102192912), resourceCulture);
     }
 
-    internal static string GetText02() {
+    internal static string GetCDBurnAreaName() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102192942), resourceCulture);
     }
 
-    internal static string GetText03() {
+    internal static string GetCommonApplicationDataName() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102192958), resourceCulture);
     }
 
-    internal static string GetText04() {
+    internal static string GetCommonProgramFilesName() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102192338), resourceCulture);
     }
 
-    internal static string GetText05() {
+    internal static string GetCookiesName() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102192373), resourceCulture);
     }
 
-    internal static string GetText06() {
+    internal static string GetDesktopName() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102192379), resourceCulture);
     }
 
-    internal static string GetText07() {
+    internal static string GetFavoritesName() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102192265), resourceCulture);
     }
 
-    internal static string GetText08() {
+    internal static string GetFontsName() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102192281), resourceCulture);
     }
 
-    internal static string GetText09() {
+    internal static string GetHistoryName() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102192301), resourceCulture);
     }
 
-    internal static string GetText10() {
+    internal static string GetTemporaryInternetFilesName() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102192307), resourceCulture);
     }
 
-    internal static string GetText11() {
+    internal static string GetLocalApplicationDataName() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102192207), resourceCulture);
     }
 
-    internal static string GetText12() {
+    internal static string GetDocumentsName() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102192224), resourceCulture);
     }
 
-    internal static string GetText13() {
+    internal static string GetMyMusicName() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102192242), resourceCulture);
     }
 
-    internal static string GetText14() {
+    internal static string GetMyPicturesName() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102192128), resourceCulture);
     }
 
-    internal static string GetText15() {
+    internal static string GetMyVideosName() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102192147), resourceCulture);
     }
 
-    internal static string GetText16() {
+    internal static string GetProgramFilesName() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102192160), resourceCulture);
     }
 
-    internal static string GetText17() {
+    internal static string GetProgramsName() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102192189), resourceCulture);
     }
 
-    internal static string GetText18() {
+    internal static string GetRecentName() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102192578), resourceCulture);
     }
 
-    internal static string GetText19() {
+    internal static string GetSendToName() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102192593), resourceCulture);
     }
 
-    internal static string GetText20() {
+    internal static string GetStartMenuName() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102192612), resourceCulture);
     }
 
-    internal static string GetText21() {
+    internal static string GetStartupName() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102192628), resourceCulture);
     }
 
-    internal static string GetText22() {
+    internal static string GetSystemName() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102192634), resourceCulture);
     }
 
-    internal static string GetText23() {
+    internal static string GetTempName() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102192521), resourceCulture);
     }
 
-    internal static string GetText24() {
+    internal static string GetTemplatesName() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102192530), resourceCulture);
     }
 
-    internal static string GetText25() {
+    internal static string GetWindowsName() {
         return GetResourceManager().GetString(ResourceStrings.GetString(102192546), resourceCulture);
     }
     #endregion
