@@ -110,7 +110,7 @@ internal static class ToolIcons
         blankIcon = CreateBlankImage();
     }
 
-    private static Bitmap CreatePlusImage(Boolean bold)
+    private static Bitmap CreatePlusImage(Boolean hot)
     {
         // A 9x9 bitmap with a one pixel frame drawn at 0..8, so the odd size gives an exact centre
         // pixel at (4,4) for the cross.
@@ -123,7 +123,7 @@ internal static class ToolIcons
 
         using (Graphics graphics = Graphics.FromImage(imageStandard))
         {
-            Pen pen = new Pen(bold ? hotColor : normalColor);
+            Pen pen = new Pen(hot ? hotColor : normalColor);
 
             graphics.DrawRectangle(pen, 0, 0, 8, 8);
 
@@ -138,7 +138,7 @@ internal static class ToolIcons
         return imageStandard;
     }
 
-    private static Bitmap CreateMinusImage(Boolean bold)
+    private static Bitmap CreateMinusImage(Boolean hot)
     {
         Bitmap imageStandard = new Bitmap(9, 9);
 
@@ -149,7 +149,7 @@ internal static class ToolIcons
 
         using (Graphics graphics = Graphics.FromImage(imageStandard))
         {
-            Pen pen = new Pen(bold ? hotColor : normalColor);
+            Pen pen = new Pen(hot ? hotColor : normalColor);
 
             graphics.DrawRectangle(pen, 0, 0, 8, 8);
 
@@ -161,7 +161,7 @@ internal static class ToolIcons
         return imageStandard;
     }
 
-    private static Bitmap CreateChevronDownImage(Boolean bold)
+    private static Bitmap CreateChevronDownImage(Boolean hot)
     {
         Bitmap imageStandard = new Bitmap(9, 9);
 
@@ -172,8 +172,8 @@ internal static class ToolIcons
 
         using (Graphics graphics = Graphics.FromImage(imageStandard))
         {
-            Pen pen = new Pen(bold ? hotColor : normalColor);
-            Color center = (bold ? hotColor : normalColor);
+            Pen pen = new Pen(hot ? hotColor : normalColor);
+            Color center = (hot ? hotColor : normalColor);
             
             graphics.DrawRectangle(pen, 0, 0, 8, 8);
             
@@ -190,7 +190,7 @@ internal static class ToolIcons
         return imageStandard;
     }
 
-    private static Bitmap CreateChevronUpImage(Boolean bold)
+    private static Bitmap CreateChevronUpImage(Boolean hot)
     {
         Bitmap imageStandard = new Bitmap(9, 9);
 
@@ -201,8 +201,8 @@ internal static class ToolIcons
 
         using (Graphics graphics = Graphics.FromImage(imageStandard))
         {
-            Pen pen = new Pen(bold ? hotColor : normalColor);
-            Color center = (bold ? hotColor : normalColor);
+            Pen pen = new Pen(hot ? hotColor : normalColor);
+            Color center = (hot ? hotColor : normalColor);
             
             graphics.DrawRectangle(pen, 0, 0, 8, 8);
             
