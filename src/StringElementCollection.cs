@@ -56,21 +56,21 @@ internal sealed class StringElementCollection : ConfigurationElementCollection
 		}
 	}
 
-	public int IndexOf(StringElement url)
+	public int IndexOf(StringElement element)
 	{
-		return BaseIndexOf(url);
+		return BaseIndexOf(element);
 	}
 
-	public void Add(StringElement url)
+	public void Add(StringElement element)
 	{
 		// Passing true to BaseAdd makes adding an existing key throw instead of silently replacing
 		// the entry.
-		BaseAdd(url, true);
+		BaseAdd(element, true);
 	}
 
-	public void Remove(StringElement url)
+	public void Remove(StringElement element)
 	{
-		int index = BaseIndexOf(url);
+		int index = BaseIndexOf(element);
 		// Removing an element that is not in the collection does nothing.
 		if (index >= 0)
 		{
