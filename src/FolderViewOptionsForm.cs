@@ -116,12 +116,12 @@ internal sealed partial class FolderViewOptionsForm : ButtonDialogBase
 	/// The index follows the order of items added to lstSelection in InitializeUI. Any other index,
 	/// such as -1 when nothing is selected, hides every page.
 	/// </summary>
-	private void SetPanelVisibility(int iItem)
+	private void SetPanelVisibility(int pageIndex)
 	{
-		pnlListing.Visible = (iItem == 0);
-		pnlImages.Visible = (iItem == 1);
-		pnlImageView.Visible = (iItem == 2);
-		pnlRememberFolderSettings.Visible = (iItem == 3);
+		pnlListing.Visible = (pageIndex == 0);
+		pnlImages.Visible = (pageIndex == 1);
+		pnlImageView.Visible = (pageIndex == 2);
+		pnlRememberFolderSettings.Visible = (pageIndex == 3);
 	}
 
 	/// <summary>
