@@ -869,13 +869,13 @@ internal sealed partial class MainForm : FullScreenForm
 		overviewButton.Text = ResourceText.OverviewTip();
 	}
 	
-	private bool LoadPreview (string value)
+	private bool LoadPreview (string path)
 	{
 		bool result = false;
 		
 		// An empty path clears the viewer and both labels and counts as success. A load failure
 		// shows a warning and returns false, and the previous image stays displayed.
-		if (string.IsNullOrEmpty (value))
+		if (string.IsNullOrEmpty (path))
 		{
 			pictureViewer.SetImage (null);
 			SetStatusText (string.Empty);
@@ -886,7 +886,7 @@ internal sealed partial class MainForm : FullScreenForm
 		{
 			try
 			{
-				System.Drawing.Image image = ImageLoader.LoadImage (value);
+				System.Drawing.Image image = ImageLoader.LoadImage (path);
 				imageSizeStatusLabel.Text = image.Width.ToString() + ResourceStrings.GetString (102193129) + image.Height.ToString();
 				pictureViewer.SetImage (image);
 				UpdateControls();
