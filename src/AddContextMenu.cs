@@ -175,7 +175,7 @@ internal sealed class ShellContextMenu : ContextMenuBuilder2
                     }
                     // An entry is made only when the key has at least one of the four creation
                     // values and does not carry the excluding value.
-                    if (newItemKey != null && !Helpers.IsNullOrEmpty(newItemKey.GetValueNames()) && Helpers.ContainsAny(newItemKey.GetValueNames(), AppHost.GetInstance(), new object[] { ResourceStrings.GetString(102198420), ResourceStrings.GetString(102198437), ResourceStrings.GetString(102198446), ResourceStrings.GetString(102198463) }) && !newItemKey.GetValueNames().Contains(ResourceStrings.GetString(102198349), AppHost.GetInstance()))
+                    if (newItemKey != null && !Helpers.IsNullOrEmpty(newItemKey.GetValueNames()) && Helpers.ContainsAny(newItemKey.GetValueNames(), SharedComparer.GetInstance(), new object[] { ResourceStrings.GetString(102198420), ResourceStrings.GetString(102198437), ResourceStrings.GetString(102198446), ResourceStrings.GetString(102198463) }) && !newItemKey.GetValueNames().Contains(ResourceStrings.GetString(102198349), SharedComparer.GetInstance()))
                     {
                         // The class is reopened at the top level of the classes root, not under
                         // the extension key, to read its type name and display text.
@@ -208,22 +208,22 @@ internal sealed class ShellContextMenu : ContextMenuBuilder2
                             object value = null;
                             // When several creation values exist, the first match in this order
                             // decides the kind: Empty, then Command, then Data, then FileName.
-                            if (newItemKey.GetValueNames().Contains(ResourceStrings.GetString(102198420), AppHost.GetInstance()))
+                            if (newItemKey.GetValueNames().Contains(ResourceStrings.GetString(102198420), SharedComparer.GetInstance()))
                             {
                                 kind = NewItemKind.Empty;
                                 value = newItemKey.GetValue(ResourceStrings.GetString(102198420));
                             }
-                            else if (newItemKey.GetValueNames().Contains(ResourceStrings.GetString(102198463), AppHost.GetInstance()))
+                            else if (newItemKey.GetValueNames().Contains(ResourceStrings.GetString(102198463), SharedComparer.GetInstance()))
                             {
                                 kind = NewItemKind.Command;
                                 value = newItemKey.GetValue(ResourceStrings.GetString(102198463));
                             }
-                            else if (newItemKey.GetValueNames().Contains(ResourceStrings.GetString(102198437), AppHost.GetInstance()))
+                            else if (newItemKey.GetValueNames().Contains(ResourceStrings.GetString(102198437), SharedComparer.GetInstance()))
                             {
                                 kind = NewItemKind.Data;
                                 value = newItemKey.GetValue(ResourceStrings.GetString(102198437));
                             }
-                            else if (newItemKey.GetValueNames().Contains(ResourceStrings.GetString(102198446), AppHost.GetInstance()))
+                            else if (newItemKey.GetValueNames().Contains(ResourceStrings.GetString(102198446), SharedComparer.GetInstance()))
                             {
                                 kind = NewItemKind.FileName;
                                 value = newItemKey.GetValue(ResourceStrings.GetString(102198446));

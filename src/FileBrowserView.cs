@@ -2269,8 +2269,8 @@ internal sealed class FileBrowserView : NodeTreeView
 
             FileEntry file = hit.Location.GetTag() as FileEntry;
             // A file cannot be a drop target for itself. The comparison uses the equality comparer
-            // that AppHost supplies.
-            if (paths.Contains(file.GetFullPath(), AppHost.GetInstance()))
+            // that SharedComparer supplies.
+            if (paths.Contains(file.GetFullPath(), SharedComparer.GetInstance()))
             {
                 e.Effect = DragDropEffects.None;
 

@@ -102,8 +102,8 @@ sealed class FileFilter
             {
                 string ext = Path.GetExtension(path);
                 // Path.GetExtension returns the extension with its leading dot, and it is matched
-                // against the cached lowered list using the comparer from AppHost.
-                acc = filter.GetLoweredValues().Contains(ext, AppHost.GetInstance());
+                // against the cached lowered list using the comparer from SharedComparer.
+                acc = filter.GetLoweredValues().Contains(ext, SharedComparer.GetInstance());
             }
         }
 

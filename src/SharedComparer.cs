@@ -1,11 +1,11 @@
-internal static class AppHost
+internal static class SharedComparer
 {
     private static CaseSensitiveComparer instance;
 
     /// <summary>
     /// The default comparer is created with false before any caller can replace it.
     /// </summary>
-    static AppHost()
+    static SharedComparer()
     {
         SetInstance(new CaseSensitiveComparer(false));
     }
