@@ -35,7 +35,7 @@ internal static class DelayedAction
 		timer.Enabled = false;
 		// A predicate that returns false is re-posted with the same interval, so it is polled
 		// until it reports done.
-		if (pendingAction is ShouldCancelPredicate)
+		if (pendingAction is RepeatUntilDoneHandler)
 		{
 			bool done = (bool)pendingAction.DynamicInvoke(new object[0]);
 			if (!done)

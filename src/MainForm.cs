@@ -1428,7 +1428,7 @@ internal sealed partial class MainForm : MainForm2
 			return;
 		}
 		
-		DelayedAction.Post (new ShouldCancelPredicate (ShowPendingInfoDialog));
+		DelayedAction.Post (new RepeatUntilDoneHandler (ShowPendingInfoDialog));
 		infoDialogPending = true;
 	}
 	
