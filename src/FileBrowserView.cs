@@ -385,7 +385,7 @@ internal sealed class FileBrowserView : NodeTreeView
         // Keeps the name column wide enough for the icon plus 8 pixels of padding.
         node.GetHeaderPanel().ColumnAt(0).SetMinimumWidth(8 + this.GetMaxNodeHeight());
     }
-    private void LoadFolderNode(TreeItem node, FileEntry2 folder, bool restoreSettings)
+    private void LoadFolderNode(TreeItem node, FolderEntry folder, bool restoreSettings)
     {
         folder.SetViewOptions(node);
         node.SetText(folder.GetName());
@@ -593,7 +593,7 @@ internal sealed class FileBrowserView : NodeTreeView
         // named File hold subfolders here, and those named Folder hold files.
         if (container.FindFile(name) == null)
         {
-            FileEntry2 folder = new FileEntry2(Path.Combine(parentPath, name));
+            FolderEntry folder = new FolderEntry(Path.Combine(parentPath, name));
             container.AddFile(folder);
 
             TreeItem node = new TreeItem(folder.GetName(), folder);
@@ -670,7 +670,7 @@ internal sealed class FileBrowserView : NodeTreeView
         }
 
         NodeContainer container = parent.GetTag() as NodeContainer;
-        FileEntry2 folder = container.GetFile(name);
+        FolderEntry folder = container.GetFile(name);
         if (folder != null)
         {
             TreeItem node = parent.GetChildPanel().FirstOrDefault(n => n.GetTag() == folder);
@@ -863,7 +863,7 @@ internal sealed class FileBrowserView : NodeTreeView
         }
 
         NodeContainer container = parent.GetTag() as NodeContainer;
-        FileEntry2 folder = container.GetFile(oldName);
+        FolderEntry folder = container.GetFile(oldName);
         if (folder == null)
         {
             return false;
@@ -1196,7 +1196,7 @@ internal sealed class FileBrowserView : NodeTreeView
             }
             else
             {
-                this.LoadFolderNode(node, (node.GetTag() as FileEntry2), true);
+                this.LoadFolderNode(node, (node.GetTag() as FolderEntry), true);
             }
 
             if (node.GetExpanded())
@@ -1967,9 +1967,9 @@ internal sealed class FileBrowserView : NodeTreeView
                 tips.Add(new ListEntry(CursorResources.GetTypeLabel(), FileTypeLabels.GetFileTypeLabel(file.ExtensionLower(), CursorResources.GetUnknownTypeLabel())));
                 tips.Add(new ListEntry(CursorResources.GetModifiedLabel(), file.LastWriteTime2().ToString()));
             }
-            else if (item is FileEntry2)
+            else if (item is FolderEntry)
             {
-                FileEntry2 folder = item as FileEntry2;
+                FolderEntry folder = item as FolderEntry;
                 tips.Add(new ListEntry(CursorResources.GetFolderNameLabel(), folder.GetName()));
                 tips.Add(new ListEntry(CursorResources.GetLocationLabel(), folder.GetParent().GetFullPath(), true));
                 tips.Add(new ListEntry(CursorResources.GetCreatedLabel(), folder.GetCreationTime().ToString()));

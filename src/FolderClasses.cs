@@ -33,10 +33,10 @@ internal abstract class PathNode
     public abstract string GetFullPath();
 }
 
-sealed class FileEntry2 : NodeContainer
+sealed class FolderEntry : NodeContainer
 {
     // Directory only
-    public FileEntry2(string path)
+    public FolderEntry(string path)
     {
         // The constructor ignores Load's result, so a failed load leaves the name, times and
         // attributes at their defaults.
@@ -50,10 +50,10 @@ sealed class FileEntry2 : NodeContainer
             DirectoryInfo dinfo = new DirectoryInfo(path);
             this.name = dinfo.Name;
             // The short path's last part is kept only when it differs from the long name.
-            // Otherwise it is set to empty, so GetFileName returns empty for folders whose short
+            // Otherwise it is set to empty, so GetShortName returns empty for folders whose short
             // and long names match.
-            _mostLeft = Path.GetFileName(FileSystemHelper.GetShortPath(path));
-            if (_mostLeft == name) _mostLeft = string.Empty;
+            _shortName = Path.GetFileName(FileSystemHelper.GetShortPath(path));
+            if (_shortName == name) _shortName = string.Empty;
             _creationTime = dinfo.CreationTime;
             _lastWriteTime = dinfo.LastWriteTime;
             _attributes = dinfo.Attributes;
@@ -87,10 +87,10 @@ sealed class FileEntry2 : NodeContainer
         _lastWriteTime = value;
     }
 
-    string _mostLeft;
-    public string GetFileName()
+    string _shortName;
+    public string GetShortName()
     {
-        return _mostLeft;
+        return _shortName;
     }
 
     FileAttributes _attributes;

@@ -3,7 +3,7 @@ internal abstract partial class NodeContainer
     // Matches a file by name, ignoring case
     private sealed partial class NameFilter
     {
-        public bool Matches(FileEntry2 file)
+        public bool Matches(FolderEntry file)
         {
             return string.Compare(file.GetName(), name, true) == 0;
         }

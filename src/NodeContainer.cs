@@ -9,7 +9,7 @@ internal abstract partial class NodeContainer : PathNode
     /// Both dictionaries are keyed by the lower-cased name, so lookups ignore case. Adding two
     /// names that differ only by case throws.
     /// </summary>
-    private Dictionary<String, FileEntry2> filesRegistered = new Dictionary<string, FileEntry2>();
+    private Dictionary<String, FolderEntry> filesRegistered = new Dictionary<string, FolderEntry>();
     private Dictionary<String, FileEntry> foldersRegistered = new Dictionary<string, FileEntry>();
 
     protected NodeContainer() 
@@ -26,7 +26,7 @@ internal abstract partial class NodeContainer : PathNode
         viewOptions = value;
     }
 
-    public Dictionary<String, FileEntry2> GetFiles()
+    public Dictionary<String, FolderEntry> GetFiles()
     {
         return filesRegistered;
     }
@@ -36,7 +36,7 @@ internal abstract partial class NodeContainer : PathNode
         return foldersRegistered;
     }
 
-    public FileEntry2 FindFile(string name)
+    public FolderEntry FindFile(string name)
     {
         name = name.ToLower();
         if (filesRegistered.ContainsKey(name)) return filesRegistered[name];
@@ -53,7 +53,7 @@ internal abstract partial class NodeContainer : PathNode
     /// <summary>
     /// Scans every file using the filter's match rule. The search is linear, unlike FindFile.
     /// </summary>
-    public FileEntry2 SearchFile(string name)
+    public FolderEntry SearchFile(string name)
     {
         NameFilter filter = new NameFilter();
         filter.name = name;
@@ -67,7 +67,7 @@ internal abstract partial class NodeContainer : PathNode
         return foldersRegistered.Values.FirstOrDefault(filter.Matches);
     }
 
-    public FileEntry2 GetFile(string name)
+    public FolderEntry GetFile(string name)
     {
         // Try the registered name first, then search all files.
         name = name.ToLower();
@@ -85,7 +85,7 @@ internal abstract partial class NodeContainer : PathNode
         return SearchFolder(name);
     }
 
-    public void AddFile(FileEntry2 file)
+    public void AddFile(FolderEntry file)
     {
         // The parent is set before the add, so if the add throws on a duplicate name, the entry is
         // left pointing at this container without being registered.
@@ -99,7 +99,7 @@ internal abstract partial class NodeContainer : PathNode
         foldersRegistered.Add(folder.GetName().ToLower(), folder);
     }
 
-    public void RemoveFile(FileEntry2 file)
+    public void RemoveFile(FolderEntry file)
     {
         // Removal is by name, so an entry registered under another object with the same name would
         // be removed instead.
