@@ -520,7 +520,7 @@ internal sealed class FileBrowserView : NodeTreeView
         node.GetChildPanel().Clear();
 
         NodeContainer container = node.GetTag() as NodeContainer;
-        container.GetFiles().Clear();
+        container.GetFolders().Clear();
 
         string path = FileSystemHelper.WithTrailingSeparator(container.GetFullPath());
         List<string> names = this.GetFolderNames(path);
@@ -536,7 +536,7 @@ internal sealed class FileBrowserView : NodeTreeView
         node.GetSubItems().Clear();
 
         NodeContainer container = node.GetTag() as NodeContainer;
-        container.GetFolders().Clear();
+        container.GetFiles().Clear();
 
         string path = FileSystemHelper.WithTrailingSeparator(container.GetFullPath());
         List<string> names = this.GetFileNames(path);
@@ -589,12 +589,11 @@ internal sealed class FileBrowserView : NodeTreeView
         }
 
         NodeContainer container = parent.GetTag() as NodeContainer;
-        // Adding an existing name is a no-op but still reports success. The container methods
-        // named File hold subfolders here, and those named Folder hold files.
-        if (container.FindFile(name) == null)
+        // Adding an existing name is a no-op but still reports success.
+        if (container.FindFolder(name) == null)
         {
             FolderEntry folder = new FolderEntry(Path.Combine(parentPath, name));
-            container.AddFile(folder);
+            container.AddFolder(folder);
 
             TreeItem node = new TreeItem(folder.GetName(), folder);
             parent.GetChildPanel().AddItem(node);
@@ -626,10 +625,10 @@ internal sealed class FileBrowserView : NodeTreeView
         }
 
         NodeContainer container = parent.GetTag() as NodeContainer;
-        if (container.FindFolder(name) == null)
+        if (container.FindFile(name) == null)
         {
             FileEntry file = new FileEntry(Path.Combine(parentPath, name));
-            container.AddFolder(file);
+            container.AddFile(file);
 
             FileKind leaf = new FileKind(file.GetName(), file);
             parent.GetSubItems().AddTile(leaf);
@@ -670,14 +669,14 @@ internal sealed class FileBrowserView : NodeTreeView
         }
 
         NodeContainer container = parent.GetTag() as NodeContainer;
-        FolderEntry folder = container.GetFile(name);
+        FolderEntry folder = container.GetFolder(name);
         if (folder != null)
         {
             TreeItem node = parent.GetChildPanel().FirstOrDefault(n => n.GetTag() == folder);
             if (node != null)
                 this.RemoveBranch(node);
 
-            container.RemoveFile(folder);
+            container.RemoveFolder(folder);
         }
 
         // The expander state is re-read from disk after removal. A parent with no subfolders left
@@ -700,14 +699,14 @@ internal sealed class FileBrowserView : NodeTreeView
         }
 
         NodeContainer container = parent.GetTag() as NodeContainer;
-        FileEntry file = container.GetFolder(name);
+        FileEntry file = container.GetFile(name);
         if (file != null)
         {
             FileKind leaf = parent.GetSubItems().FirstOrDefault(n => n.GetTag() == file);
             if (leaf != null)
                 this.RemoveLeaf(leaf);
 
-            container.RemoveFolder(file);
+            container.RemoveFile(file);
         }
 
         // When no visible file remains, the file list is turned off and the parent is dropped from
@@ -753,7 +752,7 @@ internal sealed class FileBrowserView : NodeTreeView
         {
             NodeContainer container = parent.GetTag() as NodeContainer;
 
-            FileEntry file = container.FindFolder(name);
+            FileEntry file = container.FindFile(name);
             if (file == null)
             {
                 return false;
@@ -815,15 +814,15 @@ internal sealed class FileBrowserView : NodeTreeView
         if (parent.GetShowSubItems())
         {
             NodeContainer container = parent.GetTag() as NodeContainer;
-            FileEntry oldFile = container.GetFolder(oldName);
+            FileEntry oldFile = container.GetFile(oldName);
             if (oldFile != null)
             {
-                container.RemoveFolder(oldFile);
+                container.RemoveFile(oldFile);
             }
 
             FileEntry newFile = new FileEntry(Path.Combine(parentPath, newName));
 
-            container.AddFolder(newFile);
+            container.AddFile(newFile);
 
             // The leaf is found by its old name because the container entry was already replaced.
             // The icon is reloaded only when the extension changed, since the shell icon depends
@@ -863,18 +862,18 @@ internal sealed class FileBrowserView : NodeTreeView
         }
 
         NodeContainer container = parent.GetTag() as NodeContainer;
-        FolderEntry folder = container.GetFile(oldName);
+        FolderEntry folder = container.GetFolder(oldName);
         if (folder == null)
         {
             return false;
         }
         // The entry is removed and re-added so the container re-keys it under the new name.
-        container.RemoveFile(folder);
+        container.RemoveFolder(folder);
 
         TreeItem node = parent.GetChildPanel().FirstOrDefault(n => n.GetTag() == folder);
 
         folder.Load(Path.Combine(parentPath, newName));
-        container.AddFile(folder);
+        container.AddFolder(folder);
 
         if (node != null)
         {
@@ -1428,7 +1427,7 @@ internal sealed class FileBrowserView : NodeTreeView
         {
             base.CollapseNode(node);
 
-            (node.GetTag() as NodeContainer).GetFiles().Clear();
+            (node.GetTag() as NodeContainer).GetFolders().Clear();
             this.monitor.RemoveItems((node.GetTag() as PathNode).GetFullPath(), !node.GetShowSubItems());
 
             this.RaiseFolderCollapsed(new TextEventArgs((node.GetTag() as PathNode).GetFullPath()));
@@ -1462,7 +1461,7 @@ internal sealed class FileBrowserView : NodeTreeView
         if (node.GetShowSubItems())
         {
             base.UncheckNode(node);
-            (node.GetTag() as NodeContainer).GetFolders().Clear();
+            (node.GetTag() as NodeContainer).GetFiles().Clear();
             if (!node.GetExpanded()) this.monitor.RemoveItem((node.GetTag() as PathNode).GetFullPath());
             this.RaiseFolderUnchecked(new TextEventArgs((node.GetTag() as PathNode).GetFullPath()));
             this.SaveNodeSettings(node);
@@ -1624,7 +1623,7 @@ internal sealed class FileBrowserView : NodeTreeView
                 if (level.Contains(key))
                 {
                     node = (level[key] as NodeContainer).GetViewOptions();
-                    level = (node.GetTag() as NodeContainer).GetFiles();
+                    level = (node.GetTag() as NodeContainer).GetFolders();
                 }
                 else
                 {
@@ -1644,7 +1643,7 @@ internal sealed class FileBrowserView : NodeTreeView
         if (parent != null)
         {
             NodeContainer container = parent.GetTag() as NodeContainer;
-            FileEntry file = container.FindFolder(name);
+            FileEntry file = container.FindFile(name);
             if (file != null)
             {
                 return file.FileType();
@@ -1684,7 +1683,7 @@ internal sealed class FileBrowserView : NodeTreeView
                         this.ExpandNode(node);
                     }
 
-                    level = (node.GetTag() as NodeContainer).GetFiles();
+                    level = (node.GetTag() as NodeContainer).GetFolders();
                 }
                 else
                 {
@@ -1707,9 +1706,9 @@ internal sealed class FileBrowserView : NodeTreeView
                     NodeContainer container = node.GetTag() as NodeContainer;
                     // File lookup is by lower-case name, matching how the container keys its
                     // entries.
-                    if (container.GetFolders().ContainsKey(fileName.ToLower()))
+                    if (container.GetFiles().ContainsKey(fileName.ToLower()))
                     {
-                        leaf = container.GetFolders()[fileName.ToLower()].FileType();
+                        leaf = container.GetFiles()[fileName.ToLower()].FileType();
                     }
 
                     if (leaf != null)

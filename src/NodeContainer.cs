@@ -9,8 +9,8 @@ internal abstract partial class NodeContainer : PathNode
     /// Both dictionaries are keyed by the lower-cased name, so lookups ignore case. Adding two
     /// names that differ only by case throws.
     /// </summary>
-    private Dictionary<String, FolderEntry> filesRegistered = new Dictionary<string, FolderEntry>();
-    private Dictionary<String, FileEntry> foldersRegistered = new Dictionary<string, FileEntry>();
+    private Dictionary<String, FolderEntry> foldersRegistered = new Dictionary<string, FolderEntry>();
+    private Dictionary<String, FileEntry> filesRegistered = new Dictionary<string, FileEntry>();
 
     protected NodeContainer() 
     {
@@ -26,99 +26,99 @@ internal abstract partial class NodeContainer : PathNode
         viewOptions = value;
     }
 
-    public Dictionary<String, FolderEntry> GetFiles()
-    {
-        return filesRegistered;
-    }
-
-    public Dictionary<String, FileEntry> GetFolders()
+    public Dictionary<String, FolderEntry> GetFolders()
     {
         return foldersRegistered;
     }
 
-    public FolderEntry FindFile(string name)
+    public Dictionary<String, FileEntry> GetFiles()
     {
-        name = name.ToLower();
-        if (filesRegistered.ContainsKey(name)) return filesRegistered[name];
-        return null;
+        return filesRegistered;
     }
 
-    public FileEntry FindFolder(string name)
+    public FolderEntry FindFolder(string name)
     {
         name = name.ToLower();
         if (foldersRegistered.ContainsKey(name)) return foldersRegistered[name];
         return null;
     }
 
-    /// <summary>
-    /// Scans every file using the filter's match rule. The search is linear, unlike FindFile.
-    /// </summary>
-    public FolderEntry SearchFile(string name)
+    public FileEntry FindFile(string name)
     {
-        NameFilter filter = new NameFilter();
-        filter.name = name;
-        return filesRegistered.Values.FirstOrDefault(filter.Matches);
+        name = name.ToLower();
+        if (filesRegistered.ContainsKey(name)) return filesRegistered[name];
+        return null;
     }
 
-    public FileEntry SearchFolder(string name)
+    /// <summary>
+    /// Scans every folder using the filter's match rule. The search is linear, unlike FindFolder.
+    /// </summary>
+    public FolderEntry SearchFolder(string name)
     {
         FolderNameFilter filter = new FolderNameFilter();
         filter.name = name;
         return foldersRegistered.Values.FirstOrDefault(filter.Matches);
     }
 
-    public FolderEntry GetFile(string name)
+    public FileEntry SearchFile(string name)
     {
-        // Try the registered name first, then search all files.
-        name = name.ToLower();
-        // Falls back to a full scan when the key misses. The name passed to the scan has already
-        // been lower-cased.
-        if (filesRegistered.ContainsKey(name)) return filesRegistered[name];
-        return SearchFile(name);
+        FileNameFilter filter = new FileNameFilter();
+        filter.name = name;
+        return filesRegistered.Values.FirstOrDefault(filter.Matches);
     }
 
-    public FileEntry GetFolder(string name)
+    public FolderEntry GetFolder(string name)
     {
         // Try the registered name first, then search all folders.
         name = name.ToLower();
+        // Falls back to a full scan when the key misses. The name passed to the scan has already
+        // been lower-cased.
         if (foldersRegistered.ContainsKey(name)) return foldersRegistered[name];
         return SearchFolder(name);
     }
 
-    public void AddFile(FolderEntry file)
+    public FileEntry GetFile(string name)
+    {
+        // Try the registered name first, then search all files.
+        name = name.ToLower();
+        if (filesRegistered.ContainsKey(name)) return filesRegistered[name];
+        return SearchFile(name);
+    }
+
+    public void AddFolder(FolderEntry folder)
     {
         // The parent is set before the add, so if the add throws on a duplicate name, the entry is
         // left pointing at this container without being registered.
-        file.SetParent(this);
-        filesRegistered.Add(file.GetName().ToLower(), file);
-    }
-
-    public void AddFolder(FileEntry folder)
-    {
         folder.SetParent(this);
         foldersRegistered.Add(folder.GetName().ToLower(), folder);
     }
 
-    public void RemoveFile(FolderEntry file)
+    public void AddFile(FileEntry file)
+    {
+        file.SetParent(this);
+        filesRegistered.Add(file.GetName().ToLower(), file);
+    }
+
+    public void RemoveFolder(FolderEntry folder)
     {
         // Removal is by name, so an entry registered under another object with the same name would
         // be removed instead.
-        file.SetParent(null);
-        filesRegistered.Remove(file.GetName().ToLower());
-    }
-
-    public void RemoveFolder(FileEntry folder)
-    {
         folder.SetParent(null);
         foldersRegistered.Remove(folder.GetName().ToLower());
     }
 
-    private sealed partial class NameFilter
+    public void RemoveFile(FileEntry file)
+    {
+        file.SetParent(null);
+        filesRegistered.Remove(file.GetName().ToLower());
+    }
+
+    private sealed partial class FolderNameFilter
     {
         public string name;
     }
 
-    private sealed partial class FolderNameFilter
+    private sealed partial class FileNameFilter
     {
         public string name;
     }
