@@ -343,7 +343,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
     private void LoadDriveNode(TreeItem node, DriveFolder drive, bool restoreSettings)
     {
-        drive.SetViewOptions(node);
+        drive.SetTreeNode(node);
         node.SetText(FileTransfer.GetDisplayName(drive.GetName()));
 
         int imageIndex, stateIndex;
@@ -387,7 +387,7 @@ internal sealed class FileBrowserView : NodeTreeView
     }
     private void LoadFolderNode(TreeItem node, FolderEntry folder, bool restoreSettings)
     {
-        folder.SetViewOptions(node);
+        folder.SetTreeNode(node);
         node.SetText(folder.GetName());
 
         string path = folder.GetFullPath();
@@ -1622,7 +1622,7 @@ internal sealed class FileBrowserView : NodeTreeView
                 string key = part.ToLower();
                 if (level.Contains(key))
                 {
-                    node = (level[key] as NodeContainer).GetViewOptions();
+                    node = (level[key] as NodeContainer).GetTreeNode();
                     level = (node.GetTag() as NodeContainer).GetFolders();
                 }
                 else
@@ -1677,7 +1677,7 @@ internal sealed class FileBrowserView : NodeTreeView
                 string key = parts[index].ToLower();
                 if (level.Contains(key))
                 {
-                    node = (level[key] as NodeContainer).GetViewOptions();
+                    node = (level[key] as NodeContainer).GetTreeNode();
                     if ((!node.GetExpanded()) && (index < (parts.Length - 1)))
                     {
                         this.ExpandNode(node);

@@ -4,7 +4,7 @@ using System.Linq;
 
 internal abstract partial class NodeContainer : PathNode
 {
-    private TreeItem viewOptions;
+    private TreeItem treeNode;
     /// <summary>
     /// Both dictionaries are keyed by the lower-cased name, so lookups ignore case. Adding two
     /// names that differ only by case throws.
@@ -16,14 +16,14 @@ internal abstract partial class NodeContainer : PathNode
     {
     }
 
-    public TreeItem GetViewOptions()
+    public TreeItem GetTreeNode()
     {
-        return viewOptions;
+        return treeNode;
     }
 
-    public void SetViewOptions(TreeItem value)
+    public void SetTreeNode(TreeItem value)
     {
-        viewOptions = value;
+        treeNode = value;
     }
 
     public Dictionary<String, FolderEntry> GetFolders()
