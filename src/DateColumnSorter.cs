@@ -37,7 +37,7 @@ internal sealed class DateColumnSorter : IItemFormatter
 
 	public string FormatName(FileEntry fsd)
 	{
-		return fsd.LastWriteTime2().ToString();
+		return fsd.LastWriteTime().ToString();
 	}
 
 	// This comparison method uses the last write time.
@@ -46,7 +46,7 @@ internal sealed class DateColumnSorter : IItemFormatter
 	{
 		// Compares DateTime values, so the order is chronological, not the order of the formatted
 		// text.
-		return arg1.LastWriteTime2().CompareTo(arg2.LastWriteTime2());
+		return arg1.LastWriteTime().CompareTo(arg2.LastWriteTime());
 	}
 
 	#endregion
@@ -92,14 +92,14 @@ internal sealed class TimeColumnSorter : IItemFormatter
 
 	public string FormatName(FileEntry fsd)
 	{
-		return fsd.LastAccessTime2().ToString();
+		return fsd.LastAccessTime().ToString();
 	}
 
 	// This comparison method uses the last access time.
 
 	public int Compare(FileEntry arg1, FileEntry arg2)
 	{
-		return arg1.LastAccessTime2().CompareTo(arg2.LastAccessTime2());
+		return arg1.LastAccessTime().CompareTo(arg2.LastAccessTime());
 	}
 
 	#endregion

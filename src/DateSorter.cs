@@ -32,7 +32,7 @@ internal sealed class DateSorter : IItemFormatter
     {
         // The cell shows the creation time formatted under the current culture, although the ID
         // names modification.
-        return entry.CreationTime2().ToString();
+        return entry.CreationTime().ToString();
     }
 
     // See the interface.
@@ -40,6 +40,6 @@ internal sealed class DateSorter : IItemFormatter
     {
         // Ordering uses the time value itself, so it does not depend on the culture-specific text
         // shown.
-        return entry.CreationTime2().CompareTo(other.CreationTime2());
+        return entry.CreationTime().CompareTo(other.CreationTime());
     }
 }

@@ -139,7 +139,7 @@ internal sealed class FileBrowserView : NodeTreeView
         // The thumbnail is sized to the node width in large-icon mode and to the row height
         // otherwise. The last write time lets a changed file get a fresh thumbnail. When no
         // thumbnail comes back, the shell icon is used.
-        Image image = ImageLoader.LoadThumbnail(DisplayFormatter.ShortenPath(path), path, file.LastWriteTime2(), (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.GetMaxNodeWidth() : this.GetMaxNodeHeight());
+        Image image = ImageLoader.LoadThumbnail(DisplayFormatter.ShortenPath(path), path, file.LastWriteTime(), (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.GetMaxNodeWidth() : this.GetMaxNodeHeight());
         if (image != null)
         {
             leaf.SetImage(image);
@@ -760,7 +760,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
             // The old timestamp is kept so the cached thumbnail is discarded only when the file
             // actually changed.
-            DateTime lastWrite = file.LastWriteTime2();
+            DateTime lastWrite = file.LastWriteTime();
             if (!file.Refresh(Path.Combine(parentPath, name)))
             {
                 return false;
@@ -769,7 +769,7 @@ internal sealed class FileBrowserView : NodeTreeView
             FileKind leaf = parent.GetSubItems().FirstOrDefault(n => n.GetTag() == file);
             if (leaf != null)
             {
-                if (lastWrite != file.LastWriteTime2())
+                if (lastWrite != file.LastWriteTime())
                 {
                     leaf.SetImage((Image)null);
                 }
@@ -1962,9 +1962,9 @@ internal sealed class FileBrowserView : NodeTreeView
                 FileEntry file = item as FileEntry;
                 tips.Add(new ListEntry(CursorResources.GetFileNameLabel(), file.GetName()));
                 tips.Add(new ListEntry(CursorResources.GetLocationLabel(), file.GetParent().GetFullPath(), true));
-                tips.Add(new ListEntry(CursorResources.GetSizeLabel(), DisplayFormatter.FormatSize(file.Size2())));
+                tips.Add(new ListEntry(CursorResources.GetSizeLabel(), DisplayFormatter.FormatSize(file.Size())));
                 tips.Add(new ListEntry(CursorResources.GetTypeLabel(), FileTypeLabels.GetFileTypeLabel(file.ExtensionLower(), CursorResources.GetUnknownTypeLabel())));
-                tips.Add(new ListEntry(CursorResources.GetModifiedLabel(), file.LastWriteTime2().ToString()));
+                tips.Add(new ListEntry(CursorResources.GetModifiedLabel(), file.LastWriteTime().ToString()));
             }
             else if (item is FolderEntry)
             {

@@ -60,47 +60,47 @@ internal sealed class FileEntry : PathNode
         return false;
     }
 
-    public DateTime CreationTime2()
+    public DateTime CreationTime()
     {
         return this.creationTime;
     }
 
-    public void CreationTime2(DateTime value)
+    public void CreationTime(DateTime value)
     {
         this.creationTime = value;
     }
 
-    public DateTime LastWriteTime2()
+    public DateTime LastWriteTime()
     {
         return this.lastWriteTime;
     }
 
-    public void LastWriteTime2(DateTime value)
+    public void LastWriteTime(DateTime value)
     {
         this.lastWriteTime = value;
     }
 
-    public DateTime LastAccessTime2()
+    public DateTime LastAccessTime()
     {
         return this.lastAccessTime;
     }
 
-    public void LastAccessTime2(DateTime value)
+    public void LastAccessTime(DateTime value)
     {
         this.lastAccessTime = value;
     }
 
-    public long Size2()
+    public long Size()
     {
         return this.size;
     }
 
-    public void Size2(long value)
+    public void Size(long value)
     {
         this.size = value;
     }
 
-    public System.IO.FileAttributes Attributes2()
+    public System.IO.FileAttributes Attributes()
     {
         return this.attributes;
     }

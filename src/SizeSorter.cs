@@ -33,13 +33,13 @@ internal sealed class SizeSorter : IItemFormatter
     {
         // The cell shows formatted text, but ordering uses the raw number, so "900 KB" still sorts
         // below "1 MB".
-        return DisplayFormatter.FormatSize(entry.Size2());
+        return DisplayFormatter.FormatSize(entry.Size());
     }
 
     // See the interface.
     public int Compare(FileEntry entry, FileEntry other)
     {
         // Comparing numbers avoids the text order where "10" would precede "9".
-        return entry.Size2().CompareTo(other.Size2());
+        return entry.Size().CompareTo(other.Size());
     }
 }
