@@ -135,20 +135,20 @@ internal sealed class PathColumnSorter : IItemFormatter
 
     public string FormatName(FileEntry fsd)
     {
-        return fsd.FileName();
+        return fsd.ShortName();
     }
 
     public int Compare(FileEntry arg1, FileEntry arg2)
     {
-        string type1 = arg1.NameWithoutExtension();
-        string type2 = arg2.NameWithoutExtension();
+        string type1 = arg1.ShortNameWithoutExtension();
+        string type2 = arg2.ShortNameWithoutExtension();
 
         // Sorts by base name first and uses the extension only to break ties, so "a.txt" comes
         // before "ab.doc".
         int result = string.Compare(type1, type2, true, System.Globalization.CultureInfo.InvariantCulture);
 
         if (result == 0)
-            result = String.Compare(arg1.FileExtension(), arg2.FileExtension(), true, System.Globalization.CultureInfo.InvariantCulture);
+            result = String.Compare(arg1.ShortExtension(), arg2.ShortExtension(), true, System.Globalization.CultureInfo.InvariantCulture);
 
         return result;
     }

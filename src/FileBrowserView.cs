@@ -418,7 +418,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
     private void LoadFileLeaf(FileKind leaf, FileEntry file)
     {
-        file.FileType(leaf);
+        file.Leaf(leaf);
 
         this.UpdateLeafIcon(leaf, file);
         this.FillSubItems(leaf, file);
@@ -1646,7 +1646,7 @@ internal sealed class FileBrowserView : NodeTreeView
             FileEntry file = container.FindFile(name);
             if (file != null)
             {
-                return file.FileType();
+                return file.Leaf();
             }
         }
 
@@ -1708,7 +1708,7 @@ internal sealed class FileBrowserView : NodeTreeView
                     // entries.
                     if (container.GetFiles().ContainsKey(fileName.ToLower()))
                     {
-                        leaf = container.GetFiles()[fileName.ToLower()].FileType();
+                        leaf = container.GetFiles()[fileName.ToLower()].Leaf();
                     }
 
                     if (leaf != null)
@@ -1963,7 +1963,7 @@ internal sealed class FileBrowserView : NodeTreeView
                 tips.Add(new ListEntry(CursorResources.GetFileNameLabel(), file.GetName()));
                 tips.Add(new ListEntry(CursorResources.GetLocationLabel(), file.GetParent().GetFullPath(), true));
                 tips.Add(new ListEntry(CursorResources.GetSizeLabel(), DisplayFormatter.FormatSize(file.Size())));
-                tips.Add(new ListEntry(CursorResources.GetTypeLabel(), FileTypeLabels.GetFileTypeLabel(file.ExtensionLower(), CursorResources.GetUnknownTypeLabel())));
+                tips.Add(new ListEntry(CursorResources.GetTypeLabel(), FileTypeLabels.GetFileTypeLabel(file.Extension(), CursorResources.GetUnknownTypeLabel())));
                 tips.Add(new ListEntry(CursorResources.GetModifiedLabel(), file.LastWriteTime().ToString()));
             }
             else if (item is FolderEntry)

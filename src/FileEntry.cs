@@ -18,7 +18,7 @@ internal sealed class FileEntry : PathNode
     private string displayName;
     private string shortNameWithoutExtension;
     private string shortExtension;
-    private FileKind fileKind;
+    private FileKind leaf;
 
     public FileEntry(string path)
     {
@@ -119,12 +119,12 @@ internal sealed class FileEntry : PathNode
         return this.attributeText;
     }
 
-    public string FileName()
+    public string ShortName()
     {
         return this.shortName;
     }
 
-    public string DisplayName()
+    public string NameWithoutExtension()
     {
         if (string.IsNullOrEmpty(this.displayName))
         {
@@ -137,7 +137,7 @@ internal sealed class FileEntry : PathNode
     /// Based on the short name, which is empty when it equals the long name, so the result is then
     /// empty.
     /// </summary>
-    public string NameWithoutExtension()
+    public string ShortNameWithoutExtension()
     {
         if (string.IsNullOrEmpty(this.shortNameWithoutExtension))
         {
@@ -146,7 +146,7 @@ internal sealed class FileEntry : PathNode
         return this.shortNameWithoutExtension;
     }
 
-    public string FileExtension()
+    public string ShortExtension()
     {
         if (string.IsNullOrEmpty(this.shortExtension))
         {
@@ -155,14 +155,14 @@ internal sealed class FileEntry : PathNode
         return this.shortExtension;
     }
 
-    public FileKind FileType()
+    public FileKind Leaf()
     {
-        return this.fileKind;
+        return this.leaf;
     }
 
-    public void FileType(FileKind value)
+    public void Leaf(FileKind value)
     {
-        this.fileKind = value;
+        this.leaf = value;
     }
 
     public bool IsSupported()
@@ -170,7 +170,7 @@ internal sealed class FileEntry : PathNode
         return ImageLoader.IsImageFile(this.name);
     }
 
-    public string ExtensionLower()
+    public string Extension()
     {
         return this.extension;
     }

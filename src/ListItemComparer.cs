@@ -31,10 +31,10 @@ internal sealed class ListItemComparer : IComparer
         if (col.ID != BaseColumn.COL_EXTENSION)
         {
             if (returnVal == 0)
-                returnVal = string.Compare(xRow.DisplayName(), yRow.DisplayName(), true, System.Globalization.CultureInfo.InvariantCulture);
+                returnVal = string.Compare(xRow.NameWithoutExtension(), yRow.NameWithoutExtension(), true, System.Globalization.CultureInfo.InvariantCulture);
 
             if (returnVal == 0)
-                returnVal = string.Compare(xRow.ExtensionLower(), yRow.ExtensionLower(), true, System.Globalization.CultureInfo.InvariantCulture);
+                returnVal = string.Compare(xRow.Extension(), yRow.Extension(), true, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         // Negation is applied after the tie-breaks, so they are reversed as well.

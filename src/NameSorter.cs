@@ -34,7 +34,7 @@ internal sealed class NameSorter : IItemFormatter
     {
         // Entries whose extension has no known label show the unknown-file-type text instead of an
         // empty cell.
-        return FileTypeLabels.GetFileTypeLabel(entry.ExtensionLower(),
+        return FileTypeLabels.GetFileTypeLabel(entry.Extension(),
                                                CursorResources.UnknownFileType);
     }
 
@@ -43,10 +43,10 @@ internal sealed class NameSorter : IItemFormatter
     {
         // Both sides resolve through the same label lookup, so the order matches what the column
         // shows, compared case-insensitively under the invariant culture.
-        string first = FileTypeLabels.GetFileTypeLabel(entry.ExtensionLower(),
+        string first = FileTypeLabels.GetFileTypeLabel(entry.Extension(),
                                                        CursorResources.UnknownFileType);
         return string.Compare(first,
-                              FileTypeLabels.GetFileTypeLabel(other.ExtensionLower(),
+                              FileTypeLabels.GetFileTypeLabel(other.Extension(),
                                                               CursorResources.UnknownFileType),
                               true, CultureInfo.InvariantCulture);
     }

@@ -40,13 +40,13 @@ internal sealed class NameThenIdSorter : IItemFormatter
     {
         // The order follows the display name while the cell shows the result of GetName, so the
         // visible text and the order can differ.
-        int result = string.Compare(entry.DisplayName(),
-                                    other.DisplayName(),
+        int result = string.Compare(entry.NameWithoutExtension(),
+                                    other.NameWithoutExtension(),
                                     true, CultureInfo.InvariantCulture);
 
         // Further sort by extension if both items have the same display name.
         if (result == 0)
-            result = string.Compare(entry.ExtensionLower(), other.ExtensionLower(), true,
+            result = string.Compare(entry.Extension(), other.Extension(), true,
                                     CultureInfo.InvariantCulture);
         return result;
     }
