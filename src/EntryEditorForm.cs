@@ -157,7 +157,7 @@ internal sealed class EntryEditorForm : ButtonDialogBase
         // FormObject must be set through SetItem before the form loads; a null item fails here.
         path_txt.Text = FormObject.Name;
         reference_text_box.Text = FormObject.JoinValues(null);
-        path_override_check_box.Checked = FormObject.IsExcluded();
+        path_override_check_box.Checked = FormObject.ShowsHiddenAndSystem();
     }
     protected override bool ValidateInputs()
     {
@@ -220,7 +220,7 @@ internal sealed class EntryEditorForm : ButtonDialogBase
     {
         FormObject.Name = path_txt.Text.Trim();
         FormObject.ParseValues(reference_text_box.Text.Trim(), null);
-        FormObject.SetExcluded(path_override_check_box.Checked);
+        FormObject.SetShowsHiddenAndSystem(path_override_check_box.Checked);
     }
     public FileFilter GetItem()
     {

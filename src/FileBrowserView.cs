@@ -1301,9 +1301,9 @@ internal sealed class FileBrowserView : NodeTreeView
 
             if (!Helpers.IsNullOrEmpty(files))
             {
-                // An exclude filter with no patterns passes every file, so the per-file test is
-                // skipped.
-                if ((this.filter != null) && Helpers.IsNullOrEmpty(this.filter.GetValues()) && this.filter.IsExcluded())
+                // A filter that shows hidden and system files and has no patterns passes every file,
+                // so the per-file test is skipped.
+                if ((this.filter != null) && Helpers.IsNullOrEmpty(this.filter.GetValues()) && this.filter.ShowsHiddenAndSystem())
                 {
                     foreach (string file in files)
                     {
@@ -1344,9 +1344,9 @@ internal sealed class FileBrowserView : NodeTreeView
         {
             foreach (string folder in folders)
             {
-                // Folders are filtered only by include filters; an exclude filter never hides a
-                // folder. Errors listing the folder give an empty list.
-                if ((this.filter == null) || this.filter.IsExcluded())
+                // Folders are filtered only by filters that hide hidden and system items; one that
+                // shows them never hides a folder. Errors listing the folder give an empty list.
+                if ((this.filter == null) || this.filter.ShowsHiddenAndSystem())
                 {
                     names.Add(Path.GetFileName(folder));
                 }

@@ -7,7 +7,7 @@ sealed class FileFilter
 {
     string _name;
     string[] _exts;
-    bool _isExclude;
+    bool _showsHiddenAndSystem;
     string[] _lowerCaseExts;
 
     public FileFilter() { }
@@ -44,14 +44,14 @@ sealed class FileFilter
         return _lowerCaseExts;
     }
 
-    public bool IsExcluded()
+    public bool ShowsHiddenAndSystem()
     {
-        return _isExclude;
+        return _showsHiddenAndSystem;
     }
 
-    public void SetExcluded(bool isExclude)
+    public void SetShowsHiddenAndSystem(bool value)
     {
-        _isExclude = isExclude;
+        _showsHiddenAndSystem = value;
     }
 
     public string JoinValues(string separator)
@@ -85,8 +85,8 @@ sealed class FileFilter
 
     /// <summary>
     /// A null isDirectory is resolved with Directory.Exists, so a path that does not exist is
-    /// treated as a file. Hidden and System items are dropped only when the filter is not an
-    /// exclude filter. No filter (null, shown as all files) includes everything.
+    /// treated as a file. Hidden and System items are dropped only when the filter does not show
+    /// them. No filter (null, shown as all files) includes everything.
     /// </summary>
     public static bool IsIncluded(string path, FileFilter filter, bool? isDirectory)
     {
@@ -107,7 +107,7 @@ sealed class FileFilter
             }
         }
 
-        if (acc && !filter.IsExcluded())
+        if (acc && !filter.ShowsHiddenAndSystem())
         {
             if (isDirectory.Value)
             {

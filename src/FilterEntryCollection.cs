@@ -50,7 +50,7 @@ sealed class FilterEntryCollection: CollectionBase {
             // Extensions are stored as one ";"-separated string. The separator must stay the same
             // as the one used in SaveToConfiguration.
             item.ParseValues(filter.Extensions, ";");
-            item.SetExcluded(filter.ShowHiddenAndSystemFilesAndFolders);
+            item.SetShowsHiddenAndSystem(filter.ShowHiddenAndSystemFilesAndFolders);
             this.Add(item);
         }
     }
@@ -67,7 +67,7 @@ sealed class FilterEntryCollection: CollectionBase {
             // and it is read back through ParseValues with the same ";".
             Program.GetLicenseManager().GetFilterSettings().Filters.Add(new FilterElement(filter.Name,
                 filter.JoinValues(";"),
-                filter.IsExcluded()));
+                filter.ShowsHiddenAndSystem()));
         }
     }
 
@@ -75,20 +75,20 @@ sealed class FilterEntryCollection: CollectionBase {
     /// Setup default filters.
     /// </summary>
     public void LoadDefaults() {
-        // The first two defaults have no values and differ only in the excluded flag: the first is
+        // The first two defaults have no values and differ only in ShowsHiddenAndSystem: the first is
         // true, the second false.
         FileFilter filter=new FileFilter();
         filter.Name = CursorResources.GetDefaultFilterName1();
         // Appends to the existing list. Call this on an empty collection, or the defaults are
         // added after any filters already there.
         filter.SetValues(null);
-        filter.SetExcluded(true);
+        filter.SetShowsHiddenAndSystem(true);
         this.Add(filter);
 
         FileFilter filter2=new FileFilter();
         filter2.Name = CursorResources.GetDefaultFilterName2();
         filter2.SetValues(null);
-        filter2.SetExcluded(false);
+        filter2.SetShowsHiddenAndSystem(false);
         this.Add(filter2);
 
         FileFilter filter3 = new FileFilter();
@@ -106,7 +106,7 @@ sealed class FilterEntryCollection: CollectionBase {
             ResourceStrings.GetString(102191785),
             ResourceStrings.GetString(102191795)
         });
-        filter3.SetExcluded(false);
+        filter3.SetShowsHiddenAndSystem(false);
         this.Add(filter3);
 
         FileFilter filter4 = new FileFilter();
@@ -121,7 +121,7 @@ sealed class FilterEntryCollection: CollectionBase {
             ResourceStrings.GetString(102191724),
             ResourceStrings.GetString(102191734)
         });
-        filter4.SetExcluded(false);
+        filter4.SetShowsHiddenAndSystem(false);
         this.Add(filter4);
 
         FileFilter filter5 = new FileFilter();
@@ -131,7 +131,7 @@ sealed class FilterEntryCollection: CollectionBase {
             ResourceStrings.GetString(102191618),
             ResourceStrings.GetString(102191636)
         });
-        filter5.SetExcluded(false);
+        filter5.SetShowsHiddenAndSystem(false);
         this.Add(filter5);
 
         FileFilter filter6 = new FileFilter();
@@ -142,7 +142,7 @@ sealed class FilterEntryCollection: CollectionBase {
             ResourceStrings.GetString(102193059),
             ResourceStrings.GetString(102193087)
         });
-        filter6.SetExcluded(false);
+        filter6.SetShowsHiddenAndSystem(false);
         this.Add(filter6);
     }
 }

@@ -52,7 +52,7 @@ public class FilterTests : IDisposable
 		Assert.False(FileFilter.IsIncluded(hiddenDir, filter, null));
 		Assert.True(FileFilter.IsIncluded(MakeFile("shown"), filter, null));
 
-		filter.SetExcluded(true);
+		filter.SetShowsHiddenAndSystem(true);
 		Assert.True(FileFilter.IsIncluded(hidden, filter, null));
 		Assert.True(FileFilter.IsIncluded(hiddenDir, filter, true));
 		// No filter (a saved name that is gone) shows all files, as the label says.
@@ -67,8 +67,8 @@ public class FilterTests : IDisposable
 		string defaultName = new BrowserSettingsSection().FilterName;
 		Assert.Same(filters.GetItem(0), filters.FindByName(defaultName.ToUpper()));
 		Assert.Null(filters.GetItem(0).GetValues());
-		Assert.True(filters.GetItem(0).IsExcluded());
-		Assert.False(filters.GetItem(1).IsExcluded());
+		Assert.True(filters.GetItem(0).ShowsHiddenAndSystem());
+		Assert.False(filters.GetItem(1).ShowsHiddenAndSystem());
 	}
 
 	[Fact]
@@ -87,7 +87,7 @@ public class FilterTests : IDisposable
 			FilterEntryCollection filters = new FilterEntryCollection();
 			filters.Add(new FileFilter("Pictures", new[] { "jpg", "PNG" }));
 			FileFilter everything = new FileFilter("Everything", null);
-			everything.SetExcluded(true);
+			everything.SetShowsHiddenAndSystem(true);
 			filters.Add(everything);
 			filters.SaveToConfiguration();
 			filters.SaveToConfiguration(); // replaces, does not append
@@ -103,10 +103,10 @@ public class FilterTests : IDisposable
 			Assert.Equal(2, loaded.Count);
 			Assert.Equal("Pictures", loaded.GetItem(0).Name);
 			Assert.Equal(new[] { "jpg", "PNG" }, loaded.GetItem(0).GetValues());
-			Assert.False(loaded.GetItem(0).IsExcluded());
+			Assert.False(loaded.GetItem(0).ShowsHiddenAndSystem());
 			Assert.Equal("Everything", loaded.GetItem(1).Name);
 			Assert.Null(loaded.GetItem(1).GetValues());
-			Assert.True(loaded.GetItem(1).IsExcluded());
+			Assert.True(loaded.GetItem(1).ShowsHiddenAndSystem());
 		}
 		finally
 		{
