@@ -15,8 +15,8 @@ internal sealed class FileBrowserView : NodeTreeView
     #region . Fields .
 
     private FileFilter filter;
+    private ShellImageList smallPainter;
     private ShellImageList largePainter;
-    private ShellImageList normalPainter;
     private ShellImageList extraLargePainter;
 
     private ItemMonitor monitor;
@@ -90,10 +90,10 @@ internal sealed class FileBrowserView : NodeTreeView
 
     public void InitializeView()
     {
-        this.largePainter = new ShellImageList(ImageListSize.Small);
-        this.normalPainter = new ShellImageList(ImageListSize.Large);
+        this.smallPainter = new ShellImageList(ImageListSize.Small);
+        this.largePainter = new ShellImageList(ImageListSize.Large);
         this.extraLargePainter = new ShellImageList(ImageListSize.ExtraLarge);
-        this.SetSelectedIcon(this.largePainter);
+        this.SetSelectedIcon(this.smallPainter);
         this.SetMaxNodeSize(this.GetMaxNodeWidth(), this.GetMaxNodeHeight());
         this.SetSelectMode(SelectMode.Multiple);
 
@@ -153,7 +153,7 @@ internal sealed class FileBrowserView : NodeTreeView
     /// <summary>
     /// Picks icon painters from the available node size. The width chooses the collapsed icon and
     /// the height the expanded icon. Each picks the largest painter whose item width fits, falling
-    /// back to the large painter.
+    /// back to the small painter.
     /// </summary>
     public override void SetMaxNodeSize(int width, int height)
     {
@@ -164,13 +164,13 @@ internal sealed class FileBrowserView : NodeTreeView
         }
         else
         {
-            if (width >= this.normalPainter.GetItemSize().Width)
+            if (width >= this.largePainter.GetItemSize().Width)
             {
-                this.SetCollapsedIcon(this.normalPainter);
+                this.SetCollapsedIcon(this.largePainter);
             }
             else
             {
-                this.SetCollapsedIcon(this.largePainter);
+                this.SetCollapsedIcon(this.smallPainter);
             }
         }
 
@@ -179,13 +179,13 @@ internal sealed class FileBrowserView : NodeTreeView
         {
             this.SetExpandedIcon(this.extraLargePainter);
         }
-        else if (height >= this.normalPainter.GetItemSize().Width)
+        else if (height >= this.largePainter.GetItemSize().Width)
         {
-            this.SetExpandedIcon(this.normalPainter);
+            this.SetExpandedIcon(this.largePainter);
         }
         else
         {
-            this.SetExpandedIcon(this.largePainter);
+            this.SetExpandedIcon(this.smallPainter);
         }
 
         base.SetMaxNodeSize(width, height);
@@ -489,8 +489,8 @@ internal sealed class FileBrowserView : NodeTreeView
     private void LoadShellIcon(FileKind leaf, FileEntry file)
     {
         // Large shell icons are used once the relevant dimension (width in large-icon mode, height
-        // otherwise) reaches the normal painter's size.
-        bool largeIcons = (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.GetMaxNodeWidth() >= this.normalPainter.GetItemSize().Width : this.GetMaxNodeHeight() >= this.normalPainter.GetItemSize().Width;
+        // otherwise) reaches the large painter's size.
+        bool largeIcons = (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.GetMaxNodeWidth() >= this.largePainter.GetItemSize().Width : this.GetMaxNodeHeight() >= this.largePainter.GetItemSize().Width;
         int imageIndex, overlayIndex;
         if (FileTransfer.GetIconIndices(file.GetFullPath(), largeIcons, true, out imageIndex, out overlayIndex))
         {
