@@ -46,35 +46,35 @@ internal sealed class FileBrowserView : NodeTreeView
     #endregion
     #region .. Properties ..
 
-    public bool ShowFolders()
+    public bool ShowThumbnailsInListMode()
     {
-        return this.showFolders;
+        return this.showThumbnailsInListMode;
     }
-    public void SetShowFolders(bool value)
+    public void SetShowThumbnailsInListMode(bool value)
     {
-        this.showFolders = value;
+        this.showThumbnailsInListMode = value;
     }
-    private bool showFolders;
+    private bool showThumbnailsInListMode;
 
-    public bool ShowFiles()
+    public bool ShowThumbnailsInDetailsMode()
     {
-        return this.showFiles;
+        return this.showThumbnailsInDetailsMode;
     }
-    public void SetShowFiles(bool value)
+    public void SetShowThumbnailsInDetailsMode(bool value)
     {
-        this.showFiles = value;
+        this.showThumbnailsInDetailsMode = value;
     }
-    private bool showFiles;
+    private bool showThumbnailsInDetailsMode;
 
-    public bool ShowHidden()
+    public bool ShowObjectTips()
     {
-        return this.showHidden;
+        return this.showObjectTips;
     }
-    public void SetShowHidden(bool value)
+    public void SetShowObjectTips(bool value)
     {
-        this.showHidden = value;
+        this.showObjectTips = value;
     }
-    private bool showHidden;
+    private bool showObjectTips;
 
     #endregion
 
@@ -448,15 +448,16 @@ internal sealed class FileBrowserView : NodeTreeView
         if (leaf.GetImage() != null)
         {
             bool clearImage;
-            // Large-icon mode follows ShowFolders and details mode follows ShowFiles. When the
-            // matching option is off, a cached thumbnail is dropped.
+            // Large-icon mode follows ShowThumbnailsInListMode and details mode follows
+            // ShowThumbnailsInDetailsMode. When the matching option is off, a cached thumbnail is
+            // dropped.
             if (leaf.GetParentNode().GetViewMode() == FolderViewMode.List)
             {
-                clearImage = !this.ShowFolders();
+                clearImage = !this.ShowThumbnailsInListMode();
             }
             else if (leaf.GetParentNode().GetViewMode() == FolderViewMode.Details)
             {
-                clearImage = !this.ShowFiles();
+                clearImage = !this.ShowThumbnailsInDetailsMode();
             }
             else
             {
@@ -475,7 +476,7 @@ internal sealed class FileBrowserView : NodeTreeView
         bool useThumbnail = file.IsSupported();
         if (useThumbnail)
         {
-            useThumbnail = (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.ShowFolders() : this.ShowFiles();
+            useThumbnail = (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.ShowThumbnailsInListMode() : this.ShowThumbnailsInDetailsMode();
         }
 
         if (!useThumbnail)
@@ -1232,14 +1233,14 @@ internal sealed class FileBrowserView : NodeTreeView
                     // A leaf needs updating when its state disagrees with the option: the option
                     // is off but the leaf holds a thumbnail or has no icon, or the option is on
                     // but it has no thumbnail. Other view modes are never touched.
-                    if ((!this.ShowFolders() && ((leaf.GetImage() != null) || (leaf.GetImageIndex() == -1))) || (this.ShowFolders() && (leaf.GetImage() == null)))
+                    if ((!this.ShowThumbnailsInListMode() && ((leaf.GetImage() != null) || (leaf.GetImageIndex() == -1))) || (this.ShowThumbnailsInListMode() && (leaf.GetImage() == null)))
                     {
                         update = true;
                     }
                 }
                 else if (mode == FolderViewMode.Details)
                 {
-                    if ((!this.ShowFiles() && ((leaf.GetImage() != null) || (leaf.GetImageIndex() == -1))) || (this.ShowFiles() && (leaf.GetImage() == null)))
+                    if ((!this.ShowThumbnailsInDetailsMode() && ((leaf.GetImage() != null) || (leaf.GetImageIndex() == -1))) || (this.ShowThumbnailsInDetailsMode() && (leaf.GetImage() == null)))
                     {
                         update = true;
                     }
@@ -1943,12 +1944,12 @@ internal sealed class FileBrowserView : NodeTreeView
     #region .. Additional ..
 
     /// <summary>
-    /// Hover tips are shown only while the ShowHidden option is on. A null item hides any open tip
-    /// and shows nothing new.
+    /// Hover tips are shown only while the ShowObjectTips option is on. A null item hides any open
+    /// tip and shows nothing new.
     /// </summary>
     public void ShowItemTips(PathNode item)
     {
-        if (!this.ShowHidden())
+        if (!this.ShowObjectTips())
             return;
 
         this.HideContextMenu();

@@ -704,9 +704,9 @@ partial class MainForm
 		fileBrowser.SetDragMode (0);
 		fileBrowser.Name = ResourceStrings.GetString (102187809);
 		fileBrowser.SetNodeIndent (16);
-		fileBrowser.SetShowHidden (false);
-		fileBrowser.SetShowFiles (false);
-		fileBrowser.SetShowFolders (false);
+		fileBrowser.SetShowObjectTips (false);
+		fileBrowser.SetShowThumbnailsInDetailsMode (false);
+		fileBrowser.SetShowThumbnailsInListMode (false);
 		fileBrowser.Size = new System.Drawing.Size (427, 639);
 		fileBrowser.TabIndex = 0;
 		fileBrowser.SetBackColor (System.Drawing.SystemColors.Window);

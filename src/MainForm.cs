@@ -1543,11 +1543,11 @@ internal sealed partial class MainForm : MainForm2
 		// This overrides the value of 100 set in the designer.
 		fileBrowser.SetMaxCheckedNodes (3);
 		fileBrowser.SetViewStyle (Program.GetLicenseManager().GetBrowserSettings().InitialFolderViewMode);
-		fileBrowser.SetShowHidden (Program.GetLicenseManager().GetBrowserSettings().ShowObjectTips);
+		fileBrowser.SetShowObjectTips (Program.GetLicenseManager().GetBrowserSettings().ShowObjectTips);
 		fileBrowser.SetSorter (Program.GetLicenseManager().GetBrowserSettings().HorizontalItemCountType);
 		fileBrowser.SetScrollStep (Program.GetLicenseManager().GetBrowserSettings().HorizontalItemCount);
-		fileBrowser.SetShowFolders (Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInListMode);
-		fileBrowser.SetShowFiles (Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInDetailsMode);
+		fileBrowser.SetShowThumbnailsInListMode (Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInListMode);
+		fileBrowser.SetShowThumbnailsInDetailsMode (Program.GetLicenseManager().GetBrowserSettings().ShowThumbnailsInDetailsMode);
 		
 		string filterName = Program.GetLicenseManager().GetBrowserSettings().FilterName;
 		// The saved filter is found by name, so a renamed or removed filter yields whatever

@@ -349,8 +349,8 @@ public class ViewerTests : IDisposable
 		MakePicture("b.bmp", 30, 60, ImageFormat.Bmp);
 		OpenViewer();
 		FileBrowserView browser = form.FileBrowser;
-		browser.SetShowFolders(true);
-		browser.SetShowFiles(true);
+		browser.SetShowThumbnailsInListMode(true);
+		browser.SetShowThumbnailsInDetailsMode(true);
 		Menu("UncheckAllMenuItem_Click"); // within the cap of folders showing files
 		Application.DoEvents();
 		Assert.True(browser.SelectPath(root, "a.png"));
@@ -372,8 +372,8 @@ public class ViewerTests : IDisposable
 			MakePicture("p" + i + ".jpg", 1600, 1200, ImageFormat.Jpeg);
 		OpenViewer();
 		FileBrowserView browser = form.FileBrowser;
-		browser.SetShowFolders(true);
-		browser.SetShowFiles(true);
+		browser.SetShowThumbnailsInListMode(true);
+		browser.SetShowThumbnailsInDetailsMode(true);
 		Menu("UncheckAllMenuItem_Click");
 		Application.DoEvents();
 		Assert.True(browser.SelectPath(root, "p0.jpg"));

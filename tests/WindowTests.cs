@@ -149,7 +149,7 @@ public class WindowTests
 
 			Assert.Equal(48, Program.GetLicenseManager().GetBrowserSettings().ListImageSize);
 			Assert.Equal(48, form.FileBrowser.GetMaxNodeWidth());
-			Assert.False(form.FileBrowser.ShowHidden());
+			Assert.False(form.FileBrowser.ShowObjectTips());
 			Assert.Equal(ItemCountMode.Custom, form.FileBrowser.GetSorter());
 			Assert.False(form.PictureViewer.GetCenterContent());
 		}
