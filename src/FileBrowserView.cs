@@ -22,8 +22,8 @@ internal sealed class FileBrowserView : NodeTreeView
     private ItemMonitor monitor;
     private Dictionary<string, NodeContainer> drives;
 
-    private EventHandler directoryChanged;
-    private EventHandler selectionChanged2;
+    private EventHandler checkLimitReached;
+    private EventHandler selectedItemsChanged;
 
     private ItemEventHandler fileClicked;
     private ItemEventHandler folderClicked;
@@ -1367,7 +1367,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
     protected override void OnCheckLimitReached()
     {
-        this.RaiseDirectoryChanged(new EventArgs());
+        this.RaiseCheckLimitReached(new EventArgs());
     }
 
     protected override void OnLeafClicked(FileKind leaf)
@@ -1480,7 +1480,7 @@ internal sealed class FileBrowserView : NodeTreeView
     }
     protected override void OnSelectedItemsChanged()
     {
-        this.RaiseSelectionChanged2(new EventArgs());
+        this.RaiseSelectedItemsChanged(new EventArgs());
     }
 
     public void CopySelection()
@@ -1750,24 +1750,24 @@ internal sealed class FileBrowserView : NodeTreeView
     /// handler.
     /// </summary>
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public void AddDirectoryChanged(EventHandler handler)
+    public void AddCheckLimitReached(EventHandler handler)
     {
-        this.directoryChanged = (EventHandler)System.Delegate.Combine(this.directoryChanged, handler);
+        this.checkLimitReached = (EventHandler)System.Delegate.Combine(this.checkLimitReached, handler);
     }
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public void RemoveDirectoryChanged(EventHandler handler)
+    public void RemoveCheckLimitReached(EventHandler handler)
     {
-        this.directoryChanged = (EventHandler)System.Delegate.Remove(this.directoryChanged, handler);
+        this.checkLimitReached = (EventHandler)System.Delegate.Remove(this.checkLimitReached, handler);
     }
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public void AddSelectionChanged2(EventHandler handler)
+    public void AddSelectedItemsChanged(EventHandler handler)
     {
-        this.selectionChanged2 = (EventHandler)System.Delegate.Combine(this.selectionChanged2, handler);
+        this.selectedItemsChanged = (EventHandler)System.Delegate.Combine(this.selectedItemsChanged, handler);
     }
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public void RemoveSelectionChanged2(EventHandler handler)
+    public void RemoveSelectedItemsChanged(EventHandler handler)
     {
-        this.selectionChanged2 = (EventHandler)System.Delegate.Remove(this.selectionChanged2, handler);
+        this.selectedItemsChanged = (EventHandler)System.Delegate.Remove(this.selectedItemsChanged, handler);
     }
 
     #endregion
@@ -1877,18 +1877,18 @@ internal sealed class FileBrowserView : NodeTreeView
 
     #region .. Raisers ..
 
-    private void RaiseDirectoryChanged(EventArgs e)
+    private void RaiseCheckLimitReached(EventArgs e)
     {
-        if (this.directoryChanged != null)
+        if (this.checkLimitReached != null)
         {
-            this.directoryChanged(this, e);
+            this.checkLimitReached(this, e);
         }
     }
-    private void RaiseSelectionChanged2(EventArgs e)
+    private void RaiseSelectedItemsChanged(EventArgs e)
     {
-        if (this.selectionChanged2 != null)
+        if (this.selectedItemsChanged != null)
         {
-            this.selectionChanged2(this, e);
+            this.selectedItemsChanged(this, e);
         }
     }
 

@@ -712,13 +712,13 @@ partial class MainForm
 		fileBrowser.SetBackColor (System.Drawing.SystemColors.Window);
 		fileBrowser.AddFileClicked (new ItemEventHandler (FileBrowser_ItemDoubleClicked));
 		fileBrowser.AddFolderClicked (new ItemEventHandler (FileBrowser_ItemActivated));
-		fileBrowser.AddSelectionChanged2 (new System.EventHandler (FileBrowser_SelectionChanged2));
+		fileBrowser.AddSelectedItemsChanged (new System.EventHandler (FileBrowser_SelectionChanged2));
 		fileBrowser.AddLayoutChanged3 (new System.EventHandler (FileBrowser_LayoutChanged));
 		fileBrowser.AddFolderChecked (new ItemEventHandler (FileBrowser_ItemUpdated));
 		fileBrowser.AddFileSelected (new ItemEventHandler (FileBrowser_ItemFocused));
 		fileBrowser.AddSelectionChanged (new System.EventHandler (FileBrowser_SelectionChanged));
 		fileBrowser.AddFolderExpanded (new ItemEventHandler (FileBrowser_ItemAdded));
-		fileBrowser.AddDirectoryChanged (new System.EventHandler (FileBrowser_DirectoryChanged));
+		fileBrowser.AddCheckLimitReached (new System.EventHandler (FileBrowser_DirectoryChanged));
 		fileBrowser.AddFolderCollapsed (new ItemEventHandler (FileBrowser_ItemRemoved));
 		fileBrowser.AddFolderSelected (new ItemEventHandler (FileBrowser_StatusTextChanged));
 		fileBrowser.AddFolderUnchecked (new ItemEventHandler (FileBrowser_ItemRenamed));
