@@ -11,7 +11,7 @@ static class FileActions
 {
 	public static bool SaveItemAs(FileBrowserView view)
 	{
-		string s = view.GetSelectedName();
+		string s = view.GetSelectedFolderPath();
 
 		if (String.IsNullOrEmpty(s)) return false;
 
@@ -33,7 +33,7 @@ static class FileActions
 
 	public static void OpenItemPath(FileBrowserView view)
 	{
-		string s = view.GetSelectedName();
+		string s = view.GetSelectedFolderPath();
 
 		if (String.IsNullOrEmpty(s)) return;
 
@@ -46,7 +46,7 @@ static class FileActions
 	/// </summary>
 	public static void CreateFileFromTemplate(FileBrowserView view, MenuEntry entry)
 	{
-		string s = view.GetSelectedName();
+		string s = view.GetSelectedFolderPath();
 
 		if (String.IsNullOrEmpty(s)) return;
 
@@ -255,7 +255,7 @@ static class FileActions
 		// operation runs.
 		if (!view.CanModifyPaths(entries)) return;
 
-		string current = view.GetFirstSelectedPath();
+		string current = view.GetFirstSelectedParentPath();
 		// The picker opens at the first selected path.
 		string destination = FileSystemHelper.BrowseForFolder(CursorResources.SelectFolderText(), false, current);
 
@@ -272,7 +272,7 @@ static class FileActions
 
 		if (!view.CanModifyPaths(entries)) return;
 
-		string current = view.GetFirstSelectedPath();
+		string current = view.GetFirstSelectedParentPath();
 		string destination = FileSystemHelper.BrowseForFolder(CursorResources.SelectFolderText(), false, current);
 
 		if (String.IsNullOrEmpty(destination)) return;

@@ -231,7 +231,7 @@ internal sealed class FileBrowserView : NodeTreeView
         this.RefreshScrollBars();
     }
 
-    public void EditItem()
+    public void ChooseSortOrder()
     {
         if (this.GetSelectedItem() == null)
         {
@@ -256,7 +256,7 @@ internal sealed class FileBrowserView : NodeTreeView
             this.SaveNodeSettings(node);
         }
     }
-    public void ShowProperties()
+    public void ChooseColumns()
     {
         if (this.GetSelectedItem() == null)
         {
@@ -288,10 +288,10 @@ internal sealed class FileBrowserView : NodeTreeView
         { FileActions.ApplyItemsOption(this, !shift); }
         else if (key == Keys.A)
         {
-            // Ctrl+A calls CopySelection, which selects all children of the selected item.
+            // Ctrl+A calls SelectAll, which selects all children of the selected item.
             if (control)
             {
-                this.CopySelection();
+                this.SelectAll();
             }
         }
     }
@@ -302,7 +302,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
         // A press while dragging hides the hover tip before tracking starts.
         if (this.IsDragging())
-            this.HideContextMenu();
+            this.HideItemTips();
 
         this.BeginDragTracking(buttons, x, y);
     }
@@ -332,7 +332,7 @@ internal sealed class FileBrowserView : NodeTreeView
         // Hovering a column header hides any tip rather than showing one.
         if (target is ColumnHeader)
         {
-            this.HideContextMenu();
+            this.HideItemTips();
             return;
         }
 
@@ -1095,7 +1095,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
     protected override void UpdateLayout()
     {
-        this.HideContextMenu();
+        this.HideItemTips();
         base.UpdateLayout();
     }
 
@@ -1483,18 +1483,18 @@ internal sealed class FileBrowserView : NodeTreeView
         this.RaiseSelectedItemsChanged(new EventArgs());
     }
 
-    public void CopySelection()
+    public void SelectAll()
     {
         this.SelectAllChildren(this.GetSelectedItem());
     }
-    public void PasteSelection()
+    public void InvertSelection()
     {
         this.ToggleChildrenSelection(this.GetSelectedItem());
     }
 
     #endregion
 
-    public bool HasSelection()
+    public bool CanModifySelection()
     {
         return this.CanModifyPaths((string[])null);
     }
@@ -1559,7 +1559,7 @@ internal sealed class FileBrowserView : NodeTreeView
         }
         return paths;
     }
-    public string GetFirstSelectedPath()
+    public string GetFirstSelectedParentPath()
     {
         if (this.GetSelectedItems().Count > 0 && this.GetSelectedItems()[0] != null)
         {
@@ -1570,7 +1570,7 @@ internal sealed class FileBrowserView : NodeTreeView
         }
         return null;
     }
-    public string GetSelectedName()
+    public string GetSelectedFolderPath()
     {
         string path = string.Empty;
         if (this.IsFocusedItemSelected())
@@ -1952,7 +1952,7 @@ internal sealed class FileBrowserView : NodeTreeView
         if (!this.ShowObjectTips())
             return;
 
-        this.HideContextMenu();
+        this.HideItemTips();
 
         List<ListEntry> tips = new List<ListEntry>();
 
@@ -1997,7 +1997,7 @@ internal sealed class FileBrowserView : NodeTreeView
             this.tipPopup.RestartShowTimer();
         }
     }
-    public void HideContextMenu()
+    public void HideItemTips()
     {
         if (this.tipPopup != null)
         {
@@ -2097,7 +2097,7 @@ internal sealed class FileBrowserView : NodeTreeView
                 string[] paths = this.GetSelectedPaths();
                 if (!Helpers.IsNullOrEmpty(paths))
                 {
-                    this.HideContextMenu();
+                    this.HideItemTips();
 
                     // DoDragDrop blocks until the drag finishes; the flag holds during it, and the
                     // drop or the leaving clears it.
@@ -2396,14 +2396,14 @@ internal sealed class FileBrowserView : NodeTreeView
     /// <summary>
     /// Puts the selected paths on the file clipboard as a cut.
     /// </summary>
-    public void SaveSettings()
+    public void CutSelectedItems()
     {
         FileClipboard.CutFiles(this.GetSelectedPaths());
     }
     /// <summary>
     /// Puts the selected paths on the file clipboard as a copy.
     /// </summary>
-    public void LoadSettings()
+    public void CopySelectedItems()
     {
         FileClipboard.CopyFiles(this.GetSelectedPaths());
     }
@@ -2411,7 +2411,7 @@ internal sealed class FileBrowserView : NodeTreeView
     /// Pastes the clipboard files into the focused folder, or into the folder holding the focused
     /// file.
     /// </summary>
-    public void OpenInExplorer()
+    public void PasteItems()
     {
         if (this.IsFocusedItemSelected())
         {

@@ -236,7 +236,7 @@ internal sealed partial class MainForm : MainForm2
 		{
 			// The file browser's own menu is hidden only when this menu really opens, so two menus
 			// never show at once.
-			fileBrowser.HideContextMenu();
+			fileBrowser.HideItemTips();
 		}
 		
 		UpdateOpenWithMenu();
@@ -315,20 +315,20 @@ internal sealed partial class MainForm : MainForm2
 	
 	private void CutMenuItem_Click (object sender, EventArgs e)
 	{
-		fileBrowser.SaveSettings();
+		fileBrowser.CutSelectedItems();
 		// The clipboard viewer message that updates Paste comes from Windows only.
 		ClipboardViewer_ClipboardChanged (sender, e);
 	}
 	
 	private void CopyMenuItem_Click (object sender, EventArgs e)
 	{
-		fileBrowser.LoadSettings();
+		fileBrowser.CopySelectedItems();
 		ClipboardViewer_ClipboardChanged (sender, e);
 	}
 	
 	private void PasteMenuItem_Click (object sender, EventArgs e)
 	{
-		fileBrowser.OpenInExplorer();
+		fileBrowser.PasteItems();
 	}
 	
 	private void CopyToMenuItem_Click (object sender, EventArgs e)
@@ -343,12 +343,12 @@ internal sealed partial class MainForm : MainForm2
 	
 	private void SelectAllMenuItem_Click (object sender, EventArgs e)
 	{
-		fileBrowser.CopySelection();
+		fileBrowser.SelectAll();
 	}
 	
 	private void InvertSelectionMenuItem_Click (object sender, EventArgs e)
 	{
-		fileBrowser.PasteSelection();
+		fileBrowser.InvertSelection();
 	}
 	
 	private void GoToMenuItem_Click (object sender, EventArgs e)
@@ -450,12 +450,12 @@ internal sealed partial class MainForm : MainForm2
 	
 	private void PropertiesMenuItem_Click (object sender, EventArgs e)
 	{
-		fileBrowser.ShowProperties();
+		fileBrowser.ChooseColumns();
 	}
 	
 	private void EditItemMenuItem_Click (object sender, EventArgs e)
 	{
-		fileBrowser.EditItem();
+		fileBrowser.ChooseSortOrder();
 	}
 	
 	private void FilterMenuItem_Click (object sender, EventArgs e)
@@ -914,7 +914,7 @@ internal sealed partial class MainForm : MainForm2
 			return;
 		}
 		
-		bool hasSelection = fileBrowser.HasSelection();
+		bool hasSelection = fileBrowser.CanModifySelection();
 		shellMenuItem.Enabled = fileBrowser.IsBranchSelected();
 		openMenuItem.Enabled = hasSelection;
 		openWithMenuItem.Enabled = hasSelection;

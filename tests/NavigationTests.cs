@@ -156,7 +156,7 @@ public class NavigationTests : IDisposable
 		UiHelper.ShowWithoutActivating(tip);
 		Assert.True(tip.Visible);
 		Assert.True(form.ContainsFocus);
-		browser.HideContextMenu();
+		browser.HideItemTips();
 	}
 
 	[Fact]
