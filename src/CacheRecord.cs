@@ -1,17 +1,17 @@
 using System;
 
 /// <summary>
-/// Holds a named block of data with its offsets and checksum.
+/// Holds a named block of data with its offset and the offsets of its previous and next records.
 /// </summary>
 internal sealed class CacheRecord
 {
     #region Data members
 
-    private string key;
-    private byte[] children;
-    private long createTime;
-    private long accessTime;
-    private long writeTime;
+    private string name;
+    private byte[] data;
+    private long startOffset;
+    private long previousOffset;
+    private long nextOffset;
 
     #endregion
 
@@ -21,10 +21,10 @@ internal sealed class CacheRecord
     {
     }
 
-    public CacheRecord(string key, byte[] children)
+    public CacheRecord(string name, byte[] data)
     {
-        this.key = key;
-        this.children = children;
+        this.name = name;
+        this.data = data;
     }
 
     #endregion
@@ -33,55 +33,54 @@ internal sealed class CacheRecord
 
     public string Name()
     {
-        return key;
+        return name;
     }
     public void Name(string value)
     {
-        key = value;
+        name = value;
     }
 
     public byte[] Data()
     {
-        return children;
+        return data;
     }
 
     public void Data(byte[] value)
     {
-        children = value;
+        data = value;
     }
 
     /// <summary>
-    /// The start offset, end offset and checksum are kept in fields named for times; the accessor
-    /// names give their meaning here.
+    /// The start offset of the record and the start offsets of its previous and next records.
     /// </summary>
     public long StartOffset()
     {
-        return createTime;
+        return startOffset;
     }
 
     public void StartOffset(long value)
     {
-        createTime = value;
+        startOffset = value;
     }
 
-    public long EndOffset()
+    public long PreviousOffset()
     {
-        return accessTime;
+        return previousOffset;
     }
 
-    public void EndOffset(long value)
+    public void PreviousOffset(long value)
     {
-        accessTime = value;
+        previousOffset = value;
     }
 
-    public long Checksum()
+    public long NextOffset()
     {
-        return writeTime;
+        return nextOffset;
     }
 
-    public void Checksum(long value)
+    public void NextOffset(long value)
     {
-        writeTime = value;
+        nextOffset = value;
     }
 
     public int EstimateSize()
@@ -101,11 +100,11 @@ internal sealed class CacheRecord
 /// <summary>
 /// Sorter for the name column
 /// </summary>
-internal sealed class PathColumnSorter : IItemFormatter
+internal sealed class FileNameColumnSorter : IItemFormatter
 {
     #region Constructors
 
-    public PathColumnSorter()
+    public FileNameColumnSorter()
     {
     }
 
@@ -133,22 +132,22 @@ internal sealed class PathColumnSorter : IItemFormatter
         get { return HeaderStyle.Static; }
     }
 
-    public string FormatName(FileEntry fsd)
+    public string FormatText(FileEntry entry)
     {
-        return fsd.ShortName();
+        return entry.ShortName();
     }
 
-    public int Compare(FileEntry arg1, FileEntry arg2)
+    public int Compare(FileEntry entry, FileEntry other)
     {
-        string type1 = arg1.ShortNameWithoutExtension();
-        string type2 = arg2.ShortNameWithoutExtension();
+        string name1 = entry.ShortNameWithoutExtension();
+        string name2 = other.ShortNameWithoutExtension();
 
         // Sorts by base name first and uses the extension only to break ties, so "a.txt" comes
         // before "ab.doc".
-        int result = string.Compare(type1, type2, true, System.Globalization.CultureInfo.InvariantCulture);
+        int result = string.Compare(name1, name2, true, System.Globalization.CultureInfo.InvariantCulture);
 
         if (result == 0)
-            result = String.Compare(arg1.ShortExtension(), arg2.ShortExtension(), true, System.Globalization.CultureInfo.InvariantCulture);
+            result = String.Compare(entry.ShortExtension(), other.ShortExtension(), true, System.Globalization.CultureInfo.InvariantCulture);
 
         return result;
     }

@@ -35,18 +35,18 @@ internal sealed class DateColumnSorter : IItemFormatter
 		get { return HeaderStyle.Static; }
 	}
 
-	public string FormatName(FileEntry fsd)
+	public string FormatText(FileEntry entry)
 	{
-		return fsd.LastWriteTime().ToString();
+		return entry.LastWriteTime().ToString();
 	}
 
 	// This comparison method uses the last write time.
 
-	public int Compare(FileEntry arg1, FileEntry arg2)
+	public int Compare(FileEntry entry, FileEntry other)
 	{
 		// Compares DateTime values, so the order is chronological, not the order of the formatted
 		// text.
-		return arg1.LastWriteTime().CompareTo(arg2.LastWriteTime());
+		return entry.LastWriteTime().CompareTo(other.LastWriteTime());
 	}
 
 	#endregion
@@ -68,7 +68,7 @@ internal sealed class TimeColumnSorter : IItemFormatter
 	#region Overrides
 
 	/// <summary>
-	/// The field name says creation time, but FormatName and Compare both use the last access time.
+	/// The field name says creation time, but FormatText and Compare both use the last access time.
 	/// </summary>
 	public string ID
 	{
@@ -90,16 +90,16 @@ internal sealed class TimeColumnSorter : IItemFormatter
 		get { return HeaderStyle.Static; }
 	}
 
-	public string FormatName(FileEntry fsd)
+	public string FormatText(FileEntry entry)
 	{
-		return fsd.LastAccessTime().ToString();
+		return entry.LastAccessTime().ToString();
 	}
 
 	// This comparison method uses the last access time.
 
-	public int Compare(FileEntry arg1, FileEntry arg2)
+	public int Compare(FileEntry entry, FileEntry other)
 	{
-		return arg1.LastAccessTime().CompareTo(arg2.LastAccessTime());
+		return entry.LastAccessTime().CompareTo(other.LastAccessTime());
 	}
 
 	#endregion
@@ -108,11 +108,11 @@ internal sealed class TimeColumnSorter : IItemFormatter
 /// <summary>
 /// Sorter for the attributes column
 /// </summary>
-internal sealed class NameColumnSorter : IItemFormatter
+internal sealed class AttributesColumnSorter : IItemFormatter
 {
 	#region Constructors
 
-	public NameColumnSorter()
+	public AttributesColumnSorter()
 	{
 	}
 
@@ -140,18 +140,18 @@ internal sealed class NameColumnSorter : IItemFormatter
 		get { return HeaderStyle.Static; }
 	}
 
-	public string FormatName(FileEntry fsd)
+	public string FormatText(FileEntry entry)
 	{
-		return fsd.AttributeText();
+		return entry.AttributeText();
 	}
 
 	// This comparison method uses the attribute text.
 
-	public int Compare(FileEntry arg1, FileEntry arg2)
+	public int Compare(FileEntry entry, FileEntry other)
 	{
 		// Case-insensitive and culture-invariant, so the order does not change with the user's
 		// locale.
-		return String.Compare(arg1.AttributeText(), arg2.AttributeText(), true, System.Globalization.CultureInfo.InvariantCulture);
+		return String.Compare(entry.AttributeText(), other.AttributeText(), true, System.Globalization.CultureInfo.InvariantCulture);
 	}
 
 	#endregion
