@@ -3,7 +3,7 @@ using System;
 internal sealed partial class ItemMonitor
 {
 	// Tests for a later event of the same batch about the same drive
-	private sealed partial class ItemHolder
+	private sealed partial class DriveEventHolder
 	{
 		public bool MatchesArrival(FileRecord record)
 		{
@@ -27,7 +27,7 @@ internal sealed partial class ItemMonitor
 	}
 
 	// Tests for a later entry of the same batch that supersedes this one
-	private sealed partial class RecordHolder
+	private sealed partial class ChangeEntryHolder
 	{
 		// Any later entry for the same path
 		public bool MatchesCreated(ChangeEntry entry)

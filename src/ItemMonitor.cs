@@ -82,7 +82,7 @@ internal sealed partial class ItemMonitor
 			List<FileRecord> events = messageMonitor.TakeEvents();
 			foreach (FileRecord record in events)
 			{
-				ItemHolder holder = new ItemHolder();
+				DriveEventHolder holder = new DriveEventHolder();
 				holder.Item = record;
 				if (holder.Item.GetSource() == CapturedEventKind.DeviceArrival)
 				{
@@ -139,7 +139,7 @@ internal sealed partial class ItemMonitor
 			List<ChangeEntry> entries = RemoveDuplicates(watcher.TakePending());
 			foreach (ChangeEntry entry in entries)
 			{
-				RecordHolder holder = new RecordHolder();
+				ChangeEntryHolder holder = new ChangeEntryHolder();
 				holder.Record = entry;
 				// Checked at processing time, so a path that is already gone counts as a file.
 				bool isDirectory = Directory.Exists(holder.Record.GetFullPath());
@@ -303,12 +303,12 @@ internal sealed partial class ItemMonitor
 		return result;
 	}
 
-	private sealed partial class ItemHolder
+	private sealed partial class DriveEventHolder
 	{
 		public FileRecord Item;
 	}
 
-	private sealed partial class RecordHolder
+	private sealed partial class ChangeEntryHolder
 	{
 		public ChangeEntry Record;
 	}
