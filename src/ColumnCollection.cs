@@ -12,9 +12,9 @@ internal sealed class ColumnCollection : CollectionBase, IEnumerable<ColumnHeade
 
     private Rectangle bounds;
 
-    public ColumnCollection(TreeItem item)
+    public ColumnCollection(TreeItem owner)
     {
-        this.owner = item;
+        this.owner = owner;
     }
 
     public ColumnHeader ColumnAt(int index)
