@@ -23,7 +23,7 @@ internal sealed class ListItemComparer : IComparer
 
         int returnVal = 0;
 
-        IItemFormatter formatter = Program.GetHandlers()[column];
+        IItemFormatter formatter = Program.GetFormatters()[column];
         returnVal = formatter.Compare(xRow, yRow);
 
         // Except for the extension column, ties fall back to name, then extension, so the order
