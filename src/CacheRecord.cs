@@ -134,20 +134,20 @@ internal sealed class FileNameColumnSorter : IItemFormatter
 
     public string FormatText(FileEntry entry)
     {
-        return entry.FileName();
+        return entry.ShortName();
     }
 
     public int Compare(FileEntry entry, FileEntry other)
     {
-        string name1 = entry.NameWithoutExtension();
-        string name2 = other.NameWithoutExtension();
+        string name1 = entry.ShortNameWithoutExtension();
+        string name2 = other.ShortNameWithoutExtension();
 
         // Sorts by base name first and uses the extension only to break ties, so "a.txt" comes
         // before "ab.doc".
         int result = string.Compare(name1, name2, true, System.Globalization.CultureInfo.InvariantCulture);
 
         if (result == 0)
-            result = String.Compare(entry.FileExtension(), other.FileExtension(), true, System.Globalization.CultureInfo.InvariantCulture);
+            result = String.Compare(entry.ShortExtension(), other.ShortExtension(), true, System.Globalization.CultureInfo.InvariantCulture);
 
         return result;
     }
