@@ -148,7 +148,7 @@ partial class FolderViewOptionsForm
 		this.cbxInitialZoomFactor.Name = ResourceStrings.GetString(102197707);
 		this.cbxInitialZoomFactor.Size = new System.Drawing.Size(120, 21);
 		this.cbxInitialZoomFactor.TabIndex = 5;
-		this.cbxInitialZoomFactor.AddValidationFailed(new System.EventHandler(this.cbxInitialZoomFactor_Validated));
+		this.cbxInitialZoomFactor.AddValidationFailed(new System.EventHandler(this.cbxInitialZoomFactor_ValidationFailed));
 		this.cbxInitialZoomFactor.SelectedIndexChanged += new System.EventHandler(this.cbxInitialZoomFactor_SelectedIndexChanged);
 		// 
 		// rbtnInitialZoomTypeCustom

@@ -98,10 +98,10 @@ internal sealed partial class FolderViewOptionsForm : ButtonDialogBase
 	}
 
 	/// <summary>
-	/// Selection index 2 is the image view page. It brings that page forward once the zoom box has
-	/// been validated.
+	/// Selection index 2 is the image view page. It brings that page forward when the zoom box
+	/// refuses its value.
 	/// </summary>
-	private void cbxInitialZoomFactor_Validated(object sender, EventArgs e)
+	private void cbxInitialZoomFactor_ValidationFailed(object sender, EventArgs e)
 	{
 		lstSelection.SelectedIndex = 2;
 	}
