@@ -16,23 +16,20 @@ internal static class SingleInstanceGuard
 
     public static Boolean EnsureSingleInstance(String name, Boolean displayError)
     {
-        Boolean createdNew = false;
-
-
         // Create mutex.
 
-        mutex = new Mutex(createdNew, name);
+        mutex = new Mutex(false, name);
 
         // Waits only one millisecond. False means another process owns the mutex, so this copy
         // should not start.
-        Boolean runCheck = mutex.WaitOne(1, true);
+        Boolean acquired = mutex.WaitOne(1, true);
 
 
 
 
         // Check for close.
 
-        if (runCheck == false)
+        if (acquired == false)
         {
             // Error.
 
@@ -42,6 +39,6 @@ internal static class SingleInstanceGuard
             }
         }
 
-        return runCheck;
+        return acquired;
     }
 }
