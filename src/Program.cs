@@ -7,7 +7,7 @@ static class Program
 {
 	//----------
 	private static MainForm mainForm;	// Main form instance
-	private static FloatingToolWindow toolWindow;
+	private static FloatingToolWindow overviewWindow;
 	private static FilterEntryCollection filterEntries;
 	private static Dictionary<string, IItemFormatter> formatters;
 	private static AppSettingsFile settingsFile;
@@ -66,7 +66,7 @@ static class Program
 		//
 		mainForm = new MainForm();
 		//
-		toolWindow = new FloatingToolWindow();
+		overviewWindow = new FloatingToolWindow();
 	} // ()
 	//----------
 	private static void CreateDataDirectories()
@@ -83,9 +83,9 @@ static class Program
 		DocumentStore.CloseAll();
 		// Mono gives an owned window no FormOwnerClosing when the main window closes, so the Close
 		// below only hides the tool window: its place is saved here, as its OnClosed does on Windows.
-		if (toolWindow != null && toolWindow.IsHandleCreated && Helpers.IsMono()) toolWindow.SaveSettings();
+		if (overviewWindow != null && overviewWindow.IsHandleCreated && Helpers.IsMono()) overviewWindow.SaveSettings();
 		//
-		if (toolWindow != null) toolWindow.Close();
+		if (overviewWindow != null) overviewWindow.Close();
 		//
 		if (saveState) {
 			//
@@ -244,7 +244,7 @@ static class Program
 	//----------
 	public static FloatingToolWindow GetOverviewWindow()
 	{
-		return toolWindow;
+		return overviewWindow;
 	}
 	//----------
 	public static AppSettingsFile GetSettings()
