@@ -100,16 +100,16 @@ internal class FullScreenForm : Form
     }
 
     // coordinates, absolute reference
-    public delegate void MouseDownHandler(MouseButtons button, int x, int y);
+    public delegate void MouseActivityHandler(MouseButtons button, int x, int y);
 
     /// <summary>
     /// The handler may be raised off the UI thread, so the call is marshalled before any control is
     /// touched.
     /// </summary>
-    public void HandleGlobalMouseDown(object sender, MouseEventArgs e)
+    public void HandleMouseActivity(object sender, MouseEventArgs e)
     {
         if (InvokeRequired == true)
-            Invoke(new MouseDownHandler(mouseActivity), e.Button, e.X, e.Y);
+            Invoke(new MouseActivityHandler(mouseActivity), e.Button, e.X, e.Y);
         else
             mouseActivity(e.Button, e.X, e.Y);    
     }
@@ -316,7 +316,7 @@ internal class FullScreenForm : Form
             // manage the hotspot
             hoverWatcher.HoverBounds = HotSpotRect;
             menuNotShown = true;
-            hoverWatcher.AddMouseLeaveHandler(new MouseEventHandler(HandleGlobalMouseDown));
+            hoverWatcher.AddMouseLeaveHandler(new MouseEventHandler(HandleMouseActivity));
             hoverWatcher.StartPolling();
         }
         else
@@ -324,7 +324,7 @@ internal class FullScreenForm : Form
             hoverWatcher.StopPolling();
             // A new delegate over the same target and method compares equal, so the one added on
             // entry is removed.
-            hoverWatcher.RemoveMouseLeaveHandler(new MouseEventHandler(HandleGlobalMouseDown));
+            hoverWatcher.RemoveMouseLeaveHandler(new MouseEventHandler(HandleMouseActivity));
             hoverWatcher.HoverBounds = Rectangle.Empty;
 
             WindowState = prevState;
