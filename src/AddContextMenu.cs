@@ -107,7 +107,7 @@ internal sealed class MenuEntry
 /// <summary>
 /// Context menu that lists the kinds of new files that can be created.
 /// </summary>
-internal sealed class ShellContextMenu : ContextMenuBuilder2
+internal sealed class ShellContextMenu : ContextMenuBuilderBase
 {
     #region Fields.
     private SelectionEventHandler itemClicked;

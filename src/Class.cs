@@ -26,7 +26,7 @@ static class AppCursors
     }
 }
 
-sealed class SendToMenu : ContextMenuBuilder2
+sealed class SendToMenu : ContextMenuBuilderBase
 {
     private ItemEventHandler itemSelected;
     public SendToMenu(ContextMenuStrip direction) : base(direction)

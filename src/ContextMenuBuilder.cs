@@ -8,7 +8,7 @@ using System.Windows.Forms;
 /// Populates a context menu with well-known folders and forwards the chosen item's path, as text,
 /// to subscribers of itemSelected.
 /// </summary>
-internal sealed class ContextMenuBuilder : ContextMenuBuilder2 {
+internal sealed class ContextMenuBuilder : ContextMenuBuilderBase {
     private ItemEventHandler itemSelected;
 
     public ContextMenuBuilder(ContextMenuStrip contextMenuStrip) : base(contextMenuStrip) {

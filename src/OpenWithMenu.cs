@@ -13,7 +13,7 @@ using System.Runtime.CompilerServices;
 /// Builds the "Open with" entries for one file from registry associations; handlers holds the
 /// distinct candidates in the order they were found.
 /// </summary>
-internal sealed class OpenWithMenu : ContextMenuBuilder2
+internal sealed class OpenWithMenu : ContextMenuBuilderBase
 {
     private ViewEventHandler itemClicked;
     private List<Options> handlers = new List<Options>();

@@ -2,28 +2,28 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-internal abstract class ContextMenuBuilder2
+internal abstract class ContextMenuBuilderBase
 {
     private ContextMenuStrip contextMenu;
-    private ToolStripItem insertPointMenu;
+    private ToolStripItem anchorItem;
 
     /// <summary>
     /// Receives the Tag of the clicked item.
     /// </summary>
     protected abstract void OnItemSelected(object commandTag);
 
-    private System.Collections.Generic.List<ToolStripItem> createdMenu = new System.Collections.Generic.List<ToolStripItem>();
+    private System.Collections.Generic.List<ToolStripItem> addedItems = new System.Collections.Generic.List<ToolStripItem>();
 
-    public ContextMenuBuilder2(ContextMenuStrip contextMenu)
+    public ContextMenuBuilderBase(ContextMenuStrip contextMenu)
     {
         this.SetMenu(contextMenu);
         this.SetAnchorItem(null);
     }
 
-    public ContextMenuBuilder2(ContextMenuStrip contextMenu, ToolStripItem insertItemHere)
+    public ContextMenuBuilderBase(ContextMenuStrip contextMenu, ToolStripItem anchorItem)
     {
         this.SetMenu(contextMenu);
-        this.SetAnchorItem(insertItemHere);
+        this.SetAnchorItem(anchorItem);
     }
 
     public ContextMenuStrip GetMenu()
@@ -38,45 +38,45 @@ internal abstract class ContextMenuBuilder2
 
     public ToolStripItem GetAnchorItem()
     {
-        return insertPointMenu;
+        return anchorItem;
     }
 
     public void SetAnchorItem(ToolStripItem value)
     {
-        insertPointMenu = value;
+        anchorItem = value;
     }
 
-    protected ToolStripMenuItem AddMenuItem(string title, string toolTip, Image image, object commandTag, ToolStripMenuItem hostMenu)
+    protected ToolStripMenuItem AddMenuItem(string title, string toolTip, Image image, object commandTag, ToolStripMenuItem parentItem)
     {
-        var command = new ToolStripMenuItem(title, image);
+        var menuItem = new ToolStripMenuItem(title, image);
 
-        command.Tag = commandTag;
-        command.ToolTipText = toolTip;
-        command.Click += new EventHandler(MenuConmmandItem_Click);
+        menuItem.Tag = commandTag;
+        menuItem.ToolTipText = toolTip;
+        menuItem.Click += new EventHandler(MenuItem_Click);
 
         // Only top-level items are tracked for removal. Sub-items leave the menu when their host
         // item is removed.
-        if (hostMenu == null)
+        if (parentItem == null)
         {
             if (this.GetAnchorItem() != null)
             {
                 // Inserting at the anchor's index places the new item just before the anchor, in
                 // the order the items are added.
                 int index = this.GetMenu().Items.IndexOf(this.GetAnchorItem());
-                this.GetMenu().Items.Insert(index, command);
+                this.GetMenu().Items.Insert(index, menuItem);
             }
             else
             {
-                this.GetMenu().Items.Add(command);
+                this.GetMenu().Items.Add(menuItem);
             }
-            this.createdMenu.Add(command);
+            this.addedItems.Add(menuItem);
         }
         else
         {
-            hostMenu.DropDownItems.Add(command);
+            parentItem.DropDownItems.Add(menuItem);
         }
 
-        return command;
+        return menuItem;
     }
 
     protected void AddSeparator()
@@ -84,7 +84,7 @@ internal abstract class ContextMenuBuilder2
         var separator = new ToolStripSeparator();
         // Separators are always appended at the end, even when an anchor item is set.
         this.GetMenu().Items.Add(separator);
-        createdMenu.Add(separator);
+        addedItems.Add(separator);
     }
 
     /// <summary>
@@ -92,13 +92,13 @@ internal abstract class ContextMenuBuilder2
     /// </summary>
     protected void RemoveAddedItems()
     {
-        foreach (var item in this.createdMenu)
+        foreach (var item in this.addedItems)
             this.GetMenu().Items.Remove(item);
 
-        this.createdMenu.Clear();
+        this.addedItems.Clear();
     }
 
-    private void MenuConmmandItem_Click(object sender, EventArgs e)
+    private void MenuItem_Click(object sender, EventArgs e)
     {
         // The cast assumes only ToolStripMenuItem clicks are wired to this handler.
         OnItemSelected((sender as ToolStripMenuItem).Tag);
