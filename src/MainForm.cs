@@ -8,7 +8,7 @@ internal sealed partial class MainForm : MainForm2
 	private bool showViewer;
 	private string previewPath;
 	private ClipboardViewerWindow clipboardViewer;
-	private ContextMenuBuilder foldersMenuBuilder;
+	private FoldersMenuBuilder foldersMenuBuilder;
 	private ShellContextMenu shellMenu;
 	private OpenWithMenu openWithMenu;
 	private SendToMenu sendToMenu;
@@ -1310,7 +1310,7 @@ internal sealed partial class MainForm : MainForm2
 		foldersContextMenu.RenderMode = ToolStripRenderMode.ManagerRenderMode;
 		foldersContextMenu.Renderer = ToolStripManager.Renderer;
 		foldersMenuItem.DropDown = foldersContextMenu;
-		foldersMenuBuilder = new ContextMenuBuilder (foldersContextMenu);
+		foldersMenuBuilder = new FoldersMenuBuilder (foldersContextMenu);
 		foldersMenuBuilder.AddHandler (new ItemEventHandler (FoldersMenu_ItemClicked));
 		foldersMenuBuilder.AddFolderItems();
 	}

@@ -8,10 +8,10 @@ using System.Windows.Forms;
 /// Populates a context menu with well-known folders and forwards the chosen item's path, as text,
 /// to subscribers of itemSelected.
 /// </summary>
-internal sealed class ContextMenuBuilder : ContextMenuBuilderBase {
+internal sealed class FoldersMenuBuilder : ContextMenuBuilderBase {
     private ItemEventHandler itemSelected;
 
-    public ContextMenuBuilder(ContextMenuStrip contextMenuStrip) : base(contextMenuStrip) {
+    public FoldersMenuBuilder(ContextMenuStrip contextMenuStrip) : base(contextMenuStrip) {
     }
 
     /// <summary>
