@@ -77,7 +77,7 @@ public sealed class ListPickerControl : UserControl
 	/// Returns true if the user wants to use the answer only once.  Returns false 
 	/// if the user wants to use the same answer for other similar choices.
 	/// </summary>
-	public bool IsPrimaryChecked()
+	public bool IsUseOnce()
 	{
 		return rdoOnce.Checked;
 	}
@@ -86,7 +86,7 @@ public sealed class ListPickerControl : UserControl
 	/// Set to true if the user wants to use the answer only once.  Set to false
 	/// to use the same selected answer for other similar choices.
 	/// </summary>
-	public void SetPrimaryChecked(bool value)
+	public void SetUseOnce(bool value)
 	{
 		// Both buttons are set so the pair always shows one choice, even before the control is in
 		// a group that would clear the other.

@@ -1,9 +1,9 @@
-sealed class InputDialog2 : ButtonDialogBase
+sealed class ListPickerDialog : ButtonDialogBase
 {
     System.ComponentModel.IContainer components;
     ListPickerControl listPicker;
 
-    public InputDialog2()
+    public ListPickerDialog()
     {
         InitializeComponent();
         InitializeCaption();
@@ -34,40 +34,40 @@ sealed class InputDialog2 : ButtonDialogBase
     {
         listPicker.SetSelectedItem(selectedItem);
     }
-    public bool GetEditorFlag()
+    public bool GetUseOnce()
     {
-        return listPicker.IsPrimaryChecked();
+        return listPicker.IsUseOnce();
     }
-    public void SetEditorFlag(bool checkBoxVisible)
+    public void SetUseOnce(bool useOnce)
     {
-        listPicker.SetPrimaryChecked(checkBoxVisible);
+        listPicker.SetUseOnce(useOnce);
     }
     /// <summary>
-    /// selectedItem and ischecked are written back only when the user confirms with OK; on any
+    /// selectedItem and useOnce are written back only when the user confirms with OK; on any
     /// other result they keep their input values.
     /// </summary>
     public static System.Windows.Forms.DialogResult ShowEditor(
         System.Collections.IEnumerable dataSource, string label,
-        ref object selectedItem, ref bool ischecked,
+        ref object selectedItem, ref bool useOnce,
         string helpFile, string helpKeyword, System.Windows.Forms.Form owner)
     {
-        InputDialog2 askListDialog = new InputDialog2();
-        askListDialog.SetEditorItems(dataSource);
-        askListDialog.SetEditorText(label);
-        askListDialog.SetEditorValue(selectedItem);
-        askListDialog.SetEditorFlag(ischecked);
-        askListDialog.SetHelpFile(helpFile);
-        askListDialog.SetHelpKeyword(helpKeyword);
-        askListDialog.SetOwner(owner);
-        System.Windows.Forms.DialogResult dr = askListDialog.ShowDialog();
-        if (dr == System.Windows.Forms.DialogResult.OK)
+        ListPickerDialog dialog = new ListPickerDialog();
+        dialog.SetEditorItems(dataSource);
+        dialog.SetEditorText(label);
+        dialog.SetEditorValue(selectedItem);
+        dialog.SetUseOnce(useOnce);
+        dialog.SetHelpFile(helpFile);
+        dialog.SetHelpKeyword(helpKeyword);
+        dialog.SetOwner(owner);
+        System.Windows.Forms.DialogResult result = dialog.ShowDialog();
+        if (result == System.Windows.Forms.DialogResult.OK)
         {
-            selectedItem = askListDialog.GetEditorValue();
-            ischecked = askListDialog.GetEditorFlag();
+            selectedItem = dialog.GetEditorValue();
+            useOnce = dialog.GetUseOnce();
         }
         // Disposed here because ShowDialog does not dispose a modal form on close.
-        askListDialog.Dispose();
-        return dr;
+        dialog.Dispose();
+        return result;
     }
 
     protected override void Dispose(bool disposing)
@@ -88,7 +88,7 @@ sealed class InputDialog2 : ButtonDialogBase
         cancelButton.TabIndex = 2;
         okButton.Location = new System.Drawing.Point(222, 10);
         okButton.TabIndex = 1;
-        listPicker.SetPrimaryChecked(true);
+        listPicker.SetUseOnce(true);
         listPicker.Location = new System.Drawing.Point(10, 10);
         listPicker.Name = ResourceStrings.GetString(102191406);
         listPicker.SetSelectedItem(null);
