@@ -218,7 +218,7 @@ internal sealed class FileKind : ItemBase
 		// counts as a hit. Owner must be set before this is called.
 		if (!isIn && Owner.GetViewMode() == FolderViewMode.Details)
 		{
-			foreach (ListEntry2 entry in GetSubItems())
+			foreach (SubItem entry in GetSubItems())
 			{
 				if (entry.GetBounds().Contains(x, y))
 				{
@@ -245,7 +245,7 @@ internal sealed class FileKind : ItemBase
 		intersects = Bounds.IntersectsWith(rectangle);
 		if (!intersects && Owner.GetViewMode() == FolderViewMode.Details)
 		{
-			foreach (ListEntry2 subItem in GetSubItems())
+			foreach (SubItem subItem in GetSubItems())
 			{
 				if (subItem.GetBounds().IntersectsWith(rectangle))
 				{
@@ -433,7 +433,7 @@ internal sealed class FileKind : ItemBase
 		TextRenderer.DrawText(graphics, Text, ListHost.Font, captionBox, captionColor, flags);
 
 		//Draw subitems
-		foreach (ListEntry2 currentItem in GetSubItems())
+		foreach (SubItem currentItem in GetSubItems())
 		{
 			Rectangle subBounds = currentItem.GetBounds();
 			// The subitem text is inset 4 px on each side of its cell.

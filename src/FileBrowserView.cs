@@ -431,7 +431,7 @@ internal sealed class FileBrowserView : NodeTreeView
         for (int index = 1; index <= leaf.GetParentNode().GetHeaderPanel().Count - 1; index++)
         {
             IItemFormatter formatter = Program.GetHandlers()[leaf.GetParentNode().GetHeaderPanel().ColumnAt(index).GetTag().ToString()];
-            leaf.GetSubItems().Add(new ListEntry2(formatter.FormatName(file)));
+            leaf.GetSubItems().Add(new SubItem(formatter.FormatName(file)));
         }
     }
 

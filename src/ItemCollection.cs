@@ -23,16 +23,16 @@ internal sealed class ItemCollection : System.Collections.CollectionBase
     /// <summary>
     /// Return entry by index
     /// </summary>
-    public ListEntry2 GetItem(int index)
+    public SubItem GetItem(int index)
     {
-        // The cast throws if the stored object is not a ListEntry2.
-        return (ListEntry2)List[index];
+        // The cast throws if the stored object is not a SubItem.
+        return (SubItem)List[index];
     }
 
     /// <summary>
     /// Change an entry by index
     /// </summary>
-    public void SetItem(int index, ListEntry2 entry)
+    public void SetItem(int index, SubItem entry)
     {
         List[index] = entry;
     }
@@ -40,7 +40,7 @@ internal sealed class ItemCollection : System.Collections.CollectionBase
     /// <summary>
     /// Add new entry into collection
     /// </summary>
-    public void Add(ListEntry2 entry)
+    public void Add(SubItem entry)
     {
         List.Add(entry);
         // The header is looked up by the new count, so the first entry gets header 1, not 0; the
@@ -51,7 +51,7 @@ internal sealed class ItemCollection : System.Collections.CollectionBase
     /// <summary>
     /// Return position of item
     /// </summary>
-    public int IndexOf(ListEntry2 entry)
+    public int IndexOf(SubItem entry)
     {
         return List.IndexOf(entry);
     }
@@ -59,7 +59,7 @@ internal sealed class ItemCollection : System.Collections.CollectionBase
     /// <summary>
     /// Remove entry from collection
     /// </summary>
-    public void RemoveItem(ListEntry2 entry)
+    public void RemoveItem(SubItem entry)
     {
         // Nothing happens when the entry is not in the collection.
         List.Remove(entry);

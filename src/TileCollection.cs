@@ -192,7 +192,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 			node.SetBounds(new Rectangle(startX, startY, this.owner.GetHeaderPanel().ColumnAt(0).GetWidth(), rowHeight));
 			startX += node.GetBounds().Width;
 			
-			foreach (ListEntry2 column in node.GetSubItems())
+			foreach (SubItem column in node.GetSubItems())
 			{
 				column.SetBounds(new Rectangle(startX, startY, column.GetTag().GetWidth(), rowHeight));
 				startX += column.GetBounds().Width;

@@ -5,13 +5,13 @@ using System.Drawing;
 /// Entry of a node's detail list, holding its text, the column it belongs to and the bounds it was
 /// last laid out at.
 /// </summary>
-sealed class ListEntry2 {
+sealed class SubItem {
     private String m_Text;
     private ColumnHeader m_Tag;
 
     private Rectangle m_Bounds;
 
-    public ListEntry2(String text) {
+    public SubItem(String text) {
         this.m_Text = text;
     }
 
