@@ -110,25 +110,25 @@ internal sealed class FileBrowserView : NodeTreeView
     /// flips the direction; any other column starts ascending. The result is laid out and saved for
     /// the folder.
     /// </summary>
-    protected override void OnNodeSelected(ItemEventArgs e)
+    protected override void OnNodeSelected(ColumnEventArgs e)
     {
         // The header's tag holds the column key, which matches the sorter's column name.
-        ListItemComparer sorter = e.GetItem().GetParentNode().GetSubItems().GetSorter() as ListItemComparer;
-        string columnName = e.GetItem().GetTag().ToString();
+        ListItemComparer sorter = e.GetColumn().GetParentNode().GetSubItems().GetSorter() as ListItemComparer;
+        string columnName = e.GetColumn().GetTag().ToString();
         bool ascending = true;
         if (sorter.GetColumnName() == columnName)
         {
             ascending = !sorter.IsAscending();
         }
-        e.GetItem().GetParentNode().GetSubItems().SetSorter(new ListItemComparer(ascending, columnName));
-        e.GetItem().GetParentNode().GetHeaderPanel().SetSortOrder(e.GetItem(), ascending);
-        this.LayoutBranch(e.GetItem().GetParentNode());
-        this.SaveNodeSettings(e.GetItem().GetParentNode());
+        e.GetColumn().GetParentNode().GetSubItems().SetSorter(new ListItemComparer(ascending, columnName));
+        e.GetColumn().GetParentNode().GetHeaderPanel().SetSortOrder(e.GetColumn(), ascending);
+        this.LayoutBranch(e.GetColumn().GetParentNode());
+        this.SaveNodeSettings(e.GetColumn().GetParentNode());
         base.OnNodeSelected(e);
     }
-    protected override void OnNodeAction(ItemEventArgs e)
+    protected override void OnNodeAction(ColumnEventArgs e)
     {
-        this.SaveNodeSettings(e.GetItem().GetParentNode());
+        this.SaveNodeSettings(e.GetColumn().GetParentNode());
         base.OnNodeAction(e);
     }
 

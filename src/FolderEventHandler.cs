@@ -1,4 +1,4 @@
 /// <summary>
 /// Folder event callback carrying item event arguments.
 /// </summary>
-internal delegate void FolderEventHandler(object sender, ItemEventArgs e);
+internal delegate void FolderEventHandler(object sender, ColumnEventArgs e);

@@ -694,7 +694,7 @@ class NodeTreeView : ScrollableCanvas
 				}
 				else if (hitDetails.ShowTips)
 				{
-					OnNodeSelected(new ItemEventArgs(hitDetails.SortMode));
+					OnNodeSelected(new ColumnEventArgs(hitDetails.SortMode));
 				}
 				return;
 			}
@@ -2415,14 +2415,14 @@ class NodeTreeView : ScrollableCanvas
 		layoutChanged = (EventHandler)System.Delegate.Remove(layoutChanged, handler);
 	}
 
-    protected virtual void OnNodeSelected(ItemEventArgs e)
+    protected virtual void OnNodeSelected(ColumnEventArgs e)
     {
         if (nodeSelected == null)
             return;
         nodeSelected(this, e);
     }
 
-    protected virtual void OnNodeAction(ItemEventArgs e)
+    protected virtual void OnNodeAction(ColumnEventArgs e)
     {
         if (nodeAction == null)
             return;
@@ -2454,7 +2454,7 @@ class NodeTreeView : ScrollableCanvas
         {
             columnDrag.EndDrag();
             Cursor = Cursors.Default;
-            OnNodeAction(new ItemEventArgs(columnDrag.CurrentColumn()));
+            OnNodeAction(new ColumnEventArgs(columnDrag.CurrentColumn()));
         }
     }
 

@@ -621,16 +621,16 @@ static class StringHelper
     }
 }
 
-sealed class ItemEventArgs : EventArgs
+sealed class ColumnEventArgs : EventArgs
 {
-    private readonly ColumnHeader item;
-    public ItemEventArgs(ColumnHeader action)
+    private readonly ColumnHeader column;
+    public ColumnEventArgs(ColumnHeader column)
     {
-        this.item = action;
+        this.column = column;
     }
 
-    public ColumnHeader GetItem()
+    public ColumnHeader GetColumn()
     {
-        return this.item;
+        return this.column;
     }
 }
