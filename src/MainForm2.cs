@@ -18,7 +18,7 @@ internal class MainForm2 : Form
     private ToolStripPanel panelMenu;
     private System.ComponentModel.IContainer components;
 
-    private MouseLeaveWatcher formHandler = new MouseLeaveWatcher();
+    private MouseHoverWatcher formHandler = new MouseHoverWatcher();
 
     public MainForm2()
     {
@@ -316,7 +316,7 @@ internal class MainForm2 : Form
             // manage the hotspot
             formHandler.HoverBounds = HotSpotRect;
             menuNotShown = true;
-            formHandler.AddMouseLeaveHandler(new MouseEventHandler(HandleGlobalMouseDown));
+            formHandler.AddMouseHoverHandler(new MouseEventHandler(HandleGlobalMouseDown));
             formHandler.StartPolling();
         }
         else
@@ -324,7 +324,7 @@ internal class MainForm2 : Form
             formHandler.StopPolling();
             // A new delegate over the same target and method compares equal, so the one added on
             // entry is removed.
-            formHandler.RemoveMouseLeaveHandler(new MouseEventHandler(HandleGlobalMouseDown));
+            formHandler.RemoveMouseHoverHandler(new MouseEventHandler(HandleGlobalMouseDown));
             formHandler.HoverBounds = Rectangle.Empty;
 
             WindowState = prevState;

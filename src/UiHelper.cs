@@ -474,32 +474,32 @@ static class UiHelper
     }
 }
 
-sealed class MouseLeaveWatcher
+sealed class MouseHoverWatcher
 {
-    private MouseEventHandler mouseLeaveHandler;
+    private MouseEventHandler mouseHoverHandler;
     public Rectangle HoverBounds;
     private System.Threading.Timer pollTimer;
-    public MouseLeaveWatcher()
+    public MouseHoverWatcher()
     {
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-    public void AddMouseLeaveHandler(MouseEventHandler handler)
+    public void AddMouseHoverHandler(MouseEventHandler handler)
     {
-        this.mouseLeaveHandler = (MouseEventHandler) Delegate.Combine(this.mouseLeaveHandler, handler);
+        this.mouseHoverHandler = (MouseEventHandler) Delegate.Combine(this.mouseHoverHandler, handler);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-    public void RemoveMouseLeaveHandler(MouseEventHandler handler)
+    public void RemoveMouseHoverHandler(MouseEventHandler handler)
     {
-        this.mouseLeaveHandler = (MouseEventHandler) Delegate.Remove(this.mouseLeaveHandler, handler);
+        this.mouseHoverHandler = (MouseEventHandler) Delegate.Remove(this.mouseHoverHandler, handler);
     }
 
-    private void RaiseMouseLeave(MouseEventArgs e)
+    private void RaiseMouseHover(MouseEventArgs e)
     {
-        if ((this.mouseLeaveHandler != null))
+        if ((this.mouseHoverHandler != null))
         {
-            this.mouseLeaveHandler(this, e);
+            this.mouseHoverHandler(this, e);
         }
     }
 
@@ -526,7 +526,7 @@ sealed class MouseLeaveWatcher
         // count and wheel delta of 0.
         if (this.HoverBounds.Contains(Control.MousePosition) != false)
         {
-            this.RaiseMouseLeave(new MouseEventArgs(Control.MouseButtons, 0, Control.MousePosition.X, Control.MousePosition.Y, 0));
+            this.RaiseMouseHover(new MouseEventArgs(Control.MouseButtons, 0, Control.MousePosition.X, Control.MousePosition.Y, 0));
         }
     }
 }
