@@ -523,7 +523,7 @@ internal class ScrollableCanvas : Control
 			{
 				// Is scrolling possible?
 				if ((GetContentHeight() > GetViewportHeight()) || (GetContentWidth() > GetViewportWidth()))
-					newCursor = dragging ? AppCursors.SecondaryCursor : AppCursors.PrimaryCursor;
+					newCursor = dragging ? AppCursors.PanDragCursor : AppCursors.PanCursor;
 			}
 		}
 		

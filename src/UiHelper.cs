@@ -13,16 +13,16 @@ using Microsoft.Win32;
 
 static class AppCursors
 {
-    public static System.Windows.Forms.Cursor PrimaryCursor;
-    public static System.Windows.Forms.Cursor SecondaryCursor;
-    public static System.Windows.Forms.Cursor TertiaryCursor;
-    public static System.Windows.Forms.Cursor QuaternaryCursor;
+    public static System.Windows.Forms.Cursor PanCursor;
+    public static System.Windows.Forms.Cursor PanDragCursor;
+    public static System.Windows.Forms.Cursor ZoomInCursor;
+    public static System.Windows.Forms.Cursor ZoomOutCursor;
     static AppCursors()
     {
-        PrimaryCursor = UiHelper.LoadCursor(CursorResources.cdy());
-        SecondaryCursor = UiHelper.LoadCursor(CursorResources.cdw());
-        TertiaryCursor = UiHelper.LoadCursor(CursorResources.cea());
-        QuaternaryCursor = UiHelper.LoadCursor(CursorResources.cec());
+        PanCursor = UiHelper.LoadCursor(CursorResources.cdy());
+        PanDragCursor = UiHelper.LoadCursor(CursorResources.cdw());
+        ZoomInCursor = UiHelper.LoadCursor(CursorResources.cea());
+        ZoomOutCursor = UiHelper.LoadCursor(CursorResources.cec());
     }
 }
 

@@ -107,11 +107,11 @@ internal class ZoomPanel : ScrollableCanvas {
         Cursor cursor = null;
         switch (GetDragMode()) {
             case 2:
-                cursor = AppCursors.TertiaryCursor;
+                cursor = AppCursors.ZoomInCursor;
                 break;
 
             case 3:
-                cursor = AppCursors.QuaternaryCursor;
+                cursor = AppCursors.ZoomOutCursor;
                 break;
 
             default:
