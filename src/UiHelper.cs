@@ -29,7 +29,7 @@ static class AppCursors
 sealed class SendToMenu : ContextMenuBuilderBase
 {
     private ItemEventHandler itemSelected;
-    public SendToMenu(ContextMenuStrip direction) : base(direction)
+    public SendToMenu(ContextMenuStrip menu) : base(menu)
     {
     }
 
@@ -156,11 +156,11 @@ sealed class SendToMenu : ContextMenuBuilderBase
     {
         string fileName = Path.GetFileName(path);
         string iniPath = Path.Combine(defaultSendToPath, ResourceStrings.GetString(0x6176665));
-        string registryKeyName = ResourceStrings.GetString(0x6176677);
-        string regValue = NativeMethods.ReadIniValue(iniPath, registryKeyName, fileName);
-        if (string.IsNullOrEmpty(regValue))
+        string section = ResourceStrings.GetString(0x6176677);
+        string resourceReference = NativeMethods.ReadIniValue(iniPath, section, fileName);
+        if (string.IsNullOrEmpty(resourceReference))
             return string.Empty;
-        return NativeMethods.ResolveStringResource(regValue, false);
+        return NativeMethods.ResolveStringResource(resourceReference, false);
     }
 
     protected override void OnItemSelected(object sendToPath)
@@ -220,11 +220,11 @@ sealed class FileRecord
     private string name;
     private DateTime timestamp;
     private CapturedEventKind source;
-    public FileRecord(string path, DateTime lastModified, CapturedEventKind result)
+    public FileRecord(string path, DateTime lastModified, CapturedEventKind source)
     {
         this.SetName(path);
         this.SetTimestamp(lastModified);
-        this.SetSource(result);
+        this.SetSource(source);
     }
 
     public string GetName()
@@ -276,21 +276,21 @@ static class UiHelper
         return ((value) != position);
     }
 
-    public static bool ClampScrollValue(ScrollBar channel, int bar)
+    public static bool ClampScrollValue(ScrollBar scrollBar, int value)
     {
-        int Maximum = channel.Minimum;
-        int min = channel.Maximum;
+        int minimum = scrollBar.Minimum;
+        int maximum = scrollBar.Maximum;
         // Uses the same reachable-range limit as AdjustScrollValue but takes an absolute target
         // instead of a delta.
-        NumericHelper.Clamp(ref bar, Maximum, (min - channel.LargeChange) + 1);
-        int point = channel.Value;
-        channel.Value = bar;
-        return (bar != point);
+        NumericHelper.Clamp(ref value, minimum, (maximum - scrollBar.LargeChange) + 1);
+        int position = scrollBar.Value;
+        scrollBar.Value = value;
+        return (value != position);
     }
 
-    public static void SetControlEnabled(Control espace, bool state)
+    public static void SetControlEnabled(Control control, bool state)
     {
-        EnableWindow(espace.Handle, state);
+        EnableWindow(control.Handle, state);
     }
 
     /// <summary>
@@ -332,21 +332,21 @@ static class UiHelper
     public static System.Windows.Forms.Cursor LoadCursor(byte[] data)
     {
         // The stream is closed once the cursor has been built from it.
-        MemoryStream srteam = new MemoryStream(data);
-        System.Windows.Forms.Cursor cursor = new System.Windows.Forms.Cursor(srteam);
-        srteam.Close();
+        MemoryStream stream = new MemoryStream(data);
+        System.Windows.Forms.Cursor cursor = new System.Windows.Forms.Cursor(stream);
+        stream.Close();
         return cursor;
     }
 
-    public static void ConfigureDialog(Form main, Button ok, Button cancle)
+    public static void ConfigureDialog(Form form, Button acceptButton, Button cancelButton)
     {
-        main.FormBorderStyle = FormBorderStyle.FixedDialog;
-        main.MinimizeBox = false;
-        main.MaximizeBox = false;
-        main.ShowInTaskbar = false;
-        main.StartPosition = FormStartPosition.CenterScreen;
-        main.AcceptButton = ok;
-        main.CancelButton = cancle;
+        form.FormBorderStyle = FormBorderStyle.FixedDialog;
+        form.MinimizeBox = false;
+        form.MaximizeBox = false;
+        form.ShowInTaskbar = false;
+        form.StartPosition = FormStartPosition.CenterScreen;
+        form.AcceptButton = acceptButton;
+        form.CancelButton = cancelButton;
     }
 
     public static bool ValidateNotEmpty(Control control, string name, bool trimText)
@@ -385,8 +385,8 @@ static class UiHelper
         // A null or empty set of invalid characters passes every input.
         if (!Helpers.IsNullOrEmpty(invalidChars))
         {
-            string fv = control.Text;
-            if (fv.IndexOfAny(invalidChars) > -1)
+            string text = control.Text;
+            if (text.IndexOfAny(invalidChars) > -1)
             {
                 if (tabPage != null)
                     (tabPage.Parent as TabControl).SelectedTab = tabPage;
@@ -400,9 +400,9 @@ static class UiHelper
 
     public static void ShowWaitCursors()
     {
-        foreach (Form operation in Application.OpenForms)
+        foreach (Form form in Application.OpenForms)
         {
-            operation.Cursor = System.Windows.Forms.Cursors.WaitCursor;
+            form.Cursor = System.Windows.Forms.Cursors.WaitCursor;
         }
     }
 
@@ -432,14 +432,14 @@ static class UiHelper
         ShowWindow(form.Handle, 8);
     }
 
-    public static System.Windows.Forms.Timer CreateTimer(int interval, EventHandler tik, bool bol)
+    public static System.Windows.Forms.Timer CreateTimer(int interval, EventHandler tickHandler, bool start)
     {
         System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
         timer.Interval = interval;
-        timer.Tick += tik;
+        timer.Tick += tickHandler;
         // The timer starts only when the last argument is true. Otherwise the caller must enable
         // it.
-        if (bol != false) timer.Enabled = true;
+        if (start) timer.Enabled = true;
         return timer;
     }
 
@@ -468,7 +468,7 @@ static class UiHelper
     public static void FocusAndSelectTab(Control control)
     {
         // Only a direct parent tab page is selected. Deeper nesting is not searched.
-        if ((control.Parent is TabPage) != false)
+        if (control.Parent is TabPage)
             (((control.Parent as TabPage).Parent) as TabControl).SelectedTab = (control.Parent as TabPage);
         control.Focus();
     }
@@ -524,7 +524,7 @@ sealed class MouseHoverWatcher
     {
         // The event is raised on each tick while the cursor is inside HoverBounds, with a click
         // count and wheel delta of 0.
-        if (this.HoverBounds.Contains(Control.MousePosition) != false)
+        if (this.HoverBounds.Contains(Control.MousePosition))
         {
             this.RaiseMouseHover(new MouseEventArgs(Control.MouseButtons, 0, Control.MousePosition.X, Control.MousePosition.Y, 0));
         }
@@ -566,12 +566,12 @@ static class StringHelper
 
     public static bool TryParseFloat(string text, out float result)
     {
-        double result2;
+        double value;
         result = 0f;
-        if (!TryParseDouble(text, out result2))
+        if (!TryParseDouble(text, out value))
             return false;
         // The value is narrowed to float, so digits beyond float precision are lost.
-        result = (float)result2;
+        result = (float)value;
         return true;
     }
 
