@@ -182,7 +182,7 @@ internal static class NativeMethods
     {
         if (System.IO.File.Exists(aSoundPath))
         {
-            bool resultado = PlaySound(aSoundPath, IntPtr.Zero, 0x0003);
+            PlaySound(aSoundPath, IntPtr.Zero, 0x0003);
         }
     }
 
@@ -336,16 +336,16 @@ internal sealed class AboutDialog : System.Windows.Forms.Form
     private System.ComponentModel.IContainer components;
     private System.Windows.Forms.LinkLabel lnkSourceForge;
     private System.Windows.Forms.Button bOK;
-    private System.Windows.Forms.Label lbVersionNumber;
+    private System.Windows.Forms.Label lbProduct;
     private System.Windows.Forms.Label lbVersion;
     private System.Windows.Forms.Label lbCopyRights;
     private System.Windows.Forms.PictureBox pbIcon;
     private System.Windows.Forms.Label lbHosting;
     private System.Drawing.Icon aIcon;
     private string aProduct;
-    private string aVersion;
-    private string aDescription;
-    private bool aIsUnicodeEnabled;
+    private string aLinkText;
+    private string aCopyright;
+    private bool aUseAlternate;
 
     #endregion
 
@@ -377,7 +377,7 @@ internal sealed class AboutDialog : System.Windows.Forms.Form
     {
         lnkSourceForge = new System.Windows.Forms.LinkLabel();
         bOK = new System.Windows.Forms.Button();
-        lbVersionNumber = new System.Windows.Forms.Label();
+        lbProduct = new System.Windows.Forms.Label();
         lbVersion = new System.Windows.Forms.Label();
         lbCopyRights = new System.Windows.Forms.Label();
         pbIcon = new System.Windows.Forms.PictureBox();
@@ -404,13 +404,13 @@ internal sealed class AboutDialog : System.Windows.Forms.Form
         bOK.Text = ResourceStrings.GetString(102191989);
         bOK.UseVisualStyleBackColor = true;
 
-        lbVersionNumber.AutoSize = true;
-        lbVersionNumber.Font = new System.Drawing.Font(ResourceStrings.GetString(102193864), 11.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
-        lbVersionNumber.Location = new System.Drawing.Point(80, 20);
-        lbVersionNumber.Name = ResourceStrings.GetString(102193901);
-        lbVersionNumber.Size = new System.Drawing.Size(57, 18);
-        lbVersionNumber.TabIndex = 0;
-        lbVersionNumber.Text = ResourceStrings.GetString(102193901);
+        lbProduct.AutoSize = true;
+        lbProduct.Font = new System.Drawing.Font(ResourceStrings.GetString(102193864), 11.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
+        lbProduct.Location = new System.Drawing.Point(80, 20);
+        lbProduct.Name = ResourceStrings.GetString(102193901);
+        lbProduct.Size = new System.Drawing.Size(57, 18);
+        lbProduct.TabIndex = 0;
+        lbProduct.Text = ResourceStrings.GetString(102193901);
 
         lbVersion.AutoSize = true;
         lbVersion.Location = new System.Drawing.Point(80, 50);
@@ -446,7 +446,7 @@ internal sealed class AboutDialog : System.Windows.Forms.Form
         Controls.Add(pbIcon);
         Controls.Add(lbCopyRights);
         Controls.Add(lbVersion);
-        Controls.Add(lbVersionNumber);
+        Controls.Add(lbProduct);
         Controls.Add(bOK);
         Controls.Add(lnkSourceForge);
         Name = ResourceStrings.GetString(102193845);
@@ -466,15 +466,15 @@ internal sealed class AboutDialog : System.Windows.Forms.Form
     protected override void OnLoad(EventArgs e)
     {
         Text = StatusMessages.ErrorMessage05();
-        lbVersionNumber.Text = System.String.IsNullOrEmpty(this.aProduct) ? System.Windows.Forms.Application.ProductName : this.aProduct;
+        lbProduct.Text = System.String.IsNullOrEmpty(this.aProduct) ? System.Windows.Forms.Application.ProductName : this.aProduct;
         lbVersion.Text = StatusMessages.ErrorMessage16() + ResourceStrings.GetString(102195186) + System.Windows.Forms.Application.ProductVersion;
-        lbCopyRights.Text = System.String.IsNullOrEmpty(aDescription) ? Helpers.GetAssemblyCopyright(null) : this.aDescription;
-        lbHosting.Text = aIsUnicodeEnabled ? StatusMessages.ErrorMessage14() : StatusMessages.ErrorMessage13();
+        lbCopyRights.Text = System.String.IsNullOrEmpty(aCopyright) ? Helpers.GetAssemblyCopyright(null) : this.aCopyright;
+        lbHosting.Text = aUseAlternate ? StatusMessages.ErrorMessage14() : StatusMessages.ErrorMessage13();
         // The link is shown only when link text was set. Clicking it starts a process with that
         // text.
-        if (!String.IsNullOrEmpty(aVersion))
+        if (!String.IsNullOrEmpty(aLinkText))
         {
-            lnkSourceForge.Text = aVersion;
+            lnkSourceForge.Text = aLinkText;
             lnkSourceForge.Visible = true;
         }
         bOK.Text = StatusMessages.ErrorMessage04();
@@ -504,22 +504,22 @@ internal sealed class AboutDialog : System.Windows.Forms.Form
 
     public string GetLinkText()
     {
-        return this.aVersion;
+        return this.aLinkText;
     }
 
     public void SetLinkText(string aValue)
     {
-        this.aVersion = aValue;
+        this.aLinkText = aValue;
     }
 
     public string GetCopyright()
     {
-        return this.aDescription;
+        return this.aCopyright;
     }
 
     public void SetCopyright(string aValue)
     {
-        this.aDescription = aValue;
+        this.aCopyright = aValue;
     }
 
     public System.Drawing.Icon GetIcon()
@@ -534,23 +534,23 @@ internal sealed class AboutDialog : System.Windows.Forms.Form
 
     public bool GetUseAlternate()
     {
-        return this.aIsUnicodeEnabled;
+        return this.aUseAlternate;
     }
 
     public void SetUseAlternate(bool aValue)
     {
-        this.aIsUnicodeEnabled = aValue;
+        this.aUseAlternate = aValue;
     }
     #endregion
 
     #region Public methods = Main method
-    public static void ShowAboutDialog(string aProducto, string aVersion, bool aModoUnicode, Icon aIcono)
+    public static void ShowAboutDialog(string aProducto, string aLinkText, bool aUseAlternate, Icon aIcono)
     {
         AboutDialog forma = new AboutDialog();
 
         forma.SetTitle(aProducto);
-        forma.SetLinkText(aVersion);
-        forma.SetUseAlternate(aModoUnicode);
+        forma.SetLinkText(aLinkText);
+        forma.SetUseAlternate(aUseAlternate);
         forma.SetIcon(aIcono);
         forma.ShowDialog();
         forma.Dispose();
@@ -583,18 +583,18 @@ internal sealed class ZoomComboBox : System.Windows.Forms.ToolStripComboBox
     #endregion
 
     #region Members and properties
-    private ZoomPanel Controller = null;
-    private bool enableEvent = true;
+    private ZoomPanel zoomController = null;
+    private bool applyOnSelect = true;
     #endregion
 
     #region Protected methods
 
     /// <summary>
-    /// enableEvent lets callers change the selection without applying a zoom.
+    /// applyOnSelect lets callers change the selection without applying a zoom.
     /// </summary>
     protected override void OnSelectedIndexChanged(EventArgs e)
     {
-        if (this.enableEvent)
+        if (this.applyOnSelect)
             this.ApplyZoomFromText();
 
         base.OnSelectedIndexChanged(e);
@@ -606,7 +606,7 @@ internal sealed class ZoomComboBox : System.Windows.Forms.ToolStripComboBox
     protected override void OnKeyDown(KeyEventArgs e)
     {
         if (e.KeyCode == Keys.Return)
-            if (this.enableEvent)
+            if (this.applyOnSelect)
                 this.ApplyZoomFromText();
 
         base.OnKeyDown(e);
@@ -653,7 +653,7 @@ internal sealed class ZoomComboBox : System.Windows.Forms.ToolStripComboBox
     /// </summary>
     public bool GetApplyOnSelect()
     {
-        return this.enableEvent;
+        return this.applyOnSelect;
     }
 
     /// <summary>
@@ -661,7 +661,7 @@ internal sealed class ZoomComboBox : System.Windows.Forms.ToolStripComboBox
     /// </summary>
     public void SetApplyOnSelect(bool value)
     {
-        this.enableEvent = value;
+        this.applyOnSelect = value;
     }
     #endregion
 
@@ -683,7 +683,7 @@ internal sealed class ZoomComboBox : System.Windows.Forms.ToolStripComboBox
         int newValue;
         if (Int32.TryParse(porciento, out newValue))
         {
-            Controller.SetZoom(newValue / 100f);
+            zoomController.SetZoom(newValue / 100f);
             // The text is rewritten from the controller, so it shows the factor the controller
             // actually kept.
             this.UpdateTextFromZoom();
@@ -700,7 +700,7 @@ internal sealed class ZoomComboBox : System.Windows.Forms.ToolStripComboBox
     {
         int value = 0;
 
-        value = System.Convert.ToInt32(Controller.GetZoomFactor() * 100f);
+        value = System.Convert.ToInt32(zoomController.GetZoomFactor() * 100f);
 
         this.SetText(value + ResourceStrings.GetString(102194169));
     }
@@ -709,7 +709,7 @@ internal sealed class ZoomComboBox : System.Windows.Forms.ToolStripComboBox
     #region Public properties
     public ZoomPanel GetZoomController()
     {
-        return Controller;
+        return zoomController;
     }
 
     /// <summary>
@@ -719,19 +719,19 @@ internal sealed class ZoomComboBox : System.Windows.Forms.ToolStripComboBox
     /// </summary>
     public void SetZoomController(ZoomPanel value)
     {
-        if (Controller != null)
+        if (zoomController != null)
         {
-            Controller.RemoveZoomChanged(new EventHandler(OnZoomChanged));
+            zoomController.RemoveZoomChanged(new EventHandler(OnZoomChanged));
         }
 
-        Controller = value;
+        zoomController = value;
 
-        if (Controller != null)
+        if (zoomController != null)
         {
-            Controller.AddZoomChanged(new EventHandler(OnZoomChanged));
+            zoomController.AddZoomChanged(new EventHandler(OnZoomChanged));
         }
 
-        if (Controller != null)
+        if (zoomController != null)
         {
             UpdateTextFromZoom();
         }
@@ -769,47 +769,44 @@ internal sealed class WallpaperHelper
     /// Both registry values are written before the wallpaper is applied, so the style change is
     /// picked up. An ExportFormat outside the three cases leaves both values null.
     /// </summary>
-    public static void SetWallpaper(string i_Effect, ExportFormat i_Value)
+    public static void SetWallpaper(string i_ImagePath, ExportFormat i_Style)
     {
-        string fadeInt = null, fadeOut = null;
+        string styleValue = null, tileValue = null;
 
-        switch (i_Value)
+        switch (i_Style)
         {
             case ExportFormat.Center:
                 {
-                    fadeInt = ResourceStrings.GetString(102193850);
-                    fadeOut = ResourceStrings.GetString(102193850);
+                    styleValue = ResourceStrings.GetString(102193850);
+                    tileValue = ResourceStrings.GetString(102193850);
                     break;
                 }
             case ExportFormat.Stretch:
                 {
-                    fadeInt = ResourceStrings.GetString(102193730);
-                    fadeOut = ResourceStrings.GetString(102193850);
+                    styleValue = ResourceStrings.GetString(102193730);
+                    tileValue = ResourceStrings.GetString(102193850);
                     break;
                 }
             case ExportFormat.Tile:
                 {
-                    fadeInt = ResourceStrings.GetString(102193850);
-                    fadeOut = ResourceStrings.GetString(102193738);
+                    styleValue = ResourceStrings.GetString(102193850);
+                    tileValue = ResourceStrings.GetString(102193738);
                     break;
                 }
         }
 
-        string path = ResourceStrings.GetString(102193746);
-        string values = ResourceStrings.GetString(102193782);
+        Helpers.SetRegistryValue(ResourceStrings.GetString(102193746), ResourceStrings.GetString(102193782), styleValue);
 
-        Helpers.SetRegistryValue(path, values, fadeInt);
-
-        Helpers.SetRegistryValue(ResourceStrings.GetString(102193746), ResourceStrings.GetString(102193666), fadeOut);
+        Helpers.SetRegistryValue(ResourceStrings.GetString(102193746), ResourceStrings.GetString(102193666), tileValue);
 
         // SPIF_UPDATEINIFILE keeps the change across sessions, and SPIF_SENDCHANGE tells other
         // windows about it.
-        SystemParametersInfo(SPI_SETDESKWALLPAPER, 1, i_Effect, SPIF_SENDCHANGE | SPIF_UPDATEINIFILE);
+        SystemParametersInfo(SPI_SETDESKWALLPAPER, 1, i_ImagePath, SPIF_SENDCHANGE | SPIF_UPDATEINIFILE);
     }
 
     public static void ClearWallpaper()
     {
-        int worked = SystemParametersInfo(SPI_SETDESKWALLPAPER, 1, String.Empty, SPIF_SENDCHANGE | SPIF_UPDATEINIFILE);
+        SystemParametersInfo(SPI_SETDESKWALLPAPER, 1, String.Empty, SPIF_SENDCHANGE | SPIF_UPDATEINIFILE);
     }
     #endregion
 }
