@@ -119,7 +119,7 @@ internal static class BinaryCodec
 
    public static byte[] EncodeBitmap(Bitmap bitmap)
    {
-      byte[] array = GdiNative.bsd(bitmap);
+      byte[] array = GdiNative.ToPngBytes(bitmap);
       int num = 4;
       byte[] array2 = new byte[num + array.Length];
       byte[] bytes = BitConverter.GetBytes(array.Length);
@@ -185,7 +185,7 @@ internal static class BinaryCodec
       {
          array[j] = buffer[j + offset];
       }
-      return GdiNative.hg(array);
+      return GdiNative.FromPngBytes(array);
    }
 
    public static int ReadIntFromBuffer(byte[] buffer, ref int offset)

@@ -190,9 +190,9 @@ internal static class GdiNative
 	}
 
 	/// <summary>
-	/// The bitmap as PNG bytes; hg(byte[]) reads them back.
+	/// The bitmap as PNG bytes; FromPngBytes reads them back.
 	/// </summary>
-	public static byte[] bsd(Bitmap b)
+	public static byte[] ToPngBytes(Bitmap b)
 	{
 		using (MemoryStream stream = new MemoryStream())
 		{
@@ -202,9 +202,9 @@ internal static class GdiNative
 	}
 
 	/// <summary>
-	/// The bitmap stored by bsd. It is copied, so it does not depend on the stream.
+	/// The bitmap stored by ToPngBytes. It is copied, so it does not depend on the stream.
 	/// </summary>
-	public static Bitmap hg(byte[] data)
+	public static Bitmap FromPngBytes(byte[] data)
 	{
 		using (MemoryStream stream = new MemoryStream(data))
 		using (Image image = Image.FromStream(stream))
@@ -216,7 +216,7 @@ internal static class GdiNative
 	/// <summary>
 	/// The colour of a hue, saturation and lightness, each from 0 to 1.
 	/// </summary>
-	public static Color hg(double hue, double saturation, double lightness)
+	public static Color FromHsl(double hue, double saturation, double lightness)
 	{
 		double q = lightness < 0.5 ? lightness * (1 + saturation) : lightness + saturation - lightness * saturation;
 		double p = 2 * lightness - q;

@@ -57,7 +57,7 @@ internal sealed class RenderPalette
       // GetHue returns degrees, so dividing by 360 scales the hue into the 0..1 range.
       double hue = (double)(control.GetHue() / 360f);
       double saturation = (double)control.GetSaturation();
-      return GdiNative.hg(hue, saturation, num);
+      return GdiNative.FromHsl(hue, saturation, num);
    }
 
    /// <summary>
