@@ -2,19 +2,18 @@ static class DiscBurner
 {
     static ICDBurn CreateBurner()
     {
-        ICDBurn g = null;
+        ICDBurn burner = null;
         // The shell burner is created by CLSID at run time; a null result means the class is not
         // registered on this system, and so does a CLSID text that is no GUID here.
-        System.Guid dic_burn_guid;
-        if (!System.Guid.TryParse(ResourceStrings.GetString(102191491), out dic_burn_guid))
+        System.Guid burnerClsid;
+        if (!System.Guid.TryParse(ResourceStrings.GetString(102191491), out burnerClsid))
             return null;
-        System.Type type = System.Type.GetTypeFromCLSID(dic_burn_guid);
+        System.Type type = System.Type.GetTypeFromCLSID(burnerClsid);
         if (type != null)
         {
-            object o = System.Activator.CreateInstance(type);
-            g = (ICDBurn)o;
+            burner = (ICDBurn)System.Activator.CreateInstance(type);
         }
-        return g;
+        return burner;
     }
     /// <summary>
     /// 取得光盘刻录驱动器盘符。 Empty when there is no burner or no recordable drive, so the Send To
@@ -22,39 +21,37 @@ static class DiscBurner
     /// </summary>
     public static string GetRecorderDrive()
     {
-        ICDBurn g = CreateBurner();
-        if (g == null)
+        ICDBurn burner = CreateBurner();
+        if (burner == null)
             return string.Empty;
-        int b = 0;
-        g.RecordableDrivePresent(ref b);
-        if (b == 0)
+        int hasRecorder = 0;
+        burner.RecordableDrivePresent(ref hasRecorder);
+        if (hasRecorder == 0)
         {
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(g);
+            System.Runtime.InteropServices.Marshal.ReleaseComObject(burner);
             return string.Empty;
         }
         // Four characters are enough for a root such as "E:\"; only the first letter is returned.
-        System.Text.StringBuilder e = new System.Text.StringBuilder(4);
-        uint n = g.GetRecorderDriveLetter(e, 4);
+        System.Text.StringBuilder drive = new System.Text.StringBuilder(4);
+        uint hresult = burner.GetRecorderDriveLetter(drive, 4);
         // Released before the failure below is thrown.
-        System.Runtime.InteropServices.Marshal.ReleaseComObject(g);
-        if (n != 0)
+        System.Runtime.InteropServices.Marshal.ReleaseComObject(burner);
+        if (hresult != 0)
         {
-            BurnResult h = (BurnResult)n;
-            throw new System.Exception(ResourceStrings.GetString(102191445) + h);
+            throw new System.Exception(ResourceStrings.GetString(102191445) + (BurnResult)hresult);
         }
-        string f = StringHelper.Left(e.ToString(), 1);
-        return f;
+        return StringHelper.Left(drive.ToString(), 1);
     }
     public static BurnResult BurnDisc(System.IntPtr hWnd)
     {
-        ICDBurn g = CreateBurner();
-        if (g == null)
+        ICDBurn burner = CreateBurner();
+        if (burner == null)
             throw new System.Exception(ResourceStrings.GetString(102191466));
         // Burn returns an HRESULT as int; the uint cast keeps failure codes such as 0x8004020D
         // matching the enum.
-        BurnResult h = (BurnResult)(uint)g.Burn(hWnd);
-        System.Runtime.InteropServices.Marshal.ReleaseComObject(g);
-        return h;
+        BurnResult result = (BurnResult)(uint)burner.Burn(hWnd);
+        System.Runtime.InteropServices.Marshal.ReleaseComObject(burner);
+        return result;
     }
     /// <summary>
     /// Values are HRESULTs: 0 and 1 are success codes, the rest are failures.
