@@ -9,14 +9,14 @@ using MultiViewTree;
 
 internal sealed class EntryEditorForm : ButtonDialogBase
 {
-    private FileFilter FormObject;
+    private FileFilter filter;
 
     private IContainer components;
-    private TextBox reference_text_box;
-    private Label reference_label;
-    private TextBox path_txt;
-    private Label path_label;
-    private CheckBox path_override_check_box;
+    private TextBox values_text_box;
+    private Label values_label;
+    private TextBox name_text_box;
+    private Label name_label;
+    private CheckBox exclude_check_box;
 
     public EntryEditorForm()
     {
@@ -31,9 +31,9 @@ internal sealed class EntryEditorForm : ButtonDialogBase
     private void localize()
     {
         this.Text = CursorResources.EntryEditorTitle;
-        path_label.Text = CursorResources.NameLabel;
-        reference_label.Text = CursorResources.ValuesLabel;
-        this.path_override_check_box.Text = CursorResources.ExcludeLabel;
+        name_label.Text = CursorResources.NameLabel;
+        values_label.Text = CursorResources.ValuesLabel;
+        this.exclude_check_box.Text = CursorResources.ExcludeLabel;
     }
     #region Windows Form Designer generated code
 
@@ -51,11 +51,11 @@ internal sealed class EntryEditorForm : ButtonDialogBase
 
     private void InitializeComponent()
     {
-        this.reference_text_box = new System.Windows.Forms.TextBox();
-        this.reference_label = new System.Windows.Forms.Label();
-        this.path_txt = new System.Windows.Forms.TextBox();
-        this.path_label = new System.Windows.Forms.Label();
-        this.path_override_check_box = new System.Windows.Forms.CheckBox();
+        this.values_text_box = new System.Windows.Forms.TextBox();
+        this.values_label = new System.Windows.Forms.Label();
+        this.name_text_box = new System.Windows.Forms.TextBox();
+        this.name_label = new System.Windows.Forms.Label();
+        this.exclude_check_box = new System.Windows.Forms.CheckBox();
         this.SuspendLayout();
         // 
         // cancelButton
@@ -67,71 +67,71 @@ internal sealed class EntryEditorForm : ButtonDialogBase
         // 
         this.okButton.TabIndex = 5;
         // 
-        // reference_text_box
+        // values_text_box
         // 
-        this.reference_text_box.AcceptsReturn = true;
-        this.reference_text_box.Location = new System.Drawing.Point(10, 80);
-        this.reference_text_box.Multiline = true;
-        this.reference_text_box.Name = "reference_text_box";
-        this.reference_text_box.Size = new System.Drawing.Size(300, 160);
-        this.reference_text_box.TabIndex = 3;
+        this.values_text_box.AcceptsReturn = true;
+        this.values_text_box.Location = new System.Drawing.Point(10, 80);
+        this.values_text_box.Multiline = true;
+        this.values_text_box.Name = "reference_text_box";
+        this.values_text_box.Size = new System.Drawing.Size(300, 160);
+        this.values_text_box.TabIndex = 3;
         // 
-        // reference_label
+        // values_label
         // 
-        this.reference_label.AutoSize = true;
-        this.reference_label.Location = new System.Drawing.Point(10, 60);
-        this.reference_label.Name = "reference_label";
-        this.reference_label.Size = new System.Drawing.Size(68, 13);
-        this.reference_label.TabIndex = 2;
-        this.reference_label.Text = "Reference";
+        this.values_label.AutoSize = true;
+        this.values_label.Location = new System.Drawing.Point(10, 60);
+        this.values_label.Name = "reference_label";
+        this.values_label.Size = new System.Drawing.Size(68, 13);
+        this.values_label.TabIndex = 2;
+        this.values_label.Text = "Reference";
         // 
-        // path_txt
+        // name_text_box
         // 
-        this.path_txt.Location = new System.Drawing.Point(10, 30);
-        this.path_txt.MaxLength = 100;
-        this.path_txt.Name = "path_txt";
-        this.path_txt.Size = new System.Drawing.Size(300, 20);
-        this.path_txt.TabIndex = 1;
+        this.name_text_box.Location = new System.Drawing.Point(10, 30);
+        this.name_text_box.MaxLength = 100;
+        this.name_text_box.Name = "path_txt";
+        this.name_text_box.Size = new System.Drawing.Size(300, 20);
+        this.name_text_box.TabIndex = 1;
         // 
-        // path_label
+        // name_label
         // 
-        this.path_label.AutoSize = true;
-        this.path_label.Location = new System.Drawing.Point(10, 10);
-        this.path_label.Name = "path_label";
-        this.path_label.Size = new System.Drawing.Size(45, 13);
-        this.path_label.TabIndex = 0;
-        this.path_label.Text = "Path";
+        this.name_label.AutoSize = true;
+        this.name_label.Location = new System.Drawing.Point(10, 10);
+        this.name_label.Name = "path_label";
+        this.name_label.Size = new System.Drawing.Size(45, 13);
+        this.name_label.TabIndex = 0;
+        this.name_label.Text = "Path";
         // 
-        // path_override_check_box
+        // exclude_check_box
         // 
-        this.path_override_check_box.AutoSize = true;
-        this.path_override_check_box.Location = new System.Drawing.Point(10, 250);
-        this.path_override_check_box.Name = "path_override_check_box";
-        this.path_override_check_box.Size = new System.Drawing.Size(232, 17);
-        this.path_override_check_box.TabIndex = 4;
-        this.path_override_check_box.Text = "Override the current Path with the selected Reference";
-        this.path_override_check_box.UseVisualStyleBackColor = true;
+        this.exclude_check_box.AutoSize = true;
+        this.exclude_check_box.Location = new System.Drawing.Point(10, 250);
+        this.exclude_check_box.Name = "path_override_check_box";
+        this.exclude_check_box.Size = new System.Drawing.Size(232, 17);
+        this.exclude_check_box.TabIndex = 4;
+        this.exclude_check_box.Text = "Override the current Path with the selected Reference";
+        this.exclude_check_box.UseVisualStyleBackColor = true;
         // 
         // EntryEditorForm
         // 
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.ClientSize = new System.Drawing.Size(410, 275);
-        this.Controls.Add(this.path_override_check_box);
-        this.Controls.Add(this.path_txt);
-        this.Controls.Add(this.path_label);
-        this.Controls.Add(this.reference_text_box);
-        this.Controls.Add(this.reference_label);
+        this.Controls.Add(this.exclude_check_box);
+        this.Controls.Add(this.name_text_box);
+        this.Controls.Add(this.name_label);
+        this.Controls.Add(this.values_text_box);
+        this.Controls.Add(this.values_label);
         this.Name = "ModifyForm";
         this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
         this.Text = "ModifyForm";
         this.Controls.SetChildIndex(this.okButton, 0);
         this.Controls.SetChildIndex(this.cancelButton, 0);
-        this.Controls.SetChildIndex(this.reference_label, 0);
-        this.Controls.SetChildIndex(this.reference_text_box, 0);
-        this.Controls.SetChildIndex(this.path_label, 0);
-        this.Controls.SetChildIndex(this.path_txt, 0);
-        this.Controls.SetChildIndex(this.path_override_check_box, 0);
+        this.Controls.SetChildIndex(this.values_label, 0);
+        this.Controls.SetChildIndex(this.values_text_box, 0);
+        this.Controls.SetChildIndex(this.name_label, 0);
+        this.Controls.SetChildIndex(this.name_text_box, 0);
+        this.Controls.SetChildIndex(this.exclude_check_box, 0);
         this.ResumeLayout(false);
         this.PerformLayout();
 
@@ -149,40 +149,40 @@ internal sealed class EntryEditorForm : ButtonDialogBase
     }
     protected override void OnLoad(EventArgs e)
     {
-        ActiveControl = path_txt;
+        ActiveControl = name_text_box;
         base.OnLoad(e);
     }
     protected override void OnAfterLoad()
     {
-        // FormObject must be set through SetItem before the form loads; a null item fails here.
-        path_txt.Text = FormObject.Name;
-        reference_text_box.Text = FormObject.JoinValues(null);
-        path_override_check_box.Checked = FormObject.IsExcluded();
+        // The filter must be set through SetItem before the form loads; a null item fails here.
+        name_text_box.Text = filter.Name;
+        values_text_box.Text = filter.JoinValues(null);
+        exclude_check_box.Checked = filter.IsExcluded();
     }
     protected override bool ValidateInputs()
     {
-        if (!UiHelper.ValidateNotEmpty(path_txt, CursorResources.NameValidationText, true))
+        if (!UiHelper.ValidateNotEmpty(name_text_box, CursorResources.NameValidationText, true))
         {
             return false;
         }
         FilterEntryCollection entries = Program.GetSessionManager();
         // The lookup uses the trimmed name, the same form OnAccepted stores, so names differing
         // only by edge spaces count as duplicates.
-        FileFilter existing = entries.FindByName(path_txt.Text.Trim());
+        FileFilter existing = entries.FindByName(name_text_box.Text.Trim());
         // A match on the edited filter itself is allowed, so saving an unchanged name does not
         // count as a duplicate.
-        if (existing != null && !Object.ReferenceEquals(existing, FormObject))
+        if (existing != null && !Object.ReferenceEquals(existing, filter))
         {
-            UiHelper.FocusAndSelectTab(path_txt);
+            UiHelper.FocusAndSelectTab(name_text_box);
             MessageHelper.ShowWarning(CursorResources.DuplicateNameText);
             // Clearing DialogResult keeps the dialog open after a rejected OK so the user can
             // correct the field.
             DialogResult = DialogResult.None;
             return false;
         }
-        if (!are_values_valid(reference_text_box.Text))
+        if (!are_values_valid(values_text_box.Text))
         {
-            UiHelper.FocusAndSelectTab(reference_text_box);
+            UiHelper.FocusAndSelectTab(values_text_box);
             MessageHelper.ShowWarning(String.Format(CursorResources.InvalidValueFormat, CursorResources.ValuesText));
             DialogResult = DialogResult.None;
             return false;
@@ -218,17 +218,17 @@ internal sealed class EntryEditorForm : ButtonDialogBase
     /// </summary>
     protected override void OnAccepted()
     {
-        FormObject.Name = path_txt.Text.Trim();
-        FormObject.ParseValues(reference_text_box.Text.Trim(), null);
-        FormObject.SetExcluded(path_override_check_box.Checked);
+        filter.Name = name_text_box.Text.Trim();
+        filter.ParseValues(values_text_box.Text.Trim(), null);
+        filter.SetExcluded(exclude_check_box.Checked);
     }
     public FileFilter GetItem()
     {
-        return FormObject;
+        return filter;
     }
     public void SetItem(FileFilter item)
     {
-        FormObject = item;
+        filter = item;
     }
     /// <summary>
     /// Returns the dialog result only; edits are applied directly to item when the user accepts.

@@ -211,8 +211,8 @@ public class FilterDialogTests
 		Func<string, string, Func<Form, string>> ok = (name, values) => d =>
 		{
 			dialogs.Add(d.GetType().Name);
-			Field<TextBox>(d, "path_txt").Text = name;
-			Field<TextBox>(d, "reference_text_box").Text = values;
+			Field<TextBox>(d, "name_text_box").Text = name;
+			Field<TextBox>(d, "values_text_box").Text = values;
 			Click(d, "okButton");
 			return null;
 		};
