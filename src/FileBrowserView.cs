@@ -139,7 +139,7 @@ internal sealed class FileBrowserView : NodeTreeView
         // The thumbnail is sized to the node width in large-icon mode and to the row height
         // otherwise. The last write time lets a changed file get a fresh thumbnail. When no
         // thumbnail comes back, the shell icon is used.
-        Image image = ImageLoader.LoadThumbnail(DisplayFormatter.ShortenPath(path), path, file.LastWriteTime2(), (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.GetMaxNodeWidth() : this.GetMaxNodeHeight());
+        Image image = ImageLoader.LoadThumbnail(DisplayFormatter.GetDriveKey(path), path, file.LastWriteTime2(), (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.GetMaxNodeWidth() : this.GetMaxNodeHeight());
         if (image != null)
         {
             leaf.SetImage(image);
@@ -244,9 +244,9 @@ internal sealed class FileBrowserView : NodeTreeView
         }
         // The current sort column and direction seed the dialog. The chosen formatter's key then
         // becomes the new sort column, and its header gets the sort arrow.
-        object handler = Program.GetHandlers()[(node.GetSubItems().GetSorter() as ListItemComparer).GetColumnName()];
+        object handler = Program.GetFormatters()[(node.GetSubItems().GetSorter() as ListItemComparer).GetColumnName()];
         bool ascending = (node.GetSubItems().GetSorter() as ListItemComparer).IsAscending();
-        if (ListPickerDialog.ShowEditor(Program.GetHandlers().Values, "Sort By", ref handler, ref ascending, Program.GetHelpFilePath(), "Select a sort category:", (Form)Program.GetMainForm()) == DialogResult.OK)
+        if (ListPickerDialog.ShowEditor(Program.GetFormatters().Values, "Sort By", ref handler, ref ascending, Program.GetHelpFilePath(), "Select a sort category:", (Form)Program.GetMainForm()) == DialogResult.OK)
         {
             IItemFormatter formatter = handler as IItemFormatter;
             ColumnHeader column = node.GetHeaderPanel().FirstOrDefault(c => c.GetTag().ToString() == formatter.ID);
@@ -427,11 +427,11 @@ internal sealed class FileBrowserView : NodeTreeView
     {
         leaf.GetSubItems().Clear();
         // Column 0 is the name column, which the leaf text shows, so cells start at column 1. Each
-        // column tag must be a key in Program.GetHandlers().
+        // column tag must be a key in Program.GetFormatters().
         for (int index = 1; index <= leaf.GetParentNode().GetHeaderPanel().Count - 1; index++)
         {
-            IItemFormatter formatter = Program.GetHandlers()[leaf.GetParentNode().GetHeaderPanel().ColumnAt(index).GetTag().ToString()];
-            leaf.GetSubItems().Add(new SubItem(formatter.FormatName(file)));
+            IItemFormatter formatter = Program.GetFormatters()[leaf.GetParentNode().GetHeaderPanel().ColumnAt(index).GetTag().ToString()];
+            leaf.GetSubItems().Add(new SubItem(formatter.FormatText(file)));
         }
     }
 
@@ -563,7 +563,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
         this.LoadDriveNode(node, drive, restoreSettings);
 
-        this.monitor.AddItem(drive.GetFullPath());
+        this.monitor.AddWatcher(drive.GetFullPath());
 
         return true;
     }
@@ -656,7 +656,7 @@ internal sealed class FileBrowserView : NodeTreeView
         }
 
         this.RemoveBranch(node);
-        this.monitor.RemoveItem(path);
+        this.monitor.RemoveWatcher(path);
 
         return true;
     }
@@ -736,7 +736,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
         this.LoadDriveNode(node, drive, false);
 
-        this.monitor.AddItem(drive.GetFullPath());
+        this.monitor.AddWatcher(drive.GetFullPath());
 
         return true;
     }
@@ -900,7 +900,7 @@ internal sealed class FileBrowserView : NodeTreeView
         node.GetHeaderPanel().Clear();
         foreach (string key in keys)
         {
-            IItemFormatter formatter = Program.GetHandlers()[key];
+            IItemFormatter formatter = Program.GetFormatters()[key];
             node.GetHeaderPanel().AddColumn(new ColumnHeader(formatter.DisplayName, key, formatter.Width, formatter.Alignment, true));
         }
     }
@@ -914,20 +914,20 @@ internal sealed class FileBrowserView : NodeTreeView
         bool remember = true;
         PathNode item = (node.GetTag() as PathNode);
         DriveType driveType = FileSystemHelper.GetDriveType(item.GetFullPath());
-        if (driveType == DriveType.Fixed && !Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForLocalDisks)
+        if (driveType == DriveType.Fixed && !Program.GetSettings().GetBrowserSettings().RememberFolderSettingsForLocalDisks)
         {
             remember = false;
         }
         if (driveType == DriveType.Removable || driveType == DriveType.CDRom)
         {
-            if (!Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForRemovableDisks)
+            if (!Program.GetSettings().GetBrowserSettings().RememberFolderSettingsForRemovableDisks)
             {
                 remember = false;
             }
         }
         if (driveType == DriveType.Network)
         {
-            if (!Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForNetworkDisks)
+            if (!Program.GetSettings().GetBrowserSettings().RememberFolderSettingsForNetworkDisks)
             {
                 remember = false;
             }
@@ -948,7 +948,7 @@ internal sealed class FileBrowserView : NodeTreeView
         bool restored = false;
         if (this.ShouldRememberSettings(node))
         {
-            string key = DisplayFormatter.ShortenPath(path);
+            string key = DisplayFormatter.GetDriveKey(path);
             if (!string.IsNullOrEmpty(key))
             {
                 ItemBundle bundle = DocumentStore.ReadEntry(key, path);
@@ -957,11 +957,11 @@ internal sealed class FileBrowserView : NodeTreeView
                     ColumnHeader sortColumn = null;
 
                     // Columns are rebuilt in saved order with saved widths. Each saved name must
-                    // exist in Program.GetHandlers(), or the indexer throws.
+                    // exist in Program.GetFormatters(), or the indexer throws.
                     node.GetHeaderPanel().Clear();
                     foreach (BundleItem item in bundle.Items())
                     {
-                        IItemFormatter formatter = Program.GetHandlers()[item.Name()];
+                        IItemFormatter formatter = Program.GetFormatters()[item.Name()];
                         ColumnHeader column = node.GetHeaderPanel().AddColumn(new ColumnHeader(formatter.DisplayName, formatter.ID, item.Quantity(), formatter.Alignment, true));
                         if (item.Name() == bundle.Title())
                         {
@@ -991,7 +991,7 @@ internal sealed class FileBrowserView : NodeTreeView
                             {
                                 node.SetShowSubItems(true);
                                 this.GetCheckedNodes().Add(node);
-                                this.monitor.AddItem(path);
+                                this.monitor.AddWatcher(path);
 
                                 this.LoadFiles(node);
                             }
@@ -1006,7 +1006,7 @@ internal sealed class FileBrowserView : NodeTreeView
                         if (bundle.IsPrimary() && node.GetHasChildren())
                         {
                             node.SetExpanded(true);
-                            this.monitor.AddItem(path);
+                            this.monitor.AddWatcher(path);
                             this.LoadSubfolders(node);
                         }
                     }
@@ -1034,7 +1034,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
         string path = (node.GetTag() as PathNode).GetFullPath();
 
-        string key = DisplayFormatter.ShortenPath(path);
+        string key = DisplayFormatter.GetDriveKey(path);
         if (string.IsNullOrEmpty(key))
         {
             return;
@@ -1393,7 +1393,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
         if (node.GetTag() is NodeContainer)
         {
-            this.monitor.AddItem(path);
+            this.monitor.AddWatcher(path);
         }
 
         bool startedRefresh = false;
@@ -1429,7 +1429,7 @@ internal sealed class FileBrowserView : NodeTreeView
             base.CollapseNode(node);
 
             (node.GetTag() as NodeContainer).GetFiles().Clear();
-            this.monitor.RemoveItems((node.GetTag() as PathNode).GetFullPath(), !node.GetShowSubItems());
+            this.monitor.RemoveWatchers((node.GetTag() as PathNode).GetFullPath(), !node.GetShowSubItems());
 
             this.RaiseFolderCollapsed(new TextEventArgs((node.GetTag() as PathNode).GetFullPath()));
 
@@ -1446,7 +1446,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
         if (node.GetTag() is NodeContainer)
         {
-            this.monitor.AddItem(path);
+            this.monitor.AddWatcher(path);
         }
 
         this.LoadFiles(node);
@@ -1463,7 +1463,7 @@ internal sealed class FileBrowserView : NodeTreeView
         {
             base.UncheckNode(node);
             (node.GetTag() as NodeContainer).GetFolders().Clear();
-            if (!node.GetExpanded()) this.monitor.RemoveItem((node.GetTag() as PathNode).GetFullPath());
+            if (!node.GetExpanded()) this.monitor.RemoveWatcher((node.GetTag() as PathNode).GetFullPath());
             this.RaiseFolderUnchecked(new TextEventArgs((node.GetTag() as PathNode).GetFullPath()));
             this.SaveNodeSettings(node);
         }

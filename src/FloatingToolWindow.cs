@@ -8,7 +8,7 @@ using MultiViewTree.Configuration;
 internal sealed class FloatingToolWindow : FloatingWindow
 {
     private System.ComponentModel.IContainer components;
-    private ZoomableImageView viewControl;            
+    private PictureOverview overview;            
 
     public FloatingToolWindow()
     {
@@ -34,7 +34,7 @@ internal sealed class FloatingToolWindow : FloatingWindow
 
     protected override FloatingWindowSettingsSection GetSettingsSection()
     {
-        return Program.GetLicenseManager().GetFloatingWindowSettings();
+        return Program.GetSettings().GetFloatingWindowSettings();
     }
 
     /// <summary>
@@ -42,7 +42,7 @@ internal sealed class FloatingToolWindow : FloatingWindow
     /// </summary>
     protected override void OnHandleCreated(EventArgs e)
     {
-        SetCurrentNode(Program.GetMainForm().PictureViewer);
+        SetViewer(Program.GetMainForm().PictureViewer);
         base.OnHandleCreated(e);
     }
 
@@ -50,31 +50,31 @@ internal sealed class FloatingToolWindow : FloatingWindow
     {
         base.OnClosed(e);
         // Detached on close so the window no longer holds the viewer.
-        SetCurrentNode(null);
+        SetViewer(null);
     }
 
     /// <summary>
-    /// A user close only hides this window (FloatingWindow.OnFormClosing) and raises LayoutChanged,
+    /// A user close only hides this window (FloatingWindow.OnFormClosing) and raises UserClosed,
     /// not Closed, so that is the event the owner is told of the close by.
     /// </summary>
     public void AddClosed(EventHandler handler)
     {
-        AddLayoutChanged(handler);
+        AddUserClosed(handler);
     }
 
     public void RemoveClosed(EventHandler handler)
     {
-        RemoveLayoutChanged(handler);
+        RemoveUserClosed(handler);
     }
 
-    public PictureViewer GetCurrentNode()
+    public PictureViewer GetViewer()
     {
-        return viewControl.Scroller();
+        return overview.Viewer();
     }
 
-    public void SetCurrentNode(PictureViewer viewer)
+    public void SetViewer(PictureViewer viewer)
     {
-        viewControl.Scroller(viewer);
+        overview.Viewer(viewer);
     }
 
     protected override void Dispose(bool disposing)
@@ -90,24 +90,24 @@ internal sealed class FloatingToolWindow : FloatingWindow
 
     private void InitializeComponent()
     {
-        this.viewControl = new ZoomableImageView();
+        this.overview = new PictureOverview();
         this.SuspendLayout();
         // 
-        // viewControl
+        // overview
         // 
-        this.viewControl.Dock = System.Windows.Forms.DockStyle.Fill;
-        this.viewControl.Scroller(null);
-        this.viewControl.Location = new System.Drawing.Point(0, 0);
-        this.viewControl.Name = "viewControl";
-        this.viewControl.Size = new System.Drawing.Size(192, 176);
-        this.viewControl.TabIndex = 1;
+        this.overview.Dock = System.Windows.Forms.DockStyle.Fill;
+        this.overview.Viewer(null);
+        this.overview.Location = new System.Drawing.Point(0, 0);
+        this.overview.Name = "overview";
+        this.overview.Size = new System.Drawing.Size(192, 176);
+        this.overview.TabIndex = 1;
         // 
         // FloatingToolWindow
         // 
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.ClientSize = new System.Drawing.Size(192, 176);
-        this.Controls.Add(this.viewControl);
+        this.Controls.Add(this.overview);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
         this.Name = "FloatingWindow";
         this.ShowInTaskbar = false;

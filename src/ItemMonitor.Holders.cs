@@ -3,7 +3,7 @@ using System;
 internal sealed partial class ItemMonitor
 {
 	// Tests for a later event of the same batch about the same drive
-	private sealed partial class ItemHolder
+	private sealed partial class DriveEventHolder
 	{
 		public bool MatchesArrival(FileRecord record)
 		{
@@ -27,7 +27,7 @@ internal sealed partial class ItemMonitor
 	}
 
 	// Tests for a later entry of the same batch that supersedes this one
-	private sealed partial class RecordHolder
+	private sealed partial class ChangeEntryHolder
 	{
 		// Any later entry for the same path
 		public bool MatchesCreated(ChangeEntry entry)
@@ -36,19 +36,19 @@ internal sealed partial class ItemMonitor
 		}
 
 		// A later deletion of the same path
-		public bool MatchesChangedFirstCheck(ChangeEntry entry)
+		public bool MatchesLaterDeletion(ChangeEntry entry)
 		{
 			return IsLaterForSamePath(entry) && entry.GetKind() == ChangeKind.Deleted;
 		}
 
 		// A later creation of the same path
-		public bool MatchesChangedSecondCheck(ChangeEntry entry)
+		public bool MatchesLaterCreation(ChangeEntry entry)
 		{
 			return IsLaterForSamePath(entry) && entry.GetKind() == ChangeKind.Created;
 		}
 
 		// A later rename away from the same path
-		public bool MatchesChangedThirdCheck(ChangeEntry entry)
+		public bool MatchesLaterRenameAway(ChangeEntry entry)
 		{
 			return entry != Record && entry.GetKind() == ChangeKind.Renamed && entry.GetTimestamp() > Record.GetTimestamp() && string.Compare(entry.GetOldPath(), Record.GetFullPath(), true) == 0;
 		}

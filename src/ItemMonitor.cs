@@ -26,14 +26,14 @@ internal sealed partial class ItemMonitor
 		timer = UiHelper.CreateTimer(500, new EventHandler(OnTimerTick), true);
 	}
 
-	public void AddItem(string path)
+	public void AddWatcher(string path)
 	{
 		// Keys are lower-cased so the same folder in different casing shares one watcher.
 		string key = path.ToLower();
 		if (!watchers.ContainsKey(key))
 		{
 			FolderWatcher watcher = new FolderWatcher();
-			// A folder whose watcher fails to start is not recorded, so a later AddItem tries
+			// A folder whose watcher fails to start is not recorded, so a later AddWatcher tries
 			// again.
 			if (watcher.StartWatching(path))
 			{
@@ -42,7 +42,7 @@ internal sealed partial class ItemMonitor
 		}
 	}
 
-	public void RemoveItem(string path)
+	public void RemoveWatcher(string path)
 	{
 		path = path.ToLower();
 		if (watchers.ContainsKey(path))
@@ -55,12 +55,12 @@ internal sealed partial class ItemMonitor
 
 	// Each expanded or shown folder has its own watcher (see FolderWatcher), so a collapsed folder
 	// stops those of the subfolders it drops, and its own when it no longer shows its files.
-	public void RemoveItems(string path, bool includeFolder)
+	public void RemoveWatchers(string path, bool includeFolder)
 	{
 		string prefix = FileSystemHelper.WithTrailingSeparator(path).ToLower();
 		foreach (string key in watchers.Keys.ToList())
 			if (key.StartsWith(prefix) || (includeFolder && key == path.ToLower()))
-				RemoveItem(key);
+				RemoveWatcher(key);
 	}
 
 	private void OnTimerTick(object sender, System.EventArgs e)
@@ -82,13 +82,13 @@ internal sealed partial class ItemMonitor
 			List<FileRecord> events = messageMonitor.TakeEvents();
 			foreach (FileRecord record in events)
 			{
-				ItemHolder holder = new ItemHolder();
+				DriveEventHolder holder = new DriveEventHolder();
 				holder.Item = record;
 				if (holder.Item.GetSource() == CapturedEventKind.DeviceArrival)
 				{
 					// When a later event in the same batch matches this arrival, only that later
 					// one is acted on, so a burst of device messages yields one update.
-					FileRecord later = events.FirstOrDefault(new Func<FileRecord, bool>(holder.MatchesArrival));
+					FileRecord later = events.FirstOrDefault(holder.MatchesArrival);
 					if (later == null)
 					{
 						if (browser.FindNode(holder.Item.GetName()) != null)
@@ -103,7 +103,7 @@ internal sealed partial class ItemMonitor
 				}
 				else if (holder.Item.GetSource() == CapturedEventKind.DeviceRemoval)
 				{
-					FileRecord later = events.FirstOrDefault(new Func<FileRecord, bool>(holder.MatchesRemoval));
+					FileRecord later = events.FirstOrDefault(holder.MatchesRemoval);
 					if (later == null)
 					{
 						// A removal message for a drive that still exists only refreshes it rather
@@ -120,7 +120,7 @@ internal sealed partial class ItemMonitor
 				}
 				else if (holder.Item.GetSource() == CapturedEventKind.DeviceChanged)
 				{
-					FileRecord later = events.FirstOrDefault(new Func<FileRecord, bool>(holder.MatchesDeviceChange));
+					FileRecord later = events.FirstOrDefault(holder.MatchesDeviceChange);
 					if (later == null)
 					{
 						changed |= browser.UpdateDriveLabel(holder.Item.GetName());
@@ -139,7 +139,7 @@ internal sealed partial class ItemMonitor
 			List<ChangeEntry> entries = RemoveDuplicates(watcher.TakePending());
 			foreach (ChangeEntry entry in entries)
 			{
-				RecordHolder holder = new RecordHolder();
+				ChangeEntryHolder holder = new ChangeEntryHolder();
 				holder.Record = entry;
 				// Checked at processing time, so a path that is already gone counts as a file.
 				bool isDirectory = Directory.Exists(holder.Record.GetFullPath());
@@ -159,7 +159,7 @@ internal sealed partial class ItemMonitor
 						{
 							// A file creation is skipped when a matching entry follows later in
 							// the batch.
-							ChangeEntry later = entries.FirstOrDefault(new Func<ChangeEntry, bool>(holder.MatchesCreated));
+							ChangeEntry later = entries.FirstOrDefault(holder.MatchesCreated);
 							if (later == null && browser.AddFile(null, directory, name))
 							{
 								changed = true;
@@ -241,14 +241,14 @@ internal sealed partial class ItemMonitor
 							{
 								// A file change is applied only when none of the three later-entry
 								// checks matches, so a later entry in the batch takes precedence.
-								ChangeEntry first = entries.FirstOrDefault(new Func<ChangeEntry, bool>(holder.MatchesChangedFirstCheck));
-								if (first == null)
+								ChangeEntry deletion = entries.FirstOrDefault(holder.MatchesLaterDeletion);
+								if (deletion == null)
 								{
-									ChangeEntry second = entries.FirstOrDefault(new Func<ChangeEntry, bool>(holder.MatchesChangedSecondCheck));
-									if (second == null)
+									ChangeEntry creation = entries.FirstOrDefault(holder.MatchesLaterCreation);
+									if (creation == null)
 									{
-										ChangeEntry third = entries.FirstOrDefault(new Func<ChangeEntry, bool>(holder.MatchesChangedThirdCheck));
-										if (third == null)
+										ChangeEntry renameAway = entries.FirstOrDefault(holder.MatchesLaterRenameAway);
+										if (renameAway == null)
 										{
 											if (!FileFilter.IsIncluded(holder.Record.GetFullPath(), browser.GetFilter(), false))
 											{
@@ -303,12 +303,12 @@ internal sealed partial class ItemMonitor
 		return result;
 	}
 
-	private sealed partial class ItemHolder
+	private sealed partial class DriveEventHolder
 	{
 		public FileRecord Item;
 	}
 
-	private sealed partial class RecordHolder
+	private sealed partial class ChangeEntryHolder
 	{
 		public ChangeEntry Record;
 	}

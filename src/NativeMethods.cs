@@ -767,27 +767,27 @@ internal sealed class WallpaperHelper
 
     /// <summary>
     /// Both registry values are written before the wallpaper is applied, so the style change is
-    /// picked up. An ExportFormat outside the three cases leaves both values null.
+    /// picked up. A WallpaperStyle outside the three cases leaves both values null.
     /// </summary>
-    public static void SetWallpaper(string i_ImagePath, ExportFormat i_Style)
+    public static void SetWallpaper(string i_ImagePath, WallpaperStyle i_Style)
     {
         string styleValue = null, tileValue = null;
 
         switch (i_Style)
         {
-            case ExportFormat.Center:
+            case WallpaperStyle.Center:
                 {
                     styleValue = ResourceStrings.GetString(102193850);
                     tileValue = ResourceStrings.GetString(102193850);
                     break;
                 }
-            case ExportFormat.Stretch:
+            case WallpaperStyle.Stretch:
                 {
                     styleValue = ResourceStrings.GetString(102193730);
                     tileValue = ResourceStrings.GetString(102193850);
                     break;
                 }
-            case ExportFormat.Tile:
+            case WallpaperStyle.Tile:
                 {
                     styleValue = ResourceStrings.GetString(102193850);
                     tileValue = ResourceStrings.GetString(102193738);

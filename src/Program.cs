@@ -9,7 +9,7 @@ static class Program
 	private static MainForm mainForm;	// Main form instance
 	private static FloatingToolWindow toolWindow;
 	private static FilterEntryCollection filterEntries;
-	private static Dictionary<string, IItemFormatter> handlers;
+	private static Dictionary<string, IItemFormatter> formatters;
 	private static AppSettingsFile settingsFile;
 	//----------
 	// Main ednrypoint to the applicaion
@@ -52,7 +52,7 @@ static class Program
 		//
 		CreateDataDirectories();
 		//
-		RegisterHandlers();
+		RegisterFormatters();
 		//
 		filterEntries = new FilterEntryCollection();
 		//
@@ -206,18 +206,18 @@ static class Program
 	private static void OnUnhandledException(object sender, UnhandledExceptionEventArgs e)
 	{
 		//
-		DialogResult result = ErrorDialog.Show(e.ExceptionObject as Exception);
+		ErrorDialog.Show(e.ExceptionObject as Exception);
 	}
 	//----------
-	private static void RegisterHandlers()
+	private static void RegisterFormatters()
 	{
 		//
-		handlers = new Dictionary<string, IItemFormatter>();
+		formatters = new Dictionary<string, IItemFormatter>();
 		//
-		Register(new NameThenIdSorter());
+		Register(new NameThenExtensionSorter());
 
 		// Dictionary.Add throws on a duplicate key, so each formatter's key must be distinct.
-		Register(new NameSorter());
+		Register(new TypeSorter());
 
 		Register(new SizeSorter());
 
@@ -227,14 +227,14 @@ static class Program
 
 		Register(new TimeColumnSorter());
 
-		Register(new NameColumnSorter());
+		Register(new AttributesColumnSorter());
 
-		Register(new PathColumnSorter());
+		Register(new FileNameColumnSorter());
 	}
 	//----------
-	private static void Register(IItemFormatter handler)
+	private static void Register(IItemFormatter formatter)
 	{
-		handlers.Add(handler.ID, handler);
+		formatters.Add(formatter.ID, formatter);
 	}
 	//----------
 	public static MainForm GetMainForm()
@@ -242,20 +242,20 @@ static class Program
 		return mainForm;
 	}
 	//----------
-	public static FloatingToolWindow GetNotifyWindow()
+	public static FloatingToolWindow GetOverviewWindow()
 	{
 		return toolWindow;
 	}
 	//----------
-	public static AppSettingsFile GetLicenseManager()
+	public static AppSettingsFile GetSettings()
 	{
 		// Returns the settings file object set by LoadSettings, null before Initialize.
 		return settingsFile;
 	}
 	//----------
-	public static Dictionary<string, IItemFormatter> GetHandlers()
+	public static Dictionary<string, IItemFormatter> GetFormatters()
 	{
-		return handlers;
+		return formatters;
 	}
 	//----------
 	public static string GetUserDataPath()
@@ -280,7 +280,7 @@ static class Program
 		return Path.Combine(GetUserDataPath(), ResourceStrings.GetString(102193255));
 	}
 	//----------
-	public static FilterEntryCollection GetSessionManager()
+	public static FilterEntryCollection GetFilterEntries()
 	{
 		return filterEntries;
 	}
@@ -295,7 +295,7 @@ static class Program
 		// The resource suffix is appended, so callers pass the name without it.
 		name += ResourceStrings.GetString(102193181);
 		// Whether the process started is not checked; a failure is silent here.
-		bool started = Helpers.StartProcess(Path.Combine(GetAppDirectory(), name),
+		Helpers.StartProcess(Path.Combine(GetAppDirectory(), name),
 					null, false, 0);
 	}
 	//----------
