@@ -37,7 +37,7 @@ internal sealed class DateColumnSorter : IItemFormatter
 
 	public string FormatText(FileEntry entry)
 	{
-		return entry.LastWriteTime2().ToString();
+		return entry.LastWriteTime().ToString();
 	}
 
 	// This comparison method uses the last write time.
@@ -46,7 +46,7 @@ internal sealed class DateColumnSorter : IItemFormatter
 	{
 		// Compares DateTime values, so the order is chronological, not the order of the formatted
 		// text.
-		return entry.LastWriteTime2().CompareTo(other.LastWriteTime2());
+		return entry.LastWriteTime().CompareTo(other.LastWriteTime());
 	}
 
 	#endregion
@@ -92,14 +92,14 @@ internal sealed class TimeColumnSorter : IItemFormatter
 
 	public string FormatText(FileEntry entry)
 	{
-		return entry.LastAccessTime2().ToString();
+		return entry.LastAccessTime().ToString();
 	}
 
 	// This comparison method uses the last access time.
 
 	public int Compare(FileEntry entry, FileEntry other)
 	{
-		return entry.LastAccessTime2().CompareTo(other.LastAccessTime2());
+		return entry.LastAccessTime().CompareTo(other.LastAccessTime());
 	}
 
 	#endregion

@@ -157,7 +157,7 @@ internal sealed class EntryEditorForm : ButtonDialogBase
         // The filter must be set through SetItem before the form loads; a null item fails here.
         name_text_box.Text = filter.Name;
         values_text_box.Text = filter.JoinValues(null);
-        exclude_check_box.Checked = filter.IsExcluded();
+        exclude_check_box.Checked = filter.ShowsHiddenAndSystem();
     }
     protected override bool ValidateInputs()
     {
@@ -220,7 +220,7 @@ internal sealed class EntryEditorForm : ButtonDialogBase
     {
         filter.Name = name_text_box.Text.Trim();
         filter.ParseValues(values_text_box.Text.Trim(), null);
-        filter.SetExcluded(exclude_check_box.Checked);
+        filter.SetShowsHiddenAndSystem(exclude_check_box.Checked);
     }
     public FileFilter GetItem()
     {

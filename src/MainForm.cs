@@ -236,7 +236,7 @@ internal sealed partial class MainForm : FullScreenForm
 		{
 			// The file browser's own menu is hidden only when this menu really opens, so two menus
 			// never show at once.
-			fileBrowser.HideContextMenu();
+			fileBrowser.HideItemTips();
 		}
 		
 		UpdateOpenWithMenu();
@@ -315,20 +315,20 @@ internal sealed partial class MainForm : FullScreenForm
 	
 	private void CutMenuItem_Click (object sender, EventArgs e)
 	{
-		fileBrowser.SaveSettings();
+		fileBrowser.CutSelectedItems();
 		// The clipboard viewer message that updates Paste comes from Windows only.
 		ClipboardViewer_ClipboardChanged (sender, e);
 	}
 	
 	private void CopyMenuItem_Click (object sender, EventArgs e)
 	{
-		fileBrowser.LoadSettings();
+		fileBrowser.CopySelectedItems();
 		ClipboardViewer_ClipboardChanged (sender, e);
 	}
 	
 	private void PasteMenuItem_Click (object sender, EventArgs e)
 	{
-		fileBrowser.OpenInExplorer();
+		fileBrowser.PasteItems();
 	}
 	
 	private void CopyToMenuItem_Click (object sender, EventArgs e)
@@ -343,12 +343,12 @@ internal sealed partial class MainForm : FullScreenForm
 	
 	private void SelectAllMenuItem_Click (object sender, EventArgs e)
 	{
-		fileBrowser.CopySelection();
+		fileBrowser.SelectAll();
 	}
 	
 	private void InvertSelectionMenuItem_Click (object sender, EventArgs e)
 	{
-		fileBrowser.PasteSelection();
+		fileBrowser.InvertSelection();
 	}
 	
 	private void GoToMenuItem_Click (object sender, EventArgs e)
@@ -450,12 +450,12 @@ internal sealed partial class MainForm : FullScreenForm
 	
 	private void PropertiesMenuItem_Click (object sender, EventArgs e)
 	{
-		fileBrowser.ShowProperties();
+		fileBrowser.ChooseColumns();
 	}
 	
 	private void EditItemMenuItem_Click (object sender, EventArgs e)
 	{
-		fileBrowser.EditItem();
+		fileBrowser.ChooseSortOrder();
 	}
 	
 	private void FilterMenuItem_Click (object sender, EventArgs e)
@@ -869,13 +869,13 @@ internal sealed partial class MainForm : FullScreenForm
 		overviewButton.Text = ResourceText.OverviewTip();
 	}
 	
-	private bool LoadPreview (string value)
+	private bool LoadPreview (string path)
 	{
 		bool result = false;
 		
 		// An empty path clears the viewer and both labels and counts as success. A load failure
 		// shows a warning and returns false, and the previous image stays displayed.
-		if (string.IsNullOrEmpty (value))
+		if (string.IsNullOrEmpty (path))
 		{
 			pictureViewer.SetImage (null);
 			SetStatusText (string.Empty);
@@ -886,7 +886,7 @@ internal sealed partial class MainForm : FullScreenForm
 		{
 			try
 			{
-				System.Drawing.Image image = ImageLoader.LoadImage (value);
+				System.Drawing.Image image = ImageLoader.LoadImage (path);
 				imageSizeStatusLabel.Text = image.Width.ToString() + ResourceStrings.GetString (102193129) + image.Height.ToString();
 				pictureViewer.SetImage (image);
 				UpdateControls();
@@ -914,7 +914,7 @@ internal sealed partial class MainForm : FullScreenForm
 			return;
 		}
 		
-		bool hasSelection = fileBrowser.HasSelection();
+		bool hasSelection = fileBrowser.CanModifySelection();
 		shellMenuItem.Enabled = fileBrowser.IsBranchSelected();
 		openMenuItem.Enabled = hasSelection;
 		openWithMenuItem.Enabled = hasSelection;
@@ -1428,7 +1428,7 @@ internal sealed partial class MainForm : FullScreenForm
 			return;
 		}
 		
-		DelayedAction.Post (new ShouldCancelPredicate (ShowPendingInfoDialog));
+		DelayedAction.Post (new RepeatUntilDoneHandler (ShowPendingInfoDialog));
 		infoDialogPending = true;
 	}
 	
@@ -1540,11 +1540,11 @@ internal sealed partial class MainForm : FullScreenForm
 		// This overrides the value of 100 set in the designer.
 		fileBrowser.SetMaxCheckedNodes (3);
 		fileBrowser.SetViewStyle (Program.GetSettings().GetBrowserSettings().InitialFolderViewMode);
-		fileBrowser.SetShowHidden (Program.GetSettings().GetBrowserSettings().ShowObjectTips);
+		fileBrowser.SetShowObjectTips (Program.GetSettings().GetBrowserSettings().ShowObjectTips);
 		fileBrowser.SetSorter (Program.GetSettings().GetBrowserSettings().HorizontalItemCountType);
 		fileBrowser.SetScrollStep (Program.GetSettings().GetBrowserSettings().HorizontalItemCount);
-		fileBrowser.SetShowFolders (Program.GetSettings().GetBrowserSettings().ShowThumbnailsInListMode);
-		fileBrowser.SetShowFiles (Program.GetSettings().GetBrowserSettings().ShowThumbnailsInDetailsMode);
+		fileBrowser.SetShowThumbnailsInListMode (Program.GetSettings().GetBrowserSettings().ShowThumbnailsInListMode);
+		fileBrowser.SetShowThumbnailsInDetailsMode (Program.GetSettings().GetBrowserSettings().ShowThumbnailsInDetailsMode);
 		
 		string filterName = Program.GetSettings().GetBrowserSettings().FilterName;
 		// The saved filter is found by name, so a renamed or removed filter yields whatever

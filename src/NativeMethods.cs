@@ -345,7 +345,7 @@ internal sealed class AboutDialog : System.Windows.Forms.Form
     private string aProduct;
     private string aLinkText;
     private string aCopyright;
-    private bool aUseAlternate;
+    private bool aIsUnicodeEnabled;
 
     #endregion
 
@@ -465,11 +465,11 @@ internal sealed class AboutDialog : System.Windows.Forms.Form
     #region Protected methods
     protected override void OnLoad(EventArgs e)
     {
-        Text = StatusMessages.ErrorMessage05();
+        Text = StatusMessages.AboutTitle();
         lbProduct.Text = System.String.IsNullOrEmpty(this.aProduct) ? System.Windows.Forms.Application.ProductName : this.aProduct;
-        lbVersion.Text = StatusMessages.ErrorMessage16() + ResourceStrings.GetString(102195186) + System.Windows.Forms.Application.ProductVersion;
+        lbVersion.Text = StatusMessages.Version() + ResourceStrings.GetString(102195186) + System.Windows.Forms.Application.ProductVersion;
         lbCopyRights.Text = System.String.IsNullOrEmpty(aCopyright) ? Helpers.GetAssemblyCopyright(null) : this.aCopyright;
-        lbHosting.Text = aUseAlternate ? StatusMessages.ErrorMessage14() : StatusMessages.ErrorMessage13();
+        lbHosting.Text = aIsUnicodeEnabled ? StatusMessages.UnicodeEnabled() : StatusMessages.UnicodeNotEnabled();
         // The link is shown only when link text was set. Clicking it starts a process with that
         // text.
         if (!String.IsNullOrEmpty(aLinkText))
@@ -477,7 +477,7 @@ internal sealed class AboutDialog : System.Windows.Forms.Form
             lnkSourceForge.Text = aLinkText;
             lnkSourceForge.Visible = true;
         }
-        bOK.Text = StatusMessages.ErrorMessage04();
+        bOK.Text = StatusMessages.OK();
         // The bitmap is a copy of the icon. The icon stays owned by the caller and is not disposed
         // here.
         if (aIcon != null)
@@ -532,25 +532,25 @@ internal sealed class AboutDialog : System.Windows.Forms.Form
         this.aIcon = aValue;
     }
 
-    public bool GetUseAlternate()
+    public bool GetIsUnicodeEnabled()
     {
-        return this.aUseAlternate;
+        return this.aIsUnicodeEnabled;
     }
 
-    public void SetUseAlternate(bool aValue)
+    public void SetIsUnicodeEnabled(bool aValue)
     {
-        this.aUseAlternate = aValue;
+        this.aIsUnicodeEnabled = aValue;
     }
     #endregion
 
     #region Public methods = Main method
-    public static void ShowAboutDialog(string aProducto, string aLinkText, bool aUseAlternate, Icon aIcono)
+    public static void ShowAboutDialog(string aProducto, string aLinkText, bool aModoUnicode, Icon aIcono)
     {
         AboutDialog forma = new AboutDialog();
 
         forma.SetTitle(aProducto);
         forma.SetLinkText(aLinkText);
-        forma.SetUseAlternate(aUseAlternate);
+        forma.SetIsUnicodeEnabled(aModoUnicode);
         forma.SetIcon(aIcono);
         forma.ShowDialog();
         forma.Dispose();
