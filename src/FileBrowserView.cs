@@ -110,25 +110,25 @@ internal sealed class FileBrowserView : NodeTreeView
     /// flips the direction; any other column starts ascending. The result is laid out and saved for
     /// the folder.
     /// </summary>
-    protected override void OnNodeSelected(ItemEventArgs e)
+    protected override void OnNodeSelected(ColumnEventArgs e)
     {
         // The header's tag holds the column key, which matches the sorter's column name.
-        ListItemComparer sorter = e.GetItem().GetParentNode().GetSubItems().GetSorter() as ListItemComparer;
-        string columnName = e.GetItem().GetTag().ToString();
+        ListItemComparer sorter = e.GetColumn().GetParentNode().GetSubItems().GetSorter() as ListItemComparer;
+        string columnName = e.GetColumn().GetTag().ToString();
         bool ascending = true;
         if (sorter.GetColumnName() == columnName)
         {
             ascending = !sorter.IsAscending();
         }
-        e.GetItem().GetParentNode().GetSubItems().SetSorter(new ListItemComparer(ascending, columnName));
-        e.GetItem().GetParentNode().GetHeaderPanel().SetSortOrder(e.GetItem(), ascending);
-        this.LayoutBranch(e.GetItem().GetParentNode());
-        this.SaveNodeSettings(e.GetItem().GetParentNode());
+        e.GetColumn().GetParentNode().GetSubItems().SetSorter(new ListItemComparer(ascending, columnName));
+        e.GetColumn().GetParentNode().GetHeaderPanel().SetSortOrder(e.GetColumn(), ascending);
+        this.LayoutBranch(e.GetColumn().GetParentNode());
+        this.SaveNodeSettings(e.GetColumn().GetParentNode());
         base.OnNodeSelected(e);
     }
-    protected override void OnNodeAction(ItemEventArgs e)
+    protected override void OnNodeAction(ColumnEventArgs e)
     {
-        this.SaveNodeSettings(e.GetItem().GetParentNode());
+        this.SaveNodeSettings(e.GetColumn().GetParentNode());
         base.OnNodeAction(e);
     }
 
@@ -246,7 +246,7 @@ internal sealed class FileBrowserView : NodeTreeView
         // becomes the new sort column, and its header gets the sort arrow.
         object handler = Program.GetFormatters()[(node.GetSubItems().GetSorter() as ListItemComparer).GetColumnName()];
         bool ascending = (node.GetSubItems().GetSorter() as ListItemComparer).IsAscending();
-        if (InputDialog2.ShowEditor(Program.GetFormatters().Values, "Sort By", ref handler, ref ascending, Program.GetHelpFilePath(), "Select a sort category:", (Form)Program.GetMainForm()) == DialogResult.OK)
+        if (ListPickerDialog.ShowEditor(Program.GetFormatters().Values, "Sort By", ref handler, ref ascending, Program.GetHelpFilePath(), "Select a sort category:", (Form)Program.GetMainForm()) == DialogResult.OK)
         {
             IItemFormatter formatter = handler as IItemFormatter;
             ColumnHeader column = node.GetHeaderPanel().FirstOrDefault(c => c.GetTag().ToString() == formatter.ID);
@@ -431,7 +431,7 @@ internal sealed class FileBrowserView : NodeTreeView
         for (int index = 1; index <= leaf.GetParentNode().GetHeaderPanel().Count - 1; index++)
         {
             IItemFormatter formatter = Program.GetFormatters()[leaf.GetParentNode().GetHeaderPanel().ColumnAt(index).GetTag().ToString()];
-            leaf.GetSubItems().Add(new ListEntry2(formatter.FormatText(file)));
+            leaf.GetSubItems().Add(new SubItem(formatter.FormatText(file)));
         }
     }
 
