@@ -147,9 +147,9 @@ static class Program
 	//----------
 	public static void ShowAbout()
 	{
-		bool useAlternate = false;
-		// The about dialog is always shown with useAlternate false.
-		AboutDialog.ShowAboutDialog(Application.ProductName, ResourceStrings.GetString(102194037), useAlternate, CursorResources.AppIcon());
+		bool isUnicodeEnabled = false;
+		// The about dialog is always shown with isUnicodeEnabled false.
+		AboutDialog.ShowAboutDialog(Application.ProductName, ResourceStrings.GetString(102194037), isUnicodeEnabled, CursorResources.AppIcon());
 	} // void
 	//----------
 	public static DialogResult ShowSaveDialog(ref string name)
