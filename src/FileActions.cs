@@ -9,11 +9,11 @@ using System.Windows.Forms;
 /// </summary>
 static class FileActions
 {
-	public static bool SaveItemAs(FileBrowserView view)
+	public static bool CreateTextDocument(FileBrowserView view)
 	{
-		string s = view.GetSelectedFolderPath();
+		string folder = view.GetSelectedFolderPath();
 
-		if (String.IsNullOrEmpty(s)) return false;
+		if (String.IsNullOrEmpty(folder)) return false;
 
 		// The default name is offered to the user in the save dialog and may be edited there
 		// before the path is built.
@@ -24,20 +24,20 @@ static class FileActions
 
 		// The selected name is used as the parent folder, so the new file lands inside the
 		// selected item.
-		fileName = Path.Combine(s, fileName);
+		fileName = Path.Combine(folder, fileName);
 
 		// Returns false both when nothing is selected and when the dialog is cancelled, so callers
 		// cannot tell those cases from a failed create.
 		return FileTransfer.CreateFile(Program.GetMainForm(), fileName);
 	}
 
-	public static void OpenItemPath(FileBrowserView view)
+	public static void CreateFolder(FileBrowserView view)
 	{
-		string s = view.GetSelectedFolderPath();
+		string folder = view.GetSelectedFolderPath();
 
-		if (String.IsNullOrEmpty(s)) return;
+		if (String.IsNullOrEmpty(folder)) return;
 
-		FileTransfer.CreateDirectory(s);
+		FileTransfer.CreateNewFolder(folder);
 	}
 
 	/// <summary>
@@ -46,9 +46,9 @@ static class FileActions
 	/// </summary>
 	public static void CreateFileFromTemplate(FileBrowserView view, MenuEntry entry)
 	{
-		string s = view.GetSelectedFolderPath();
+		string folder = view.GetSelectedFolderPath();
 
-		if (String.IsNullOrEmpty(s)) return;
+		if (String.IsNullOrEmpty(folder)) return;
 
 		string fileName = String.Empty;
 
@@ -61,22 +61,22 @@ static class FileActions
 		if (Program.ShowOpenDialog(ref fileName) != DialogResult.OK)
 			return;
 
-		string destinationPath = Path.Combine(s, fileName);
+		string destinationPath = Path.Combine(folder, fileName);
 
 		// All four branches get the same destination path and differ only in how the content is
 		// produced.
 		switch (entry.GetKind())
 		{
 			case NewItemKind.Empty:
-				CreateFile(destinationPath);
+				CreateEmptyFile(destinationPath);
 				break;
 
 			case NewItemKind.FileName:
-				CreateFile(destinationPath, entry.GetValue().ToString());
+				CopyTemplateFile(destinationPath, entry.GetValue().ToString());
 				break;
 
 			case NewItemKind.Data:
-				CreateFile(destinationPath, entry.GetValue());
+				CreateFromData(destinationPath, entry.GetValue());
 				break;
 
 			case NewItemKind.Command:
@@ -88,7 +88,7 @@ static class FileActions
 	/// <summary>
 	/// An existing file is never overwritten; the user sees a warning instead.
 	/// </summary>
-	private static void CreateFile(string destinationPath)
+	private static void CreateEmptyFile(string destinationPath)
 	{
 		if (!File.Exists(destinationPath))
 		{
@@ -115,7 +115,7 @@ static class FileActions
 	/// then a folder under the Windows directory. If none has it, the method returns without any
 	/// message.
 	/// </summary>
-	private static void CreateFile(string destinationPath, string sourceFile)
+	private static void CopyTemplateFile(string destinationPath, string sourceFile)
 	{
 		string templateDirectory = FileTransfer.GetFolderPath(FileTransfer.FolderKind.Templates);
 		string sourcePath = Path.Combine(templateDirectory, sourceFile);
@@ -155,7 +155,7 @@ static class FileActions
 	/// ASCII are replaced. Any other type leaves bytes null, and the Write call then throws into
 	/// the warning handler after the empty file has already been created; the file is closed there.
 	/// </summary>
-	private static void CreateFile(string destinationPath, object value)
+	private static void CreateFromData(string destinationPath, object value)
 	{
 		if (!File.Exists(destinationPath))
 		{
@@ -280,7 +280,7 @@ static class FileActions
 		FileTransfer.Move(Program.GetMainForm(), entries, destination, false);
 	}
 
-	public static void ApplyItemsOption(FileBrowserView view, bool permanent)
+	public static void DeleteItems(FileBrowserView view, bool recycle)
 	{
 		string[] entries = view.GetSelectedPaths();
 
@@ -288,7 +288,7 @@ static class FileActions
 
 		if (!view.CanModifyPaths(entries)) return;
 
-		FileTransfer.Delete(Program.GetMainForm(), entries, permanent);
+		FileTransfer.Delete(Program.GetMainForm(), entries, recycle);
 	}
 
 	public static void OpenSelection(FileBrowserView view)
@@ -309,13 +309,13 @@ static class FileActions
 			FileTransfer.OpenItems(Program.GetMainForm().Handle, view.GetSelectedPaths());
 	}
 
-	public static void RecycleItem(FileBrowserView view)
+	public static void ChooseProgram(FileBrowserView view)
 	{
 		string path = view.GetSelectedPathOrNull();
 
 		if (String.IsNullOrEmpty(path)) return;
 
-		FileTransfer.Recycle(path);
+		FileTransfer.ChooseProgram(path);
 	}
 
 	public static void StartItemProcess(FileBrowserView view)

@@ -283,9 +283,9 @@ internal sealed class FileBrowserView : NodeTreeView
     {
         base.OnKeyNavigate(key, alt, control, shift);
 
-        // Shift+Delete passes false, and plain Delete passes true, to the items option.
+        // Shift+Delete passes false, and plain Delete passes true, as DeleteItems' recycle flag.
         if (key == Keys.Delete)
-        { FileActions.ApplyItemsOption(this, !shift); }
+        { FileActions.DeleteItems(this, !shift); }
         else if (key == Keys.A)
         {
             // Ctrl+A calls SelectAll, which selects all children of the selected item.

@@ -181,7 +181,7 @@ internal static class FileTransfer
 	/// <summary>
 	/// Creates a new folder inside the given folder, under the shell's default name made unique.
 	/// </summary>
-	public static void CreateDirectory(string path)
+	public static void CreateNewFolder(string path)
 	{
 		string folder = GetFreeName(Path.Combine(path, NewFolderName));
 
@@ -239,7 +239,7 @@ internal static class FileTransfer
 	/// Stand-in: the "choose program" (Open With) dialog is the Windows shell's; there is none
 	/// here, so nothing happens.
 	/// </summary>
-	public static void Recycle(string path)
+	public static void ChooseProgram(string path)
 	{
 	}
 

@@ -262,23 +262,23 @@ internal sealed partial class MainForm : FullScreenForm
 		// entries handle the click.
 		if (openWithMenuItem.DropDown == null || openWithMenuItem.DropDown.Items.Count == 0)
 		{
-			FileActions.RecycleItem (fileBrowser);
+			FileActions.ChooseProgram (fileBrowser);
 		}
 	}
 	
 	private void ChooseProgramMenuItem_Click (object sender, EventArgs e)
 	{
-		FileActions.RecycleItem (fileBrowser);
+		FileActions.ChooseProgram (fileBrowser);
 	}
 	
 	private void SaveAsMenuItem_Click (object sender, EventArgs e)
 	{
-		FileActions.SaveItemAs (fileBrowser);
+		FileActions.CreateTextDocument (fileBrowser);
 	}
 	
 	private void OpenPathMenuItem_Click (object sender, EventArgs e)
 	{
-		FileActions.OpenItemPath (fileBrowser);
+		FileActions.CreateFolder (fileBrowser);
 	}
 	
 	private void EjectMenuItem_Click (object sender, EventArgs e)
@@ -300,7 +300,7 @@ internal sealed partial class MainForm : FullScreenForm
 	{
 		// Holding Shift deletes permanently instead of recycling.
 		bool recycle = !(Control.ModifierKeys == Keys.Shift);
-		FileActions.ApplyItemsOption (fileBrowser, recycle);
+		FileActions.DeleteItems (fileBrowser, recycle);
 	}
 	
 	private void OpenSelectionMenuItem_Click (object sender, EventArgs e)

@@ -328,8 +328,8 @@ public class FileOperationTests : IDisposable
 		view.SelectPath(root, null);
 
 		Answer(dialog => Enter(dialog, "made"));
-		Assert.True(FileActions.SaveItemAs(view));
-		FileActions.OpenItemPath(view);
+		Assert.True(FileActions.CreateTextDocument(view));
+		FileActions.CreateFolder(view);
 
 		Assert.True(File.Exists(Path.Combine(root, "made")));
 		Assert.Single(Directory.GetDirectories(root));
@@ -464,7 +464,7 @@ public class FileOperationTests : IDisposable
 		view.SelectPath(root, "doc");
 		view.SetItemSelection(view.FindNode(folder), true, false, false);
 
-		FileActions.ApplyItemsOption(view, false);
+		FileActions.DeleteItems(view, false);
 
 		Assert.False(File.Exists(doc));
 		Assert.False(Directory.Exists(folder));
