@@ -94,8 +94,7 @@ static class FileActions
 		{
 			try
 			{
-				string destination = destinationPath;
-				FileStream fileStream = File.Create(destination);
+				FileStream fileStream = File.Create(destinationPath);
 				fileStream.Close();
 				fileStream.Dispose();
 			}
@@ -162,8 +161,7 @@ static class FileActions
 			FileStream fileStream = null;
 			try
 			{
-				string destination = destinationPath;
-				fileStream = File.Create(destination);
+				fileStream = File.Create(destinationPath);
 				byte[] bytes = null;
 
 				if (value is byte[])
@@ -213,9 +211,7 @@ static class FileActions
 
 		// Placeholders in the parameters are replaced with the destination path. If that
 		// replacement fails, no process is started.
-		bool resultValue = CommandLine.ReplacePlaceholders(ref parameters, destinationPath);
-
-		if (!resultValue)
+		if (!CommandLine.ReplacePlaceholders(ref parameters, destinationPath))
 			return;
 
 		Helpers.StartProcess(program, arguments + ResourceStrings.GetString(102195186) + parameters, false, 0);
