@@ -88,7 +88,7 @@ sealed class SendToMenu : ContextMenuBuilder2
                     // The shortcut is opened only to read its icon and is disposed right after,
                     // before the menu item is added.
                     ShortcutFile shortcut = new ShortcutFile(path);
-                    image = shortcut.ben(false);
+                    image = shortcut.GetIcon(false);
                     shortcut.Dispose();
                 }
                 else

@@ -42,7 +42,7 @@ internal sealed class ShortcutFile : IDisposable
 	/// <summary>
 	/// Stand-in: the shortcut's icon comes from the Windows shell, which is not here.
 	/// </summary>
-	public Image ben(bool largeIcon)
+	public Image GetIcon(bool largeIcon)
 	{
 		return null;
 	}
