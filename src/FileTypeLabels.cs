@@ -7,55 +7,55 @@ using System.Collections.Generic;
 /// </summary>
 static class FileTypeLabels
 {
-	private static Dictionary<string, string> dicLinkHotkeyTable = new Dictionary<string, string>();
+	private static Dictionary<string, string> labelsByExtension = new Dictionary<string, string>();
 
-	public static string GetFileTypeLabel(string extension, string destinationFullPath)
+	public static string GetFileTypeLabel(string extension, string fallbackText)
 	{
-		// A fallback text is used when destinationFullPath is empty.
-		if (String.IsNullOrEmpty(destinationFullPath)) destinationFullPath = ResourceStrings.GetString(102195108);
+		// A default text is used when fallbackText is empty.
+		if (String.IsNullOrEmpty(fallbackText)) fallbackText = ResourceStrings.GetString(102195108);
 
-		if (String.IsNullOrEmpty(extension)) return destinationFullPath;
+		if (String.IsNullOrEmpty(extension)) return fallbackText;
 
 		// A leading prefix string is trimmed from the extension before any lookup.
 		extension = StringHelper.TrimPrefix(extension, ResourceStrings.GetString(102193039));
 
 		string lowerKey = extension.ToLower();
 
-		if (dicLinkHotkeyTable.ContainsKey(lowerKey))
-			return dicLinkHotkeyTable[lowerKey];
+		if (labelsByExtension.ContainsKey(lowerKey))
+			return labelsByExtension[lowerKey];
 
-		string resultTemplateHotkey = FindTemplateHotkey(extension);
+		string description = FindTypeDescription(extension);
 
 		// When the registry gives no description, a label is composed from the upper-cased
 		// extension and the fallback text.
-		string hotkey = (String.IsNullOrEmpty(resultTemplateHotkey)) ? extension.ToUpper() + ResourceStrings.GetString(102195186) + destinationFullPath + ResourceStrings.GetString(102195113) + extension + ResourceStrings.GetString(102195123) : resultTemplateHotkey;
+		string label = (String.IsNullOrEmpty(description)) ? extension.ToUpper() + ResourceStrings.GetString(102195186) + fallbackText + ResourceStrings.GetString(102195113) + extension + ResourceStrings.GetString(102195123) : description;
 
-		dicLinkHotkeyTable.Add(lowerKey, hotkey);
+		labelsByExtension.Add(lowerKey, label);
 
-		return hotkey;
+		return label;
 	}
 
 	/// <summary>
 	/// A two-step registry lookup: the extension maps to a class name, and the class name maps to
 	/// its description. Returns null if either step is empty.
 	/// </summary>
-	private static string FindTemplateHotkey(string extension)
+	private static string FindTypeDescription(string extension)
 	{
 		// Mono here has no Windows registry content: no description, and the stand-in key text is no registry root.
 		if (Helpers.IsMono()) return null;
 
 		string key = ResourceStrings.GetString(102195131);
 
-		string value = (string)Microsoft.Win32.Registry.GetValue(key + extension.ToLower(), null, null);
+		string className = (string)Microsoft.Win32.Registry.GetValue(key + extension.ToLower(), null, null);
 
-		if (String.IsNullOrEmpty(value)) return null;
+		if (String.IsNullOrEmpty(className)) return null;
 
 		string format = ResourceStrings.GetString(102195037);
 
-		string regKey = (string)Microsoft.Win32.Registry.GetValue(format + value, null, null);
+		string description = (string)Microsoft.Win32.Registry.GetValue(format + className, null, null);
 
-		if (String.IsNullOrEmpty(regKey)) return null;
+		if (String.IsNullOrEmpty(description)) return null;
 
-		return regKey;
+		return description;
 	}
 }
