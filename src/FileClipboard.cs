@@ -13,7 +13,7 @@ static class FileClipboard
 
         // The clipboard marker holds an Int32. 2 matches DragDropEffects.Move and 1 matches Copy,
         // and PasteFiles reads the value back as that enum.
-        MemoryStream memo = new MemoryStream(BitConverter.GetBytes(2));
+        MemoryStream memo = new MemoryStream(BitConverter.GetBytes((int)DragDropEffects.Move));
         data.SetData(ResourceStrings.GetString(102201364), memo);
 
         // Passing true keeps the data on the clipboard after the application exits, so the stream
@@ -28,7 +28,7 @@ static class FileClipboard
         DataObject data = new DataObject();
         data.SetData(DataFormats.FileDrop, true, files);
 
-        MemoryStream memo = new MemoryStream(BitConverter.GetBytes(1));
+        MemoryStream memo = new MemoryStream(BitConverter.GetBytes((int)DragDropEffects.Copy));
         data.SetData(ResourceStrings.GetString(102201364), memo);
 
         Clipboard.SetDataObject(data, true);
