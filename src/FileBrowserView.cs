@@ -246,7 +246,7 @@ internal sealed class FileBrowserView : NodeTreeView
         // becomes the new sort column, and its header gets the sort arrow.
         object handler = Program.GetFormatters()[(node.GetSubItems().GetSorter() as ListItemComparer).GetColumnName()];
         bool ascending = (node.GetSubItems().GetSorter() as ListItemComparer).IsAscending();
-        if (InputDialog2.ShowEditor(Program.GetFormatters().Values, "Sort By", ref handler, ref ascending, Program.GetHelpFilePath(), "Select a sort category:", (Form)Program.GetMainForm()) == DialogResult.OK)
+        if (InputDialog2.ShowEditor(Program.GetFormatters().Values, "Sort By", ref handler, ref ascending, Program.GetHelpFilePath(), "Select a sort category:", Program.GetMainForm()) == DialogResult.OK)
         {
             IItemFormatter formatter = handler as IItemFormatter;
             ColumnHeader column = node.GetHeaderPanel().FirstOrDefault(c => c.GetTag().ToString() == formatter.ID);
@@ -466,7 +466,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
             if (clearImage)
             {
-                leaf.SetImage((Image)null);
+                leaf.SetImage(null);
             }
         }
 
@@ -772,7 +772,7 @@ internal sealed class FileBrowserView : NodeTreeView
             {
                 if (lastWrite != file.LastWriteTime())
                 {
-                    leaf.SetImage((Image)null);
+                    leaf.SetImage(null);
                 }
 
                 this.FillSubItems(leaf, file);
@@ -1144,7 +1144,7 @@ internal sealed class FileBrowserView : NodeTreeView
             return;
         }
 
-        this.RefreshNode((TreeItem)null);
+        this.RefreshNode(null);
     }
 
     public void RefreshNode(TreeItem node)
@@ -1496,7 +1496,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
     public bool CanModifySelection()
     {
-        return this.CanModifyPaths((string[])null);
+        return this.CanModifyPaths(null);
     }
     public bool CanModifyPaths(string[] paths)
     {
@@ -2216,7 +2216,7 @@ internal sealed class FileBrowserView : NodeTreeView
         // Only an exact Copy or Move effect acts. A combined or None effect does nothing here.
         if (e.Effect == DragDropEffects.Copy)
         {
-            FileTransfer.CopyFiles((Form)Program.GetMainForm(), paths, targetFolder, sameFolder);
+            FileTransfer.CopyFiles(Program.GetMainForm(), paths, targetFolder, sameFolder);
         }
         else if (e.Effect == DragDropEffects.Move)
         {
@@ -2224,7 +2224,7 @@ internal sealed class FileBrowserView : NodeTreeView
             // not started.
             if (sameFolder == false)
             {
-                FileTransfer.MoveFiles((Form)Program.GetMainForm(), paths, targetFolder, false);
+                FileTransfer.MoveFiles(Program.GetMainForm(), paths, targetFolder, false);
             }
         }
     }
