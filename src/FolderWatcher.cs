@@ -74,11 +74,11 @@ internal sealed class FolderWatcher
       }
       if (driveType == DriveType.CDRom)
       {
-         string text = DiscBurner.GetRecorderDrive();
+         string recorderDrive = DiscBurner.GetRecorderDrive();
          // The first character of the path is taken as the drive letter, so this assumes a path
          // such as "E:\..." rather than a UNC path.
-         string text2 = StringHelper.Left(folderPath, 1);
-         if (string.Compare(text, text2, true) != 0)
+         string driveLetter = StringHelper.Left(folderPath, 1);
+         if (string.Compare(recorderDrive, driveLetter, true) != 0)
          {
             return false;
          }
