@@ -214,9 +214,8 @@ internal sealed class FolderWatcher
       Monitor.Enter(obj = this.syncRoot);
       try
       {
-         List<ChangeEntry> list = new List<ChangeEntry>(this.pending);
+         result = new List<ChangeEntry>(this.pending);
          this.pending.Clear();
-         result = list;
       }
       finally
       {
