@@ -234,8 +234,8 @@ sealed class TipPopupForm : System.Windows.Forms.Form
         //
         // Set up the delays for the ToolTip.
         //
-        const int intervalX = 500;
-        showTimer.Interval = intervalX;
+        const int showDelay = 500;
+        showTimer.Interval = showDelay;
 
         showTimer.Tick += OnShowTimerTick;
         hideTimer.Tick += OnHideTimerTick;
