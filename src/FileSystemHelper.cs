@@ -210,7 +210,7 @@ internal static class FileSystemHelper
         StringBuilder sb = new StringBuilder(260);
         // The return value is not checked, so a path longer than 260 characters or a failure gives
         // an empty or short result.
-        UInt32 ret = GetWindowsDirectory(sb, 260);
+        GetWindowsDirectory(sb, 260);
 
         return sb.ToString();
     }
@@ -253,7 +253,7 @@ internal static class FileSystemHelper
 
         path = StringHelper.EnsureSuffix(path, @":\");
 
-        long ret = GetVolumeInformation(path, lbl, (UInt32)lbl.Capacity, ref serial, ref max, ref flags, fsName, (UInt32)fsName.Capacity);
+        GetVolumeInformation(path, lbl, (UInt32)lbl.Capacity, ref serial, ref max, ref flags, fsName, (UInt32)fsName.Capacity);
 
         return Convert.ToString(serial);
     }
