@@ -111,7 +111,7 @@ internal static class FileSystemHelper
 	/// <summary>
 	/// Opens a directory-chooser\finder.
 	/// </summary>
-	public static string BrowseForFolder(string description, bool showNewFolderButton, string text)
+	public static string BrowseForFolder(string description, bool showNewFolderButton, string initialPath)
 	{
 		System.Windows.Forms.FolderBrowserDialog dlg = new System.Windows.Forms.FolderBrowserDialog();
 
@@ -121,8 +121,8 @@ internal static class FileSystemHelper
 
 		// Only an existing folder is preselected; otherwise the dialog opens at its default
 		// location.
-		if (Directory.Exists(text))
-			dlg.SelectedPath = text;
+		if (Directory.Exists(initialPath))
+			dlg.SelectedPath = initialPath;
 
         System.Windows.Forms.DialogResult ret = dlg.ShowDialog();
 
