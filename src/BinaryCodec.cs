@@ -117,7 +117,7 @@ internal static class BinaryCodec
 
    public static byte[] EncodeBitmap(Bitmap bitmap)
    {
-      byte[] bitmapBytes = GdiNative.bsd(bitmap);
+      byte[] bitmapBytes = GdiNative.ToPngBytes(bitmap);
       byte[] result = new byte[4 + bitmapBytes.Length];
       byte[] bytes = BitConverter.GetBytes(bitmapBytes.Length);
       bytes.CopyTo(result, 0);
@@ -181,7 +181,7 @@ internal static class BinaryCodec
       {
          bitmapBytes[j] = buffer[j + offset];
       }
-      return GdiNative.hg(bitmapBytes);
+      return GdiNative.FromPngBytes(bitmapBytes);
    }
 
    public static int ReadIntFromBuffer(byte[] buffer, ref int offset)

@@ -18,7 +18,7 @@ internal class FullScreenForm : Form
     private ToolStripPanel panelMenu;
     private System.ComponentModel.IContainer components;
 
-    private MouseLeaveWatcher hoverWatcher = new MouseLeaveWatcher();
+    private MouseHoverWatcher hoverWatcher = new MouseHoverWatcher();
 
     public FullScreenForm()
     {
@@ -316,7 +316,7 @@ internal class FullScreenForm : Form
             // manage the hotspot
             hoverWatcher.HoverBounds = HotSpotRect;
             menuNotShown = true;
-            hoverWatcher.AddMouseLeaveHandler(new MouseEventHandler(HandleGlobalMouseDown));
+            hoverWatcher.AddMouseHoverHandler(new MouseEventHandler(HandleGlobalMouseDown));
             hoverWatcher.StartPolling();
         }
         else
@@ -324,7 +324,7 @@ internal class FullScreenForm : Form
             hoverWatcher.StopPolling();
             // A new delegate over the same target and method compares equal, so the one added on
             // entry is removed.
-            hoverWatcher.RemoveMouseLeaveHandler(new MouseEventHandler(HandleGlobalMouseDown));
+            hoverWatcher.RemoveMouseHoverHandler(new MouseEventHandler(HandleGlobalMouseDown));
             hoverWatcher.HoverBounds = Rectangle.Empty;
 
             WindowState = prevState;
