@@ -144,14 +144,14 @@ internal sealed class ExportDialog : HelpForm
 
 	private void ApplyTexts()
 	{
-		Text = Messages.GetMessage4();
-		styleGroupBox.Text = Messages.GetMessage5();
-		centerRadioButton.Text = Messages.GetMessage6();
-		tileRadioButton.Text = Messages.GetMessage8();
-		stretchRadioButton.Text = Messages.GetMessage7();
-		applyButton.Text = Messages.GetMessage3();
-		clearButton.Text = Messages.GetMessage2();
-		closeButton.Text = Messages.GetMessage1();
+		Text = Messages.GetDialogTitle();
+		styleGroupBox.Text = Messages.GetStyleText();
+		centerRadioButton.Text = Messages.GetCenterText();
+		tileRadioButton.Text = Messages.GetTileText();
+		stretchRadioButton.Text = Messages.GetStretchText();
+		applyButton.Text = Messages.GetApplyText();
+		clearButton.Text = Messages.GetClearText();
+		closeButton.Text = Messages.GetCloseText();
 	}
 
 	protected override void OnLoad(System.EventArgs e)
@@ -187,14 +187,14 @@ internal sealed class ExportDialog : HelpForm
 		GdiNative.SaveImage(image, path, Color.White);
 		// Center is the default; if both other buttons were checked, stretch would win because it
 		// is tested last.
-		ExportFormat style = ExportFormat.Center;
+		WallpaperStyle style = WallpaperStyle.Center;
 		if (tileRadioButton.Checked)
 		{
-			style = ExportFormat.Tile;
+			style = WallpaperStyle.Tile;
 		}
 		if (stretchRadioButton.Checked)
 		{
-			style = ExportFormat.Stretch;
+			style = WallpaperStyle.Stretch;
 		}
 		WallpaperHelper.SetWallpaper(path, style);
 		Cursor = Cursors.Default;

@@ -15,15 +15,15 @@ internal sealed class FileBrowserView : NodeTreeView
     #region . Fields .
 
     private FileFilter filter;
+    private ShellImageList smallPainter;
     private ShellImageList largePainter;
-    private ShellImageList normalPainter;
     private ShellImageList extraLargePainter;
 
     private ItemMonitor monitor;
     private Dictionary<string, NodeContainer> drives;
 
-    private EventHandler directoryChanged;
-    private EventHandler selectionChanged2;
+    private EventHandler checkLimitReached;
+    private EventHandler selectedItemsChanged;
 
     private ItemEventHandler fileClicked;
     private ItemEventHandler folderClicked;
@@ -46,35 +46,35 @@ internal sealed class FileBrowserView : NodeTreeView
     #endregion
     #region .. Properties ..
 
-    public bool ShowFolders()
+    public bool ShowThumbnailsInListMode()
     {
-        return this.showFolders;
+        return this.showThumbnailsInListMode;
     }
-    public void SetShowFolders(bool value)
+    public void SetShowThumbnailsInListMode(bool value)
     {
-        this.showFolders = value;
+        this.showThumbnailsInListMode = value;
     }
-    private bool showFolders;
+    private bool showThumbnailsInListMode;
 
-    public bool ShowFiles()
+    public bool ShowThumbnailsInDetailsMode()
     {
-        return this.showFiles;
+        return this.showThumbnailsInDetailsMode;
     }
-    public void SetShowFiles(bool value)
+    public void SetShowThumbnailsInDetailsMode(bool value)
     {
-        this.showFiles = value;
+        this.showThumbnailsInDetailsMode = value;
     }
-    private bool showFiles;
+    private bool showThumbnailsInDetailsMode;
 
-    public bool ShowHidden()
+    public bool ShowObjectTips()
     {
-        return this.showHidden;
+        return this.showObjectTips;
     }
-    public void SetShowHidden(bool value)
+    public void SetShowObjectTips(bool value)
     {
-        this.showHidden = value;
+        this.showObjectTips = value;
     }
-    private bool showHidden;
+    private bool showObjectTips;
 
     #endregion
 
@@ -90,10 +90,10 @@ internal sealed class FileBrowserView : NodeTreeView
 
     public void InitializeView()
     {
-        this.largePainter = new ShellImageList(ImageListSize.Small);
-        this.normalPainter = new ShellImageList(ImageListSize.Large);
+        this.smallPainter = new ShellImageList(ImageListSize.Small);
+        this.largePainter = new ShellImageList(ImageListSize.Large);
         this.extraLargePainter = new ShellImageList(ImageListSize.ExtraLarge);
-        this.SetNodeImages(this.largePainter);
+        this.SetNodeImages(this.smallPainter);
         this.SetImageSizes(this.GetListImageSize(), this.GetDetailsImageSize());
         this.SetSelectMode(SelectMode.Multiple);
 
@@ -110,25 +110,25 @@ internal sealed class FileBrowserView : NodeTreeView
     /// flips the direction; any other column starts ascending. The result is laid out and saved for
     /// the folder.
     /// </summary>
-    protected override void OnNodeSelected(ItemEventArgs e)
+    protected override void OnNodeSelected(ColumnEventArgs e)
     {
         // The header's tag holds the column key, which matches the sorter's column name.
-        ListItemComparer sorter = e.GetItem().GetParentNode().GetSubItems().GetSorter() as ListItemComparer;
-        string columnName = e.GetItem().GetTag().ToString();
+        ListItemComparer sorter = e.GetColumn().GetParentNode().GetSubItems().GetSorter() as ListItemComparer;
+        string columnName = e.GetColumn().GetTag().ToString();
         bool ascending = true;
         if (sorter.GetColumnName() == columnName)
         {
             ascending = !sorter.IsAscending();
         }
-        e.GetItem().GetParentNode().GetSubItems().SetSorter(new ListItemComparer(ascending, columnName));
-        e.GetItem().GetParentNode().GetHeaderPanel().SetSortOrder(e.GetItem(), ascending);
-        this.LayoutBranch(e.GetItem().GetParentNode());
-        this.SaveNodeSettings(e.GetItem().GetParentNode());
+        e.GetColumn().GetParentNode().GetSubItems().SetSorter(new ListItemComparer(ascending, columnName));
+        e.GetColumn().GetParentNode().GetHeaderPanel().SetSortOrder(e.GetColumn(), ascending);
+        this.LayoutBranch(e.GetColumn().GetParentNode());
+        this.SaveNodeSettings(e.GetColumn().GetParentNode());
         base.OnNodeSelected(e);
     }
-    protected override void OnNodeAction(ItemEventArgs e)
+    protected override void OnNodeAction(ColumnEventArgs e)
     {
-        this.SaveNodeSettings(e.GetItem().GetParentNode());
+        this.SaveNodeSettings(e.GetColumn().GetParentNode());
         base.OnNodeAction(e);
     }
 
@@ -139,7 +139,7 @@ internal sealed class FileBrowserView : NodeTreeView
         // The thumbnail is sized to the list image size in large-icon mode and to the row height
         // otherwise. The last write time lets a changed file get a fresh thumbnail. When no
         // thumbnail comes back, the shell icon is used.
-        Image image = ImageLoader.LoadThumbnail(DisplayFormatter.ShortenPath(path), path, file.LastWriteTime2(), (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.GetListImageSize() : this.GetDetailsImageSize());
+        Image image = ImageLoader.LoadThumbnail(DisplayFormatter.GetDriveKey(path), path, file.LastWriteTime(), (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.GetListImageSize() : this.GetDetailsImageSize());
         if (image != null)
         {
             leaf.SetImage(image);
@@ -153,7 +153,7 @@ internal sealed class FileBrowserView : NodeTreeView
     /// <summary>
     /// Picks icon painters from the image sizes. The width chooses the list images and
     /// the height the details images. Each picks the largest painter whose item width fits, falling
-    /// back to the large painter.
+    /// back to the small painter.
     /// </summary>
     public override void SetImageSizes(int width, int height)
     {
@@ -164,13 +164,13 @@ internal sealed class FileBrowserView : NodeTreeView
         }
         else
         {
-            if (width >= this.normalPainter.GetItemSize().Width)
+            if (width >= this.largePainter.GetItemSize().Width)
             {
-                this.SetListImages(this.normalPainter);
+                this.SetListImages(this.largePainter);
             }
             else
             {
-                this.SetListImages(this.largePainter);
+                this.SetListImages(this.smallPainter);
             }
         }
 
@@ -179,13 +179,13 @@ internal sealed class FileBrowserView : NodeTreeView
         {
             this.SetDetailsImages(this.extraLargePainter);
         }
-        else if (height >= this.normalPainter.GetItemSize().Width)
+        else if (height >= this.largePainter.GetItemSize().Width)
         {
-            this.SetDetailsImages(this.normalPainter);
+            this.SetDetailsImages(this.largePainter);
         }
         else
         {
-            this.SetDetailsImages(this.largePainter);
+            this.SetDetailsImages(this.smallPainter);
         }
 
         base.SetImageSizes(width, height);
@@ -231,7 +231,7 @@ internal sealed class FileBrowserView : NodeTreeView
         this.RefreshScrollBars();
     }
 
-    public void EditItem()
+    public void ChooseSortOrder()
     {
         if (this.GetSelectedItem() == null)
         {
@@ -244,9 +244,9 @@ internal sealed class FileBrowserView : NodeTreeView
         }
         // The current sort column and direction seed the dialog. The chosen formatter's key then
         // becomes the new sort column, and its header gets the sort arrow.
-        object handler = Program.GetHandlers()[(node.GetSubItems().GetSorter() as ListItemComparer).GetColumnName()];
+        object handler = Program.GetFormatters()[(node.GetSubItems().GetSorter() as ListItemComparer).GetColumnName()];
         bool ascending = (node.GetSubItems().GetSorter() as ListItemComparer).IsAscending();
-        if (InputDialog2.ShowEditor(Program.GetHandlers().Values, "Sort By", ref handler, ref ascending, Program.GetHelpFilePath(), "Select a sort category:", (Form)Program.GetMainForm()) == DialogResult.OK)
+        if (ListPickerDialog.ShowEditor(Program.GetFormatters().Values, "Sort By", ref handler, ref ascending, Program.GetHelpFilePath(), "Select a sort category:", Program.GetMainForm()) == DialogResult.OK)
         {
             IItemFormatter formatter = handler as IItemFormatter;
             ColumnHeader column = node.GetHeaderPanel().FirstOrDefault(c => c.GetTag().ToString() == formatter.ID);
@@ -256,7 +256,7 @@ internal sealed class FileBrowserView : NodeTreeView
             this.SaveNodeSettings(node);
         }
     }
-    public void ShowProperties()
+    public void ChooseColumns()
     {
         if (this.GetSelectedItem() == null)
         {
@@ -283,15 +283,15 @@ internal sealed class FileBrowserView : NodeTreeView
     {
         base.OnKeyNavigate(key, alt, control, shift);
 
-        // Shift+Delete passes false, and plain Delete passes true, to the items option.
+        // Shift+Delete passes false, and plain Delete passes true, as DeleteItems' recycle flag.
         if (key == Keys.Delete)
-        { FileActions.ApplyItemsOption(this, !shift); }
+        { FileActions.DeleteItems(this, !shift); }
         else if (key == Keys.A)
         {
-            // Ctrl+A calls CopySelection, which selects all children of the selected item.
+            // Ctrl+A calls SelectAll, which selects all children of the selected item.
             if (control)
             {
-                this.CopySelection();
+                this.SelectAll();
             }
         }
     }
@@ -302,7 +302,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
         // A press while dragging hides the hover tip before tracking starts.
         if (this.IsDragging())
-            this.HideContextMenu();
+            this.HideItemTips();
 
         this.BeginDragTracking(buttons, x, y);
     }
@@ -332,7 +332,7 @@ internal sealed class FileBrowserView : NodeTreeView
         // Hovering a column header hides any tip rather than showing one.
         if (target is ColumnHeader)
         {
-            this.HideContextMenu();
+            this.HideItemTips();
             return;
         }
 
@@ -343,7 +343,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
     private void LoadDriveNode(TreeItem node, DriveFolder drive, bool restoreSettings)
     {
-        drive.SetViewOptions(node);
+        drive.SetTreeNode(node);
         node.SetText(FileTransfer.GetDisplayName(drive.GetName()));
 
         int imageIndex, stateIndex;
@@ -385,9 +385,9 @@ internal sealed class FileBrowserView : NodeTreeView
         // Keeps the name column wide enough for the icon plus 8 pixels of padding.
         node.GetHeaderPanel().ColumnAt(0).SetMinimumWidth(8 + this.GetDetailsImageSize());
     }
-    private void LoadFolderNode(TreeItem node, FileEntry2 folder, bool restoreSettings)
+    private void LoadFolderNode(TreeItem node, FolderEntry folder, bool restoreSettings)
     {
-        folder.SetViewOptions(node);
+        folder.SetTreeNode(node);
         node.SetText(folder.GetName());
 
         string path = folder.GetFullPath();
@@ -418,7 +418,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
     private void LoadFileLeaf(LeafItem leaf, FileEntry file)
     {
-        file.FileType(leaf);
+        file.Leaf(leaf);
 
         this.UpdateLeafIcon(leaf, file);
         this.FillSubItems(leaf, file);
@@ -427,11 +427,11 @@ internal sealed class FileBrowserView : NodeTreeView
     {
         leaf.GetSubItems().Clear();
         // Column 0 is the name column, which the leaf text shows, so cells start at column 1. Each
-        // column tag must be a key in Program.GetHandlers().
+        // column tag must be a key in Program.GetFormatters().
         for (int index = 1; index <= leaf.GetParentNode().GetHeaderPanel().Count - 1; index++)
         {
-            IItemFormatter formatter = Program.GetHandlers()[leaf.GetParentNode().GetHeaderPanel().ColumnAt(index).GetTag().ToString()];
-            leaf.GetSubItems().Add(new ListEntry2(formatter.FormatName(file)));
+            IItemFormatter formatter = Program.GetFormatters()[leaf.GetParentNode().GetHeaderPanel().ColumnAt(index).GetTag().ToString()];
+            leaf.GetSubItems().Add(new SubItem(formatter.FormatText(file)));
         }
     }
 
@@ -448,15 +448,16 @@ internal sealed class FileBrowserView : NodeTreeView
         if (leaf.GetImage() != null)
         {
             bool clearImage;
-            // Large-icon mode follows ShowFolders and details mode follows ShowFiles. When the
-            // matching option is off, a cached thumbnail is dropped.
+            // Large-icon mode follows ShowThumbnailsInListMode and details mode follows
+            // ShowThumbnailsInDetailsMode. When the matching option is off, a cached thumbnail is
+            // dropped.
             if (leaf.GetParentNode().GetViewMode() == FolderViewMode.List)
             {
-                clearImage = !this.ShowFolders();
+                clearImage = !this.ShowThumbnailsInListMode();
             }
             else if (leaf.GetParentNode().GetViewMode() == FolderViewMode.Details)
             {
-                clearImage = !this.ShowFiles();
+                clearImage = !this.ShowThumbnailsInDetailsMode();
             }
             else
             {
@@ -465,7 +466,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
             if (clearImage)
             {
-                leaf.SetImage((Image)null);
+                leaf.SetImage(null);
             }
         }
 
@@ -475,7 +476,7 @@ internal sealed class FileBrowserView : NodeTreeView
         bool useThumbnail = file.IsSupported();
         if (useThumbnail)
         {
-            useThumbnail = (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.ShowFolders() : this.ShowFiles();
+            useThumbnail = (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.ShowThumbnailsInListMode() : this.ShowThumbnailsInDetailsMode();
         }
 
         if (!useThumbnail)
@@ -489,8 +490,8 @@ internal sealed class FileBrowserView : NodeTreeView
     private void LoadShellIcon(LeafItem leaf, FileEntry file)
     {
         // Large shell icons are used once the relevant dimension (width in large-icon mode, height
-        // otherwise) reaches the normal painter's size.
-        bool largeIcons = (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.GetListImageSize() >= this.normalPainter.GetItemSize().Width : this.GetDetailsImageSize() >= this.normalPainter.GetItemSize().Width;
+        // otherwise) reaches the large painter's size.
+        bool largeIcons = (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.GetListImageSize() >= this.largePainter.GetItemSize().Width : this.GetDetailsImageSize() >= this.largePainter.GetItemSize().Width;
         int imageIndex, overlayIndex;
         if (FileTransfer.GetIconIndices(file.GetFullPath(), largeIcons, true, out imageIndex, out overlayIndex))
         {
@@ -520,7 +521,7 @@ internal sealed class FileBrowserView : NodeTreeView
         node.GetChildPanel().Clear();
 
         NodeContainer container = node.GetTag() as NodeContainer;
-        container.GetFiles().Clear();
+        container.GetFolders().Clear();
 
         string path = FileSystemHelper.WithTrailingSeparator(container.GetFullPath());
         List<string> names = this.GetFolderNames(path);
@@ -536,7 +537,7 @@ internal sealed class FileBrowserView : NodeTreeView
         node.GetSubItems().Clear();
 
         NodeContainer container = node.GetTag() as NodeContainer;
-        container.GetFolders().Clear();
+        container.GetFiles().Clear();
 
         string path = FileSystemHelper.WithTrailingSeparator(container.GetFullPath());
         List<string> names = this.GetFileNames(path);
@@ -563,7 +564,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
         this.LoadDriveNode(node, drive, restoreSettings);
 
-        this.monitor.AddItem(drive.GetFullPath());
+        this.monitor.AddWatcher(drive.GetFullPath());
 
         return true;
     }
@@ -589,12 +590,11 @@ internal sealed class FileBrowserView : NodeTreeView
         }
 
         NodeContainer container = parent.GetTag() as NodeContainer;
-        // Adding an existing name is a no-op but still reports success. The container methods
-        // named File hold subfolders here, and those named Folder hold files.
-        if (container.FindFile(name) == null)
+        // Adding an existing name is a no-op but still reports success.
+        if (container.FindFolder(name) == null)
         {
-            FileEntry2 folder = new FileEntry2(Path.Combine(parentPath, name));
-            container.AddFile(folder);
+            FolderEntry folder = new FolderEntry(Path.Combine(parentPath, name));
+            container.AddFolder(folder);
 
             TreeItem node = new TreeItem(folder.GetName(), folder);
             parent.GetChildPanel().AddItem(node);
@@ -626,10 +626,10 @@ internal sealed class FileBrowserView : NodeTreeView
         }
 
         NodeContainer container = parent.GetTag() as NodeContainer;
-        if (container.FindFolder(name) == null)
+        if (container.FindFile(name) == null)
         {
             FileEntry file = new FileEntry(Path.Combine(parentPath, name));
-            container.AddFolder(file);
+            container.AddFile(file);
 
             LeafItem leaf = new LeafItem(file.GetName(), file);
             parent.GetSubItems().AddTile(leaf);
@@ -656,7 +656,7 @@ internal sealed class FileBrowserView : NodeTreeView
         }
 
         this.RemoveBranch(node);
-        this.monitor.RemoveItem(path);
+        this.monitor.RemoveWatcher(path);
 
         return true;
     }
@@ -670,14 +670,14 @@ internal sealed class FileBrowserView : NodeTreeView
         }
 
         NodeContainer container = parent.GetTag() as NodeContainer;
-        FileEntry2 folder = container.GetFile(name);
+        FolderEntry folder = container.GetFolder(name);
         if (folder != null)
         {
             TreeItem node = parent.GetChildPanel().FirstOrDefault(n => n.GetTag() == folder);
             if (node != null)
                 this.RemoveBranch(node);
 
-            container.RemoveFile(folder);
+            container.RemoveFolder(folder);
         }
 
         // The expander state is re-read from disk after removal. A parent with no subfolders left
@@ -700,14 +700,14 @@ internal sealed class FileBrowserView : NodeTreeView
         }
 
         NodeContainer container = parent.GetTag() as NodeContainer;
-        FileEntry file = container.GetFolder(name);
+        FileEntry file = container.GetFile(name);
         if (file != null)
         {
             LeafItem leaf = parent.GetSubItems().FirstOrDefault(n => n.GetTag() == file);
             if (leaf != null)
                 this.RemoveLeaf(leaf);
 
-            container.RemoveFolder(file);
+            container.RemoveFile(file);
         }
 
         // When no visible file remains, the file list is turned off and the parent is dropped from
@@ -736,7 +736,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
         this.LoadDriveNode(node, drive, false);
 
-        this.monitor.AddItem(drive.GetFullPath());
+        this.monitor.AddWatcher(drive.GetFullPath());
 
         return true;
     }
@@ -753,7 +753,7 @@ internal sealed class FileBrowserView : NodeTreeView
         {
             NodeContainer container = parent.GetTag() as NodeContainer;
 
-            FileEntry file = container.FindFolder(name);
+            FileEntry file = container.FindFile(name);
             if (file == null)
             {
                 return false;
@@ -761,7 +761,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
             // The old timestamp is kept so the cached thumbnail is discarded only when the file
             // actually changed.
-            DateTime lastWrite = file.LastWriteTime2();
+            DateTime lastWrite = file.LastWriteTime();
             if (!file.Refresh(Path.Combine(parentPath, name)))
             {
                 return false;
@@ -770,9 +770,9 @@ internal sealed class FileBrowserView : NodeTreeView
             LeafItem leaf = parent.GetSubItems().FirstOrDefault(n => n.GetTag() == file);
             if (leaf != null)
             {
-                if (lastWrite != file.LastWriteTime2())
+                if (lastWrite != file.LastWriteTime())
                 {
-                    leaf.SetImage((Image)null);
+                    leaf.SetImage(null);
                 }
 
                 this.FillSubItems(leaf, file);
@@ -815,15 +815,15 @@ internal sealed class FileBrowserView : NodeTreeView
         if (parent.GetShowSubItems())
         {
             NodeContainer container = parent.GetTag() as NodeContainer;
-            FileEntry oldFile = container.GetFolder(oldName);
+            FileEntry oldFile = container.GetFile(oldName);
             if (oldFile != null)
             {
-                container.RemoveFolder(oldFile);
+                container.RemoveFile(oldFile);
             }
 
             FileEntry newFile = new FileEntry(Path.Combine(parentPath, newName));
 
-            container.AddFolder(newFile);
+            container.AddFile(newFile);
 
             // The leaf is found by its old name because the container entry was already replaced.
             // The icon is reloaded only when the extension changed, since the shell icon depends
@@ -863,18 +863,18 @@ internal sealed class FileBrowserView : NodeTreeView
         }
 
         NodeContainer container = parent.GetTag() as NodeContainer;
-        FileEntry2 folder = container.GetFile(oldName);
+        FolderEntry folder = container.GetFolder(oldName);
         if (folder == null)
         {
             return false;
         }
         // The entry is removed and re-added so the container re-keys it under the new name.
-        container.RemoveFile(folder);
+        container.RemoveFolder(folder);
 
         TreeItem node = parent.GetChildPanel().FirstOrDefault(n => n.GetTag() == folder);
 
         folder.Load(Path.Combine(parentPath, newName));
-        container.AddFile(folder);
+        container.AddFolder(folder);
 
         if (node != null)
         {
@@ -900,7 +900,7 @@ internal sealed class FileBrowserView : NodeTreeView
         node.GetHeaderPanel().Clear();
         foreach (string key in keys)
         {
-            IItemFormatter formatter = Program.GetHandlers()[key];
+            IItemFormatter formatter = Program.GetFormatters()[key];
             node.GetHeaderPanel().AddColumn(new ColumnHeader(formatter.DisplayName, key, formatter.Width, formatter.Alignment, true));
         }
     }
@@ -914,20 +914,20 @@ internal sealed class FileBrowserView : NodeTreeView
         bool remember = true;
         PathNode item = (node.GetTag() as PathNode);
         DriveType driveType = FileSystemHelper.GetDriveType(item.GetFullPath());
-        if (driveType == DriveType.Fixed && !Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForLocalDisks)
+        if (driveType == DriveType.Fixed && !Program.GetSettings().GetBrowserSettings().RememberFolderSettingsForLocalDisks)
         {
             remember = false;
         }
         if (driveType == DriveType.Removable || driveType == DriveType.CDRom)
         {
-            if (!Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForRemovableDisks)
+            if (!Program.GetSettings().GetBrowserSettings().RememberFolderSettingsForRemovableDisks)
             {
                 remember = false;
             }
         }
         if (driveType == DriveType.Network)
         {
-            if (!Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForNetworkDisks)
+            if (!Program.GetSettings().GetBrowserSettings().RememberFolderSettingsForNetworkDisks)
             {
                 remember = false;
             }
@@ -948,7 +948,7 @@ internal sealed class FileBrowserView : NodeTreeView
         bool restored = false;
         if (this.ShouldRememberSettings(node))
         {
-            string key = DisplayFormatter.ShortenPath(path);
+            string key = DisplayFormatter.GetDriveKey(path);
             if (!string.IsNullOrEmpty(key))
             {
                 ItemBundle bundle = DocumentStore.ReadEntry(key, path);
@@ -957,11 +957,11 @@ internal sealed class FileBrowserView : NodeTreeView
                     ColumnHeader sortColumn = null;
 
                     // Columns are rebuilt in saved order with saved widths. Each saved name must
-                    // exist in Program.GetHandlers(), or the indexer throws.
+                    // exist in Program.GetFormatters(), or the indexer throws.
                     node.GetHeaderPanel().Clear();
                     foreach (BundleItem item in bundle.Items())
                     {
-                        IItemFormatter formatter = Program.GetHandlers()[item.Name()];
+                        IItemFormatter formatter = Program.GetFormatters()[item.Name()];
                         ColumnHeader column = node.GetHeaderPanel().AddColumn(new ColumnHeader(formatter.DisplayName, formatter.ID, item.Quantity(), formatter.Alignment, true));
                         if (item.Name() == bundle.Title())
                         {
@@ -991,7 +991,7 @@ internal sealed class FileBrowserView : NodeTreeView
                             {
                                 node.SetShowSubItems(true);
                                 this.GetCheckedNodes().Add(node);
-                                this.monitor.AddItem(path);
+                                this.monitor.AddWatcher(path);
 
                                 this.LoadFiles(node);
                             }
@@ -1006,7 +1006,7 @@ internal sealed class FileBrowserView : NodeTreeView
                         if (bundle.IsPrimary() && node.GetHasChildren())
                         {
                             node.SetExpanded(true);
-                            this.monitor.AddItem(path);
+                            this.monitor.AddWatcher(path);
                             this.LoadSubfolders(node);
                         }
                     }
@@ -1034,7 +1034,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
         string path = (node.GetTag() as PathNode).GetFullPath();
 
-        string key = DisplayFormatter.ShortenPath(path);
+        string key = DisplayFormatter.GetDriveKey(path);
         if (string.IsNullOrEmpty(key))
         {
             return;
@@ -1095,7 +1095,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
     protected override void UpdateLayout()
     {
-        this.HideContextMenu();
+        this.HideItemTips();
         base.UpdateLayout();
     }
 
@@ -1144,7 +1144,7 @@ internal sealed class FileBrowserView : NodeTreeView
             return;
         }
 
-        this.RefreshNode((TreeItem)null);
+        this.RefreshNode(null);
     }
 
     public void RefreshNode(TreeItem node)
@@ -1196,7 +1196,7 @@ internal sealed class FileBrowserView : NodeTreeView
             }
             else
             {
-                this.LoadFolderNode(node, (node.GetTag() as FileEntry2), true);
+                this.LoadFolderNode(node, (node.GetTag() as FolderEntry), true);
             }
 
             if (node.GetExpanded())
@@ -1233,14 +1233,14 @@ internal sealed class FileBrowserView : NodeTreeView
                     // A leaf needs updating when its state disagrees with the option: the option
                     // is off but the leaf holds a thumbnail or has no icon, or the option is on
                     // but it has no thumbnail. Other view modes are never touched.
-                    if ((!this.ShowFolders() && ((leaf.GetImage() != null) || (leaf.GetImageIndex() == -1))) || (this.ShowFolders() && (leaf.GetImage() == null)))
+                    if ((!this.ShowThumbnailsInListMode() && ((leaf.GetImage() != null) || (leaf.GetImageIndex() == -1))) || (this.ShowThumbnailsInListMode() && (leaf.GetImage() == null)))
                     {
                         update = true;
                     }
                 }
                 else if (mode == FolderViewMode.Details)
                 {
-                    if ((!this.ShowFiles() && ((leaf.GetImage() != null) || (leaf.GetImageIndex() == -1))) || (this.ShowFiles() && (leaf.GetImage() == null)))
+                    if ((!this.ShowThumbnailsInDetailsMode() && ((leaf.GetImage() != null) || (leaf.GetImageIndex() == -1))) || (this.ShowThumbnailsInDetailsMode() && (leaf.GetImage() == null)))
                     {
                         update = true;
                     }
@@ -1302,9 +1302,9 @@ internal sealed class FileBrowserView : NodeTreeView
 
             if (!Helpers.IsNullOrEmpty(files))
             {
-                // An exclude filter with no patterns passes every file, so the per-file test is
-                // skipped.
-                if ((this.filter != null) && Helpers.IsNullOrEmpty(this.filter.GetValues()) && this.filter.IsExcluded())
+                // A filter that shows hidden and system files and has no patterns passes every file,
+                // so the per-file test is skipped.
+                if ((this.filter != null) && Helpers.IsNullOrEmpty(this.filter.GetValues()) && this.filter.ShowsHiddenAndSystem())
                 {
                     foreach (string file in files)
                     {
@@ -1345,9 +1345,9 @@ internal sealed class FileBrowserView : NodeTreeView
         {
             foreach (string folder in folders)
             {
-                // Folders are filtered only by include filters; an exclude filter never hides a
-                // folder. Errors listing the folder give an empty list.
-                if ((this.filter == null) || this.filter.IsExcluded())
+                // Folders are filtered only by filters that hide hidden and system items; one that
+                // shows them never hides a folder. Errors listing the folder give an empty list.
+                if ((this.filter == null) || this.filter.ShowsHiddenAndSystem())
                 {
                     names.Add(Path.GetFileName(folder));
                 }
@@ -1367,7 +1367,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
     protected override void OnCheckLimitReached()
     {
-        this.RaiseDirectoryChanged(new EventArgs());
+        this.RaiseCheckLimitReached(new EventArgs());
     }
 
     protected override void OnLeafClicked(LeafItem leaf)
@@ -1393,7 +1393,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
         if (node.GetTag() is NodeContainer)
         {
-            this.monitor.AddItem(path);
+            this.monitor.AddWatcher(path);
         }
 
         bool startedRefresh = false;
@@ -1428,8 +1428,8 @@ internal sealed class FileBrowserView : NodeTreeView
         {
             base.CollapseNode(node);
 
-            (node.GetTag() as NodeContainer).GetFiles().Clear();
-            this.monitor.RemoveItems((node.GetTag() as PathNode).GetFullPath(), !node.GetShowSubItems());
+            (node.GetTag() as NodeContainer).GetFolders().Clear();
+            this.monitor.RemoveWatchers((node.GetTag() as PathNode).GetFullPath(), !node.GetShowSubItems());
 
             this.RaiseFolderCollapsed(new TextEventArgs((node.GetTag() as PathNode).GetFullPath()));
 
@@ -1446,7 +1446,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
         if (node.GetTag() is NodeContainer)
         {
-            this.monitor.AddItem(path);
+            this.monitor.AddWatcher(path);
         }
 
         this.LoadFiles(node);
@@ -1462,8 +1462,8 @@ internal sealed class FileBrowserView : NodeTreeView
         if (node.GetShowSubItems())
         {
             base.UncheckNode(node);
-            (node.GetTag() as NodeContainer).GetFolders().Clear();
-            if (!node.GetExpanded()) this.monitor.RemoveItem((node.GetTag() as PathNode).GetFullPath());
+            (node.GetTag() as NodeContainer).GetFiles().Clear();
+            if (!node.GetExpanded()) this.monitor.RemoveWatcher((node.GetTag() as PathNode).GetFullPath());
             this.RaiseFolderUnchecked(new TextEventArgs((node.GetTag() as PathNode).GetFullPath()));
             this.SaveNodeSettings(node);
         }
@@ -1480,23 +1480,23 @@ internal sealed class FileBrowserView : NodeTreeView
     }
     protected override void OnSelectedItemsChanged()
     {
-        this.RaiseSelectionChanged2(new EventArgs());
+        this.RaiseSelectedItemsChanged(new EventArgs());
     }
 
-    public void CopySelection()
+    public void SelectAll()
     {
         this.SelectAllChildren(this.GetSelectedItem());
     }
-    public void PasteSelection()
+    public void InvertSelection()
     {
         this.ToggleChildrenSelection(this.GetSelectedItem());
     }
 
     #endregion
 
-    public bool HasSelection()
+    public bool CanModifySelection()
     {
-        return this.CanModifyPaths((string[])null);
+        return this.CanModifyPaths(null);
     }
     public bool CanModifyPaths(string[] paths)
     {
@@ -1559,7 +1559,7 @@ internal sealed class FileBrowserView : NodeTreeView
         }
         return paths;
     }
-    public string GetFirstSelectedPath()
+    public string GetFirstSelectedParentPath()
     {
         if (this.GetSelectedItems().Count > 0 && this.GetSelectedItems()[0] != null)
         {
@@ -1570,7 +1570,7 @@ internal sealed class FileBrowserView : NodeTreeView
         }
         return null;
     }
-    public string GetSelectedName()
+    public string GetSelectedFolderPath()
     {
         string path = string.Empty;
         if (this.IsFocusedItemSelected())
@@ -1623,8 +1623,8 @@ internal sealed class FileBrowserView : NodeTreeView
                 string key = part.ToLower();
                 if (level.Contains(key))
                 {
-                    node = (level[key] as NodeContainer).GetViewOptions();
-                    level = (node.GetTag() as NodeContainer).GetFiles();
+                    node = (level[key] as NodeContainer).GetTreeNode();
+                    level = (node.GetTag() as NodeContainer).GetFolders();
                 }
                 else
                 {
@@ -1644,10 +1644,10 @@ internal sealed class FileBrowserView : NodeTreeView
         if (parent != null)
         {
             NodeContainer container = parent.GetTag() as NodeContainer;
-            FileEntry file = container.FindFolder(name);
+            FileEntry file = container.FindFile(name);
             if (file != null)
             {
-                return file.FileType();
+                return file.Leaf();
             }
         }
 
@@ -1678,13 +1678,13 @@ internal sealed class FileBrowserView : NodeTreeView
                 string key = parts[index].ToLower();
                 if (level.Contains(key))
                 {
-                    node = (level[key] as NodeContainer).GetViewOptions();
+                    node = (level[key] as NodeContainer).GetTreeNode();
                     if ((!node.GetExpanded()) && (index < (parts.Length - 1)))
                     {
                         this.ExpandNode(node);
                     }
 
-                    level = (node.GetTag() as NodeContainer).GetFiles();
+                    level = (node.GetTag() as NodeContainer).GetFolders();
                 }
                 else
                 {
@@ -1707,9 +1707,9 @@ internal sealed class FileBrowserView : NodeTreeView
                     NodeContainer container = node.GetTag() as NodeContainer;
                     // File lookup is by lower-case name, matching how the container keys its
                     // entries.
-                    if (container.GetFolders().ContainsKey(fileName.ToLower()))
+                    if (container.GetFiles().ContainsKey(fileName.ToLower()))
                     {
-                        leaf = container.GetFolders()[fileName.ToLower()].FileType();
+                        leaf = container.GetFiles()[fileName.ToLower()].Leaf();
                     }
 
                     if (leaf != null)
@@ -1750,24 +1750,24 @@ internal sealed class FileBrowserView : NodeTreeView
     /// handler.
     /// </summary>
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public void AddDirectoryChanged(EventHandler handler)
+    public void AddCheckLimitReached(EventHandler handler)
     {
-        this.directoryChanged = (EventHandler)System.Delegate.Combine(this.directoryChanged, handler);
+        this.checkLimitReached = (EventHandler)System.Delegate.Combine(this.checkLimitReached, handler);
     }
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public void RemoveDirectoryChanged(EventHandler handler)
+    public void RemoveCheckLimitReached(EventHandler handler)
     {
-        this.directoryChanged = (EventHandler)System.Delegate.Remove(this.directoryChanged, handler);
+        this.checkLimitReached = (EventHandler)System.Delegate.Remove(this.checkLimitReached, handler);
     }
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public void AddSelectionChanged2(EventHandler handler)
+    public void AddSelectedItemsChanged(EventHandler handler)
     {
-        this.selectionChanged2 = (EventHandler)System.Delegate.Combine(this.selectionChanged2, handler);
+        this.selectedItemsChanged = (EventHandler)System.Delegate.Combine(this.selectedItemsChanged, handler);
     }
     [MethodImpl(MethodImplOptions.Synchronized)]
-    public void RemoveSelectionChanged2(EventHandler handler)
+    public void RemoveSelectedItemsChanged(EventHandler handler)
     {
-        this.selectionChanged2 = (EventHandler)System.Delegate.Remove(this.selectionChanged2, handler);
+        this.selectedItemsChanged = (EventHandler)System.Delegate.Remove(this.selectedItemsChanged, handler);
     }
 
     #endregion
@@ -1877,18 +1877,18 @@ internal sealed class FileBrowserView : NodeTreeView
 
     #region .. Raisers ..
 
-    private void RaiseDirectoryChanged(EventArgs e)
+    private void RaiseCheckLimitReached(EventArgs e)
     {
-        if (this.directoryChanged != null)
+        if (this.checkLimitReached != null)
         {
-            this.directoryChanged(this, e);
+            this.checkLimitReached(this, e);
         }
     }
-    private void RaiseSelectionChanged2(EventArgs e)
+    private void RaiseSelectedItemsChanged(EventArgs e)
     {
-        if (this.selectionChanged2 != null)
+        if (this.selectedItemsChanged != null)
         {
-            this.selectionChanged2(this, e);
+            this.selectedItemsChanged(this, e);
         }
     }
 
@@ -1944,15 +1944,15 @@ internal sealed class FileBrowserView : NodeTreeView
     #region .. Additional ..
 
     /// <summary>
-    /// Hover tips are shown only while the ShowHidden option is on. A null item hides any open tip
-    /// and shows nothing new.
+    /// Hover tips are shown only while the ShowObjectTips option is on. A null item hides any open
+    /// tip and shows nothing new.
     /// </summary>
     public void ShowItemTips(PathNode item)
     {
-        if (!this.ShowHidden())
+        if (!this.ShowObjectTips())
             return;
 
-        this.HideContextMenu();
+        this.HideItemTips();
 
         List<ListEntry> tips = new List<ListEntry>();
 
@@ -1963,13 +1963,13 @@ internal sealed class FileBrowserView : NodeTreeView
                 FileEntry file = item as FileEntry;
                 tips.Add(new ListEntry(CursorResources.GetFileNameLabel(), file.GetName()));
                 tips.Add(new ListEntry(CursorResources.GetLocationLabel(), file.GetParent().GetFullPath(), true));
-                tips.Add(new ListEntry(CursorResources.GetSizeLabel(), DisplayFormatter.FormatSize(file.Size2())));
-                tips.Add(new ListEntry(CursorResources.GetTypeLabel(), FileTypeLabels.GetFileTypeLabel(file.ExtensionLower(), CursorResources.GetUnknownTypeLabel())));
-                tips.Add(new ListEntry(CursorResources.GetModifiedLabel(), file.LastWriteTime2().ToString()));
+                tips.Add(new ListEntry(CursorResources.GetSizeLabel(), DisplayFormatter.FormatSize(file.Size())));
+                tips.Add(new ListEntry(CursorResources.GetTypeLabel(), FileTypeLabels.GetFileTypeLabel(file.Extension(), CursorResources.GetUnknownTypeLabel())));
+                tips.Add(new ListEntry(CursorResources.GetModifiedLabel(), file.LastWriteTime().ToString()));
             }
-            else if (item is FileEntry2)
+            else if (item is FolderEntry)
             {
-                FileEntry2 folder = item as FileEntry2;
+                FolderEntry folder = item as FolderEntry;
                 tips.Add(new ListEntry(CursorResources.GetFolderNameLabel(), folder.GetName()));
                 tips.Add(new ListEntry(CursorResources.GetLocationLabel(), folder.GetParent().GetFullPath(), true));
                 tips.Add(new ListEntry(CursorResources.GetCreatedLabel(), folder.GetCreationTime().ToString()));
@@ -1997,7 +1997,7 @@ internal sealed class FileBrowserView : NodeTreeView
             this.tipPopup.RestartShowTimer();
         }
     }
-    public void HideContextMenu()
+    public void HideItemTips()
     {
         if (this.tipPopup != null)
         {
@@ -2097,7 +2097,7 @@ internal sealed class FileBrowserView : NodeTreeView
                 string[] paths = this.GetSelectedPaths();
                 if (!Helpers.IsNullOrEmpty(paths))
                 {
-                    this.HideContextMenu();
+                    this.HideItemTips();
 
                     // DoDragDrop blocks until the drag finishes; the flag holds during it, and the
                     // drop or the leaving clears it.
@@ -2216,7 +2216,7 @@ internal sealed class FileBrowserView : NodeTreeView
         // Only an exact Copy or Move effect acts. A combined or None effect does nothing here.
         if (e.Effect == DragDropEffects.Copy)
         {
-            FileTransfer.CopyFiles((Form)Program.GetMainForm(), paths, targetFolder, sameFolder);
+            FileTransfer.CopyFiles(Program.GetMainForm(), paths, targetFolder, sameFolder);
         }
         else if (e.Effect == DragDropEffects.Move)
         {
@@ -2224,7 +2224,7 @@ internal sealed class FileBrowserView : NodeTreeView
             // not started.
             if (sameFolder == false)
             {
-                FileTransfer.MoveFiles((Form)Program.GetMainForm(), paths, targetFolder, false);
+                FileTransfer.MoveFiles(Program.GetMainForm(), paths, targetFolder, false);
             }
         }
     }
@@ -2269,8 +2269,8 @@ internal sealed class FileBrowserView : NodeTreeView
 
             FileEntry file = hit.Leaf.GetTag() as FileEntry;
             // A file cannot be a drop target for itself. The comparison uses the equality comparer
-            // that AppHost supplies.
-            if (paths.Contains(file.GetFullPath(), AppHost.GetInstance()))
+            // that SharedComparer supplies.
+            if (paths.Contains(file.GetFullPath(), SharedComparer.GetInstance()))
             {
                 e.Effect = DragDropEffects.None;
 
@@ -2396,14 +2396,14 @@ internal sealed class FileBrowserView : NodeTreeView
     /// <summary>
     /// Puts the selected paths on the file clipboard as a cut.
     /// </summary>
-    public void SaveSettings()
+    public void CutSelectedItems()
     {
         FileClipboard.CutFiles(this.GetSelectedPaths());
     }
     /// <summary>
     /// Puts the selected paths on the file clipboard as a copy.
     /// </summary>
-    public void LoadSettings()
+    public void CopySelectedItems()
     {
         FileClipboard.CopyFiles(this.GetSelectedPaths());
     }
@@ -2411,7 +2411,7 @@ internal sealed class FileBrowserView : NodeTreeView
     /// Pastes the clipboard files into the focused folder, or into the folder holding the focused
     /// file.
     /// </summary>
-    public void OpenInExplorer()
+    public void PasteItems()
     {
         if (this.IsFocusedItemSelected())
         {

@@ -18,7 +18,7 @@ internal sealed class FileEntry : PathNode
     private string displayName;
     private string shortNameWithoutExtension;
     private string shortExtension;
-    private LeafItem fileKind;
+    private LeafItem leaf;
 
     public FileEntry(string path)
     {
@@ -60,47 +60,47 @@ internal sealed class FileEntry : PathNode
         return false;
     }
 
-    public DateTime CreationTime2()
+    public DateTime CreationTime()
     {
         return this.creationTime;
     }
 
-    public void CreationTime2(DateTime value)
+    public void CreationTime(DateTime value)
     {
         this.creationTime = value;
     }
 
-    public DateTime LastWriteTime2()
+    public DateTime LastWriteTime()
     {
         return this.lastWriteTime;
     }
 
-    public void LastWriteTime2(DateTime value)
+    public void LastWriteTime(DateTime value)
     {
         this.lastWriteTime = value;
     }
 
-    public DateTime LastAccessTime2()
+    public DateTime LastAccessTime()
     {
         return this.lastAccessTime;
     }
 
-    public void LastAccessTime2(DateTime value)
+    public void LastAccessTime(DateTime value)
     {
         this.lastAccessTime = value;
     }
 
-    public long Size2()
+    public long Size()
     {
         return this.size;
     }
 
-    public void Size2(long value)
+    public void Size(long value)
     {
         this.size = value;
     }
 
-    public System.IO.FileAttributes Attributes2()
+    public System.IO.FileAttributes Attributes()
     {
         return this.attributes;
     }
@@ -119,12 +119,12 @@ internal sealed class FileEntry : PathNode
         return this.attributeText;
     }
 
-    public string FileName()
+    public string ShortName()
     {
         return this.shortName;
     }
 
-    public string DisplayName()
+    public string NameWithoutExtension()
     {
         if (string.IsNullOrEmpty(this.displayName))
         {
@@ -137,7 +137,7 @@ internal sealed class FileEntry : PathNode
     /// Based on the short name, which is empty when it equals the long name, so the result is then
     /// empty.
     /// </summary>
-    public string NameWithoutExtension()
+    public string ShortNameWithoutExtension()
     {
         if (string.IsNullOrEmpty(this.shortNameWithoutExtension))
         {
@@ -146,7 +146,7 @@ internal sealed class FileEntry : PathNode
         return this.shortNameWithoutExtension;
     }
 
-    public string FileExtension()
+    public string ShortExtension()
     {
         if (string.IsNullOrEmpty(this.shortExtension))
         {
@@ -155,14 +155,14 @@ internal sealed class FileEntry : PathNode
         return this.shortExtension;
     }
 
-    public LeafItem FileType()
+    public LeafItem Leaf()
     {
-        return this.fileKind;
+        return this.leaf;
     }
 
-    public void FileType(LeafItem value)
+    public void Leaf(LeafItem value)
     {
-        this.fileKind = value;
+        this.leaf = value;
     }
 
     public bool IsSupported()
@@ -170,7 +170,7 @@ internal sealed class FileEntry : PathNode
         return ImageLoader.IsImageFile(this.name);
     }
 
-    public string ExtensionLower()
+    public string Extension()
     {
         return this.extension;
     }

@@ -23,18 +23,18 @@ internal sealed class ListItemComparer : IComparer
 
         int returnVal = 0;
 
-        IItemFormatter col = Program.GetHandlers()[column];
-        returnVal = col.Compare(xRow, yRow);
+        IItemFormatter formatter = Program.GetFormatters()[column];
+        returnVal = formatter.Compare(xRow, yRow);
 
         // Except for the extension column, ties fall back to name, then extension, so the order
         // stays stable.
-        if (col.ID != BaseColumn.COL_EXTENSION)
+        if (formatter.ID != ColumnKeys.COL_EXTENSION)
         {
             if (returnVal == 0)
-                returnVal = string.Compare(xRow.DisplayName(), yRow.DisplayName(), true, System.Globalization.CultureInfo.InvariantCulture);
+                returnVal = string.Compare(xRow.NameWithoutExtension(), yRow.NameWithoutExtension(), true, System.Globalization.CultureInfo.InvariantCulture);
 
             if (returnVal == 0)
-                returnVal = string.Compare(xRow.ExtensionLower(), yRow.ExtensionLower(), true, System.Globalization.CultureInfo.InvariantCulture);
+                returnVal = string.Compare(xRow.Extension(), yRow.Extension(), true, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         // Negation is applied after the tie-breaks, so they are reversed as well.

@@ -689,11 +689,11 @@ class NodeTreeView : ScrollableCanvas
 
 				if (hitDetails.OnResizeGrip)
 				{
-					columnDrag.SetColumn(hitDetails.Column);
+					columnDrag.BeginDrag(hitDetails.Column);
 				}
 				else if (hitDetails.OnSortArrow)
 				{
-					OnNodeSelected(new ItemEventArgs(hitDetails.Column));
+					OnNodeSelected(new ColumnEventArgs(hitDetails.Column));
 				}
 				return;
 			}
@@ -2414,14 +2414,14 @@ class NodeTreeView : ScrollableCanvas
 		layoutChanged = (EventHandler)System.Delegate.Remove(layoutChanged, handler);
 	}
 
-    protected virtual void OnNodeSelected(ItemEventArgs e)
+    protected virtual void OnNodeSelected(ColumnEventArgs e)
     {
         if (nodeSelected == null)
             return;
         nodeSelected(this, e);
     }
 
-    protected virtual void OnNodeAction(ItemEventArgs e)
+    protected virtual void OnNodeAction(ColumnEventArgs e)
     {
         if (nodeAction == null)
             return;
@@ -2453,7 +2453,7 @@ class NodeTreeView : ScrollableCanvas
         {
             columnDrag.EndDrag();
             Cursor = Cursors.Default;
-            OnNodeAction(new ItemEventArgs(columnDrag.CurrentColumn()));
+            OnNodeAction(new ColumnEventArgs(columnDrag.CurrentColumn()));
         }
     }
 

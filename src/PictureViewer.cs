@@ -15,7 +15,7 @@ internal sealed class PictureViewer : ZoomPanel
 	private ZoomType _sizeMode;
 	private event EventHandler ImageChanged;
 
-	private float _zoomLevel = 1f;
+	private float _customZoom = 1f;
 	private bool _reduceOnly = true;
 
 	public PictureViewer()
@@ -60,11 +60,11 @@ internal sealed class PictureViewer : ZoomPanel
 			// See whether the Image is a Metafile.
 			if (_image is Metafile)
 			{
-				// Only a Metafile reaches this point, and ConvertToImage returns another Metafile
+				// Only a Metafile reaches this point, and ConvertToEmfPlus returns another Metafile
 				// drawn from it, so HasRasterImage stays false and Rotate and Flip do nothing. The
 				// metafile passed in is disposed once copied.
 				Image metafile = _image;
-				_image = ConvertToImage();
+				_image = ConvertToEmfPlus();
 				metafile.Dispose();
 			}
 			// The view size is set before the zoom because the fit modes size themselves from the
@@ -89,7 +89,7 @@ internal sealed class PictureViewer : ZoomPanel
 					FitToHeight();
 					break;
 				case ZoomType.Custom:
-					SetZoom(_zoomLevel);
+					SetZoom(_customZoom);
 					break;
 				// An unknown mode keeps whatever zoom the panel already has.
 				default:
@@ -126,7 +126,7 @@ internal sealed class PictureViewer : ZoomPanel
 		}
 	}
 
-	private Metafile ConvertToImage()
+	private Metafile ConvertToEmfPlus()
 	{
 		using (Graphics refGraphics = GetCanvas().CreateGraphics())
 		{
@@ -134,9 +134,9 @@ internal sealed class PictureViewer : ZoomPanel
 			// be released before refGraphics is disposed.
 			IntPtr hdc = refGraphics.GetHdc();
 			Metafile metafile = new Metafile(hdc, EmfType.EmfPlusOnly);
-			using (Graphics canvasGraphics = Graphics.FromImage(metafile))
+			using (Graphics metafileGraphics = Graphics.FromImage(metafile))
 			{
-				canvasGraphics.DrawImage(_image, 0, 0, _image.Width, _image.Height);
+				metafileGraphics.DrawImage(_image, 0, 0, _image.Width, _image.Height);
 			}
 			refGraphics.ReleaseHdc(hdc);
 			return metafile;
@@ -153,18 +153,18 @@ internal sealed class PictureViewer : ZoomPanel
 		_sizeMode = value;
 	}
 
-	public float GetZoom()
+	public float GetCustomZoom()
 	{
-		return _zoomLevel;
+		return _customZoom;
 	}
 
 	/// <summary>
 	/// This only stores the level that Custom mode uses on the next SetImage; it does not rezoom
 	/// the current image.
 	/// </summary>
-	public void SetZoom2(float value)
+	public void SetCustomZoom(float value)
 	{
-		_zoomLevel = value;
+		_customZoom = value;
 	}
 
 	public bool GetPreventEnlarge()
@@ -213,22 +213,22 @@ internal sealed class PictureViewer : ZoomPanel
 		// Draw the image.
 		if (_image != null)
 		{
-			Rectangle srcRect = new Rectangle();
-			// A negative viewport offset shifts where the source starts. When the content is
+			Rectangle destRect = new Rectangle();
+			// A negative viewport offset shifts where the destination starts. When the content is
 			// smaller than the viewport, the whole content size is used.
-			srcRect.X = (GetViewportX() < 0) ? -GetViewportX() : 0;
-			srcRect.Y = (GetViewportY() < 0) ? -GetViewportY() : 0;
-			srcRect.Width = (GetContentWidth() < GetViewportWidth()) ? GetContentWidth() : GetViewportWidth();
-			srcRect.Height = (GetContentHeight() < GetViewportHeight()) ? GetContentHeight() : GetViewportHeight();
+			destRect.X = (GetViewportX() < 0) ? -GetViewportX() : 0;
+			destRect.Y = (GetViewportY() < 0) ? -GetViewportY() : 0;
+			destRect.Width = (GetContentWidth() < GetViewportWidth()) ? GetContentWidth() : GetViewportWidth();
+			destRect.Height = (GetContentHeight() < GetViewportHeight()) ? GetContentHeight() : GetViewportHeight();
 
-			// Destination values are in image pixels, so offsets and the viewport size are divided
+			// Source values are in image pixels, so offsets and the viewport size are divided
 			// by the zoom. Example: viewport 400 at zoom 2 covers 200 image pixels.
-			float destX = (GetViewportX() > 0) ? GetViewportX() / GetZoomFactor() : 0f;
-			float destY = (GetViewportY() > 0) ? GetViewportY() / GetZoomFactor() : 0f;
-			float destWidth = (GetContentWidth() < GetViewportWidth()) ? _image.Width : (GetViewportWidth() / GetZoomFactor());
-			float destHeight = (GetContentHeight() < GetViewportHeight()) ? _image.Height : (GetViewportHeight() / GetZoomFactor());
+			float srcX = (GetViewportX() > 0) ? GetViewportX() / GetZoomFactor() : 0f;
+			float srcY = (GetViewportY() > 0) ? GetViewportY() / GetZoomFactor() : 0f;
+			float srcWidth = (GetContentWidth() < GetViewportWidth()) ? _image.Width : (GetViewportWidth() / GetZoomFactor());
+			float srcHeight = (GetContentHeight() < GetViewportHeight()) ? _image.Height : (GetViewportHeight() / GetZoomFactor());
 
-			g.DrawImage(_image, srcRect, destX, destY, destWidth, destHeight, GraphicsUnit.Pixel);
+			g.DrawImage(_image, destRect, srcX, srcY, srcWidth, srcHeight, GraphicsUnit.Pixel);
 		}
 	}
 
@@ -318,12 +318,12 @@ internal sealed class PictureViewer : ZoomPanel
 		}
 	}
 
-	public void Rotate(RotateDirection mode)
+	public void Rotate(RotateDirection direction)
 	{
 		if (HasRasterImage())
 		{
 			CopyImageOnMono();
-			switch (mode)
+			switch (direction)
 			{
 				case RotateDirection.Left:
 					{
@@ -347,12 +347,12 @@ internal sealed class PictureViewer : ZoomPanel
 		}
 	}
 
-	public void Flip(FlipAxis mode)
+	public void Flip(FlipAxis axis)
 	{
 		if (HasRasterImage())
 		{
 			CopyImageOnMono();
-			switch (mode)
+			switch (axis)
 			{
 				case FlipAxis.Horizontal:
 					{

@@ -7,9 +7,9 @@ static class Program
 {
 	//----------
 	private static MainForm mainForm;	// Main form instance
-	private static FloatingToolWindow toolWindow;
+	private static FloatingToolWindow overviewWindow;
 	private static FilterEntryCollection filterEntries;
-	private static Dictionary<string, IItemFormatter> handlers;
+	private static Dictionary<string, IItemFormatter> formatters;
 	private static AppSettingsFile settingsFile;
 	//----------
 	// Main ednrypoint to the applicaion
@@ -52,7 +52,7 @@ static class Program
 		//
 		CreateDataDirectories();
 		//
-		RegisterHandlers();
+		RegisterFormatters();
 		//
 		filterEntries = new FilterEntryCollection();
 		//
@@ -66,7 +66,7 @@ static class Program
 		//
 		mainForm = new MainForm();
 		//
-		toolWindow = new FloatingToolWindow();
+		overviewWindow = new FloatingToolWindow();
 	} // ()
 	//----------
 	private static void CreateDataDirectories()
@@ -83,9 +83,9 @@ static class Program
 		DocumentStore.CloseAll();
 		// Mono gives an owned window no FormOwnerClosing when the main window closes, so the Close
 		// below only hides the tool window: its place is saved here, as its OnClosed does on Windows.
-		if (toolWindow != null && toolWindow.IsHandleCreated && Helpers.IsMono()) toolWindow.SaveSettings();
+		if (overviewWindow != null && overviewWindow.IsHandleCreated && Helpers.IsMono()) overviewWindow.SaveSettings();
 		//
-		if (toolWindow != null) toolWindow.Close();
+		if (overviewWindow != null) overviewWindow.Close();
 		//
 		if (saveState) {
 			//
@@ -147,9 +147,9 @@ static class Program
 	//----------
 	public static void ShowAbout()
 	{
-		bool useAlternate = false;
-		// The about dialog is always shown with useAlternate false.
-		AboutDialog.ShowAboutDialog(Application.ProductName, ResourceStrings.GetString(102194037), useAlternate, CursorResources.AppIcon());
+		bool isUnicodeEnabled = false;
+		// The about dialog is always shown with isUnicodeEnabled false.
+		AboutDialog.ShowAboutDialog(Application.ProductName, ResourceStrings.GetString(102194037), isUnicodeEnabled, CursorResources.AppIcon());
 	} // void
 	//----------
 	public static DialogResult ShowSaveDialog(ref string name)
@@ -206,18 +206,18 @@ static class Program
 	private static void OnUnhandledException(object sender, UnhandledExceptionEventArgs e)
 	{
 		//
-		DialogResult result = ErrorDialog.Show(e.ExceptionObject as Exception);
+		ErrorDialog.Show(e.ExceptionObject as Exception);
 	}
 	//----------
-	private static void RegisterHandlers()
+	private static void RegisterFormatters()
 	{
 		//
-		handlers = new Dictionary<string, IItemFormatter>();
+		formatters = new Dictionary<string, IItemFormatter>();
 		//
-		Register(new NameThenIdSorter());
+		Register(new NameThenExtensionSorter());
 
 		// Dictionary.Add throws on a duplicate key, so each formatter's key must be distinct.
-		Register(new NameSorter());
+		Register(new TypeSorter());
 
 		Register(new SizeSorter());
 
@@ -227,14 +227,14 @@ static class Program
 
 		Register(new TimeColumnSorter());
 
-		Register(new NameColumnSorter());
+		Register(new AttributesColumnSorter());
 
-		Register(new PathColumnSorter());
+		Register(new FileNameColumnSorter());
 	}
 	//----------
-	private static void Register(IItemFormatter handler)
+	private static void Register(IItemFormatter formatter)
 	{
-		handlers.Add(handler.ID, handler);
+		formatters.Add(formatter.ID, formatter);
 	}
 	//----------
 	public static MainForm GetMainForm()
@@ -242,20 +242,20 @@ static class Program
 		return mainForm;
 	}
 	//----------
-	public static FloatingToolWindow GetNotifyWindow()
+	public static FloatingToolWindow GetOverviewWindow()
 	{
-		return toolWindow;
+		return overviewWindow;
 	}
 	//----------
-	public static AppSettingsFile GetLicenseManager()
+	public static AppSettingsFile GetSettings()
 	{
 		// Returns the settings file object set by LoadSettings, null before Initialize.
 		return settingsFile;
 	}
 	//----------
-	public static Dictionary<string, IItemFormatter> GetHandlers()
+	public static Dictionary<string, IItemFormatter> GetFormatters()
 	{
-		return handlers;
+		return formatters;
 	}
 	//----------
 	public static string GetUserDataPath()
@@ -280,7 +280,7 @@ static class Program
 		return Path.Combine(GetUserDataPath(), ResourceStrings.GetString(102193255));
 	}
 	//----------
-	public static FilterEntryCollection GetSessionManager()
+	public static FilterEntryCollection GetFilterEntries()
 	{
 		return filterEntries;
 	}
@@ -295,7 +295,7 @@ static class Program
 		// The resource suffix is appended, so callers pass the name without it.
 		name += ResourceStrings.GetString(102193181);
 		// Whether the process started is not checked; a failure is silent here.
-		bool started = Helpers.StartProcess(Path.Combine(GetAppDirectory(), name),
+		Helpers.StartProcess(Path.Combine(GetAppDirectory(), name),
 					null, false, 0);
 	}
 	//----------

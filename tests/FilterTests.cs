@@ -52,7 +52,7 @@ public class FilterTests : IDisposable
 		Assert.False(FileFilter.IsIncluded(hiddenDir, filter, null));
 		Assert.True(FileFilter.IsIncluded(MakeFile("shown"), filter, null));
 
-		filter.SetExcluded(true);
+		filter.SetShowsHiddenAndSystem(true);
 		Assert.True(FileFilter.IsIncluded(hidden, filter, null));
 		Assert.True(FileFilter.IsIncluded(hiddenDir, filter, true));
 		// No filter (a saved name that is gone) shows all files, as the label says.
@@ -67,8 +67,8 @@ public class FilterTests : IDisposable
 		string defaultName = new BrowserSettingsSection().FilterName;
 		Assert.Same(filters.GetItem(0), filters.FindByName(defaultName.ToUpper()));
 		Assert.Null(filters.GetItem(0).GetValues());
-		Assert.True(filters.GetItem(0).IsExcluded());
-		Assert.False(filters.GetItem(1).IsExcluded());
+		Assert.True(filters.GetItem(0).ShowsHiddenAndSystem());
+		Assert.False(filters.GetItem(1).ShowsHiddenAndSystem());
 	}
 
 	[Fact]
@@ -87,7 +87,7 @@ public class FilterTests : IDisposable
 			FilterEntryCollection filters = new FilterEntryCollection();
 			filters.Add(new FileFilter("Pictures", new[] { "jpg", "PNG" }));
 			FileFilter everything = new FileFilter("Everything", null);
-			everything.SetExcluded(true);
+			everything.SetShowsHiddenAndSystem(true);
 			filters.Add(everything);
 			filters.SaveToConfiguration();
 			filters.SaveToConfiguration(); // replaces, does not append
@@ -103,10 +103,10 @@ public class FilterTests : IDisposable
 			Assert.Equal(2, loaded.Count);
 			Assert.Equal("Pictures", loaded.GetItem(0).Name);
 			Assert.Equal(new[] { "jpg", "PNG" }, loaded.GetItem(0).GetValues());
-			Assert.False(loaded.GetItem(0).IsExcluded());
+			Assert.False(loaded.GetItem(0).ShowsHiddenAndSystem());
 			Assert.Equal("Everything", loaded.GetItem(1).Name);
 			Assert.Null(loaded.GetItem(1).GetValues());
-			Assert.True(loaded.GetItem(1).IsExcluded());
+			Assert.True(loaded.GetItem(1).ShowsHiddenAndSystem());
 		}
 		finally
 		{
@@ -163,8 +163,8 @@ public class FilterDialogTests
 	static MainForm Initialize()
 	{
 		TestWindows.Initialize();
-		Program.GetSessionManager().Clear();
-		Program.GetSessionManager().LoadDefaults();
+		Program.GetFilterEntries().Clear();
+		Program.GetFilterEntries().LoadDefaults();
 		return Program.GetMainForm();
 	}
 
@@ -174,10 +174,10 @@ public class FilterDialogTests
 		MainForm form = Initialize();
 		// The tree is reloaded without the folder states other runs left in the shared settings,
 		// and the window is disposed, not closed, so these settings are not saved.
-		Program.GetLicenseManager().GetBrowserSettings().RememberFolderSettingsForLocalDisks = false;
+		Program.GetSettings().GetBrowserSettings().RememberFolderSettingsForLocalDisks = false;
 		form.Show();
-		FileFilter before = Program.GetSessionManager().GetItem(0);
-		FileFilter chosen = Program.GetSessionManager().GetItem(1);
+		FileFilter before = Program.GetFilterEntries().GetItem(0);
+		FileFilter chosen = Program.GetFilterEntries().GetItem(1);
 		form.FileBrowser.SetFilter(before);
 		string shown = null;
 
@@ -205,14 +205,14 @@ public class FilterDialogTests
 	public void NewRefusesEmptyDuplicateAndBadValuesThenAddsAndDeleteAsksFirst()
 	{
 		Initialize();
-		FilterEntryCollection filters = Program.GetSessionManager();
+		FilterEntryCollection filters = Program.GetFilterEntries();
 		string existing = filters.GetItem(0).Name;
 		List<string> dialogs = new List<string>();
 		Func<string, string, Func<Form, string>> ok = (name, values) => d =>
 		{
 			dialogs.Add(d.GetType().Name);
-			Field<TextBox>(d, "path_txt").Text = name;
-			Field<TextBox>(d, "reference_text_box").Text = values;
+			Field<TextBox>(d, "name_text_box").Text = name;
+			Field<TextBox>(d, "values_text_box").Text = values;
 			Click(d, "okButton");
 			return null;
 		};

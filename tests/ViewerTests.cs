@@ -298,7 +298,7 @@ public class ViewerTests : IDisposable
 	public void OverviewMovesTheViewAndKeepsItsPlace()
 	{
 		TestWindows.Initialize();
-		File.Delete(Program.GetLicenseManager().GetDefaultFilePath()); // no place saved yet
+		File.Delete(Program.GetSettings().GetDefaultFilePath()); // no place saved yet
 		PictureViewer viewer = OpenViewer();
 		Preview(MakePicture("a.png", 1600, 1200, ImageFormat.Png));
 		Call(form, "UpdateControls", true);
@@ -307,11 +307,11 @@ public class ViewerTests : IDisposable
 
 		form.ShowOverview = false;
 		Menu("OverviewMenuItem_Click");
-		FloatingToolWindow window = Program.GetNotifyWindow();
+		FloatingToolWindow window = Program.GetOverviewWindow();
 		Assert.True(window.Visible);
 		Assert.Equal(new Point(Screen.PrimaryScreen.Bounds.Width - window.Width, 10), window.Location);
-		Assert.Same(viewer, window.GetCurrentNode());
-		ZoomableImageView overview = Field<ZoomableImageView>(window, "viewControl");
+		Assert.Same(viewer, window.GetViewer());
+		PictureOverview overview = Field<PictureOverview>(window, "overview");
 		Image preview = Field<Image>(overview, "previewImage");
 		float scale = Field<float>(overview, "scale");
 		Assert.Equal(1600f / preview.Width, scale, 2);
@@ -337,8 +337,8 @@ public class ViewerTests : IDisposable
 		form.Close(); // saves the place as the program exits
 		Application.DoEvents();
 		OpenViewer();
-		Assert.True(Program.GetNotifyWindow().Visible);
-		Assert.Equal(new Point(123, 321), Program.GetNotifyWindow().Location);
+		Assert.True(Program.GetOverviewWindow().Visible);
+		Assert.Equal(new Point(123, 321), Program.GetOverviewWindow().Location);
 	}
 
 	// Shown files get their thumbnails from a background pass, drawn at the list's item size.
@@ -349,8 +349,8 @@ public class ViewerTests : IDisposable
 		MakePicture("b.bmp", 30, 60, ImageFormat.Bmp);
 		OpenViewer();
 		FileBrowserView browser = form.FileBrowser;
-		browser.SetShowFolders(true);
-		browser.SetShowFiles(true);
+		browser.SetShowThumbnailsInListMode(true);
+		browser.SetShowThumbnailsInDetailsMode(true);
 		Menu("UncheckAllMenuItem_Click"); // within the cap of folders showing files
 		Application.DoEvents();
 		Assert.True(browser.SelectPath(root, "a.png"));
@@ -372,8 +372,8 @@ public class ViewerTests : IDisposable
 			MakePicture("p" + i + ".jpg", 1600, 1200, ImageFormat.Jpeg);
 		OpenViewer();
 		FileBrowserView browser = form.FileBrowser;
-		browser.SetShowFolders(true);
-		browser.SetShowFiles(true);
+		browser.SetShowThumbnailsInListMode(true);
+		browser.SetShowThumbnailsInDetailsMode(true);
 		Menu("UncheckAllMenuItem_Click");
 		Application.DoEvents();
 		Assert.True(browser.SelectPath(root, "p0.jpg"));

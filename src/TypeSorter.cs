@@ -3,7 +3,7 @@ using System.Globalization;
 /// <summary>
 /// Formats and compares entries by the label of their file type.
 /// </summary>
-internal sealed class NameSorter : IItemFormatter
+internal sealed class TypeSorter : IItemFormatter
 {
     // See the interface.
     public string ID
@@ -30,11 +30,11 @@ internal sealed class NameSorter : IItemFormatter
     }
 
     // See the interface.
-    public string FormatName(FileEntry entry)
+    public string FormatText(FileEntry entry)
     {
         // Entries whose extension has no known label show the unknown-file-type text instead of an
         // empty cell.
-        return FileTypeLabels.GetFileTypeLabel(entry.ExtensionLower(),
+        return FileTypeLabels.GetFileTypeLabel(entry.Extension(),
                                                CursorResources.UnknownFileType);
     }
 
@@ -43,10 +43,10 @@ internal sealed class NameSorter : IItemFormatter
     {
         // Both sides resolve through the same label lookup, so the order matches what the column
         // shows, compared case-insensitively under the invariant culture.
-        string first = FileTypeLabels.GetFileTypeLabel(entry.ExtensionLower(),
+        string first = FileTypeLabels.GetFileTypeLabel(entry.Extension(),
                                                        CursorResources.UnknownFileType);
         return string.Compare(first,
-                              FileTypeLabels.GetFileTypeLabel(other.ExtensionLower(),
+                              FileTypeLabels.GetFileTypeLabel(other.Extension(),
                                                               CursorResources.UnknownFileType),
                               true, CultureInfo.InvariantCulture);
     }

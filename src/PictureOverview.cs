@@ -8,11 +8,11 @@ using System.Windows.Forms;
 /// Overview of a PictureViewer's image. It shows a scaled copy with a rectangle marking the visible
 /// area, and panning by keys or mouse moves the viewer's viewport.
 /// </summary>
-internal sealed class ZoomableImageView : Control
+internal sealed class PictureOverview : Control
 {
     private BorderStyle frameStyle;
 
-    private PictureViewer scroller = null;
+    private PictureViewer viewer = null;
 
     /// <summary>
     /// Content pixels per preview pixel. It converts between overview coordinates and viewer
@@ -28,7 +28,7 @@ internal sealed class ZoomableImageView : Control
 
     private CanvasPanel canvas;
     
-    public ZoomableImageView()
+    public PictureOverview()
     {
         InitializeCanvas();
     }
@@ -74,38 +74,38 @@ internal sealed class ZoomableImageView : Control
             previewImage = null;
         }
 
-        if (scroller != null && scroller.GetImage() != null)
+        if (viewer != null && viewer.GetImage() != null)
         {
-            Int32 screenWidth;
-            Int32 screenHeight;
+            Int32 previewWidth;
+            Int32 previewHeight;
 
             // Calculate size.
 
-            if ((Single)canvas.Width / (Single)scroller.GetImage().Width > 
-                (Single)canvas.Height / (Single)scroller.GetImage().Height)
+            if ((Single)canvas.Width / viewer.GetImage().Width > 
+                (Single)canvas.Height / viewer.GetImage().Height)
             {
-                screenHeight = canvas.Height;
-                screenWidth = (Int32)((Single)screenHeight * (Single)scroller.GetImage().Width / 
-                    scroller.GetImage().Height);
+                previewHeight = canvas.Height;
+                previewWidth = (Int32)((Single)previewHeight * viewer.GetImage().Width / 
+                    viewer.GetImage().Height);
             }
             else
             {
-                screenWidth = canvas.Width;
-                screenHeight = (Int32)((Single)screenWidth * (Single)scroller.GetImage().Height / 
-                    scroller.GetImage().Width);
+                previewWidth = canvas.Width;
+                previewHeight = (Int32)((Single)previewWidth * viewer.GetImage().Height / 
+                    viewer.GetImage().Width);
             }
             
 
 
             // Zoom image.
 
-            if (scroller.GetImage().Width > screenWidth && scroller.GetImage().Height > screenHeight)
+            if (viewer.GetImage().Width > previewWidth && viewer.GetImage().Height > previewHeight)
             {
-                previewImage = GdiNative.ResizeImage(scroller.GetImage(), screenWidth, screenHeight);
+                previewImage = GdiNative.ResizeImage(viewer.GetImage(), previewWidth, previewHeight);
             }
             else
             {
-                previewImage = (Image)scroller.GetImage().Clone();
+                previewImage = (Image)viewer.GetImage().Clone();
             }
 
             
@@ -133,39 +133,39 @@ internal sealed class ZoomableImageView : Control
         base.OnResize(e);
     }
 
-    private void OnScrollerBackColorChanged(Object sender, EventArgs e) 
+    private void OnViewerBackColorChanged(Object sender, EventArgs e) 
     {
         canvas.Invalidate();
     }
 
-    private void OnScrollerImageChanged(Object sender, EventArgs e) 
+    private void OnViewerImageChanged(Object sender, EventArgs e) 
     {
         OnResize(new EventArgs());
     }
     
-    private void OnScrollerRotated(Object sender, EventArgs e) 
+    private void OnViewerRotated(Object sender, EventArgs e) 
     {
         OnResize(new EventArgs());
     }
     
-    private void OnScrollerViewLayoutChanged(Object sender, EventArgs e) 
+    private void OnViewerViewLayoutChanged(Object sender, EventArgs e) 
     {
         OnResize(new EventArgs());
     }
 
-    private void OnScrollerResize(Object sender, EventArgs e) 
+    private void OnViewerResize(Object sender, EventArgs e) 
     {
         UpdateScale();
         
         canvas.Invalidate();
     }
 
-    private void OnScrollerLayoutChanged(Object sender, EventArgs e) 
+    private void OnViewerLayoutChanged(Object sender, EventArgs e) 
     {
         canvas.Invalidate();
     }
 
-    private void OnScrollerZoomChanged(Object sender, EventArgs e) 
+    private void OnViewerZoomChanged(Object sender, EventArgs e) 
     {
         UpdateScale();
             
@@ -182,44 +182,44 @@ internal sealed class ZoomableImageView : Control
                 
                 // Arrow keys step by one preview pixel's worth of content, so one press moves the
                 // marker about one pixel, and by at least one content pixel.
-                scroller.SetViewportY(scroller.GetViewportY() - Math.Max(1, (Int32)scale));
+                viewer.SetViewportY(viewer.GetViewportY() - Math.Max(1, (Int32)scale));
                 
                 break;
             case Keys.Down:
                 
-                scroller.SetViewportY(scroller.GetViewportY() + Math.Max(1, (Int32)scale));
+                viewer.SetViewportY(viewer.GetViewportY() + Math.Max(1, (Int32)scale));
                 
                 break;
             case Keys.Left: 
                 
-                scroller.SetViewportX(scroller.GetViewportX() - Math.Max(1, (Int32)scale));
+                viewer.SetViewportX(viewer.GetViewportX() - Math.Max(1, (Int32)scale));
                 
                 break;
             case Keys.Right:
                 
-                scroller.SetViewportX(scroller.GetViewportX() + Math.Max(1, (Int32)scale));
+                viewer.SetViewportX(viewer.GetViewportX() + Math.Max(1, (Int32)scale));
                 
                 break;
             case Keys.PageUp: 
                 
-                scroller.SetViewportY(scroller.GetViewportY() - scroller.GetViewportHeight());
+                viewer.SetViewportY(viewer.GetViewportY() - viewer.GetViewportHeight());
                 
                 break;
             case Keys.PageDown: 
                 
-                scroller.SetViewportY(scroller.GetViewportY() + scroller.GetViewportHeight());
+                viewer.SetViewportY(viewer.GetViewportY() + viewer.GetViewportHeight());
                 
                 break;
             case Keys.Home:
                 
-                scroller.SetViewportY(0);
+                viewer.SetViewportY(0);
                 
                 break;
             case Keys.End: 
                 
                 // Scrolls to the bottom. ResetLayout below is then relied on to bring the viewport
                 // back into range.
-                scroller.SetViewportY(scroller.GetContentHeight() - scroller.GetViewportHeight() + 1);
+                viewer.SetViewportY(viewer.GetContentHeight() - viewer.GetViewportHeight() + 1);
                 
                 break;
         }
@@ -228,7 +228,7 @@ internal sealed class ZoomableImageView : Control
         
         // Check value.
 
-        scroller.ResetLayout();
+        viewer.ResetLayout();
 
 
 
@@ -261,14 +261,14 @@ internal sealed class ZoomableImageView : Control
 
             // Move image.
 
-            scroller.SetViewportX(scroller.GetViewportX() + (Int32)(deltaX * scale));
-            scroller.SetViewportY(scroller.GetViewportY() + (Int32)(deltaY * scale));
+            viewer.SetViewportX(viewer.GetViewportX() + (Int32)(deltaX * scale));
+            viewer.SetViewportY(viewer.GetViewportY() + (Int32)(deltaY * scale));
             
 
 
             // Check values.
 
-            scroller.ResetLayout();
+            viewer.ResetLayout();
 
 
 
@@ -292,11 +292,11 @@ internal sealed class ZoomableImageView : Control
 
         // Draw image.
 
-        if (scroller != null && previewImage != null)
+        if (viewer != null && previewImage != null)
         {
             // Draw background.
 
-            using (SolidBrush imageBrush = new SolidBrush(scroller.GetBackColor()))
+            using (SolidBrush imageBrush = new SolidBrush(viewer.GetBackColor()))
             {
                 graphics.FillRectangle(imageBrush, canvas.ClientRectangle);
             }
@@ -318,20 +318,20 @@ internal sealed class ZoomableImageView : Control
 
             // Set rectangle.
 
-            Rectangle imageRectangle = new Rectangle();
+            Rectangle markerRectangle = new Rectangle();
 
             // A non-positive viewport position is drawn at the image edge, so the marker never
             // starts left of or above the preview.
-            imageRectangle.X = xPosition + (scroller.GetViewportX() > 0 ? 
-                (Int32)(Math.Abs(scroller.GetViewportX()) / scale) : 0);
-            imageRectangle.Y = yPosition + (scroller.GetViewportY() > 0 ? 
-                (Int32)(Math.Abs(scroller.GetViewportY()) / scale) : 0);
+            markerRectangle.X = xPosition + (viewer.GetViewportX() > 0 ? 
+                (Int32)(Math.Abs(viewer.GetViewportX()) / scale) : 0);
+            markerRectangle.Y = yPosition + (viewer.GetViewportY() > 0 ? 
+                (Int32)(Math.Abs(viewer.GetViewportY()) / scale) : 0);
             // Uses the smaller of content and viewport, so when the whole image fits the marker
             // covers only the image.
-            imageRectangle.Width = (Int32)(Math.Min(scroller.GetContentWidth(), 
-                scroller.GetViewportWidth()) / scale);
-            imageRectangle.Height = (Int32)(Math.Min(scroller.GetContentHeight(), 
-                scroller.GetViewportHeight()) / scale);
+            markerRectangle.Width = (Int32)(Math.Min(viewer.GetContentWidth(), 
+                viewer.GetViewportWidth()) / scale);
+            markerRectangle.Height = (Int32)(Math.Min(viewer.GetContentHeight(), 
+                viewer.GetViewportHeight()) / scale);
             
             
             
@@ -339,7 +339,7 @@ internal sealed class ZoomableImageView : Control
 
             using (Pen pen = new Pen(Color.FromArgb(150, Color.Red), 2))
             {
-                graphics.DrawRectangle(pen, imageRectangle);
+                graphics.DrawRectangle(pen, markerRectangle);
             }
         }
         else
@@ -369,55 +369,55 @@ internal sealed class ZoomableImageView : Control
     {
         // Check image.
 
-        if (scroller != null && previewImage != null)
+        if (viewer != null && previewImage != null)
         {
             // Calculate values.
 
-            scale = (Single)scroller.GetContentWidth() / previewImage.Width;
+            scale = (Single)viewer.GetContentWidth() / previewImage.Width;
         }
     }
     
-    public PictureViewer Scroller()
+    public PictureViewer Viewer()
     {
-        return scroller;
+        return viewer;
     }
 
-    public void Scroller(PictureViewer value)
+    public void Viewer(PictureViewer value)
     {
         // Clear settings event handlers.
 
-        if (scroller != null)
+        if (viewer != null)
         {
-            scroller.BackColorChanged -= OnScrollerBackColorChanged;
+            viewer.BackColorChanged -= OnViewerBackColorChanged;
 
-            scroller.RemoveImageChanged(OnScrollerImageChanged);
-            scroller.RemoveRotated(OnScrollerRotated);
-            scroller.RemoveLayoutChanged2(OnScrollerViewLayoutChanged);
-            scroller.Resize -= OnScrollerResize;
-            scroller.RemoveLayoutChanged(OnScrollerLayoutChanged);
-            scroller.RemoveZoomChanged(OnScrollerZoomChanged);
+            viewer.RemoveImageChanged(OnViewerImageChanged);
+            viewer.RemoveRotated(OnViewerRotated);
+            viewer.RemoveLayoutChanged2(OnViewerViewLayoutChanged);
+            viewer.Resize -= OnViewerResize;
+            viewer.RemoveLayoutChanged(OnViewerLayoutChanged);
+            viewer.RemoveZoomChanged(OnViewerZoomChanged);
         }
 
 
 
         // Set values.
 
-        scroller = value;
+        viewer = value;
 
 
 
         // Set settings event handlers.
 
-        if (scroller != null)
+        if (viewer != null)
         {
-            scroller.BackColorChanged += OnScrollerBackColorChanged;
+            viewer.BackColorChanged += OnViewerBackColorChanged;
 
-            scroller.AddImageChanged(OnScrollerImageChanged);
-            scroller.AddRotated(OnScrollerRotated);
-            scroller.AddLayoutChanged2(OnScrollerViewLayoutChanged);
-            scroller.Resize += OnScrollerResize;
-            scroller.AddLayoutChanged(OnScrollerLayoutChanged);
-            scroller.AddZoomChanged(OnScrollerZoomChanged);
+            viewer.AddImageChanged(OnViewerImageChanged);
+            viewer.AddRotated(OnViewerRotated);
+            viewer.AddLayoutChanged2(OnViewerViewLayoutChanged);
+            viewer.Resize += OnViewerResize;
+            viewer.AddLayoutChanged(OnViewerLayoutChanged);
+            viewer.AddZoomChanged(OnViewerZoomChanged);
 
 
 

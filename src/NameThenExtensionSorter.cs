@@ -3,7 +3,7 @@ using System.Globalization;
 /// <summary>
 /// Formats entries by their name and compares them by their display name.
 /// </summary>
-internal sealed class NameThenIdSorter : IItemFormatter
+internal sealed class NameThenExtensionSorter : IItemFormatter
 {
     // See the interface.
     public string ID
@@ -30,7 +30,7 @@ internal sealed class NameThenIdSorter : IItemFormatter
     }
 
     // See the interface.
-    public string FormatName(FileEntry entry)
+    public string FormatText(FileEntry entry)
     {
         return entry.GetName();
     }
@@ -40,13 +40,13 @@ internal sealed class NameThenIdSorter : IItemFormatter
     {
         // The order follows the display name while the cell shows the result of GetName, so the
         // visible text and the order can differ.
-        int result = string.Compare(entry.DisplayName(),
-                                    other.DisplayName(),
+        int result = string.Compare(entry.NameWithoutExtension(),
+                                    other.NameWithoutExtension(),
                                     true, CultureInfo.InvariantCulture);
 
         // Further sort by extension if both items have the same display name.
         if (result == 0)
-            result = string.Compare(entry.ExtensionLower(), other.ExtensionLower(), true,
+            result = string.Compare(entry.Extension(), other.Extension(), true,
                                     CultureInfo.InvariantCulture);
         return result;
     }
