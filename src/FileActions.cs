@@ -354,7 +354,7 @@ static class FileActions
 		Helpers.StartProcess(handler.ProgramPath(), handler.ProgramArguments() + ResourceStrings.GetString(102195186) + handler.Arguments(), false, 0);
 	}
 
-	public static void AssignItemsTo(FileBrowserView view, string target)
+	public static void SendItemsTo(FileBrowserView view, string target)
 	{
 		if (String.IsNullOrEmpty(target)) return;
 
@@ -362,7 +362,7 @@ static class FileActions
 
 		if (Helpers.IsNullOrEmpty(entries)) return;
 
-		FileTransfer.AssignTo(entries, target);
+		FileTransfer.SendTo(entries, target);
 	}
 
 	public static void EjectDrive(FileBrowserView view)

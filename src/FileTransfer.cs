@@ -199,7 +199,7 @@ internal static class FileTransfer
 	/// Copies into a folder or drive. Another target (a program or shortcut in the Send To folder)
 	/// is a drop on a file, which only the shell handles.
 	/// </summary>
-	public static void AssignTo(string[] entries, string target)
+	public static void SendTo(string[] entries, string target)
 	{
 		if (Directory.Exists(target))
 			Copy(null, entries, target, false);

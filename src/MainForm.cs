@@ -1264,7 +1264,7 @@ internal sealed partial class MainForm : FullScreenForm
 	
 	private void SendToMenu_ItemClicked (object sender, TextEventArgs e)
 	{
-		FileActions.AssignItemsTo (fileBrowser, e.GetText());
+		FileActions.SendItemsTo (fileBrowser, e.GetText());
 	}
 	
 	private void OpenWithMenu_ItemClicked (object sender, SourceEventArgs e)

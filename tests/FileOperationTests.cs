@@ -372,7 +372,7 @@ public class FileOperationTests : IDisposable
 			Call(form, "FileMenuItem_DropDownOpening");
 			Assert.Contains(Field<ToolStripMenuItem>(form, "sendToMenuItem").DropDownItems.Cast<ToolStripItem>(), item => item.Text == name);
 
-			FileActions.AssignItemsTo(form.FileBrowser, target);
+			FileActions.SendItemsTo(form.FileBrowser, target);
 			Assert.Equal("x", File.ReadAllText(Path.Combine(target, "doc")));
 		}
 		finally
