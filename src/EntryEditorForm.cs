@@ -156,7 +156,7 @@ internal sealed class EntryEditorForm : ButtonDialogBase
     {
         // The filter must be set through SetItem before the form loads; a null item fails here.
         name_text_box.Text = filter.Name;
-        values_text_box.Text = filter.JoinValues(null);
+        values_text_box.Text = filter.JoinExtensions(null);
         exclude_check_box.Checked = filter.ShowsHiddenAndSystem();
     }
     protected override bool ValidateInputs()
@@ -219,7 +219,7 @@ internal sealed class EntryEditorForm : ButtonDialogBase
     protected override void OnAccepted()
     {
         filter.Name = name_text_box.Text.Trim();
-        filter.ParseValues(values_text_box.Text.Trim(), null);
+        filter.ParseExtensions(values_text_box.Text.Trim(), null);
         filter.SetShowsHiddenAndSystem(exclude_check_box.Checked);
     }
     public FileFilter GetItem()

@@ -1304,7 +1304,7 @@ internal sealed class FileBrowserView : NodeTreeView
             {
                 // A filter that shows hidden and system files and has no patterns passes every file,
                 // so the per-file test is skipped.
-                if ((this.filter != null) && Helpers.IsNullOrEmpty(this.filter.GetValues()) && this.filter.ShowsHiddenAndSystem())
+                if ((this.filter != null) && Helpers.IsNullOrEmpty(this.filter.GetExtensions()) && this.filter.ShowsHiddenAndSystem())
                 {
                     foreach (string file in files)
                     {

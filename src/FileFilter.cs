@@ -24,23 +24,23 @@ sealed class FileFilter
         set { _name = value; }
     }
 
-    public string[] GetValues()
+    public string[] GetExtensions()
     {
         return _exts;
     }
 
-    public void SetValues(string[] values)
+    public void SetExtensions(string[] extensions)
     {
-        _exts = values;
+        _exts = extensions;
         _lowerCaseExts = null;
     }
 
-    public string[] GetLoweredValues()
+    public string[] GetLoweredExtensions()
     {
         if (_exts == null) return null;
-        // The lowered list is built on first use and cached. SetValues and ParseValues reset the
-        // cache so it never goes stale.
-        if (_lowerCaseExts == null) _lowerCaseExts = CreateLoweredValues();
+        // The lowered list is built on first use and cached. SetExtensions and ParseExtensions reset
+        // the cache so it never goes stale.
+        if (_lowerCaseExts == null) _lowerCaseExts = CreateLoweredExtensions();
         return _lowerCaseExts;
     }
 
@@ -54,14 +54,14 @@ sealed class FileFilter
         _showsHiddenAndSystem = value;
     }
 
-    public string JoinValues(string separator)
+    public string JoinExtensions(string separator)
     {
         if (string.IsNullOrEmpty(separator)) separator = ResourceStrings.GetString(102191923);
         if (_exts == null) return string.Empty;
         return string.Join(separator, _exts);
     }
 
-    public void ParseValues(string text, string separator)
+    public void ParseExtensions(string text, string separator)
     {
         // Empty text leaves the current values unchanged instead of clearing them.
         if (string.IsNullOrEmpty(text)) return;
@@ -72,7 +72,7 @@ sealed class FileFilter
         _lowerCaseExts = null;
     }
 
-    private string[] CreateLoweredValues()
+    private string[] CreateLoweredExtensions()
     {
         if (_exts == null) return null;
 
@@ -97,13 +97,13 @@ sealed class FileFilter
         if (!isDirectory.Value)
         {
             // A filter with no extensions accepts every file.
-            if (Helpers.IsNullOrEmpty(filter.GetValues())) acc = true;
+            if (Helpers.IsNullOrEmpty(filter.GetExtensions())) acc = true;
             else
             {
                 string ext = Path.GetExtension(path);
                 // Path.GetExtension returns the extension with its leading dot, and it is matched
                 // against the cached lowered list using the comparer from SharedComparer.
-                acc = filter.GetLoweredValues().Contains(ext, SharedComparer.GetInstance());
+                acc = filter.GetLoweredExtensions().Contains(ext, SharedComparer.GetInstance());
             }
         }
 

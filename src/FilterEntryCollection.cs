@@ -49,7 +49,7 @@ sealed class FilterEntryCollection: CollectionBase {
             item.Name = filter.Name;
             // Extensions are stored as one ";"-separated string. The separator must stay the same
             // as the one used in SaveToConfiguration.
-            item.ParseValues(filter.Extensions, ";");
+            item.ParseExtensions(filter.Extensions, ";");
             item.SetShowsHiddenAndSystem(filter.ShowHiddenAndSystemFilesAndFolders);
             this.Add(item);
         }
@@ -63,10 +63,10 @@ sealed class FilterEntryCollection: CollectionBase {
         // in the same order, so filters removed here are gone from the settings.
         Program.GetSettings().GetFilterSettings().Filters.Clear();
         foreach(FileFilter filter in this.List) {
-            // A filter with no values is saved with whatever JoinValues returns for an empty list,
-            // and it is read back through ParseValues with the same ";".
+            // A filter with no values is saved with whatever JoinExtensions returns for an empty
+            // list, and it is read back through ParseExtensions with the same ";".
             Program.GetSettings().GetFilterSettings().Filters.Add(new FilterElement(filter.Name,
-                filter.JoinValues(";"),
+                filter.JoinExtensions(";"),
                 filter.ShowsHiddenAndSystem()));
         }
     }
@@ -81,19 +81,19 @@ sealed class FilterEntryCollection: CollectionBase {
         filter.Name = CursorResources.GetDefaultFilterName1();
         // Appends to the existing list. Call this on an empty collection, or the defaults are
         // added after any filters already there.
-        filter.SetValues(null);
+        filter.SetExtensions(null);
         filter.SetShowsHiddenAndSystem(true);
         this.Add(filter);
 
         FileFilter filter2=new FileFilter();
         filter2.Name = CursorResources.GetDefaultFilterName2();
-        filter2.SetValues(null);
+        filter2.SetExtensions(null);
         filter2.SetShowsHiddenAndSystem(false);
         this.Add(filter2);
 
         FileFilter filter3 = new FileFilter();
         filter3.Name = CursorResources.GetDefaultFilterName3();
-        filter3.SetValues(new string[] {
+        filter3.SetExtensions(new string[] {
             ResourceStrings.GetString(102191831),
             ResourceStrings.GetString(102191833),
             ResourceStrings.GetString(102191843),
@@ -113,7 +113,7 @@ sealed class FilterEntryCollection: CollectionBase {
         // The added order decides the order users see, and it does not follow the numbering of the
         // name getters.
         filter4.Name = CursorResources.GetDefaultFilterName6();
-        filter4.SetValues(new string[] {
+        filter4.SetExtensions(new string[] {
             ResourceStrings.GetString(102191685),
             ResourceStrings.GetString(102191695),
             ResourceStrings.GetString(102191697),
@@ -126,7 +126,7 @@ sealed class FilterEntryCollection: CollectionBase {
 
         FileFilter filter5 = new FileFilter();
         filter5.Name = CursorResources.GetDefaultFilterName4();
-        filter5.SetValues(new string[] {
+        filter5.SetExtensions(new string[] {
             ResourceStrings.GetString(102191736),
             ResourceStrings.GetString(102191618),
             ResourceStrings.GetString(102191636)
@@ -136,7 +136,7 @@ sealed class FilterEntryCollection: CollectionBase {
 
         FileFilter filter6 = new FileFilter();
         filter6.Name = CursorResources.GetDefaultFilterName5();
-        filter6.SetValues(new string[] {
+        filter6.SetExtensions(new string[] {
             ResourceStrings.GetString(102193047),
             ResourceStrings.GetString(102193049),
             ResourceStrings.GetString(102193059),

@@ -66,7 +66,7 @@ public class FilterTests : IDisposable
 		filters.LoadDefaults();
 		string defaultName = new BrowserSettingsSection().FilterName;
 		Assert.Same(filters.GetItem(0), filters.FindByName(defaultName.ToUpper()));
-		Assert.Null(filters.GetItem(0).GetValues());
+		Assert.Null(filters.GetItem(0).GetExtensions());
 		Assert.True(filters.GetItem(0).ShowsHiddenAndSystem());
 		Assert.False(filters.GetItem(1).ShowsHiddenAndSystem());
 	}
@@ -102,10 +102,10 @@ public class FilterTests : IDisposable
 
 			Assert.Equal(2, loaded.Count);
 			Assert.Equal("Pictures", loaded.GetItem(0).Name);
-			Assert.Equal(new[] { "jpg", "PNG" }, loaded.GetItem(0).GetValues());
+			Assert.Equal(new[] { "jpg", "PNG" }, loaded.GetItem(0).GetExtensions());
 			Assert.False(loaded.GetItem(0).ShowsHiddenAndSystem());
 			Assert.Equal("Everything", loaded.GetItem(1).Name);
-			Assert.Null(loaded.GetItem(1).GetValues());
+			Assert.Null(loaded.GetItem(1).GetExtensions());
 			Assert.True(loaded.GetItem(1).ShowsHiddenAndSystem());
 		}
 		finally
