@@ -25,19 +25,19 @@ internal sealed class DriveFolder : NodeContainer
         return FileSystemHelper.GetVolumeLabel(GetName());
     }
 
-    public string GetVolumeDetails()
+    public string GetDriveTypeName()
     {
         // The order matches the numeric values of DriveType, Unknown = 0 through Ram = 6, so the
         // drive type indexes the array directly.
-        object[] values = new object[7];
-        values[0] = CursorResources.GetUnknown();
-        values[1] = CursorResources.GetNoRootDirectory();
-        values[2] = CursorResources.GetRemovable();
-        values[3] = CursorResources.GetFixed();
-        values[4] = CursorResources.GetNetwork();
-        values[5] = CursorResources.GetCDRom();
-        values[6] = CursorResources.GetRam();
-        return Helpers.GetElement((int)driveType, values).ToString();
+        object[] typeNames = new object[7];
+        typeNames[0] = CursorResources.GetUnknown();
+        typeNames[1] = CursorResources.GetNoRootDirectory();
+        typeNames[2] = CursorResources.GetRemovable();
+        typeNames[3] = CursorResources.GetFixed();
+        typeNames[4] = CursorResources.GetNetwork();
+        typeNames[5] = CursorResources.GetCDRom();
+        typeNames[6] = CursorResources.GetRam();
+        return Helpers.GetElement((int)driveType, typeNames).ToString();
     }
 
     public DriveType GetDriveType()

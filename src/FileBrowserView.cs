@@ -1978,7 +1978,7 @@ internal sealed class FileBrowserView : NodeTreeView
             {
                 DriveFolder drive = item as DriveFolder;
                 tips.Add(new ListEntry(CursorResources.GetDriveLabel(), drive.GetName()));
-                tips.Add(new ListEntry(CursorResources.GetTypeLabel(), drive.GetVolumeDetails()));
+                tips.Add(new ListEntry(CursorResources.GetTypeLabel(), drive.GetDriveTypeName()));
                 if (!string.IsNullOrEmpty(drive.GetLabel()))
                 {
                     tips.Add(new ListEntry(CursorResources.GetVolumeLabel(), drive.GetLabel()));
