@@ -389,7 +389,7 @@ static class FileActions
 		return drive.GetDriveType() == DriveType.CDRom;
 	}
 
-	public static void ShowDriveProperties(FileBrowserView view)
+	public static void CreateShortcut(FileBrowserView view)
 	{
 		if (!view.IsFocusedItemSelected()) return;
 

@@ -288,7 +288,7 @@ internal sealed partial class MainForm : FullScreenForm
 	
 	private void DrivePropertiesMenuItem_Click (object sender, EventArgs e)
 	{
-		FileActions.ShowDriveProperties (fileBrowser);
+		FileActions.CreateShortcut (fileBrowser);
 	}
 	
 	private void RenameMenuItem_Click (object sender, EventArgs e)

@@ -405,7 +405,7 @@ public class FileOperationTests : IDisposable
 			All(dialog).OfType<RadioButton>().Single(r => r.Text == CursorResources.InsideFolderText()).Checked = true;
 			Enter(dialog, "link");
 		});
-		FileActions.ShowDriveProperties(view);
+		FileActions.CreateShortcut(view);
 
 		Assert.Equal(0x4C, File.ReadAllBytes(Path.Combine(folder, "link" + ResourceStrings.GetString(102194782)))[0]);
 	}
