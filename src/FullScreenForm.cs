@@ -393,7 +393,7 @@ internal class FullScreenForm : Form
             return IntPtr.Zero;
         }
 
-        return WindowFromPoint(new Point(P.X, P.Y));
+        return WindowFromPoint(P);
     }
 
     [System.Runtime.InteropServices.DllImport("user32.dll")]
