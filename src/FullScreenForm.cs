@@ -380,20 +380,20 @@ internal class FullScreenForm : Form
                      64u);
     }
 
-    public static IntPtr GetWindowAtPoint(Point P)
+    public static IntPtr GetWindowAtPoint(Point point)
     {
         // The win32 stand-in's WindowFromPoint finds no window, so under Mono the visible form
         // whose bounds hold the point stands for it.
         if (Helpers.IsMono())
         {
             foreach (Form form in Application.OpenForms)
-                if (form.Visible && form.Bounds.Contains(P))
+                if (form.Visible && form.Bounds.Contains(point))
                     return form.Handle;
 
             return IntPtr.Zero;
         }
 
-        return WindowFromPoint(P);
+        return WindowFromPoint(point);
     }
 
     [System.Runtime.InteropServices.DllImport("user32.dll")]
