@@ -100,16 +100,16 @@ internal class FullScreenForm : Form
     }
 
     // coordinates, absolute reference
-    public delegate void MouseDownHandler(MouseButtons button, int x, int y);
+    public delegate void MouseActivityHandler(MouseButtons button, int x, int y);
 
     /// <summary>
     /// The handler may be raised off the UI thread, so the call is marshalled before any control is
     /// touched.
     /// </summary>
-    public void HandleGlobalMouseDown(object sender, MouseEventArgs e)
+    public void HandleMouseActivity(object sender, MouseEventArgs e)
     {
         if (InvokeRequired == true)
-            Invoke(new MouseDownHandler(mouseActivity), e.Button, e.X, e.Y);
+            Invoke(new MouseActivityHandler(mouseActivity), e.Button, e.X, e.Y);
         else
             mouseActivity(e.Button, e.X, e.Y);    
     }
@@ -316,7 +316,7 @@ internal class FullScreenForm : Form
             // manage the hotspot
             hoverWatcher.HoverBounds = HotSpotRect;
             menuNotShown = true;
-            hoverWatcher.AddMouseHoverHandler(new MouseEventHandler(HandleGlobalMouseDown));
+            hoverWatcher.AddMouseHoverHandler(new MouseEventHandler(HandleMouseActivity));
             hoverWatcher.StartPolling();
         }
         else
@@ -324,7 +324,7 @@ internal class FullScreenForm : Form
             hoverWatcher.StopPolling();
             // A new delegate over the same target and method compares equal, so the one added on
             // entry is removed.
-            hoverWatcher.RemoveMouseHoverHandler(new MouseEventHandler(HandleGlobalMouseDown));
+            hoverWatcher.RemoveMouseHoverHandler(new MouseEventHandler(HandleMouseActivity));
             hoverWatcher.HoverBounds = Rectangle.Empty;
 
             WindowState = prevState;
@@ -380,20 +380,20 @@ internal class FullScreenForm : Form
                      64u);
     }
 
-    public static IntPtr GetWindowAtPoint(Point P)
+    public static IntPtr GetWindowAtPoint(Point point)
     {
         // The win32 stand-in's WindowFromPoint finds no window, so under Mono the visible form
         // whose bounds hold the point stands for it.
         if (Helpers.IsMono())
         {
             foreach (Form form in Application.OpenForms)
-                if (form.Visible && form.Bounds.Contains(P))
+                if (form.Visible && form.Bounds.Contains(point))
                     return form.Handle;
 
             return IntPtr.Zero;
         }
 
-        return WindowFromPoint(new Point(P.X, P.Y));
+        return WindowFromPoint(point);
     }
 
     [System.Runtime.InteropServices.DllImport("user32.dll")]
