@@ -1304,7 +1304,7 @@ internal sealed class FileBrowserView : NodeTreeView
             {
                 // A filter that shows hidden and system files and has no patterns passes every file,
                 // so the per-file test is skipped.
-                if ((this.filter != null) && Helpers.IsNullOrEmpty(this.filter.GetValues()) && this.filter.ShowsHiddenAndSystem())
+                if ((this.filter != null) && Helpers.IsNullOrEmpty(this.filter.GetExtensions()) && this.filter.ShowsHiddenAndSystem())
                 {
                     foreach (string file in files)
                     {
@@ -1978,7 +1978,7 @@ internal sealed class FileBrowserView : NodeTreeView
             {
                 DriveFolder drive = item as DriveFolder;
                 tips.Add(new ListEntry(CursorResources.GetDriveLabel(), drive.GetName()));
-                tips.Add(new ListEntry(CursorResources.GetTypeLabel(), drive.GetVolumeDetails()));
+                tips.Add(new ListEntry(CursorResources.GetTypeLabel(), drive.GetDriveTypeName()));
                 if (!string.IsNullOrEmpty(drive.GetLabel()))
                 {
                     tips.Add(new ListEntry(CursorResources.GetVolumeLabel(), drive.GetLabel()));

@@ -288,7 +288,7 @@ internal sealed partial class MainForm : FullScreenForm
 	
 	private void DrivePropertiesMenuItem_Click (object sender, EventArgs e)
 	{
-		FileActions.ShowDriveProperties (fileBrowser);
+		FileActions.CreateShortcut (fileBrowser);
 	}
 	
 	private void RenameMenuItem_Click (object sender, EventArgs e)
@@ -1264,7 +1264,7 @@ internal sealed partial class MainForm : FullScreenForm
 	
 	private void SendToMenu_ItemClicked (object sender, TextEventArgs e)
 	{
-		FileActions.AssignItemsTo (fileBrowser, e.GetText());
+		FileActions.SendItemsTo (fileBrowser, e.GetText());
 	}
 	
 	private void OpenWithMenu_ItemClicked (object sender, SourceEventArgs e)

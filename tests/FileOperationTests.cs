@@ -372,7 +372,7 @@ public class FileOperationTests : IDisposable
 			Call(form, "FileMenuItem_DropDownOpening");
 			Assert.Contains(Field<ToolStripMenuItem>(form, "sendToMenuItem").DropDownItems.Cast<ToolStripItem>(), item => item.Text == name);
 
-			FileActions.AssignItemsTo(form.FileBrowser, target);
+			FileActions.SendItemsTo(form.FileBrowser, target);
 			Assert.Equal("x", File.ReadAllText(Path.Combine(target, "doc")));
 		}
 		finally
@@ -405,7 +405,7 @@ public class FileOperationTests : IDisposable
 			All(dialog).OfType<RadioButton>().Single(r => r.Text == CursorResources.InsideFolderText()).Checked = true;
 			Enter(dialog, "link");
 		});
-		FileActions.ShowDriveProperties(view);
+		FileActions.CreateShortcut(view);
 
 		Assert.Equal(0x4C, File.ReadAllBytes(Path.Combine(folder, "link" + ResourceStrings.GetString(102194782)))[0]);
 	}
