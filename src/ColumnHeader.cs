@@ -87,7 +87,7 @@ internal sealed class ColumnHeader : HeaderBase
 		if (this.showSortArrow)
 			textWidth -= 14;
 		Rectangle textBounds = new Rectangle(textX, textY, textWidth, this.Bounds.Height);
-		Color textColor = this.View.GetHoverTextColor();
+		Color textColor = this.View.GetHeaderTextColor();
 		
 		TextFormatFlags textFlags = TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix |
 			TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter |

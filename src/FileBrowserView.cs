@@ -110,7 +110,7 @@ internal sealed class FileBrowserView : NodeTreeView
     /// flips the direction; any other column starts ascending. The result is laid out and saved for
     /// the folder.
     /// </summary>
-    protected override void OnNodeSelected(ColumnEventArgs e)
+    protected override void OnColumnClicked(ColumnEventArgs e)
     {
         // The header's tag holds the column key, which matches the sorter's column name.
         ListItemComparer sorter = e.GetColumn().GetParentNode().GetSubItems().GetSorter() as ListItemComparer;
@@ -124,12 +124,12 @@ internal sealed class FileBrowserView : NodeTreeView
         e.GetColumn().GetParentNode().GetHeaderPanel().SetSortOrder(e.GetColumn(), ascending);
         this.LayoutBranch(e.GetColumn().GetParentNode());
         this.SaveNodeSettings(e.GetColumn().GetParentNode());
-        base.OnNodeSelected(e);
+        base.OnColumnClicked(e);
     }
-    protected override void OnNodeAction(ColumnEventArgs e)
+    protected override void OnColumnResized(ColumnEventArgs e)
     {
         this.SaveNodeSettings(e.GetColumn().GetParentNode());
-        base.OnNodeAction(e);
+        base.OnColumnResized(e);
     }
 
     protected override void OnLeafDrawing(LeafItem leaf)
@@ -1177,7 +1177,7 @@ internal sealed class FileBrowserView : NodeTreeView
         this.cancelRequested = false;
         this.isRefreshing = true;
         // The window is told it is busy, as for the bulk walks, so Stop is enabled.
-        this.OnSelectionChanged(new EventArgs());
+        this.OnRefreshStarted(new EventArgs());
 
         if (node == null)
         {
@@ -1213,7 +1213,7 @@ internal sealed class FileBrowserView : NodeTreeView
         // The flag is cleared on normal return only. An exception during loading would leave it
         // set.
         this.isRefreshing = false;
-        this.OnLayoutChanged3(new EventArgs());
+        this.OnRefreshEnded(new EventArgs());
 
         UiHelper.ResetCursors();
 
@@ -1403,7 +1403,7 @@ internal sealed class FileBrowserView : NodeTreeView
             this.isRefreshing = true;
 
             startedRefresh = true;
-            this.OnSelectionChanged(new EventArgs());
+            this.OnRefreshStarted(new EventArgs());
         }
 
         this.LoadSubfolders(node);
@@ -1415,7 +1415,7 @@ internal sealed class FileBrowserView : NodeTreeView
             startedRefresh = false;
 
             this.isRefreshing = false;
-            this.OnLayoutChanged3(new EventArgs());
+            this.OnRefreshEnded(new EventArgs());
         }
 
         this.SaveNodeSettings(node);

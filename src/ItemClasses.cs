@@ -312,7 +312,7 @@ internal sealed class LeafItem : ItemBase
 					System.Windows.Forms.ControlPaint.DrawFocusRectangle(graphics,
 						itemBox,
 						ListHost.GetNormalTextColor(),
-						ListHost.GetBackColor2());
+						ListHost.GetItemBackColor());
 				}
 			}
 		}
@@ -396,7 +396,7 @@ internal sealed class LeafItem : ItemBase
 					System.Windows.Forms.ControlPaint.DrawFocusRectangle(graphics,
 						itemBox,
 						ListHost.GetNormalTextColor(),
-						ListHost.GetBackColor2());
+						ListHost.GetItemBackColor());
 				}
 			}
 		}

@@ -713,10 +713,10 @@ partial class MainForm
 		fileBrowser.AddFileClicked (new ItemEventHandler (FileBrowser_FileClicked));
 		fileBrowser.AddFolderClicked (new ItemEventHandler (FileBrowser_FolderClicked));
 		fileBrowser.AddSelectedItemsChanged (new System.EventHandler (FileBrowser_SelectedItemsChanged));
-		fileBrowser.AddLayoutChanged3 (new System.EventHandler (FileBrowser_RefreshEnded));
+		fileBrowser.AddRefreshEnded (new System.EventHandler (FileBrowser_RefreshEnded));
 		fileBrowser.AddFolderChecked (new ItemEventHandler (FileBrowser_FolderChecked));
 		fileBrowser.AddFileSelected (new ItemEventHandler (FileBrowser_FileSelected));
-		fileBrowser.AddSelectionChanged (new System.EventHandler (FileBrowser_RefreshStarted));
+		fileBrowser.AddRefreshStarted (new System.EventHandler (FileBrowser_RefreshStarted));
 		fileBrowser.AddFolderExpanded (new ItemEventHandler (FileBrowser_FolderExpanded));
 		fileBrowser.AddCheckLimitReached (new System.EventHandler (FileBrowser_DirectoryChanged));
 		fileBrowser.AddFolderCollapsed (new ItemEventHandler (FileBrowser_FolderCollapsed));

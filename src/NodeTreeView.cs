@@ -24,10 +24,10 @@ class NodeTreeView : ScrollableCanvas
 	private System.Threading.Thread imageThread;
 	private bool imageLoadCancelled;
 	private bool imagesPending;
-	private FolderEventHandler nodeSelected;
-	private FolderEventHandler nodeAction;
-	private EventHandler selectionChanged;
-	private EventHandler layoutChanged;
+	private FolderEventHandler columnClicked;
+	private FolderEventHandler columnResized;
+	private EventHandler refreshStarted;
+	private EventHandler refreshEnded;
 	private ColumnDragTracker columnDrag;
 	private int nodeImageSize = 16;
 	private int listImageSize = 100;
@@ -36,12 +36,12 @@ class NodeTreeView : ScrollableCanvas
 	private int captionLines = 2;
 	private int childIndent = 30;
 	private Color normalTextColor = SystemColors.WindowText;
-	private Color hoverTextColor = SystemColors.WindowText;
+	private Color headerTextColor = SystemColors.WindowText;
 	private Color disabledTextColor = SystemColors.WindowText;
 	private Color selectedTextColor = SystemColors.HighlightText;
-	private Color backColor2 = SystemColors.Window;
-	private Color hoverBackColor = SystemColors.Window;
-	private Color dropTargetBackColor = SystemColors.Window;
+	private Color itemBackColor = SystemColors.Window;
+	private Color headerBackColor = SystemColors.Window;
+	private Color tilesBackColor = SystemColors.Window;
 	private Color selectionBackColor = SystemColors.Highlight;
 	private Color gridColor = SystemColors.Control;
 	private List<ItemBase> selectedItems = new List<ItemBase>();
@@ -202,14 +202,14 @@ class NodeTreeView : ScrollableCanvas
 		normalTextColor = value;
 	}
 
-	public Color GetHoverTextColor()
+	public Color GetHeaderTextColor()
 	{
-		return hoverTextColor;
+		return headerTextColor;
 	}
 
-	public void SetHoverTextColor(Color value)
+	public void SetHeaderTextColor(Color value)
 	{
-		hoverTextColor = value;
+		headerTextColor = value;
 	}
 
 	public Color GetDisabledTextColor()
@@ -232,34 +232,34 @@ class NodeTreeView : ScrollableCanvas
 		selectedTextColor = value;
 	}
 
-	public Color GetBackColor2()
+	public Color GetItemBackColor()
 	{
-		return backColor2;
+		return itemBackColor;
 	}
 
-	public void SetBackColor2(Color value)
+	public void SetItemBackColor(Color value)
 	{
-		backColor2 = value;
+		itemBackColor = value;
 	}
 
-	public Color GetHoverBackColor()
+	public Color GetHeaderBackColor()
 	{
-		return hoverBackColor;
+		return headerBackColor;
 	}
 
-	public void SetHoverBackColor(Color value)
+	public void SetHeaderBackColor(Color value)
 	{
-		hoverBackColor = value;
+		headerBackColor = value;
 	}
 
-	public Color GetDropTargetBackColor()
+	public Color GetTilesBackColor()
 	{
-		return dropTargetBackColor;
+		return tilesBackColor;
 	}
 
-	public void SetDropTargetBackColor(Color value)
+	public void SetTilesBackColor(Color value)
 	{
-		dropTargetBackColor = value;
+		tilesBackColor = value;
 	}
 
 	public Color GetSelectionBackColor()
@@ -693,7 +693,7 @@ class NodeTreeView : ScrollableCanvas
 				}
 				else if (hitDetails.OnSortArrow)
 				{
-					OnNodeSelected(new ColumnEventArgs(hitDetails.Column));
+					OnColumnClicked(new ColumnEventArgs(hitDetails.Column));
 				}
 				return;
 			}
@@ -2052,7 +2052,7 @@ class NodeTreeView : ScrollableCanvas
 		cancelRequested = false;
 		isRefreshing = true;
 
-		OnSelectionChanged(new EventArgs());
+		OnRefreshStarted(new EventArgs());
 
 		if (namespaceOrComponent != null)
 			handler(namespaceOrComponent);
@@ -2069,7 +2069,7 @@ class NodeTreeView : ScrollableCanvas
 		// steps lay out the new tree in full.
 		isRefreshing = false;
 
-		OnLayoutChanged3(new EventArgs());
+		OnRefreshEnded(new EventArgs());
 
 		RefreshScrollBars();
 
@@ -2367,79 +2367,79 @@ class NodeTreeView : ScrollableCanvas
     /// lose a combined delegate.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-    public void AddNodeSelected(FolderEventHandler handler)
+    public void AddColumnClicked(FolderEventHandler handler)
     {
-        nodeSelected = (FolderEventHandler)System.Delegate.Combine(nodeSelected, handler);
+        columnClicked = (FolderEventHandler)System.Delegate.Combine(columnClicked, handler);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-    public void RemoveNodeSelected(FolderEventHandler handler)
+    public void RemoveColumnClicked(FolderEventHandler handler)
     {
-        nodeSelected = (FolderEventHandler)System.Delegate.Remove(nodeSelected, handler);
+        columnClicked = (FolderEventHandler)System.Delegate.Remove(columnClicked, handler);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-    public void AddNodeAction(FolderEventHandler handler)
+    public void AddColumnResized(FolderEventHandler handler)
     {
-        nodeAction = (FolderEventHandler)System.Delegate.Combine(nodeAction, handler);
+        columnResized = (FolderEventHandler)System.Delegate.Combine(columnResized, handler);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-    public void RemoveNodeAction(FolderEventHandler handler)
+    public void RemoveColumnResized(FolderEventHandler handler)
     {
-        nodeAction = (FolderEventHandler)System.Delegate.Remove(nodeAction, handler);
+        columnResized = (FolderEventHandler)System.Delegate.Remove(columnResized, handler);
     }
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-	public void AddSelectionChanged(EventHandler handler)
+	public void AddRefreshStarted(EventHandler handler)
 	{
-		selectionChanged = (EventHandler)System.Delegate.Combine(selectionChanged, handler);
+		refreshStarted = (EventHandler)System.Delegate.Combine(refreshStarted, handler);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-	public void RemoveSelectionChanged(EventHandler handler)
+	public void RemoveRefreshStarted(EventHandler handler)
 	{
-		selectionChanged = (EventHandler)System.Delegate.Remove(selectionChanged, handler);
+		refreshStarted = (EventHandler)System.Delegate.Remove(refreshStarted, handler);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-	public void AddLayoutChanged3(EventHandler handler)
+	public void AddRefreshEnded(EventHandler handler)
 	{
-		layoutChanged = (EventHandler)System.Delegate.Combine(layoutChanged, handler);
+		refreshEnded = (EventHandler)System.Delegate.Combine(refreshEnded, handler);
 	}
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-	public void RemoveLayoutChanged3(EventHandler handler)
+	public void RemoveRefreshEnded(EventHandler handler)
 	{
-		layoutChanged = (EventHandler)System.Delegate.Remove(layoutChanged, handler);
+		refreshEnded = (EventHandler)System.Delegate.Remove(refreshEnded, handler);
 	}
 
-    protected virtual void OnNodeSelected(ColumnEventArgs e)
+    protected virtual void OnColumnClicked(ColumnEventArgs e)
     {
-        if (nodeSelected == null)
+        if (columnClicked == null)
             return;
-        nodeSelected(this, e);
+        columnClicked(this, e);
     }
 
-    protected virtual void OnNodeAction(ColumnEventArgs e)
+    protected virtual void OnColumnResized(ColumnEventArgs e)
     {
-        if (nodeAction == null)
+        if (columnResized == null)
             return;
-        nodeAction(this, e);
+        columnResized(this, e);
     }
 
-	protected virtual void OnSelectionChanged(EventArgs e)
+	protected virtual void OnRefreshStarted(EventArgs e)
 	{
-		if (selectionChanged == null)
+		if (refreshStarted == null)
 			return;
-		selectionChanged(this, e);
+		refreshStarted(this, e);
 	}
 
-	protected virtual void OnLayoutChanged3(EventArgs e)
+	protected virtual void OnRefreshEnded(EventArgs e)
 	{
-		if (layoutChanged == null)
+		if (refreshEnded == null)
 			return;
-		layoutChanged(this, e);
+		refreshEnded(this, e);
 	}
 
     public bool IsDragging()
@@ -2453,7 +2453,7 @@ class NodeTreeView : ScrollableCanvas
         {
             columnDrag.EndDrag();
             Cursor = Cursors.Default;
-            OnNodeAction(new ColumnEventArgs(columnDrag.CurrentColumn()));
+            OnColumnResized(new ColumnEventArgs(columnDrag.CurrentColumn()));
         }
     }
 

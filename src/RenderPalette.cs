@@ -7,13 +7,13 @@ internal sealed class RenderPalette
    private NodeTreeView owner;
 
 
-   private SolidBrush textBrush;
+   private SolidBrush itemBackBrush;
 
 
-   private SolidBrush backBrush;
+   private SolidBrush headerBackBrush;
 
 
-   private SolidBrush borderBrush;
+   private SolidBrush tilesBackBrush;
 
 
    private SolidBrush highlightBrush;
@@ -25,7 +25,7 @@ internal sealed class RenderPalette
    private Pen linePen;
 
 
-   private Pen dashedPen;
+   private Pen connectorPen;
 
 
    private Pen accentPen;
@@ -43,21 +43,21 @@ internal sealed class RenderPalette
    private Color GetControlShadeColor()
    {
       Color control = SystemColors.Control;
-      double brightness = (double)control.GetBrightness();
-      double num = 0.0;
+      double brightness = control.GetBrightness();
+      double shade = 0.0;
       if (brightness == 0.0)
       {
-         num = 0.15;
+         shade = 0.15;
       }
       else
       {
-         double num2 = brightness * 0.15;
-         num = ((brightness + num2 < 1.0) ? (brightness + num2) : (brightness - num2));
+         double step = brightness * 0.15;
+         shade = ((brightness + step < 1.0) ? (brightness + step) : (brightness - step));
       }
       // GetHue returns degrees, so dividing by 360 scales the hue into the 0..1 range.
-      double hue = (double)(control.GetHue() / 360f);
-      double saturation = (double)control.GetSaturation();
-      return GdiNative.FromHsl(hue, saturation, num);
+      double hue = control.GetHue() / 360f;
+      double saturation = control.GetSaturation();
+      return GdiNative.FromHsl(hue, saturation, shade);
    }
 
    /// <summary>
@@ -66,16 +66,15 @@ internal sealed class RenderPalette
    /// </summary>
    public void CreateResources()
    {
-      // The text brush is built from the owner's second back colour, not a text colour.
-      this.textBrush = new SolidBrush(this.owner.GetBackColor2());
-      this.backBrush = new SolidBrush(this.owner.GetHoverBackColor());
-      this.borderBrush = new SolidBrush(this.owner.GetDropTargetBackColor());
+      this.itemBackBrush = new SolidBrush(this.owner.GetItemBackColor());
+      this.headerBackBrush = new SolidBrush(this.owner.GetHeaderBackColor());
+      this.tilesBackBrush = new SolidBrush(this.owner.GetTilesBackColor());
       this.highlightBrush = new SolidBrush(this.owner.GetSelectionBackColor());
       this.shadowBrush = new SolidBrush(this.GetControlShadeColor());
       this.linePen = new Pen(this.owner.GetGridColor());
-      this.dashedPen = new Pen(this.owner.GetGridColor());
-      // Despite its name, this pen draws solid lines.
-      this.dashedPen.DashStyle = DashStyle.Solid;
+      this.connectorPen = new Pen(this.owner.GetGridColor());
+      // The connector pen draws solid lines.
+      this.connectorPen.DashStyle = DashStyle.Solid;
       this.accentPen = new Pen(this.owner.GetSelectionBackColor());
    }
 
@@ -84,39 +83,39 @@ internal sealed class RenderPalette
    /// </summary>
    public void ReleaseResources()
    {
-      this.textBrush.Dispose();
-      this.backBrush.Dispose();
-      this.borderBrush.Dispose();
+      this.itemBackBrush.Dispose();
+      this.headerBackBrush.Dispose();
+      this.tilesBackBrush.Dispose();
       this.highlightBrush.Dispose();
       this.shadowBrush.Dispose();
       this.linePen.Dispose();
-      this.dashedPen.Dispose();
+      this.connectorPen.Dispose();
       this.accentPen.Dispose();
       // Clearing the fields makes any use after release fail immediately instead of drawing with
       // disposed objects.
-      this.textBrush = null;
-      this.backBrush = null;
-      this.borderBrush = null;
+      this.itemBackBrush = null;
+      this.headerBackBrush = null;
+      this.tilesBackBrush = null;
       this.highlightBrush = null;
       this.shadowBrush = null;
       this.linePen = null;
-      this.dashedPen = null;
+      this.connectorPen = null;
       this.accentPen = null;
    }
 
-   public Brush GetTextBrush()
+   public Brush GetItemBackBrush()
    {
-      return this.textBrush;
+      return this.itemBackBrush;
    }
 
-   public Brush GetBackBrush()
+   public Brush GetHeaderBackBrush()
    {
-      return this.backBrush;
+      return this.headerBackBrush;
    }
 
-   public Brush GetBorderBrush()
+   public Brush GetTilesBackBrush()
    {
-      return this.borderBrush;
+      return this.tilesBackBrush;
    }
 
    public Brush GetHighlightBrush()
@@ -134,9 +133,9 @@ internal sealed class RenderPalette
       return this.linePen;
    }
 
-   public Pen GetDashedPen()
+   public Pen GetConnectorPen()
    {
-      return this.dashedPen;
+      return this.connectorPen;
    }
 
    public Pen GetAccentPen()

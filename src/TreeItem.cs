@@ -275,20 +275,20 @@ sealed class TreeItem : ItemBase {
                 if (Enabled) {
                     g.FillRectangle(palette.GetHighlightBrush(), bounds);
                 } else {
-                    g.FillRectangle(palette.GetTextBrush(), bounds);
+                    g.FillRectangle(palette.GetItemBackBrush(), bounds);
                 }
                 if (this == View.GetSelectedItem()) {
                     if (Enabled) {
                         ControlPaint.DrawFocusRectangle(g, bounds, SystemColors.HighlightText, SystemColors.Highlight);
                     } else {
-                        ControlPaint.DrawFocusRectangle(g, bounds, View.GetNormalTextColor(), View.GetBackColor2());
+                        ControlPaint.DrawFocusRectangle(g, bounds, View.GetNormalTextColor(), View.GetItemBackColor());
                     }
                 }
             } else {
                 if (Enabled) {
                     g.FillRectangle(palette.GetShadowBrush(), bounds);
                 } else {
-                    g.FillRectangle(palette.GetTextBrush(), bounds);
+                    g.FillRectangle(palette.GetItemBackBrush(), bounds);
                 }
             }
 
@@ -416,12 +416,12 @@ sealed class TreeItem : ItemBase {
                 if (GetViewMode() == FolderViewMode.Details) {
                     Rectangle HeaderBackgroundBounds = new Rectangle(m_HeaderPanel.Bounds().X, m_HeaderPanel.Bounds().Y, Bounds.Width, m_HeaderPanel.Bounds().Height);
 
-                    g.FillRectangle(palette.GetBackBrush(), HeaderBackgroundBounds);
+                    g.FillRectangle(palette.GetHeaderBackBrush(), HeaderBackgroundBounds);
                     g.DrawRectangle(palette.GetLinePen(), HeaderBackgroundBounds);
 
                     this.m_HeaderPanel.DrawColumns(g, ClipRectangle);
                 }
-                g.FillRectangle(palette.GetBorderBrush(), this.m_FieldItemsBounds);
+                g.FillRectangle(palette.GetTilesBackBrush(), this.m_FieldItemsBounds);
                 g.DrawRectangle(palette.GetLinePen(), this.m_FieldItemsBounds);
                 this.m_FieldItems.PaintTiles(g, ClipRectangle, IsFocused);
             }
@@ -470,11 +470,11 @@ sealed class TreeItem : ItemBase {
             middle = this.m_NodeBounds.Y + this.m_NodeBounds.Height / 2;
 
             if (bottomHalfLine) {
-                g.DrawLine(palette.GetDashedPen(), left, bottom, left, middle);
+                g.DrawLine(palette.GetConnectorPen(), left, bottom, left, middle);
             }
 
             if (topHalfLine) {
-                g.DrawLine(palette.GetDashedPen(), left, middle, right, middle);
+                g.DrawLine(palette.GetConnectorPen(), left, middle, right, middle);
             }
         }
 

@@ -383,7 +383,7 @@ public class ViewerTests : IDisposable
 		Assert.True(pass().IsAlive);
 
 		bool passRunning = true;
-		browser.AddSelectionChanged(delegate { passRunning = pass() != null && pass().IsAlive; });
+		browser.AddRefreshStarted(delegate { passRunning = pass() != null && pass().IsAlive; });
 		Menu("UncheckAllMenuItem_Click");
 		Application.DoEvents();
 
