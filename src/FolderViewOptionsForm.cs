@@ -280,12 +280,12 @@ internal sealed partial class FolderViewOptionsForm : ButtonDialogBase
 			if (thumbnailsChanged)
 			{
 				// Thumbnail visibility changes need the current folder page rebuilt. Size changes
-				// alone go through ApplyCheckState with flags for which mode changed.
+				// alone go through ClearLeafImages with flags for which mode changed.
 				Program.GetMainForm().FileBrowser.RefreshIcons(Program.GetMainForm().FileBrowser.GetRootNodes());
 			}
 			if (listImageSizeChanged || detailsImageSizeChanged)
 			{
-				Program.GetMainForm().FileBrowser.ApplyCheckState(Program.GetMainForm().FileBrowser.GetRootNodes(), listImageSizeChanged, detailsImageSizeChanged);
+				Program.GetMainForm().FileBrowser.ClearLeafImages(Program.GetMainForm().FileBrowser.GetRootNodes(), listImageSizeChanged, detailsImageSizeChanged);
 			}
 			UiHelper.ResetCursors();
 			Program.GetMainForm().FileBrowser.RefreshScrollBars();

@@ -385,22 +385,22 @@ class NodeTreeView : ScrollableCanvas
 	}
 
 	/// <summary>
-	/// Walks the whole subtree. Leaves of Compressed branches, when includeNamespaces is set, or of
-	/// Details branches, when includeComponents is set, get hy(null) wherever bsg() is non-null.
+	/// Walks the whole subtree. Leaves of List branches, when inListMode is set, or of
+	/// Details branches, when inDetailsMode is set, get SetImage(null) wherever GetImage() is non-null.
 	/// Both flags false does nothing.
 	/// </summary>
-	public void ApplyCheckState(SortableItemCollection inNamespaces, bool includeNamespaces, bool includeComponents)
+	public void ClearLeafImages(SortableItemCollection branches, bool inListMode, bool inDetailsMode)
 	{
-        if (includeNamespaces || includeComponents) {
-            foreach (TreeItem ns in inNamespaces) {
-                bool clearComponentComponentsTree = (ns.GetViewMode() == FolderViewMode.List && includeNamespaces) || (ns.GetViewMode() == FolderViewMode.Details && includeComponents);
+        if (inListMode || inDetailsMode) {
+            foreach (TreeItem ns in branches) {
+                bool clearImages = (ns.GetViewMode() == FolderViewMode.List && inListMode) || (ns.GetViewMode() == FolderViewMode.Details && inDetailsMode);
 
-                if (clearComponentComponentsTree)
+                if (clearImages)
                     foreach (LeafItem comp in ns.GetSubItems())
                         if (comp.GetImage() != null)
-                            comp.SetImage((Image)null);
+                            comp.SetImage(null);
 
-                ApplyCheckState(ns.GetChildPanel(), includeNamespaces, includeComponents);
+                ClearLeafImages(ns.GetChildPanel(), inListMode, inDetailsMode);
             }
         }
     }
@@ -446,7 +446,7 @@ class NodeTreeView : ScrollableCanvas
 					InvalidateCanvas();
 					break;
 			case Keys.Left:
-					// Left and Right only move between tiles of a branch in Compressed mode. In
+					// Left and Right only move between tiles of a branch in List mode. In
 					// other modes, and on branches, these keys do nothing.
 					if (!(GetSelectedItem() is LeafItem) || GetSelectedItem().GetParentNode().GetViewMode() != FolderViewMode.List)
 						break;
@@ -961,7 +961,7 @@ class NodeTreeView : ScrollableCanvas
 
 	/// <summary>
 	/// Re-lays out the content but keeps one anchor item at the same distance from the viewport
-	/// top. The anchor is the selected item when it passes ho() for the viewport, otherwise the
+	/// top. The anchor is the selected item when it passes IsVisibleIn() for the viewport, otherwise the
 	/// hover item. Example: the anchor is at Y 300 with the viewport at 200, an offset of 100. If
 	/// the anchor moves to 340, the viewport scrolls to 240.
 	/// </summary>
@@ -1226,14 +1226,14 @@ class NodeTreeView : ScrollableCanvas
 	}
 
 	/// <summary>
-	/// The check only applies in OneTopLevelNamespaceExpanded mode. It compares the item's parent
+	/// The check only applies in SiblingsOnly mode. It compares the item's parent
 	/// with that of the first selected item. An empty selection, or any other mode, always counts
 	/// as the same parent.
 	/// </summary>
 	public bool IsSameParentSelection(ItemBase item)
 	{
 		bool retval = true;
-		if (selectMode == SelectMode.OneTopLevelNamespaceExpanded)
+		if (selectMode == SelectMode.SiblingsOnly)
 		{
 			TreeItem p = item.GetParentNode();
 			if (selectedItems.Count > 0)
@@ -1876,7 +1876,7 @@ class NodeTreeView : ScrollableCanvas
 		{
 			int ci = parent.IndexOfTile(leaf);
 			int pos = ci - parent.GetColumnCount();
-			// Compressed tiles form a grid, so moving one row up subtracts the column count. With
+			// List mode tiles form a grid, so moving one row up subtracts the column count. With
 			// 4 columns, index 6 goes to 2, and index 2 has no tile above it.
 			if (pos >= 0)
 				retval = parent.GetTile(pos);
@@ -2197,8 +2197,8 @@ class NodeTreeView : ScrollableCanvas
 	}
 
 	/// <summary>
-	/// Gathers only leaves of branches that pass ho() for the viewport and show their sub-items,
-	/// and only those with bsh() below zero and no bsg() value. Recursion follows only expanded
+	/// Gathers only leaves of branches that pass IsVisibleIn() for the viewport and show their sub-items,
+	/// and only those with GetImageIndex() below zero and no GetImage() value. Recursion follows only expanded
 	/// branches, so leaves under collapsed folders are never queued.
 	/// </summary>
 	private void CollectPendingLeaves(SortableItemCollection items, List<LeafItem> leaves)

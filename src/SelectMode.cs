@@ -4,5 +4,5 @@
 internal enum SelectMode
 {
 	Multiple,
-	OneTopLevelNamespaceExpanded
+	SiblingsOnly
 }
