@@ -34,7 +34,7 @@ static class DocumentStore {
 		return storage;
 	} // CacheFile
 	//----------
-	public static ItemBundle ReadEntry(string name, string key)
+	public static FolderSettings ReadEntry(string name, string key)
 	{
 		//
 		CacheFile storage = GetStorage(name);
@@ -45,15 +45,15 @@ static class DocumentStore {
 		//
 		if (Helpers.IsNullOrEmpty(data)) return null;
 		//
-		ItemBundle bundle = new ItemBundle();
+		FolderSettings bundle = new FolderSettings();
 		//
 		bundle.Deserialize(data);
 		//
 		return bundle;
 		//
-	} // ItemBundle
+	} // FolderSettings
 	//----------
-	public static void WriteEntry(string name, string key, ItemBundle bundle)
+	public static void WriteEntry(string name, string key, FolderSettings bundle)
 	{
 		//
 		CacheFile storage = GetStorage(name);

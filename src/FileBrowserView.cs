@@ -951,7 +951,7 @@ internal sealed class FileBrowserView : NodeTreeView
             string key = DisplayFormatter.GetDriveKey(path);
             if (!string.IsNullOrEmpty(key))
             {
-                ItemBundle bundle = DocumentStore.ReadEntry(key, path);
+                FolderSettings bundle = DocumentStore.ReadEntry(key, path);
                 if (bundle != null)
                 {
                     ColumnHeader sortColumn = null;
@@ -959,23 +959,23 @@ internal sealed class FileBrowserView : NodeTreeView
                     // Columns are rebuilt in saved order with saved widths. Each saved name must
                     // exist in Program.GetFormatters(), or the indexer throws.
                     node.GetHeaderPanel().Clear();
-                    foreach (BundleItem item in bundle.Items())
+                    foreach (ColumnSetting item in bundle.Columns())
                     {
                         IItemFormatter formatter = Program.GetFormatters()[item.Name()];
-                        ColumnHeader column = node.GetHeaderPanel().AddColumn(new ColumnHeader(formatter.DisplayName, formatter.ID, item.Quantity(), formatter.Alignment, true));
-                        if (item.Name() == bundle.Title())
+                        ColumnHeader column = node.GetHeaderPanel().AddColumn(new ColumnHeader(formatter.DisplayName, formatter.ID, item.Width(), formatter.Alignment, true));
+                        if (item.Name() == bundle.SortColumn())
                         {
                             sortColumn = column;
                         }
                     }
 
-                    // The bundle fields are reused as settings: Title holds the sort column,
-                    // IsShared the ascending flag, Kind the view mode, IsPrimary the expanded
-                    // state, and IsReadOnly whether files are shown. SaveNodeSettings writes them
+                    // The saved fields: SortColumn holds the sort column,
+                    // SortAscending the ascending flag, ViewMode the view mode, IsExpanded the expanded
+                    // state, and ShowFiles whether files are shown. SaveNodeSettings writes them
                     // with the same meaning.
-                    node.GetSubItems().SetSorter(new ListItemComparer(bundle.IsShared(), bundle.Title()));
-                    node.GetHeaderPanel().SetSortOrder(sortColumn, bundle.IsShared());
-                    node.SetViewMode(bundle.Kind());
+                    node.GetSubItems().SetSorter(new ListItemComparer(bundle.SortAscending(), bundle.SortColumn()));
+                    node.GetHeaderPanel().SetSortOrder(sortColumn, bundle.SortAscending());
+                    node.SetViewMode(bundle.ViewMode());
 
                     // Keeps the UI responsive during a long recursive restore. Because messages
                     // are pumped here, a cancel can be processed before the check below.
@@ -983,7 +983,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
                     if (this.IsRefreshing() && !this.cancelRequested)
                     {
-                        if (bundle.IsReadOnly() && node.GetHasSubItems())
+                        if (bundle.ShowFiles() && node.GetHasSubItems())
                         {
                             // The number of folders showing files at once is capped. Past the cap
                             // the node stays without files and the limit handler runs.
@@ -1003,7 +1003,7 @@ internal sealed class FileBrowserView : NodeTreeView
                         // Expanding here loads subfolders, and each of them restores its own
                         // settings in turn. This makes the restore recurse down every path saved
                         // as expanded.
-                        if (bundle.IsPrimary() && node.GetHasChildren())
+                        if (bundle.IsExpanded() && node.GetHasChildren())
                         {
                             node.SetExpanded(true);
                             this.monitor.AddWatcher(path);
@@ -1040,26 +1040,26 @@ internal sealed class FileBrowserView : NodeTreeView
             return;
         }
 
-        ItemBundle bundle = new ItemBundle();
+        FolderSettings bundle = new FolderSettings();
 
-        BundleItem item;
+        ColumnSetting item;
         foreach (ColumnHeader column in node.GetHeaderPanel())
         {
-            item = new BundleItem();
+            item = new ColumnSetting();
             item.Name(column.GetTag().ToString());
-            item.Quantity(column.GetWidth());
+            item.Width(column.GetWidth());
 
-            bundle.Items().Add(item);
+            bundle.Columns().Add(item);
         }
 
-        bundle.Title((node.GetSubItems().GetSorter() as ListItemComparer).GetColumnName());
-        bundle.IsShared((node.GetSubItems().GetSorter() as ListItemComparer).IsAscending());
+        bundle.SortColumn((node.GetSubItems().GetSorter() as ListItemComparer).GetColumnName());
+        bundle.SortAscending((node.GetSubItems().GetSorter() as ListItemComparer).IsAscending());
 
-        bundle.Kind(node.GetViewMode());
+        bundle.ViewMode(node.GetViewMode());
 
-        bundle.IsPrimary(node.GetExpanded());
+        bundle.IsExpanded(node.GetExpanded());
 
-        bundle.IsReadOnly(node.GetShowSubItems());
+        bundle.ShowFiles(node.GetShowSubItems());
 
         DocumentStore.WriteEntry(key, path, bundle);
     }

@@ -191,8 +191,8 @@ public class WindowTests
 		foreach (string file in Directory.GetFiles(Program.GetDocumentsPath(), pattern)) File.Delete(file);
 		string folder = Path.GetTempPath();
 		string name = DisplayFormatter.GetDriveKey(folder);
-		ItemBundle bundle = new ItemBundle();
-		bundle.Title(ResourceStrings.GetString(102193138));
+		FolderSettings bundle = new FolderSettings();
+		bundle.SortColumn(ResourceStrings.GetString(102193138));
 		DocumentStore.WriteEntry(name, folder, bundle);
 		DocumentStore.CloseAll();
 		Assert.NotEmpty(Directory.GetFiles(Program.GetDocumentsPath(), pattern));
