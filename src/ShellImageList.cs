@@ -124,7 +124,7 @@ internal sealed partial class ShellImageList : IItemPainter, IDisposable
 		public int Reserved2;
 		
 		//Coordinates of the bounding rectangle of the image.
-		public Insets ImageRect;
+		public NativeRect ImageRect;
 	}/*ImageInfo*/
 
 	//The COM interface for the system image list found in commctrl.h, "46EB5926-582E-4017-9FDF-E8998DAA0950"
@@ -164,7 +164,7 @@ internal sealed partial class ShellImageList : IItemPainter, IDisposable
 		[PreserveSig]
 		int Clone(ref Guid riid, ref IntPtr ppv);
 		[PreserveSig]
-		int GetImageRect(int i, ref Insets prc);
+		int GetImageRect(int i, ref NativeRect prc);
 		[PreserveSig]
 		int GetIconSize(ref int cx, ref int cy);
 		[PreserveSig]
@@ -192,7 +192,7 @@ internal sealed partial class ShellImageList : IItemPainter, IDisposable
 		[PreserveSig]
 		int DragShowNolock(int fShow);
 		[PreserveSig]
-		int GetDragImage(ref GridPoint ppt, ref GridPoint pptHotspot, ref Guid riid, ref IntPtr ppv);
+		int GetDragImage(ref NativePoint ppt, ref NativePoint pptHotspot, ref Guid riid, ref IntPtr ppv);
 		[PreserveSig]
 		int GetItemFlags(int i, ref int dwFlags);
 		[PreserveSig]
