@@ -349,9 +349,9 @@ internal sealed class FileBrowserView : NodeTreeView
         int imageIndex, stateIndex;
         if (FileTransfer.GetIconIndices(drive.GetName(), false, false, out imageIndex, out stateIndex))
         {
-            node.SetImageIndex(imageIndex);
+            node.SetExpandedImageIndex(imageIndex);
             node.SetCollapsedImageIndex(imageIndex);
-            node.SetStateImageIndex(stateIndex);
+            node.SetOverlayIndex(stateIndex);
         }
 
         // For these drive types, contents are probed only when the drive is ready, so an empty CD
@@ -394,9 +394,9 @@ internal sealed class FileBrowserView : NodeTreeView
         int imageIndex, stateIndex;
         if (FileTransfer.GetIconIndices(path, false, true, out imageIndex, out stateIndex))
         {
-            node.SetImageIndex(imageIndex);
-            node.SetStateImageIndex(stateIndex);
-            node.SetIsChecked(folder.IsHiddenOrSystem());
+            node.SetExpandedImageIndex(imageIndex);
+            node.SetOverlayIndex(stateIndex);
+            node.SetBlended(folder.IsHiddenOrSystem());
         }
 
         if (FileTransfer.GetIconIndices(path, false, false, out imageIndex, out stateIndex))
@@ -496,9 +496,9 @@ internal sealed class FileBrowserView : NodeTreeView
         if (FileTransfer.GetIconIndices(file.GetFullPath(), largeIcons, true, out imageIndex, out overlayIndex))
         {
             leaf.SetImageIndex(imageIndex);
-            leaf.SetDrawStyle(overlayIndex);
+            leaf.SetOverlayIndex(overlayIndex);
 
-            leaf.SetHighlighted(file.IsHidden());
+            leaf.SetBlended(file.IsHidden());
         }
     }
 

@@ -1,11 +1,11 @@
 using System.Drawing;
 
 /// <summary>
-/// Draws one item into a cell of the size that GetItemSize reports.
+/// Draws an image by its index, with an overlay, at a point; GetItemSize reports the image size.
 /// </summary>
 internal interface IItemPainter
 {
-	void Draw(Graphics gfx, int x, int y, int width, int height, bool active);
+	void Draw(Graphics gfx, int x, int y, int index, int overlay, bool blended);
 
 	Size GetItemSize();
 }

@@ -116,9 +116,9 @@ internal sealed class LeafItem : ItemBase
 
 	private System.Drawing.Image iconImage;
 
-	private int drawStyle;
+	private int overlayIndex;
 
-	private bool highlighted;
+	private bool blended;
 
 	/// <summary>
 	/// A value of -1 means there is no system image list index, so the icon falls back to
@@ -167,26 +167,26 @@ internal sealed class LeafItem : ItemBase
 		iconIndex = value;
 	}
 
-	//Specifies the style used to draw the icon
-	public int GetDrawStyle()
+	//Specifies the overlay drawn on the icon
+	public int GetOverlayIndex()
 	{
-		return drawStyle;
+		return overlayIndex;
 	}
 
-	public void SetDrawStyle(int value)
+	public void SetOverlayIndex(int value)
 	{
-		drawStyle = value;
+		overlayIndex = value;
 	}
 
-	//Specifies whether the icon is drawn highlighted
-	public bool GetHighlighted()
+	//Specifies whether the icon is drawn blended
+	public bool GetBlended()
 	{
-		return highlighted;
+		return blended;
 	}
 
-	public void SetHighlighted(bool value)
+	public void SetBlended(bool value)
 	{
-		highlighted = value;
+		blended = value;
 	}
 	#endregion Accessors
 
@@ -497,7 +497,7 @@ internal sealed class LeafItem : ItemBase
 			// uses the item coordinates unchanged.
 			iconX -= dirtyRectangle.X;
 			iconY -= dirtyRectangle.Y;
-			ListHost.GetListImages().Draw(graphics, iconX, iconY, iconIndex, drawStyle, highlighted);
+			ListHost.GetListImages().Draw(graphics, iconX, iconY, iconIndex, overlayIndex, blended);
 			return;
 		}
 
@@ -535,7 +535,7 @@ internal sealed class LeafItem : ItemBase
 		{
 			iconX -= dirtyRectangle.X;
 			iconY -= dirtyRectangle.Y;
-			ListHost.GetDetailsImages().Draw(graphics, iconX, iconY, iconIndex, drawStyle, highlighted);
+			ListHost.GetDetailsImages().Draw(graphics, iconX, iconY, iconIndex, overlayIndex, blended);
 			return;
 		}
 

@@ -11,24 +11,24 @@ sealed class TreeItem : ItemBase {
     private FolderViewMode m_ViewMode;
     private ColumnCollection m_HeaderPanel;
     private SortableItemCollection m_Nodes;
-    private TileCollection m_FieldItems;
+    private TileCollection m_Tiles;
     private Image m_ExpandedCustomIcon;
     private Image m_CollapsedCustomIcon;
-    private Int32 m_CustomImageIndex;
-    private Boolean m_IsChecked;
+    private Int32 m_OverlayIndex;
+    private Boolean m_Blended;
     private Boolean m_HasChildren;
     private Boolean m_HasSubItems;
     private Boolean m_IsExpanded;
-    private Boolean m_DisplayFields;
+    private Boolean m_ShowSubItems;
     private Rectangle m_NodeBounds;
-    private Rectangle m_FieldItemsBounds;
+    private Rectangle m_TilesBounds;
     private int m_ExpandedCustomIconIndex = -1;
     private int m_CollapsedCustomIconIndex = -1;
 
     public TreeItem(String text, Object tag) : base(text, tag) {
         m_HeaderPanel = new ColumnCollection(this);
         m_Nodes = new SortableItemCollection(this);
-        m_FieldItems = new TileCollection(this);
+        m_Tiles = new TileCollection(this);
     }
 
     public override NodeTreeView Parent() {
@@ -43,11 +43,11 @@ sealed class TreeItem : ItemBase {
         base.SetParent(view);
         m_Nodes.SetHost(view);
         m_HeaderPanel.SetView(view);
-        m_FieldItems.SetHost(view);
+        m_Tiles.SetHost(view);
     }
 
     // A selected node is drawn with the selection colours.
-    private Boolean Enabled {
+    private Boolean IsSelected {
         get { return Selected; }
     }
 
@@ -60,7 +60,7 @@ sealed class TreeItem : ItemBase {
     }
 
     public TileCollection GetSubItems() {
-        return m_FieldItems;
+        return m_Tiles;
     }
 
     public FolderViewMode GetViewMode() {
@@ -72,7 +72,7 @@ sealed class TreeItem : ItemBase {
     }
 
     public Rectangle GetSubItemBounds() {
-        return this.m_FieldItemsBounds;
+        return this.m_TilesBounds;
     }
 
     public Rectangle GetItemBounds() {
@@ -104,11 +104,11 @@ sealed class TreeItem : ItemBase {
     }
 
     public Boolean GetShowSubItems() {
-        return this.m_DisplayFields;
+        return this.m_ShowSubItems;
     }
 
     public void SetShowSubItems(Boolean value) {
-        this.m_DisplayFields = value;
+        this.m_ShowSubItems = value;
     }
 
     public Image GetExpandedImage() {
@@ -127,11 +127,11 @@ sealed class TreeItem : ItemBase {
         m_CollapsedCustomIcon = value;
     }
 
-    public Int32 GetImageIndex() {
+    public Int32 GetExpandedImageIndex() {
         return m_ExpandedCustomIconIndex;
     }
 
-    public void SetImageIndex(Int32 value) {
+    public void SetExpandedImageIndex(Int32 value) {
         m_ExpandedCustomIconIndex = value;
     }
 
@@ -143,20 +143,20 @@ sealed class TreeItem : ItemBase {
         m_CollapsedCustomIconIndex = value;
     }
 
-    public Int32 GetStateImageIndex() {
-        return m_CustomImageIndex;
+    public Int32 GetOverlayIndex() {
+        return m_OverlayIndex;
     }
 
-    public void SetStateImageIndex(Int32 value) {
-        m_CustomImageIndex = value;
+    public void SetOverlayIndex(Int32 value) {
+        m_OverlayIndex = value;
     }
 
-    public Boolean GetIsChecked() {
-        return m_IsChecked;
+    public Boolean GetBlended() {
+        return m_Blended;
     }
 
-    public void SetIsChecked(Boolean value) {
-        m_IsChecked = value;
+    public void SetBlended(Boolean value) {
+        m_Blended = value;
     }
 
     /// <summary>
@@ -213,24 +213,24 @@ sealed class TreeItem : ItemBase {
             rectangleSize += m_HeaderPanel.Bounds().Height;
         }
 
-        if (this.m_DisplayFields && this.m_FieldItems.Count > 0) {
-            m_FieldItemsBounds = this.m_FieldItems.LayoutTiles(availableWidth, x, rectangleSize);
+        if (this.m_ShowSubItems && this.m_Tiles.Count > 0) {
+            m_TilesBounds = this.m_Tiles.LayoutTiles(availableWidth, x, rectangleSize);
         } else {
-            m_FieldItemsBounds = Rectangle.Empty;
+            m_TilesBounds = Rectangle.Empty;
         }
 
         // Row and tile area share the wider of their two widths so that both boxes line up.
-        if (this.m_NodeBounds.Width < this.m_FieldItemsBounds.Width) {
-            this.m_NodeBounds.Width = this.m_FieldItemsBounds.Width;
+        if (this.m_NodeBounds.Width < this.m_TilesBounds.Width) {
+            this.m_NodeBounds.Width = this.m_TilesBounds.Width;
         } else {
-            this.m_FieldItemsBounds.Width = this.m_NodeBounds.Width;
+            this.m_TilesBounds.Width = this.m_NodeBounds.Width;
         }
 
-        int TotalHeight = this.m_NodeBounds.Height + this.m_FieldItemsBounds.Height;
+        int TotalHeight = this.m_NodeBounds.Height + this.m_TilesBounds.Height;
 
         // Header height counts toward the node's bounds only when tiles are shown, so hidden tiles
         // leave no gap below the row.
-        if (m_ViewMode == FolderViewMode.Details && this.m_DisplayFields == true && this.m_FieldItems.Count > 0) {
+        if (m_ViewMode == FolderViewMode.Details && this.m_ShowSubItems == true && this.m_Tiles.Count > 0) {
             TotalHeight += this.m_HeaderPanel.Bounds().Height;
         }
 
@@ -272,29 +272,29 @@ sealed class TreeItem : ItemBase {
             Rectangle bounds = new Rectangle(this.m_NodeBounds.X + 1, this.m_NodeBounds.Y + 1, this.m_NodeBounds.Width - 1, this.m_NodeBounds.Height - 1);
 
             if (IsFocused) {
-                if (Enabled) {
+                if (IsSelected) {
                     g.FillRectangle(palette.GetHighlightBrush(), bounds);
                 } else {
                     g.FillRectangle(palette.GetItemBackBrush(), bounds);
                 }
                 if (this == View.GetSelectedItem()) {
-                    if (Enabled) {
+                    if (IsSelected) {
                         ControlPaint.DrawFocusRectangle(g, bounds, SystemColors.HighlightText, SystemColors.Highlight);
                     } else {
                         ControlPaint.DrawFocusRectangle(g, bounds, View.GetNormalTextColor(), View.GetItemBackColor());
                     }
                 }
             } else {
-                if (Enabled) {
+                if (IsSelected) {
                     g.FillRectangle(palette.GetShadowBrush(), bounds);
                 } else {
                     g.FillRectangle(palette.GetItemBackBrush(), bounds);
                 }
             }
 
-            // A disabled node never uses the hot glyphs or the selected text colour.
+            // An unselected node never uses the hot glyphs or the selected text colour.
             Boolean focusSelected;
-            if (Enabled) {
+            if (IsSelected) {
                 focusSelected = IsFocused;
             } else {
                 focusSelected = false;
@@ -332,8 +332,8 @@ sealed class TreeItem : ItemBase {
 
             Bitmap b1 = null;
 
-            if (m_HasSubItems || this.m_FieldItems.Count > 0) {
-                if (m_DisplayFields) {
+            if (m_HasSubItems || this.m_Tiles.Count > 0) {
+                if (m_ShowSubItems) {
                     if (focusSelected) {
                         b1 = ToolIcons.ChevronUpHotIcon();
                     } else {
@@ -362,7 +362,7 @@ sealed class TreeItem : ItemBase {
             if (m_IsExpanded && this.m_Nodes.Count > 0) {
                 ShowExpandedCustomIcon = true;
             } else {
-                if (m_DisplayFields && this.m_FieldItems.Count > 0) {
+                if (m_ShowSubItems && this.m_Tiles.Count > 0) {
                     ShowExpandedCustomIcon = true;
                 } else {
                     ShowExpandedCustomIcon = false;
@@ -397,7 +397,7 @@ sealed class TreeItem : ItemBase {
                     int DrawImageX = x - ClipRectangle.X;
                     int DrawImageY = y1 - ClipRectangle.Y;
 
-                    View.GetNodeImages().Draw(g, DrawImageX, DrawImageY, imageIndex, m_CustomImageIndex, m_IsChecked);
+                    View.GetNodeImages().Draw(g, DrawImageX, DrawImageY, imageIndex, m_OverlayIndex, m_Blended);
                 }
                 x = x + View.GetNodeImageSize() + 4;
             }
@@ -412,7 +412,7 @@ sealed class TreeItem : ItemBase {
             TextFormatFlags Flags = TextFormatFlags.SingleLine | TextFormatFlags.NoPrefix | TextFormatFlags.PreserveGraphicsTranslateTransform;
             TextRenderer.DrawText(g, Text, View.Font, new Point(x, y), colour, Flags);
 
-            if (m_DisplayFields && this.m_FieldItems.Count > 0) {
+            if (m_ShowSubItems && this.m_Tiles.Count > 0) {
                 if (GetViewMode() == FolderViewMode.Details) {
                     Rectangle HeaderBackgroundBounds = new Rectangle(m_HeaderPanel.Bounds().X, m_HeaderPanel.Bounds().Y, Bounds.Width, m_HeaderPanel.Bounds().Height);
 
@@ -421,9 +421,9 @@ sealed class TreeItem : ItemBase {
 
                     this.m_HeaderPanel.DrawColumns(g, ClipRectangle);
                 }
-                g.FillRectangle(palette.GetTilesBackBrush(), this.m_FieldItemsBounds);
-                g.DrawRectangle(palette.GetLinePen(), this.m_FieldItemsBounds);
-                this.m_FieldItems.PaintTiles(g, ClipRectangle, IsFocused);
+                g.FillRectangle(palette.GetTilesBackBrush(), this.m_TilesBounds);
+                g.DrawRectangle(palette.GetLinePen(), this.m_TilesBounds);
+                this.m_Tiles.PaintTiles(g, ClipRectangle, IsFocused);
             }
         }
 
@@ -512,7 +512,7 @@ sealed class TreeItem : ItemBase {
                 }
             }
 
-            if (this.m_HasSubItems || this.m_FieldItems.Count > 0) {
+            if (this.m_HasSubItems || this.m_Tiles.Count > 0) {
                 Rectangle ExpandPlusBounds = new Rectangle(m_NodeBounds.X + 1 + 5 + 9 + 5, m_NodeBounds.Top + m_NodeBounds.Height / 2 - 4, 9, 9);
                 ExpandPlusBounds = GdiNative.Inflate(ExpandPlusBounds, 3, 3);
                 if (ExpandPlusBounds.Contains(x, y)) {
@@ -523,18 +523,18 @@ sealed class TreeItem : ItemBase {
 
         // Headers and tiles are tested only while tiles are shown, and headers only in Details
         // mode, as Paint draws them, since their stored bounds may be stale otherwise.
-        if (!found && this.m_DisplayFields) {
+        if (!found && this.m_ShowSubItems) {
             Rectangle headerRectangle = this.m_HeaderPanel.Bounds();
-            if (GetViewMode() == FolderViewMode.Details && this.m_FieldItems.Count > 0 && headerRectangle.Contains(x, y)) {
+            if (GetViewMode() == FolderViewMode.Details && this.m_Tiles.Count > 0 && headerRectangle.Contains(x, y)) {
                 state.Node = this;
                 this.m_HeaderPanel.FindColumnAt(x, y, ref state);
 
                 found = true;
             }
 
-            if (!found && this.m_FieldItemsBounds.Contains(x, y)) {
+            if (!found && this.m_TilesBounds.Contains(x, y)) {
                 state.Node = this;
-                this.m_FieldItems.HitTestTiles(x, y, ref state);
+                this.m_Tiles.HitTestTiles(x, y, ref state);
 
                 found = true;
             }
