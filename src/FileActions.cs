@@ -399,6 +399,6 @@ static class FileActions
 
 		// The cast with as gives null for data that is not a PathNode, and the GetFullPath call
 		// would then throw.
-		RenameDialog.ShowRenameDialog((view.GetSelectedItem().GetTag() as PathNode).GetFullPath());
+		ShortcutDialog.ShowShortcutDialog((view.GetSelectedItem().GetTag() as PathNode).GetFullPath());
 	}
 }
