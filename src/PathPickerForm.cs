@@ -9,13 +9,13 @@ using MultiViewTree;
 internal sealed class PathPickerForm : ButtonDialogBase
 {
     private IContainer components;
-    private Button browse_button;
+    private Button browse_file_button;
     private Label path_label;
     private ComboBox path_combo_box;
-    private Button clear_button;
+    private Button browse_folder_button;
     private ToolTip tool_tip;
     private ImageList image_list;
-    private string FormObject;
+    private string path;
 
     public PathPickerForm()
     {
@@ -46,10 +46,10 @@ internal sealed class PathPickerForm : ButtonDialogBase
     {
         components = new System.ComponentModel.Container();
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PathPickerForm));
-        this.browse_button = new System.Windows.Forms.Button();
+        this.browse_file_button = new System.Windows.Forms.Button();
         this.path_label = new System.Windows.Forms.Label();
         this.path_combo_box = new System.Windows.Forms.ComboBox();
-        this.clear_button = new System.Windows.Forms.Button();
+        this.browse_folder_button = new System.Windows.Forms.Button();
         this.tool_tip = new System.Windows.Forms.ToolTip(this.components);
         this.image_list = new System.Windows.Forms.ImageList(this.components);
         this.SuspendLayout();
@@ -66,17 +66,17 @@ internal sealed class PathPickerForm : ButtonDialogBase
         this.okButton.Location = new System.Drawing.Point(407, 12);
         this.okButton.TabIndex = 4;
         // 
-        // browse_button
+        // browse_file_button
         // 
-        this.browse_button.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-        this.browse_button.ImageIndex = 1;
-        this.browse_button.ImageList = this.image_list;
-        this.browse_button.Location = new System.Drawing.Point(370, 30);
-        this.browse_button.Name = "browse_button";
-        this.browse_button.Size = new System.Drawing.Size(25, 25);
-        this.browse_button.TabIndex = 3;
-        this.browse_button.UseVisualStyleBackColor = true;
-        this.browse_button.Click += new System.EventHandler(this.browse_button_Click);
+        this.browse_file_button.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+        this.browse_file_button.ImageIndex = 1;
+        this.browse_file_button.ImageList = this.image_list;
+        this.browse_file_button.Location = new System.Drawing.Point(370, 30);
+        this.browse_file_button.Name = "browse_button";
+        this.browse_file_button.Size = new System.Drawing.Size(25, 25);
+        this.browse_file_button.TabIndex = 3;
+        this.browse_file_button.UseVisualStyleBackColor = true;
+        this.browse_file_button.Click += new System.EventHandler(this.browse_file_button_Click);
         // 
         // path_label
         // 
@@ -98,17 +98,17 @@ internal sealed class PathPickerForm : ButtonDialogBase
         this.path_combo_box.Size = new System.Drawing.Size(320, 21);
         this.path_combo_box.TabIndex = 1;
         // 
-        // clear_button
+        // browse_folder_button
         // 
-        this.clear_button.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-        this.clear_button.ImageIndex = 0;
-        this.clear_button.ImageList = this.image_list;
-        this.clear_button.Location = new System.Drawing.Point(338, 30);
-        this.clear_button.Name = "clear_button";
-        this.clear_button.Size = new System.Drawing.Size(25, 25);
-        this.clear_button.TabIndex = 2;
-        this.clear_button.UseVisualStyleBackColor = true;
-        this.clear_button.Click += new System.EventHandler(this.clear_button_Click);
+        this.browse_folder_button.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+        this.browse_folder_button.ImageIndex = 0;
+        this.browse_folder_button.ImageList = this.image_list;
+        this.browse_folder_button.Location = new System.Drawing.Point(338, 30);
+        this.browse_folder_button.Name = "clear_button";
+        this.browse_folder_button.Size = new System.Drawing.Size(25, 25);
+        this.browse_folder_button.TabIndex = 2;
+        this.browse_folder_button.UseVisualStyleBackColor = true;
+        this.browse_folder_button.Click += new System.EventHandler(this.browse_folder_button_Click);
         // 
         // image_list
         // 
@@ -122,20 +122,20 @@ internal sealed class PathPickerForm : ButtonDialogBase
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.ClientSize = new System.Drawing.Size(492, 73);
-        this.Controls.Add(this.clear_button);
+        this.Controls.Add(this.browse_folder_button);
         this.Controls.Add(this.path_combo_box);
         this.Controls.Add(this.path_label);
-        this.Controls.Add(this.browse_button);
+        this.Controls.Add(this.browse_file_button);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Sizable;
         this.Name = "RecentPathForm";
         this.ShowIcon = false;
         this.Text = "Recent Path";
         this.Controls.SetChildIndex(this.okButton, 0);
         this.Controls.SetChildIndex(this.cancelButton, 0);
-        this.Controls.SetChildIndex(this.browse_button, 0);
+        this.Controls.SetChildIndex(this.browse_file_button, 0);
         this.Controls.SetChildIndex(this.path_label, 0);
         this.Controls.SetChildIndex(this.path_combo_box, 0);
-        this.Controls.SetChildIndex(this.clear_button, 0);
+        this.Controls.SetChildIndex(this.browse_folder_button, 0);
         this.ResumeLayout(false);
         this.PerformLayout();
 
@@ -144,8 +144,8 @@ internal sealed class PathPickerForm : ButtonDialogBase
     {
         this.Text = CursorResources.PathPickerTitle;
         path_label.Text = CursorResources.PathLabel;
-        tool_tip.SetToolTip(this.clear_button, CursorResources.BrowseFolderToolTip);
-        tool_tip.SetToolTip(this.browse_button, CursorResources.BrowseFileToolTip);
+        tool_tip.SetToolTip(this.browse_folder_button, CursorResources.BrowseFolderToolTip);
+        tool_tip.SetToolTip(this.browse_file_button, CursorResources.BrowseFileToolTip);
     }
     protected override void OnAfterLoad()
     {
@@ -157,7 +157,7 @@ internal sealed class PathPickerForm : ButtonDialogBase
                 path_combo_box.Items.Add(item.Value);
             }
         }
-        path_combo_box.Text = FormObject;
+        path_combo_box.Text = path;
     }
     protected override bool ValidateInputs()
     {
@@ -173,7 +173,7 @@ internal sealed class PathPickerForm : ButtonDialogBase
     }
     protected override void OnAccepted()
     {
-        FormObject = path_combo_box.Text.Trim();
+        path = path_combo_box.Text.Trim();
         // Recent paths are matched case-insensitively, so a re-entered path differing only by case
         // replaces the old entry instead of duplicating it.
         Object item = path_combo_box.Items.Cast<Object>().Where(delegate(Object test) { return match(test); }).FirstOrDefault();
@@ -185,7 +185,7 @@ internal sealed class PathPickerForm : ButtonDialogBase
         {
             path_combo_box.Items.RemoveAt(path_combo_box.Items.Count - 1);
         }
-        path_combo_box.Items.Insert(0, FormObject);
+        path_combo_box.Items.Insert(0, path);
         // The stored list is rebuilt from the combo box items so the settings follow the same
         // most-recent-first order.
         Program.GetSettings().GetGoToDialogSettings().RecentPaths.Clear();
@@ -196,7 +196,7 @@ internal sealed class PathPickerForm : ButtonDialogBase
         // Width is saved only on OK; cancelling leaves the previous width.
         Program.GetSettings().GetGoToDialogSettings().Width = this.Width;
     }
-    private void browse_button_Click(object sender, EventArgs e)
+    private void browse_file_button_Click(object sender, EventArgs e)
     {
         String title = CursorResources.BrowseFileTitle;
         String filter = CursorResources.BrowseFileFilter;
@@ -209,9 +209,9 @@ internal sealed class PathPickerForm : ButtonDialogBase
         }
     }
     /// <summary>
-    /// Despite its name, this handler browses for a folder, not clearing the text.
+    /// Browses for a folder, where browse_file_button_Click browses for a file.
     /// </summary>
-    private void clear_button_Click(object sender, EventArgs e)
+    private void browse_folder_button_Click(object sender, EventArgs e)
     {
         String title = CursorResources.BrowseFolderTitle;
         bool create_folder = false;
@@ -223,11 +223,11 @@ internal sealed class PathPickerForm : ButtonDialogBase
     }
     public String GetPath()
     {
-        return FormObject;
+        return path;
     }
     public void SetPath(String item)
     {
-        FormObject = item;
+        path = item;
     }
     public static DialogResult ShowPathDialog(ref String item)
     {
@@ -243,11 +243,11 @@ internal sealed class PathPickerForm : ButtonDialogBase
         return result;
     }
     /// <summary>
-    /// Compares against FormObject, so it is only meaningful after OnAccepted has set the trimmed
+    /// Compares against path, so it is only meaningful after OnAccepted has set the trimmed
     /// text.
     /// </summary>
     private bool match(Object test)
     {
-        return (String.Compare(test.ToString(), FormObject, true) == 0);
+        return (String.Compare(test.ToString(), path, true) == 0);
     }
 }
