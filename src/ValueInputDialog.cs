@@ -9,9 +9,9 @@ internal sealed class ValueInputDialog : ButtonDialogBase
     #region Data members
 
     private IContainer components;
-    private PercentComboBox chooseLvl;
-    private Label label1;
-    private float chooseInitial;
+    private PercentComboBox zoomComboBox;
+    private Label zoomLabel;
+    private float zoomValue;
     private float minValue;
     private float maxValue;
 
@@ -34,8 +34,8 @@ internal sealed class ValueInputDialog : ButtonDialogBase
 
     private void InitializeComponent()
     {
-        this.chooseLvl = new PercentComboBox();
-        this.label1 = new System.Windows.Forms.Label();
+        this.zoomComboBox = new PercentComboBox();
+        this.zoomLabel = new System.Windows.Forms.Label();
         this.SuspendLayout();
 
         // 
@@ -49,37 +49,37 @@ internal sealed class ValueInputDialog : ButtonDialogBase
         this.okButton.Location = new System.Drawing.Point(149, 12);
         this.okButton.TabIndex = 2;
         // 
-        // chooseLvl
+        // zoomComboBox
         // 
-        this.chooseLvl.FormattingEnabled = true;
-        this.chooseLvl.Location = new System.Drawing.Point(12, 29);
-        this.chooseLvl.MaxDropDownItems = 10;
-        this.chooseLvl.Name = "chooseLvl";
-        this.chooseLvl.Size = new System.Drawing.Size(119, 21);
-        this.chooseLvl.TabIndex = 1;
+        this.zoomComboBox.FormattingEnabled = true;
+        this.zoomComboBox.Location = new System.Drawing.Point(12, 29);
+        this.zoomComboBox.MaxDropDownItems = 10;
+        this.zoomComboBox.Name = "chooseLvl";
+        this.zoomComboBox.Size = new System.Drawing.Size(119, 21);
+        this.zoomComboBox.TabIndex = 1;
         // 
-        // label1
+        // zoomLabel
         // 
-        this.label1.AutoSize = true;
-        this.label1.Location = new System.Drawing.Point(13, 13);
-        this.label1.Name = "label1";
-        this.label1.Size = new System.Drawing.Size(44, 13);
-        this.label1.TabIndex = 0;
-        this.label1.Text = "Question";
+        this.zoomLabel.AutoSize = true;
+        this.zoomLabel.Location = new System.Drawing.Point(13, 13);
+        this.zoomLabel.Name = "label1";
+        this.zoomLabel.Size = new System.Drawing.Size(44, 13);
+        this.zoomLabel.TabIndex = 0;
+        this.zoomLabel.Text = "Question";
         // 
         // DlgChooseZoom
         // 
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.ClientSize = new System.Drawing.Size(238, 80);
-        this.Controls.Add(this.label1);
-        this.Controls.Add(this.chooseLvl);
+        this.Controls.Add(this.zoomLabel);
+        this.Controls.Add(this.zoomComboBox);
         this.Name = "DlgChooseZoom";
         this.Text = "Zoom";
         this.Controls.SetChildIndex(this.okButton, 0);
         this.Controls.SetChildIndex(this.cancelButton, 0);
-        this.Controls.SetChildIndex(this.chooseLvl, 0);
-        this.Controls.SetChildIndex(this.label1, 0);
+        this.Controls.SetChildIndex(this.zoomComboBox, 0);
+        this.Controls.SetChildIndex(this.zoomLabel, 0);
         this.ResumeLayout(false);
         this.PerformLayout();
 
@@ -102,7 +102,7 @@ internal sealed class ValueInputDialog : ButtonDialogBase
     private void TranslateText()
     {
         this.Text = StatusMessages.ZoomTitle();
-        label1.Text = StatusMessages.ZoomLabel();
+        zoomLabel.Text = StatusMessages.ZoomLabel();
     }
 
     #endregion
@@ -115,7 +115,7 @@ internal sealed class ValueInputDialog : ButtonDialogBase
     protected override void OnAfterLoad()
     {
         // Runs after loading, so the value set before ShowDialog is what appears in the box.
-        chooseLvl.SetPercentValue(chooseInitial);
+        zoomComboBox.SetPercentValue(zoomValue);
     }
 
     /// <summary>
@@ -125,7 +125,7 @@ internal sealed class ValueInputDialog : ButtonDialogBase
     {
         // Value throws if the combo box text did not parse, so this relies on ValidateInputs
         // having rejected that input first.
-        chooseInitial = (float)chooseLvl.GetPercentValue().Value;
+        zoomValue = (float)zoomComboBox.GetPercentValue().Value;
     }
 
     /// <summary>
@@ -134,7 +134,7 @@ internal sealed class ValueInputDialog : ButtonDialogBase
     protected override bool ValidateInputs()
     {
         // Bounds stay 0 unless they are set, and a 0 to 0 range would accept only zero.
-        if (chooseLvl.ValidatePercentRange(minValue, maxValue, Application.ProductName) == false)
+        if (zoomComboBox.ValidatePercentRange(minValue, maxValue, Application.ProductName) == false)
             return false;
 
         return true;
@@ -149,7 +149,7 @@ internal sealed class ValueInputDialog : ButtonDialogBase
     /// </summary>
     public float GetValue()
     {
-        return chooseInitial;
+        return zoomValue;
     }
 
     /// <summary>
@@ -157,7 +157,7 @@ internal sealed class ValueInputDialog : ButtonDialogBase
     /// </summary>
     public void SetValue(float value)
     {
-        chooseInitial = value;
+        zoomValue = value;
     }
 
     /// <summary>
@@ -195,28 +195,27 @@ internal sealed class ValueInputDialog : ButtonDialogBase
     /// <summary>
     /// Show the dialog.
     /// </summary>
-    public static DialogResult ShowValueDialog(ref float chooseInitial, float minValue, float maxValue, string question, string title, Form owner)
+    public static DialogResult ShowValueDialog(ref float zoomValue, float minValue, float maxValue, string helpFile, string helpKeyword, Form owner)
     {
         ValueInputDialog dialog = new ValueInputDialog();
-        dialog.SetValue(chooseInitial);
+        dialog.SetValue(zoomValue);
         dialog.SetLowerBound(minValue);
         dialog.SetUpperBound(maxValue);
-        // The question and title are passed as help file and help keyword, not as the label or
-        // caption, which TranslateText sets.
-        dialog.SetHelpFile(question);
-        dialog.SetHelpKeyword(title);
+        // The label and caption are not taken from the arguments; TranslateText sets them.
+        dialog.SetHelpFile(helpFile);
+        dialog.SetHelpKeyword(helpKeyword);
         dialog.SetOwner(owner);
 
-        DialogResult ret = dialog.ShowDialog();
+        DialogResult result = dialog.ShowDialog();
 
         // The caller's value changes only on OK, so Cancel leaves the ref argument as it was.
-        if (ret == DialogResult.OK)
-            chooseInitial = dialog.GetValue();
+        if (result == DialogResult.OK)
+            zoomValue = dialog.GetValue();
 
         // Not reached if ShowDialog throws.
         dialog.Dispose();
 
-        return ret;
+        return result;
     }
 
     #endregion

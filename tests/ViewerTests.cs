@@ -248,7 +248,7 @@ public class ViewerTests : IDisposable
 			}
 			if (dialog != null && dialog.Visible)
 			{
-				Field<PercentComboBox>(dialog, "chooseLvl").SetText(typed);
+				Field<PercentComboBox>(dialog, "zoomComboBox").SetText(typed);
 				// Clicked after this tick, so the timer also ticks while the warning is up.
 				dialog.BeginInvoke((MethodInvoker)Field<Button>(dialog, warnings == 0 ? "okButton" : "cancelButton").PerformClick);
 			}
