@@ -96,9 +96,9 @@ internal sealed class InputDialog : ButtonDialogBase
 		return prompt;
 	}
 
-	public void SetPrompt(string i)
+	public void SetPrompt(string value)
 	{
-		this.prompt = i;
+		this.prompt = value;
 		this.lblInput.Text = prompt;
 	}
 
@@ -107,9 +107,9 @@ internal sealed class InputDialog : ButtonDialogBase
 		return this.errorMessage;
 	}
 
-	public void SetErrorMessage(string i)
+	public void SetErrorMessage(string value)
 	{
-		this.errorMessage = i;
+		this.errorMessage = value;
 	}
 
 	public int GetMaxLength()
@@ -117,9 +117,9 @@ internal sealed class InputDialog : ButtonDialogBase
 		return txtMain.MaxLength;
 	}
 
-	public void SetMaxLength(int i)
+	public void SetMaxLength(int value)
 	{
-		this.txtMain.MaxLength = i;
+		this.txtMain.MaxLength = value;
 	}
 
 	/// <summary>
@@ -134,9 +134,9 @@ internal sealed class InputDialog : ButtonDialogBase
 		return txtMain.Text;
 	}
 
-	public void SetInputText(string i)
+	public void SetInputText(string value)
 	{
-		this.txtMain.Text = i;
+		this.txtMain.Text = value;
 	}
 
 	public bool GetIsSingleField()
@@ -144,9 +144,9 @@ internal sealed class InputDialog : ButtonDialogBase
 		return isSingleField;
 	}
 
-	public void SetIsSingleField(bool i)
+	public void SetIsSingleField(bool value)
 	{
-		this.isSingleField = i;
+		this.isSingleField = value;
 	}
 
 	public bool GetTrimInput()
@@ -154,9 +154,9 @@ internal sealed class InputDialog : ButtonDialogBase
 		return trimInput;
 	}
 
-	public void SetTrimInput(bool i)
+	public void SetTrimInput(bool value)
 	{
-		this.trimInput = i;
+		this.trimInput = value;
 	}
 
 	public char[] GetInvalidCharacters()
@@ -164,9 +164,9 @@ internal sealed class InputDialog : ButtonDialogBase
 		return invalidCharacters;
 	}
 
-	public void SetInvalidCharacters(char[] i)
+	public void SetInvalidCharacters(char[] value)
 	{
-		this.invalidCharacters = i;
+		this.invalidCharacters = value;
 	}
 
 	public int GetSelectionStart()
@@ -178,11 +178,11 @@ internal sealed class InputDialog : ButtonDialogBase
 	/// A negative value leaves the selection as it is, so callers can pass -1 to keep the default
 	/// caret position.
 	/// </summary>
-	public void SetSelectionStart(int i)
+	public void SetSelectionStart(int value)
 	{
-		if (i >= 0)
+		if (value >= 0)
 		{
-			this.txtMain.SelectionStart = i;
+			this.txtMain.SelectionStart = value;
 		}
 	}
 
@@ -191,11 +191,11 @@ internal sealed class InputDialog : ButtonDialogBase
 		return txtMain.SelectionLength;
 	}
 
-	public void SetSelectionLength(int i)
+	public void SetSelectionLength(int value)
 	{
-		if (i >= 0)
+		if (value >= 0)
 		{
-			this.txtMain.SelectionLength = i;
+			this.txtMain.SelectionLength = value;
 		}
 	}
 
@@ -211,28 +211,28 @@ internal sealed class InputDialog : ButtonDialogBase
 	/// </summary>
 	public static DialogResult ShowInputDialog(string title, string prompt, string errorMessage, int maxLength, bool isSingleField, char[] invalidCharacters, int selectionStart, int selectionLength, string helpFile, string helpKeyword, Form owner, ref string text)
 	{
-		InputDialog vju = new InputDialog();
-		vju.Text = title;
-		vju.SetPrompt(prompt);
-		vju.SetErrorMessage(errorMessage);
-		vju.SetMaxLength(maxLength);
-		vju.SetIsSingleField(isSingleField);
-		vju.SetInvalidCharacters(invalidCharacters);
+		InputDialog dialog = new InputDialog();
+		dialog.Text = title;
+		dialog.SetPrompt(prompt);
+		dialog.SetErrorMessage(errorMessage);
+		dialog.SetMaxLength(maxLength);
+		dialog.SetIsSingleField(isSingleField);
+		dialog.SetInvalidCharacters(invalidCharacters);
 		// The text goes in before the selection: Mono's text box drops its selection when its text
 		// is set.
-		vju.SetInputText(text);
-		vju.SetSelectionStart(selectionStart);
-		vju.SetSelectionLength(selectionLength);
-		vju.SetHelpFile(helpFile);
-		vju.SetHelpKeyword(helpKeyword);
-		vju.SetOwner(owner);
-		DialogResult dialogResult = vju.ShowDialog();
+		dialog.SetInputText(text);
+		dialog.SetSelectionStart(selectionStart);
+		dialog.SetSelectionLength(selectionLength);
+		dialog.SetHelpFile(helpFile);
+		dialog.SetHelpKeyword(helpKeyword);
+		dialog.SetOwner(owner);
+		DialogResult dialogResult = dialog.ShowDialog();
 		if (dialogResult == System.Windows.Forms.DialogResult.OK)
 		{
-			text = vju.GetInputText();
+			text = dialog.GetInputText();
 		}
 		// ShowDialog does not dispose a modal form when it closes, so it is disposed here.
-		vju.Dispose();
+		dialog.Dispose();
 		return dialogResult;
 	}
 }
