@@ -7,7 +7,7 @@ internal sealed class InputDialog : ButtonDialogBase
 
 	private TextBox txtMain;
 
-	private bool isSingleField;
+	private bool allowEmpty;
 
 	private string prompt;
 	private string errorMessage;
@@ -76,9 +76,9 @@ internal sealed class InputDialog : ButtonDialogBase
 
 	protected override bool ValidateInputs()
 	{
-		// The empty check runs only when isSingleField is false. With it true, an empty entry
+		// The empty check runs only when allowEmpty is false. With it true, an empty entry
 		// passes here and goes on to the character check.
-		if (!isSingleField && !UiHelper.ValidateNotEmpty(txtMain, errorMessage, trimInput))
+		if (!allowEmpty && !UiHelper.ValidateNotEmpty(txtMain, errorMessage, trimInput))
 		{
 			return false;
 		}
@@ -139,14 +139,14 @@ internal sealed class InputDialog : ButtonDialogBase
 		this.txtMain.Text = value;
 	}
 
-	public bool GetIsSingleField()
+	public bool GetAllowEmpty()
 	{
-		return isSingleField;
+		return allowEmpty;
 	}
 
-	public void SetIsSingleField(bool value)
+	public void SetAllowEmpty(bool value)
 	{
-		this.isSingleField = value;
+		this.allowEmpty = value;
 	}
 
 	public bool GetTrimInput()
@@ -209,14 +209,14 @@ internal sealed class InputDialog : ButtonDialogBase
 	/// overwritten only when the user confirms with OK. On Cancel the caller's value is left
 	/// unchanged.
 	/// </summary>
-	public static DialogResult ShowInputDialog(string title, string prompt, string errorMessage, int maxLength, bool isSingleField, char[] invalidCharacters, int selectionStart, int selectionLength, string helpFile, string helpKeyword, Form owner, ref string text)
+	public static DialogResult ShowInputDialog(string title, string prompt, string errorMessage, int maxLength, bool allowEmpty, char[] invalidCharacters, int selectionStart, int selectionLength, string helpFile, string helpKeyword, Form owner, ref string text)
 	{
 		InputDialog dialog = new InputDialog();
 		dialog.Text = title;
 		dialog.SetPrompt(prompt);
 		dialog.SetErrorMessage(errorMessage);
 		dialog.SetMaxLength(maxLength);
-		dialog.SetIsSingleField(isSingleField);
+		dialog.SetAllowEmpty(allowEmpty);
 		dialog.SetInvalidCharacters(invalidCharacters);
 		// The text goes in before the selection: Mono's text box drops its selection when its text
 		// is set.
