@@ -10,7 +10,7 @@ using System.Windows.Forms;
 /// <summary>
 /// User can select which columns will be shown
 /// </summary>
-internal sealed class ItemPickerForm : ButtonDialogBase
+internal sealed class ColumnPickerForm : ButtonDialogBase
 {
     #region Variables declaration
 
@@ -45,7 +45,7 @@ internal sealed class ItemPickerForm : ButtonDialogBase
     /// <summary>
     /// Build and initialize components
     /// </summary>
-    public ItemPickerForm()
+    public ColumnPickerForm()
     {
         InitializeComponent();
         SetCaptions();
@@ -390,7 +390,7 @@ internal sealed class ItemPickerForm : ButtonDialogBase
     /// </summary>
     public static DialogResult ShowPicker(TreeItem item)
     {
-        ItemPickerForm form = new ItemPickerForm();
+        ColumnPickerForm form = new ColumnPickerForm();
         form.BindData(item);
 
         DialogResult result = form.ShowDialog();
@@ -569,7 +569,7 @@ internal sealed class ItemPickerForm : ButtonDialogBase
         this.selectedLabel.TabIndex = 4;
         this.selectedLabel.Text = ResourceStrings.GetString(102201915);
         // 
-        // ItemPickerForm
+        // ColumnPickerForm
         // 
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 /// <summary>
 /// Dialog for selecting a filter and maintaining the list of filters.
 /// </summary>
-internal sealed class ItemPickerDialog : ButtonDialogBase
+internal sealed class FilterPickerDialog : ButtonDialogBase
 {
 	IContainer components;
 	Label nameLabel;
@@ -20,7 +20,7 @@ internal sealed class ItemPickerDialog : ButtonDialogBase
 	/// <summary>
 	/// Constructs a new instance of this class.
 	/// </summary>
-	public ItemPickerDialog()
+	public FilterPickerDialog()
 	{
 		InitializeComponent();
 
@@ -190,7 +190,7 @@ internal sealed class ItemPickerDialog : ButtonDialogBase
 	/// <returns>The dialog result.</returns>
 	public static DialogResult ShowEditor(ref FileFilter filter)
 	{
-		ItemPickerDialog dialog = new ItemPickerDialog();
+		FilterPickerDialog dialog = new FilterPickerDialog();
 		DialogResult result;
 
 		dialog.SetSelectedItem(filter);
@@ -277,7 +277,7 @@ internal sealed class ItemPickerDialog : ButtonDialogBase
 		this.newButton.Text = "Edit...";
 		this.newButton.Click += this.OnNew;
 		
-		// ItemPickerDialog
+		// FilterPickerDialog
 		this.AutoScaleDimensions = new SizeF(6F, 13F);
 		this.AutoScaleMode = AutoScaleMode.Font;
 		this.ClientSize = new Size(410, 188);
