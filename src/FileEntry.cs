@@ -18,7 +18,7 @@ internal sealed class FileEntry : PathNode
     private string displayName;
     private string shortNameWithoutExtension;
     private string shortExtension;
-    private FileKind leaf;
+    private LeafItem leaf;
 
     public FileEntry(string path)
     {
@@ -155,12 +155,12 @@ internal sealed class FileEntry : PathNode
         return this.shortExtension;
     }
 
-    public FileKind Leaf()
+    public LeafItem Leaf()
     {
         return this.leaf;
     }
 
-    public void Leaf(FileKind value)
+    public void Leaf(LeafItem value)
     {
         this.leaf = value;
     }

@@ -181,7 +181,7 @@ internal static class FileTransfer
 	/// <summary>
 	/// Creates a new folder inside the given folder, under the shell's default name made unique.
 	/// </summary>
-	public static void CreateDirectory(string path)
+	public static void CreateNewFolder(string path)
 	{
 		string folder = GetFreeName(Path.Combine(path, NewFolderName));
 
@@ -199,7 +199,7 @@ internal static class FileTransfer
 	/// Copies into a folder or drive. Another target (a program or shortcut in the Send To folder)
 	/// is a drop on a file, which only the shell handles.
 	/// </summary>
-	public static void AssignTo(string[] entries, string target)
+	public static void SendTo(string[] entries, string target)
 	{
 		if (Directory.Exists(target))
 			Copy(null, entries, target, false);
@@ -239,7 +239,7 @@ internal static class FileTransfer
 	/// Stand-in: the "choose program" (Open With) dialog is the Windows shell's; there is none
 	/// here, so nothing happens.
 	/// </summary>
-	public static void Recycle(string path)
+	public static void ChooseProgram(string path)
 	{
 	}
 

@@ -262,23 +262,23 @@ internal sealed partial class MainForm : FullScreenForm
 		// entries handle the click.
 		if (openWithMenuItem.DropDown == null || openWithMenuItem.DropDown.Items.Count == 0)
 		{
-			FileActions.RecycleItem (fileBrowser);
+			FileActions.ChooseProgram (fileBrowser);
 		}
 	}
 	
 	private void ChooseProgramMenuItem_Click (object sender, EventArgs e)
 	{
-		FileActions.RecycleItem (fileBrowser);
+		FileActions.ChooseProgram (fileBrowser);
 	}
 	
 	private void SaveAsMenuItem_Click (object sender, EventArgs e)
 	{
-		FileActions.SaveItemAs (fileBrowser);
+		FileActions.CreateTextDocument (fileBrowser);
 	}
 	
 	private void OpenPathMenuItem_Click (object sender, EventArgs e)
 	{
-		FileActions.OpenItemPath (fileBrowser);
+		FileActions.CreateFolder (fileBrowser);
 	}
 	
 	private void EjectMenuItem_Click (object sender, EventArgs e)
@@ -288,7 +288,7 @@ internal sealed partial class MainForm : FullScreenForm
 	
 	private void DrivePropertiesMenuItem_Click (object sender, EventArgs e)
 	{
-		FileActions.ShowDriveProperties (fileBrowser);
+		FileActions.CreateShortcut (fileBrowser);
 	}
 	
 	private void RenameMenuItem_Click (object sender, EventArgs e)
@@ -300,7 +300,7 @@ internal sealed partial class MainForm : FullScreenForm
 	{
 		// Holding Shift deletes permanently instead of recycling.
 		bool recycle = !(Control.ModifierKeys == Keys.Shift);
-		FileActions.ApplyItemsOption (fileBrowser, recycle);
+		FileActions.DeleteItems (fileBrowser, recycle);
 	}
 	
 	private void OpenSelectionMenuItem_Click (object sender, EventArgs e)
@@ -1264,7 +1264,7 @@ internal sealed partial class MainForm : FullScreenForm
 	
 	private void SendToMenu_ItemClicked (object sender, TextEventArgs e)
 	{
-		FileActions.AssignItemsTo (fileBrowser, e.GetText());
+		FileActions.SendItemsTo (fileBrowser, e.GetText());
 	}
 	
 	private void OpenWithMenu_ItemClicked (object sender, SourceEventArgs e)
@@ -1541,8 +1541,8 @@ internal sealed partial class MainForm : FullScreenForm
 		fileBrowser.SetMaxCheckedNodes (3);
 		fileBrowser.SetViewStyle (Program.GetSettings().GetBrowserSettings().InitialFolderViewMode);
 		fileBrowser.SetShowObjectTips (Program.GetSettings().GetBrowserSettings().ShowObjectTips);
-		fileBrowser.SetSorter (Program.GetSettings().GetBrowserSettings().HorizontalItemCountType);
-		fileBrowser.SetScrollStep (Program.GetSettings().GetBrowserSettings().HorizontalItemCount);
+		fileBrowser.SetItemCountMode (Program.GetSettings().GetBrowserSettings().HorizontalItemCountType);
+		fileBrowser.SetHorizontalItemCount (Program.GetSettings().GetBrowserSettings().HorizontalItemCount);
 		fileBrowser.SetShowThumbnailsInListMode (Program.GetSettings().GetBrowserSettings().ShowThumbnailsInListMode);
 		fileBrowser.SetShowThumbnailsInDetailsMode (Program.GetSettings().GetBrowserSettings().ShowThumbnailsInDetailsMode);
 		
@@ -1550,7 +1550,7 @@ internal sealed partial class MainForm : FullScreenForm
 		// The saved filter is found by name, so a renamed or removed filter yields whatever
 		// FindFilter returns for an unknown name.
 		fileBrowser.SetFilter (Program.GetFilterEntries().FindByName (filterName));
-		fileBrowser.SetMaxNodeSize (Program.GetSettings().GetBrowserSettings().ListImageSize, Program.GetSettings().GetBrowserSettings().DetailsImageSize);
+		fileBrowser.SetImageSizes (Program.GetSettings().GetBrowserSettings().ListImageSize, Program.GetSettings().GetBrowserSettings().DetailsImageSize);
 	}
 	
 	public void LoadImageViewSettings()

@@ -7,11 +7,11 @@ using System.Drawing;
 /// Ordered collection of tiles under one owner item; adding a tile attaches it to the owner and
 /// view, removing or clearing detaches it and drops it from the view's selection.
 /// </summary>
-internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
+internal sealed class TileCollection : CollectionBase, IEnumerable<LeafItem>
 {
 	private TreeItem owner;
 	private NodeTreeView view;
-	private int childNodesPerRow;
+	private int tilesPerRow;
 	private IComparer comparer;
 	
 	
@@ -27,7 +27,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 	/// </summary>
 	protected override void OnRemoveComplete(int index, object value)
 	{
-		FileKind node = (FileKind)value;
+		LeafItem node = (LeafItem)value;
 		node.SetOwner(null);
 		node.SetView(null);
 		this.view.GetSelectedItems().Remove(node);
@@ -39,7 +39,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 	/// </summary>
 	protected override void OnClear()
 	{
-		foreach (FileKind node in this.List)
+		foreach (LeafItem node in this.List)
 		{
 			node.SetOwner(null);
 			node.SetView(null);
@@ -47,35 +47,35 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 		}
 	}
 	
-	public FileKind GetTile(int index)
+	public LeafItem GetTile(int index)
 	{
-		return (FileKind)this.List[index];
+		return (LeafItem)this.List[index];
 	}
 	
-	public void SetTile(int index, FileKind node)
+	public void SetTile(int index, LeafItem node)
 	{
 		this.List[index] = node;
 	}
 	
-	IEnumerator<FileKind> IEnumerable<FileKind>.GetEnumerator()
+	IEnumerator<LeafItem> IEnumerable<LeafItem>.GetEnumerator()
 	{
-		foreach (FileKind node in this.List)
+		foreach (LeafItem node in this.List)
 			yield return node;
 	}
 	
-	public void AddTile(FileKind node)
+	public void AddTile(LeafItem node)
 	{
 		node.SetOwner(this.owner);
 		node.SetView(this.view);
 		this.DoAdd(node);
 	}
 	
-	public int IndexOfTile(FileKind node)
+	public int IndexOfTile(LeafItem node)
 	{
 		return this.List.IndexOf(node);
 	}
 	
-	public void RemoveTile(FileKind node)
+	public void RemoveTile(LeafItem node)
 	{
 		this.List.Remove(node);
 	}
@@ -84,7 +84,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 	/// Removing through the inner list skips the remove callback, so the node keeps its owner, view
 	/// and selection while it is moved to its sorted position.
 	/// </summary>
-	public void ResortTile(FileKind node)
+	public void ResortTile(LeafItem node)
 	{
 		this.InnerList.Remove(node);
 		this.DoAdd(node);
@@ -94,7 +94,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 	/// With no comparer, tiles keep insertion order; otherwise the list is assumed already sorted
 	/// by the comparer so the binary search finds a valid slot.
 	/// </summary>
-	private void DoAdd(FileKind node)
+	private void DoAdd(LeafItem node)
 	{
 		if (this.comparer == null)
 			this.List.Add(node);
@@ -114,7 +114,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 		this.InnerList.Sort(this.comparer);
 	}
 	
-	private int GetIndexForSort(FileKind node)
+	private int GetIndexForSort(LeafItem node)
 	{
 		return this.InnerList.BinarySearch(node, this.comparer);
 	}
@@ -122,39 +122,39 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 	public Rectangle LayoutTiles(int availableWidth, int x, int y)
 	{
 		if (this.owner.GetViewMode() == FolderViewMode.List)
-			return this.DoTreeLayoutSingleColumn(availableWidth, x, y);
+			return this.LayoutGrid(availableWidth, x, y);
 		else
-			return this.DoTreeLayoutMultipleColumns(x, y);
+			return this.LayoutRows(x, y);
 	}
 	
-	private Rectangle DoTreeLayoutSingleColumn(int availableWidth, int x, int y)
+	private Rectangle LayoutGrid(int availableWidth, int x, int y)
 	{
-		// Tile width and height both start from the widest node, so tiles are laid out on a square
+		// Tile width and height both start from the list image size, so tiles are laid out on a square
 		// base plus room for the label lines.
-		int rowWidth = this.view.GetMaxNodeWidth() + 24;
-		int rowHeight = this.view.GetMaxNodeWidth() + 16 + this.view.GetItemHeight() * this.view.GetBorderWidth();
-		double childNodesPerRow;
-		if (this.view.GetSorter() == ItemCountMode.Custom)
-			this.childNodesPerRow = this.view.GetScrollStep();
+		int rowWidth = this.view.GetListImageSize() + 24;
+		int rowHeight = this.view.GetListImageSize() + 16 + this.view.GetItemHeight() * this.view.GetCaptionLines();
+		double perRow;
+		if (this.view.GetItemCountMode() == ItemCountMode.Custom)
+			this.tilesPerRow = this.view.GetHorizontalItemCount();
 		else
 		{
 			// Integer division already truncates, e.g. (500 - 10) / 124 = 3 tiles per row; the
 			// floor only converts the result back to int.
-			childNodesPerRow = (availableWidth - x) / rowWidth;
-			this.childNodesPerRow = (int)Math.Floor(childNodesPerRow);
+			perRow = (availableWidth - x) / rowWidth;
+			this.tilesPerRow = (int)Math.Floor(perRow);
 			// At least one tile per row, so narrow widths do not cause a modulo by zero below.
-			if (this.childNodesPerRow == 0)
-				this.childNodesPerRow = 1;
+			if (this.tilesPerRow == 0)
+				this.tilesPerRow = 1;
 		}
 		
 		int rowX = x;
 		int rowY = y;
 		for (int i = 0; i < this.Count; i++)
 		{
-			FileKind node = this.GetTile(i);
+			LeafItem node = this.GetTile(i);
 			node.SetBounds(new Rectangle(rowX, rowY, rowWidth, rowHeight));
 			// After every full row the cursor wraps to the left edge and moves down one row.
-			if ((i + 1) % this.childNodesPerRow == 0)
+			if ((i + 1) % this.tilesPerRow == 0)
 			{
 				rowX = x;
 				rowY += rowHeight;
@@ -165,8 +165,8 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 		
 		// With fewer tiles than fit in a row, the reported width shrinks to the tiles present;
 		// with no tiles the column count becomes 0 and the row count 0.
-		this.childNodesPerRow = this.Count < this.childNodesPerRow ? this.Count : this.childNodesPerRow;
-		int totalWidth = rowWidth * this.childNodesPerRow;
+		this.tilesPerRow = this.Count < this.tilesPerRow ? this.Count : this.tilesPerRow;
+		int totalWidth = rowWidth * this.tilesPerRow;
 		int totalHeight = rowHeight * this.GetRowCount();
 		return new Rectangle(x, y, totalWidth, totalHeight);
 	}
@@ -175,18 +175,18 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 	/// Detail view: one row per tile, the first cell sized to header 0 and each further cell to its
 	/// own column header width.
 	/// </summary>
-	private Rectangle DoTreeLayoutMultipleColumns(int x, int y)
+	private Rectangle LayoutRows(int x, int y)
 	{
 		int rowHeight;
-		// Row height is the larger of item height and node height plus 4 pixels of padding.
-		if (this.view.GetItemHeight() > this.view.GetMaxNodeHeight())
+		// Row height is the larger of item height and details image size plus 4 pixels of padding.
+		if (this.view.GetItemHeight() > this.view.GetDetailsImageSize())
 			rowHeight = this.view.GetItemHeight() + 4;
 		else
-			rowHeight = this.view.GetMaxNodeHeight() + 4;
+			rowHeight = this.view.GetDetailsImageSize() + 4;
 		
 		int startX = x;
 		int startY = y;
-		foreach (FileKind node in this)
+		foreach (LeafItem node in this)
 		{
 			startX = x;
 			node.SetBounds(new Rectangle(startX, startY, this.owner.GetHeaderPanel().ColumnAt(0).GetWidth(), rowHeight));
@@ -206,19 +206,18 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 	}
 	
 	
-	public void PaintTiles(Graphics g, Rectangle dirtyArea, bool onlyPlusMinus)
+	public void PaintTiles(Graphics g, Rectangle dirtyArea, bool viewFocused)
 	{
-		foreach (FileKind node in this.List)
-			node.PaintItem(g, dirtyArea, onlyPlusMinus);
+		foreach (LeafItem node in this.List)
+			node.PaintItem(g, dirtyArea, viewFocused);
 	}
 	
-	public bool HitTestTiles(int x, int y, ref FolderViewState outsHitInfo)
+	public bool HitTestTiles(int x, int y, ref HitTestInfo hitInfo)
 	{
 		bool result = false;
-		foreach (FileKind node in this.List)
+		foreach (LeafItem node in this.List)
 		{
-			bool check = node.HitTest(x, y, ref outsHitInfo);
-			if (check)
+			if (node.HitTest(x, y, ref hitInfo))
 			{
 				result = true;
 				break;
@@ -229,7 +228,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 	
 	public int GetColumnCount()
 	{
-		return this.childNodesPerRow;
+		return this.tilesPerRow;
 	}
 	
 	/// <summary>
@@ -237,16 +236,16 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 	/// </summary>
 	public int GetRowCount()
 	{
-		if (this.childNodesPerRow == 0)
+		if (this.tilesPerRow == 0)
 			return 0;
 		float total = this.Count;
-		return (int)Math.Ceiling(total / this.childNodesPerRow);
+		return (int)Math.Ceiling(total / this.tilesPerRow);
 	}
 	
-	public void ApplyLayout(NodeTreeView view)
+	public void SetHost(NodeTreeView view)
 	{
 		this.view = view;
-		foreach (FileKind node in this.List)
+		foreach (LeafItem node in this.List)
 			node.SetView(view);
 	}
 	
@@ -261,8 +260,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 	/// </summary>
 	public void SetSorter(IComparer value)
 	{
-		IComparer oldValue = this.comparer;
-		bool sortAgain = (oldValue != value);
+		bool sortAgain = (this.comparer != value);
 		this.comparer = value;
 		if (sortAgain)
 			this.SortItems();
@@ -272,13 +270,13 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 	/// One-based row number, e.g. index 4 at 3 per row is row 2; valid only after a layout has set
 	/// the per-row count.
 	/// </summary>
-	public int GetRowIndex(FileKind node)
+	public int GetRowIndex(LeafItem node)
 	{
 		int index = this.IndexOfTile(node);
-		return (int)Math.Ceiling((float)(index + 1) / (float)this.childNodesPerRow);
+		return (int)Math.Ceiling((float)(index + 1) / this.tilesPerRow);
 	}
 	
-	public FileKind GetNextTile(FileKind node)
+	public LeafItem GetNextTile(LeafItem node)
 	{
 		int index = this.IndexOfTile(node);
 		int nextIndex = index + 1;
@@ -288,7 +286,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<FileKind>
 			return null;
 	}
 	
-	public FileKind GetPreviousTile(FileKind node)
+	public LeafItem GetPreviousTile(LeafItem node)
 	{
 		int index = this.IndexOfTile(node);
 		int prevIndex = index - 1;

@@ -328,8 +328,8 @@ public class FileOperationTests : IDisposable
 		view.SelectPath(root, null);
 
 		Answer(dialog => Enter(dialog, "made"));
-		Assert.True(FileActions.SaveItemAs(view));
-		FileActions.OpenItemPath(view);
+		Assert.True(FileActions.CreateTextDocument(view));
+		FileActions.CreateFolder(view);
 
 		Assert.True(File.Exists(Path.Combine(root, "made")));
 		Assert.Single(Directory.GetDirectories(root));
@@ -372,7 +372,7 @@ public class FileOperationTests : IDisposable
 			Call(form, "FileMenuItem_DropDownOpening");
 			Assert.Contains(Field<ToolStripMenuItem>(form, "sendToMenuItem").DropDownItems.Cast<ToolStripItem>(), item => item.Text == name);
 
-			FileActions.AssignItemsTo(form.FileBrowser, target);
+			FileActions.SendItemsTo(form.FileBrowser, target);
 			Assert.Equal("x", File.ReadAllText(Path.Combine(target, "doc")));
 		}
 		finally
@@ -405,7 +405,7 @@ public class FileOperationTests : IDisposable
 			All(dialog).OfType<RadioButton>().Single(r => r.Text == CursorResources.InsideFolderText()).Checked = true;
 			Enter(dialog, "link");
 		});
-		FileActions.ShowDriveProperties(view);
+		FileActions.CreateShortcut(view);
 
 		Assert.Equal(0x4C, File.ReadAllBytes(Path.Combine(folder, "link" + ResourceStrings.GetString(102194782)))[0]);
 	}
@@ -464,7 +464,7 @@ public class FileOperationTests : IDisposable
 		view.SelectPath(root, "doc");
 		view.SetItemSelection(view.FindNode(folder), true, false, false);
 
-		FileActions.ApplyItemsOption(view, false);
+		FileActions.DeleteItems(view, false);
 
 		Assert.False(File.Exists(doc));
 		Assert.False(Directory.Exists(folder));
