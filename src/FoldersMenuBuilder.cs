@@ -80,10 +80,10 @@ internal sealed class FoldersMenuBuilder : ContextMenuBuilderBase {
     }
 
     /// <summary>
-    /// Relies on the sender's ToString returning the folder path passed to AddMenuItem.
+    /// Relies on the tag's ToString returning the folder path passed to AddMenuItem.
     /// </summary>
-    protected override void OnItemSelected(object sender) {
-        RaiseItemSelected(new TextEventArgs(sender.ToString()));
+    protected override void OnItemSelected(object tag) {
+        RaiseItemSelected(new TextEventArgs(tag.ToString()));
     }
 
     private void RaiseItemSelected(TextEventArgs e) {
