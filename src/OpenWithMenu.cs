@@ -188,12 +188,12 @@ internal sealed class OpenWithMenu : ContextMenuBuilderBase
                         ddeKey = shellKey.OpenSubKey(verbs[0] + ResourceStrings.GetString(102201577));
                     }
                 }
-                OpenWithHandler item = this.CreateOptions(commandKey, key, ddeKey, path, extension);
+                OpenWithHandler item = this.CreateHandler(commandKey, key, ddeKey, path, extension);
                 if (item != null)
                 {
                     // Handlers are unique by executable or module file name, so the first source
                     // to supply a program wins and later duplicates are dropped.
-                    if (this.handlers.Where<OpenWithHandler>(g => g.FileName() == item.FileName()).Count() == 0)
+                    if (this.handlers.Where<OpenWithHandler>(existing => existing.FileName() == item.FileName()).Count() == 0)
                     {
                         this.handlers.Add(item);
                     }
@@ -202,7 +202,7 @@ internal sealed class OpenWithMenu : ContextMenuBuilderBase
         }
     }
 
-    private OpenWithHandler CreateOptions(RegistryKey commandKey, RegistryKey applicationKey, RegistryKey ddeKey, string path, string extension)
+    private OpenWithHandler CreateHandler(RegistryKey commandKey, RegistryKey applicationKey, RegistryKey ddeKey, string path, string extension)
     {
         if (commandKey == null)
         {
