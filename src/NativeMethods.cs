@@ -320,8 +320,7 @@ internal static class NativeMethods
     public static string ReadIniValue(string FilePath, string Section, string Key)
     {
         System.Text.StringBuilder temp = new System.Text.StringBuilder(1024);
-        string templastnull = String.Empty;
-        GetPrivateProfileString(Section, Key, templastnull, temp, (uint)temp.Capacity, FilePath);
+        GetPrivateProfileString(Section, Key, String.Empty, temp, (uint)temp.Capacity, FilePath);
         return temp.ToString();
     }
     #endregion
@@ -698,9 +697,7 @@ internal sealed class ZoomComboBox : System.Windows.Forms.ToolStripComboBox
     /// </summary>
     public void UpdateTextFromZoom()
     {
-        int value = 0;
-
-        value = System.Convert.ToInt32(zoomController.GetZoomFactor() * 100f);
+        int value = System.Convert.ToInt32(zoomController.GetZoomFactor() * 100f);
 
         this.SetText(value + ResourceStrings.GetString(102194169));
     }
