@@ -1,24 +1,25 @@
 /// <summary>
-/// Plain holder of a title, a key and a flag; the two-argument constructor leaves the flag false.
+/// Plain holder of a title, a value and whether the value is a path (drawn shortened with an
+/// ellipsis); the two-argument constructor leaves that false.
 /// </summary>
 internal sealed class ListEntry
 {
 	private string title;
-	private string key;
-	private bool flagged;
+	private string value;
+	private bool isPath;
 	
 	
-	public ListEntry(string title, string key)
+	public ListEntry(string title, string value)
 	{
 		this.title = title;
-		this.key = key;
+		this.value = value;
 	}
 	
-	public ListEntry(string title, string key, bool flagged)
+	public ListEntry(string title, string value, bool isPath)
 	{
 		this.title = title;
-		this.key = key;
-		this.flagged = flagged;
+		this.value = value;
+		this.isPath = isPath;
 	}
 	
 	
@@ -32,23 +33,23 @@ internal sealed class ListEntry
 		this.title = value;
 	}
 	
-	public string GetKey()
+	public string GetValue()
 	{
-		return this.key;
+		return this.value;
 	}
 	
-	public void SetKey(string value)
+	public void SetValue(string value)
 	{
-		this.key = value;
+		this.value = value;
 	}
 	
-	public bool GetFlagged()
+	public bool GetIsPath()
 	{
-		return this.flagged;
+		return this.isPath;
 	}
 	
-	public void SetFlagged(bool value)
+	public void SetIsPath(bool value)
 	{
-		this.flagged = value;
+		this.isPath = value;
 	}
 }

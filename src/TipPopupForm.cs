@@ -47,7 +47,7 @@ sealed class TipPopupForm : System.Windows.Forms.Form
             System.Windows.Forms.TextFormatFlags flags =
                 System.Windows.Forms.TextFormatFlags.SingleLine |
                 System.Windows.Forms.TextFormatFlags.NoPadding;
-            if (line.GetFlagged())
+            if (line.GetIsPath())
                 flags = flags | System.Windows.Forms.TextFormatFlags.PathEllipsis;
 
             // The value part starts right after the measured title and fills the rest of the
@@ -56,7 +56,7 @@ sealed class TipPopupForm : System.Windows.Forms.Form
                 x + sizeTextPart1.Width, y,
                 Width - x - sizeTextPart1.Width, sizeTextPart1.Height);
 
-            System.Windows.Forms.TextRenderer.DrawText(e.Graphics, line.GetKey(),
+            System.Windows.Forms.TextRenderer.DrawText(e.Graphics, line.GetValue(),
                 Font, rectTextPart2, System.Drawing.SystemColors.InfoText, flags);
             // Two pixels of spacing between lines, matching the spacing UpdateSize adds.
             y += sizeTextPart1.Height + 2;
@@ -84,7 +84,7 @@ sealed class TipPopupForm : System.Windows.Forms.Form
         System.Drawing.Graphics g = CreateGraphics();
         foreach (ListEntry line in tips)
         {
-            string text = line.GetTitle() + ResourceStrings.GetString(102191383) + line.GetKey();
+            string text = line.GetTitle() + ResourceStrings.GetString(102191383) + line.GetValue();
             System.Drawing.Size sizeOfText =
                 System.Windows.Forms.TextRenderer.MeasureText(g, text, Font);
 

@@ -148,10 +148,10 @@ public class NavigationTests : IDisposable
 		TipPopupForm tip = Field<TipPopupForm>(browser, "tipPopup");
 		List<ListEntry> lines = tip.GetTips();
 		Assert.Equal(5, lines.Count);
-		Assert.Equal("f1.txt", lines[0].GetKey());
-		Assert.Equal(P("a"), lines[1].GetKey().TrimEnd(Path.DirectorySeparatorChar));
-		Assert.Equal(DisplayFormatter.FormatSize(3), lines[2].GetKey());
-		Assert.Equal(File.GetLastWriteTime(P("a/f1.txt")).ToString(), lines[4].GetKey());
+		Assert.Equal("f1.txt", lines[0].GetValue());
+		Assert.Equal(P("a"), lines[1].GetValue().TrimEnd(Path.DirectorySeparatorChar));
+		Assert.Equal(DisplayFormatter.FormatSize(3), lines[2].GetValue());
+		Assert.Equal(File.GetLastWriteTime(P("a/f1.txt")).ToString(), lines[4].GetValue());
 
 		UiHelper.ShowWithoutActivating(tip);
 		Assert.True(tip.Visible);
