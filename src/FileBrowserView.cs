@@ -473,7 +473,7 @@ internal sealed class FileBrowserView : NodeTreeView
         // The icon index is reset first, so a leaf that will get a thumbnail does not keep a stale
         // shell icon.
         leaf.SetImageIndex(-1);
-        bool useThumbnail = file.IsSupported();
+        bool useThumbnail = file.IsImageFile();
         if (useThumbnail)
         {
             useThumbnail = (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.ShowThumbnailsInListMode() : this.ShowThumbnailsInDetailsMode();

@@ -165,7 +165,7 @@ internal sealed class FileEntry : PathNode
         this.leaf = value;
     }
 
-    public bool IsSupported()
+    public bool IsImageFile()
     {
         return ImageLoader.IsImageFile(this.name);
     }
