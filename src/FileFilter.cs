@@ -93,27 +93,27 @@ sealed class FileFilter
         if (filter == null) return true;
         if (isDirectory == null) isDirectory = Directory.Exists(path);
 
-        bool acc = true;
+        bool included = true;
         if (!isDirectory.Value)
         {
             // A filter with no extensions accepts every file.
-            if (Helpers.IsNullOrEmpty(filter.GetExtensions())) acc = true;
+            if (Helpers.IsNullOrEmpty(filter.GetExtensions())) included = true;
             else
             {
                 string ext = Path.GetExtension(path);
                 // Path.GetExtension returns the extension with its leading dot, and it is matched
                 // against the cached lowered list using the comparer from SharedComparer.
-                acc = filter.GetLoweredExtensions().Contains(ext, SharedComparer.GetInstance());
+                included = filter.GetLoweredExtensions().Contains(ext, SharedComparer.GetInstance());
             }
         }
 
-        if (acc && !filter.ShowsHiddenAndSystem())
+        if (included && !filter.ShowsHiddenAndSystem())
         {
             if (isDirectory.Value)
             {
                 DirectoryInfo di = new DirectoryInfo(path);
-                if ((di.Attributes & FileAttributes.Hidden) == FileAttributes.Hidden) acc = false;
-                if (acc && (di.Attributes & FileAttributes.System) == FileAttributes.System) acc = false;
+                if ((di.Attributes & FileAttributes.Hidden) == FileAttributes.Hidden) included = false;
+                if (included && (di.Attributes & FileAttributes.System) == FileAttributes.System) included = false;
             }
             else
             {
@@ -122,13 +122,13 @@ sealed class FileFilter
                 if (File.Exists(path))
                 {
                     FileInfo fi = new FileInfo(path);
-                    if ((fi.Attributes & FileAttributes.Hidden) == FileAttributes.Hidden) acc = false;
-                    if (acc && (fi.Attributes & FileAttributes.System) == FileAttributes.System)
-                        acc = false;
+                    if ((fi.Attributes & FileAttributes.Hidden) == FileAttributes.Hidden) included = false;
+                    if (included && (fi.Attributes & FileAttributes.System) == FileAttributes.System)
+                        included = false;
                 }
             }
         }
 
-        return acc;
+        return included;
     }
 }
