@@ -252,7 +252,7 @@ static class FileActions
 		if (!view.CanModifyPaths(entries)) return;
 
 		string current = view.GetFirstSelectedParentPath();
-		// The picker opens at the first selected path.
+		// The picker opens at the folder that holds the first selected item.
 		string destination = FileSystemHelper.BrowseForFolder(CursorResources.SelectFolderText(), false, current);
 
 		if (String.IsNullOrEmpty(destination)) return;
