@@ -109,21 +109,21 @@ internal sealed class ColumnHeader : HeaderBase
 		g.DrawLine(colors.GetLinePen(), this.Bounds.Right, this.Bounds.Top, this.Bounds.Right, this.Bounds.Bottom);
 	}
 	
-	public bool HitTestHeader(int x, int y, ref FolderViewState hitInfo)
+	public bool HitTestHeader(int x, int y, ref HitTestInfo hitInfo)
 	{
 		// The right 2 pixels are the resize grip and are tested before the body; only the x
 		// position is checked there.
 		int separatorX1 = this.Bounds.Right - 2;
 		if (NumericHelper.IsInRange(x, separatorX1, this.Bounds.Right, true))
 		{
-			hitInfo.SortMode = this;
-			hitInfo.RememberSettings = true;
+			hitInfo.Column = this;
+			hitInfo.OnResizeGrip = true;
 			return true;
 		}
 		
 		if (this.Bounds.Contains(x, y))
 		{
-			hitInfo.SortMode = this;
+			hitInfo.Column = this;
 			if (this.showSortArrow)
 			{
 				// This box sits 1 pixel right of where the arrow is drawn and is grown by 3 pixels
@@ -132,7 +132,7 @@ internal sealed class ColumnHeader : HeaderBase
 				int arrowY = this.Bounds.Top + this.Bounds.Height / 2 - 4;
 				Rectangle arrowBounds = new Rectangle(arrowX, arrowY, 9, 9);
 				arrowBounds = GdiNative.Inflate(arrowBounds, 3, 3);
-				hitInfo.ShowTips = arrowBounds.Contains(x, y);
+				hitInfo.OnSortArrow = arrowBounds.Contains(x, y);
 			}
 			return true;
 		}

@@ -93,8 +93,8 @@ internal sealed class FileBrowserView : NodeTreeView
         this.smallPainter = new ShellImageList(ImageListSize.Small);
         this.largePainter = new ShellImageList(ImageListSize.Large);
         this.extraLargePainter = new ShellImageList(ImageListSize.ExtraLarge);
-        this.SetSelectedIcon(this.smallPainter);
-        this.SetMaxNodeSize(this.GetMaxNodeWidth(), this.GetMaxNodeHeight());
+        this.SetNodeImages(this.smallPainter);
+        this.SetImageSizes(this.GetListImageSize(), this.GetDetailsImageSize());
         this.SetSelectMode(SelectMode.Multiple);
 
         this.drives = new Dictionary<string, NodeContainer>();
@@ -132,14 +132,14 @@ internal sealed class FileBrowserView : NodeTreeView
         base.OnNodeAction(e);
     }
 
-    protected override void OnLeafDrawing(FileKind leaf)
+    protected override void OnLeafDrawing(LeafItem leaf)
     {
         FileEntry file = leaf.GetTag() as FileEntry;
         string path = file.GetFullPath();
-        // The thumbnail is sized to the node width in large-icon mode and to the row height
+        // The thumbnail is sized to the list image size in large-icon mode and to the row height
         // otherwise. The last write time lets a changed file get a fresh thumbnail. When no
         // thumbnail comes back, the shell icon is used.
-        Image image = ImageLoader.LoadThumbnail(DisplayFormatter.GetDriveKey(path), path, file.LastWriteTime(), (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.GetMaxNodeWidth() : this.GetMaxNodeHeight());
+        Image image = ImageLoader.LoadThumbnail(DisplayFormatter.GetDriveKey(path), path, file.LastWriteTime(), (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.GetListImageSize() : this.GetDetailsImageSize());
         if (image != null)
         {
             leaf.SetImage(image);
@@ -151,44 +151,44 @@ internal sealed class FileBrowserView : NodeTreeView
     }
 
     /// <summary>
-    /// Picks icon painters from the available node size. The width chooses the collapsed icon and
-    /// the height the expanded icon. Each picks the largest painter whose item width fits, falling
+    /// Picks icon painters from the image sizes. The width chooses the list images and
+    /// the height the details images. Each picks the largest painter whose item width fits, falling
     /// back to the small painter.
     /// </summary>
-    public override void SetMaxNodeSize(int width, int height)
+    public override void SetImageSizes(int width, int height)
     {
         Size extraLargeSize = this.extraLargePainter.GetItemSize();
         if (width >= extraLargeSize.Width)
         {
-            this.SetCollapsedIcon(this.extraLargePainter);
+            this.SetListImages(this.extraLargePainter);
         }
         else
         {
             if (width >= this.largePainter.GetItemSize().Width)
             {
-                this.SetCollapsedIcon(this.largePainter);
+                this.SetListImages(this.largePainter);
             }
             else
             {
-                this.SetCollapsedIcon(this.smallPainter);
+                this.SetListImages(this.smallPainter);
             }
         }
 
         // The height is compared against painter widths, since the icons are square.
         if (height >= this.extraLargePainter.GetItemSize().Width)
         {
-            this.SetExpandedIcon(this.extraLargePainter);
+            this.SetDetailsImages(this.extraLargePainter);
         }
         else if (height >= this.largePainter.GetItemSize().Width)
         {
-            this.SetExpandedIcon(this.largePainter);
+            this.SetDetailsImages(this.largePainter);
         }
         else
         {
-            this.SetExpandedIcon(this.smallPainter);
+            this.SetDetailsImages(this.smallPainter);
         }
 
-        base.SetMaxNodeSize(width, height);
+        base.SetImageSizes(width, height);
     }
 
     #region ... Folders ...
@@ -206,9 +206,9 @@ internal sealed class FileBrowserView : NodeTreeView
             }
             else
             {
-                if (item is FileKind)
+                if (item is LeafItem)
                 {
-                    node = (item as FileKind).GetParentNode();
+                    node = (item as LeafItem).GetParentNode();
                 }
                 else
                 {
@@ -220,7 +220,7 @@ internal sealed class FileBrowserView : NodeTreeView
                 node.SetViewMode(mode);
                 if (node.GetShowSubItems())
                 {
-                    foreach (FileKind leaf in node.GetSubItems())
+                    foreach (LeafItem leaf in node.GetSubItems())
                     {
                         this.UpdateLeafIcon(leaf, leaf.GetTag() as FileEntry);
                     }
@@ -237,7 +237,7 @@ internal sealed class FileBrowserView : NodeTreeView
         {
             return;
         }
-        TreeItem node = (this.GetSelectedItem() is FileKind) ? this.GetSelectedLeaf().GetParentNode() : this.GetSelectedBranch();
+        TreeItem node = (this.GetSelectedItem() is LeafItem) ? this.GetSelectedLeaf().GetParentNode() : this.GetSelectedBranch();
         if (node == null)
         {
             return;
@@ -262,12 +262,12 @@ internal sealed class FileBrowserView : NodeTreeView
         {
             return;
         }
-        TreeItem node = (this.GetSelectedItem() is FileKind) ? this.GetSelectedLeaf().GetParentNode() : this.GetSelectedBranch();
+        TreeItem node = (this.GetSelectedItem() is LeafItem) ? this.GetSelectedLeaf().GetParentNode() : this.GetSelectedBranch();
         if (node == null)
         {
             return;
         }
-        if (ItemPickerForm.ShowPicker(node) == DialogResult.OK)
+        if (ColumnPickerForm.ShowPicker(node) == DialogResult.OK)
         {
             // The paint that closed the dialog may have started the image worker on these leaves.
             this.StopImageLoading();
@@ -306,9 +306,9 @@ internal sealed class FileBrowserView : NodeTreeView
 
         this.BeginDragTracking(buttons, x, y);
     }
-    protected override void OnCanvasMouseUpAt(MouseButtons buttons, int x, int y)
+    protected override void OnCanvasMouseMoveAt(MouseButtons buttons, int x, int y)
     {
-        base.OnCanvasMouseUpAt(buttons, x, y);
+        base.OnCanvasMouseMoveAt(buttons, x, y);
 
         // A drag that is already running is not restarted.
         if (this.IsDragging())
@@ -316,9 +316,9 @@ internal sealed class FileBrowserView : NodeTreeView
 
         this.StartDragIfMoved(buttons, x, y);
     }
-    protected override void ResetCursorAt(MouseButtons buttons, int x, int y)
+    protected override void OnCanvasMouseUpAt(MouseButtons buttons, int x, int y)
     {
-        base.ResetCursorAt(buttons, x, y);
+        base.OnCanvasMouseUpAt(buttons, x, y);
 
         this.EndDrag();
     }
@@ -383,7 +383,7 @@ internal sealed class FileBrowserView : NodeTreeView
         else{this.ResetNodeSettings(node);}
 
         // Keeps the name column wide enough for the icon plus 8 pixels of padding.
-        node.GetHeaderPanel().ColumnAt(0).SetMinimumWidth(8 + this.GetMaxNodeHeight());
+        node.GetHeaderPanel().ColumnAt(0).SetMinimumWidth(8 + this.GetDetailsImageSize());
     }
     private void LoadFolderNode(TreeItem node, FolderEntry folder, bool restoreSettings)
     {
@@ -416,14 +416,14 @@ internal sealed class FileBrowserView : NodeTreeView
         node.GetHeaderPanel().ColumnAt(0).SetMinimumWidth(this.GetRowHeightWithPadding());
     }
 
-    private void LoadFileLeaf(FileKind leaf, FileEntry file)
+    private void LoadFileLeaf(LeafItem leaf, FileEntry file)
     {
         file.Leaf(leaf);
 
         this.UpdateLeafIcon(leaf, file);
         this.FillSubItems(leaf, file);
     }
-    private void FillSubItems(FileKind leaf, FileEntry file)
+    private void FillSubItems(LeafItem leaf, FileEntry file)
     {
         leaf.GetSubItems().Clear();
         // Column 0 is the name column, which the leaf text shows, so cells start at column 1. Each
@@ -443,7 +443,7 @@ internal sealed class FileBrowserView : NodeTreeView
     /// true when a shell icon was loaded, and false when the leaf is left for the thumbnail path in
     /// OnLeafDrawing.
     /// </summary>
-    private bool UpdateLeafIcon(FileKind leaf, FileEntry file)
+    private bool UpdateLeafIcon(LeafItem leaf, FileEntry file)
     {
         if (leaf.GetImage() != null)
         {
@@ -487,11 +487,11 @@ internal sealed class FileBrowserView : NodeTreeView
         return false;
     }
 
-    private void LoadShellIcon(FileKind leaf, FileEntry file)
+    private void LoadShellIcon(LeafItem leaf, FileEntry file)
     {
         // Large shell icons are used once the relevant dimension (width in large-icon mode, height
         // otherwise) reaches the large painter's size.
-        bool largeIcons = (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.GetMaxNodeWidth() >= this.largePainter.GetItemSize().Width : this.GetMaxNodeHeight() >= this.largePainter.GetItemSize().Width;
+        bool largeIcons = (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.GetListImageSize() >= this.largePainter.GetItemSize().Width : this.GetDetailsImageSize() >= this.largePainter.GetItemSize().Width;
         int imageIndex, overlayIndex;
         if (FileTransfer.GetIconIndices(file.GetFullPath(), largeIcons, true, out imageIndex, out overlayIndex))
         {
@@ -631,7 +631,7 @@ internal sealed class FileBrowserView : NodeTreeView
             FileEntry file = new FileEntry(Path.Combine(parentPath, name));
             container.AddFile(file);
 
-            FileKind leaf = new FileKind(file.GetName(), file);
+            LeafItem leaf = new LeafItem(file.GetName(), file);
             parent.GetSubItems().AddTile(leaf);
 
             this.LoadFileLeaf(leaf, file);
@@ -703,7 +703,7 @@ internal sealed class FileBrowserView : NodeTreeView
         FileEntry file = container.GetFile(name);
         if (file != null)
         {
-            FileKind leaf = parent.GetSubItems().FirstOrDefault(n => n.GetTag() == file);
+            LeafItem leaf = parent.GetSubItems().FirstOrDefault(n => n.GetTag() == file);
             if (leaf != null)
                 this.RemoveLeaf(leaf);
 
@@ -767,7 +767,7 @@ internal sealed class FileBrowserView : NodeTreeView
                 return false;
             }
 
-            FileKind leaf = parent.GetSubItems().FirstOrDefault(n => n.GetTag() == file);
+            LeafItem leaf = parent.GetSubItems().FirstOrDefault(n => n.GetTag() == file);
             if (leaf != null)
             {
                 if (lastWrite != file.LastWriteTime())
@@ -828,7 +828,7 @@ internal sealed class FileBrowserView : NodeTreeView
             // The leaf is found by its old name because the container entry was already replaced.
             // The icon is reloaded only when the extension changed, since the shell icon depends
             // on it.
-            FileKind leaf = parent.GetSubItems().FirstOrDefault(n => (n.GetTag() as FileEntry).GetName() == oldName);
+            LeafItem leaf = parent.GetSubItems().FirstOrDefault(n => (n.GetTag() as FileEntry).GetName() == oldName);
             if (leaf != null)
             {
                 leaf.SetText(newFile.GetName());
@@ -1099,11 +1099,11 @@ internal sealed class FileBrowserView : NodeTreeView
         base.UpdateLayout();
     }
 
-    protected void ScrollIntoView(TreeItem node, FileKind leaf)
+    protected void ScrollIntoView(TreeItem node, LeafItem leaf)
     {
         // In tile layout the content size must be recomputed before scrolling, or the scroll
         // targets would use stale extents.
-        if (this.GetSorter() == ItemCountMode.Automatic)
+        if (this.GetItemCountMode() == ItemCountMode.Automatic)
         {
             this.SetContentSize(this.ComputeContentSize());
         }
@@ -1132,7 +1132,7 @@ internal sealed class FileBrowserView : NodeTreeView
             TreeItem branch = this.GetSelectedBranch();
             if (branch == null)
             {
-                FileKind leaf = this.GetSelectedLeaf();
+                LeafItem leaf = this.GetSelectedLeaf();
                 if (leaf != null)
                 {
                     this.RefreshNode(leaf.GetParentNode());
@@ -1225,7 +1225,7 @@ internal sealed class FileBrowserView : NodeTreeView
         foreach (TreeItem node in nodes)
         {
             FolderViewMode mode = node.GetViewMode();
-            foreach (FileKind leaf in node.GetSubItems())
+            foreach (LeafItem leaf in node.GetSubItems())
             {
                 bool update = false;
                 if (mode == FolderViewMode.List)
@@ -1370,7 +1370,7 @@ internal sealed class FileBrowserView : NodeTreeView
         this.RaiseCheckLimitReached(new EventArgs());
     }
 
-    protected override void OnLeafClicked(FileKind leaf)
+    protected override void OnLeafClicked(LeafItem leaf)
     {
         this.RaiseFileClicked(new TextEventArgs((leaf.GetTag() as PathNode).GetFullPath()));
     }
@@ -1638,7 +1638,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
         return null;
     }
-    public FileKind FindFile(string parentPath, string name)
+    public LeafItem FindFile(string parentPath, string name)
     {
         TreeItem parent = this.FindNode(parentPath);
         if (parent != null)
@@ -1668,7 +1668,7 @@ internal sealed class FileBrowserView : NodeTreeView
             IDictionary level = this.drives;
 
             TreeItem node = null;
-            FileKind leaf = null;
+            LeafItem leaf = null;
 
             // Same walk as FindNode, but it expands collapsed ancestors along the way so their
             // children load. The last segment is left collapsed, because only its parents need to
@@ -2052,14 +2052,14 @@ internal sealed class FileBrowserView : NodeTreeView
 
         this.isDragActive = false;
 
-        FolderViewState hit = default(FolderViewState);
+        HitTestInfo hit = default(HitTestInfo);
         // Hit testing works in content coordinates, so the viewport offset is added to the client
         // point. The same conversion is used in OnDragOver and OnDragDrop.
         if (!this.GetRootNodes().HitTestItems(x + this.GetViewportX(), y + this.GetViewportY(), ref hit))
             return;
         // A press on a column header or on the two state areas of an item never arms a drag, so
         // header clicks and toggles keep their own meaning.
-        if ((hit.SortMode != null) || hit.ShowHiddenFiles || hit.ShowThumbnails)
+        if ((hit.Column != null) || hit.OnExpandBox || hit.OnCheckBox)
             return;
 
         if ((buttons & MouseButtons.Left) != MouseButtons.Left)
@@ -2167,7 +2167,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
         Point point = this.PointToClient(new Point(e.X, e.Y));
 
-        FolderViewState hit = default(FolderViewState);
+        HitTestInfo hit = default(HitTestInfo);
         if (!this.GetRootNodes().HitTestItems(point.X + this.GetViewportX(), point.Y + this.GetViewportY(), ref hit))
             return;
 
@@ -2176,9 +2176,9 @@ internal sealed class FileBrowserView : NodeTreeView
         // A file under the cursor is offered the drop first, for example an executable or a shell
         // drop handler. Only if it accepts neither copy nor move does the drop fall through to the
         // folder that holds that file.
-        if (hit.Location != null)
+        if (hit.Leaf != null)
         {
-            FileEntry file = hit.Location.GetTag() as FileEntry;
+            FileEntry file = hit.Leaf.GetTag() as FileEntry;
 
             DragDropEffects effect = FileTransfer.GetDropEffect(paths, file.GetFullPath());
             if (((effect & DragDropEffects.Copy) == DragDropEffects.Copy) || ((effect & DragDropEffects.Move) == DragDropEffects.Move))
@@ -2187,11 +2187,11 @@ internal sealed class FileBrowserView : NodeTreeView
                 return;
             }
 
-            targetFolder = (hit.Location.GetParentNode().GetTag() as PathNode).GetFullPath();
+            targetFolder = (hit.Leaf.GetParentNode().GetTag() as PathNode).GetFullPath();
         }
-        else if (hit.ViewMode != null)
+        else if (hit.Node != null)
         {
-            targetFolder = (hit.ViewMode.GetTag() as PathNode).GetFullPath();
+            targetFolder = (hit.Node.GetTag() as PathNode).GetFullPath();
         }
 
         if (string.IsNullOrEmpty(targetFolder))
@@ -2244,7 +2244,7 @@ internal sealed class FileBrowserView : NodeTreeView
         // The timer tick rechecks the same band using the live mouse position.
         this.scrollTimer.Enabled = (point.Y < 30) || (point.Y > (this.GetViewportHeight() - 30));
 
-        FolderViewState hit = default(FolderViewState);
+        HitTestInfo hit = default(HitTestInfo);
         if (!this.GetRootNodes().HitTestItems(point.X + this.GetViewportX(), point.Y + this.GetViewportY(), ref hit))
         {
             e.Effect = DragDropEffects.None;
@@ -2260,14 +2260,14 @@ internal sealed class FileBrowserView : NodeTreeView
             return;
         }
 
-        if (hit.Location != null)
+        if (hit.Leaf != null)
         {
             // The target is unchanged since the last DragOver, so e.Effect is left as it is. This
             // avoids asking the shell for the drop effect again on every mouse move.
-            if (this.dropTarget == hit.Location)
+            if (this.dropTarget == hit.Leaf)
                 return;
 
-            FileEntry file = hit.Location.GetTag() as FileEntry;
+            FileEntry file = hit.Leaf.GetTag() as FileEntry;
             // A file cannot be a drop target for itself. The comparison uses the equality comparer
             // that SharedComparer supplies.
             if (paths.Contains(file.GetFullPath(), SharedComparer.GetInstance()))
@@ -2293,7 +2293,7 @@ internal sealed class FileBrowserView : NodeTreeView
                     this.dropTarget.SetDropHighlight(false);
                 }
 
-                this.dropTarget = hit.Location;
+                this.dropTarget = hit.Leaf;
                 this.dropTarget.SetDropHighlight(true);
 
                 this.InvalidateCanvas();
@@ -2302,14 +2302,14 @@ internal sealed class FileBrowserView : NodeTreeView
             }
         }
 
-        if (hit.ViewMode != null)
+        if (hit.Node != null)
         {
             // KeyState bit 4 is the Shift key and bit 8 is the Ctrl key during an OLE drag. Mono's
             // drag leaves KeyState 0, so the keyboard is asked as well.
             bool shiftPressed = (e.KeyState & 4) == 4 || (Control.ModifierKeys & Keys.Shift) == Keys.Shift;
             bool controlPressed = (e.KeyState & 8) == 8 || (Control.ModifierKeys & Keys.Control) == Keys.Control;
             string sourceRoot = Path.GetPathRoot(paths[0]);
-            string targetFolder = (hit.ViewMode.GetTag() as PathNode).GetFullPath();
+            string targetFolder = (hit.Node.GetTag() as PathNode).GetFullPath();
             string targetRoot = Path.GetPathRoot(targetFolder);
             // This follows the shell convention. Across different drive roots the default is copy
             // and Shift forces a move. On the same root the default is move and Ctrl forces a
@@ -2352,14 +2352,14 @@ internal sealed class FileBrowserView : NodeTreeView
                 && (string.Compare(Path.GetDirectoryName(paths[0]), targetFolder, true) != 0)
                 || (e.Effect == DragDropEffects.Copy))
             {
-                if (this.dropTarget != hit.ViewMode)
+                if (this.dropTarget != hit.Node)
                 {
                     if (this.dropTarget != null)
                     {
                         this.dropTarget.SetDropHighlight(false);
                     }
 
-                    this.dropTarget = hit.ViewMode;
+                    this.dropTarget = hit.Node;
 
                     this.dropTarget.SetDropHighlight(true);
 

@@ -1173,7 +1173,7 @@ internal sealed partial class MainForm : FullScreenForm
 	{
 		FileFilter filter = fileBrowser.GetFilter();
 		
-		if (ItemPickerDialog.ShowEditor (ref filter) == DialogResult.OK)
+		if (FilterPickerDialog.ShowEditor (ref filter) == DialogResult.OK)
 		{
 			fileBrowser.SetFilter (filter);
 			fileBrowser.RefreshNode (null);
@@ -1541,8 +1541,8 @@ internal sealed partial class MainForm : FullScreenForm
 		fileBrowser.SetMaxCheckedNodes (3);
 		fileBrowser.SetViewStyle (Program.GetSettings().GetBrowserSettings().InitialFolderViewMode);
 		fileBrowser.SetShowObjectTips (Program.GetSettings().GetBrowserSettings().ShowObjectTips);
-		fileBrowser.SetSorter (Program.GetSettings().GetBrowserSettings().HorizontalItemCountType);
-		fileBrowser.SetScrollStep (Program.GetSettings().GetBrowserSettings().HorizontalItemCount);
+		fileBrowser.SetItemCountMode (Program.GetSettings().GetBrowserSettings().HorizontalItemCountType);
+		fileBrowser.SetHorizontalItemCount (Program.GetSettings().GetBrowserSettings().HorizontalItemCount);
 		fileBrowser.SetShowThumbnailsInListMode (Program.GetSettings().GetBrowserSettings().ShowThumbnailsInListMode);
 		fileBrowser.SetShowThumbnailsInDetailsMode (Program.GetSettings().GetBrowserSettings().ShowThumbnailsInDetailsMode);
 		
@@ -1550,7 +1550,7 @@ internal sealed partial class MainForm : FullScreenForm
 		// The saved filter is found by name, so a renamed or removed filter yields whatever
 		// FindFilter returns for an unknown name.
 		fileBrowser.SetFilter (Program.GetFilterEntries().FindByName (filterName));
-		fileBrowser.SetMaxNodeSize (Program.GetSettings().GetBrowserSettings().ListImageSize, Program.GetSettings().GetBrowserSettings().DetailsImageSize);
+		fileBrowser.SetImageSizes (Program.GetSettings().GetBrowserSettings().ListImageSize, Program.GetSettings().GetBrowserSettings().DetailsImageSize);
 	}
 	
 	public void LoadImageViewSettings()

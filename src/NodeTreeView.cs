@@ -8,11 +8,11 @@ class NodeTreeView : ScrollableCanvas
 {
 	private SortableItemCollection rootNodes;
 	private ItemBase selectedItem;
-	private IItemPainter selectedIcon;
-	private IItemPainter collapsedIcon;
-	private IItemPainter expandedIcon;
+	private IItemPainter nodeImages;
+	private IItemPainter listImages;
+	private IItemPainter detailsImages;
 	public FolderViewMode viewStyle;
-	private ItemCountMode sorter;
+	private ItemCountMode itemCountMode;
 	private SelectMode selectMode;
 	private RenderPalette painter;
 	private int itemHeight;
@@ -29,12 +29,12 @@ class NodeTreeView : ScrollableCanvas
 	private EventHandler selectionChanged;
 	private EventHandler layoutChanged;
 	private ColumnDragTracker columnDrag;
-	private int nodeIndent = 16;
-	private int maxNodeWidth = 100;
-	private int maxNodeHeight = 50;
-	private int scrollStep = 10;
-	private int borderWidth = 2;
-	private int toolTipDelay = 30;
+	private int nodeImageSize = 16;
+	private int listImageSize = 100;
+	private int detailsImageSize = 50;
+	private int horizontalItemCount = 10;
+	private int captionLines = 2;
+	private int childIndent = 30;
 	private Color normalTextColor = SystemColors.WindowText;
 	private Color hoverTextColor = SystemColors.WindowText;
 	private Color disabledTextColor = SystemColors.WindowText;
@@ -48,7 +48,7 @@ class NodeTreeView : ScrollableCanvas
 	private int maxCheckedNodes = 100;
 	private List<TreeItem> checkedNodes = new List<TreeItem>();
 	private object imageLock = new object();
-	private List<FileKind> pendingLeaves = new List<FileKind>();
+	private List<LeafItem> pendingLeaves = new List<LeafItem>();
 
     public NodeTreeView()
 	{
@@ -72,64 +72,64 @@ class NodeTreeView : ScrollableCanvas
 		return checkedNodes;	
 	}
 
-	public int GetNodeIndent()
+	public int GetNodeImageSize()
 	{
-		return nodeIndent;
+		return nodeImageSize;
 	}
 
-	public void SetNodeIndent(int value)
+	public void SetNodeImageSize(int value)
 	{
-		nodeIndent = value;
+		nodeImageSize = value;
 	}
 
-	public virtual int GetMaxNodeWidth()
+	public virtual int GetListImageSize()
 	{
-		return maxNodeWidth;
+		return listImageSize;
 	}
 
-	public virtual void SetMaxNodeWidth(int value)
+	public virtual void SetListImageSize(int value)
 	{
-		maxNodeWidth = value;	
+		listImageSize = value;	
 	}
 
-	public virtual int GetMaxNodeHeight()
+	public virtual int GetDetailsImageSize()
 	{
-		return maxNodeHeight;
+		return detailsImageSize;
 	}
 
-	public virtual void SetMaxNodeHeight(int value)
+	public virtual void SetDetailsImageSize(int value)
 	{
-		maxNodeHeight = value;
+		detailsImageSize = value;
 	}
 
-	public IItemPainter GetCollapsedIcon()
+	public IItemPainter GetListImages()
 	{
-		return collapsedIcon;
+		return listImages;
 	}
 
-	public void SetCollapsedIcon(IItemPainter value)
+	public void SetListImages(IItemPainter value)
 	{
-		collapsedIcon = value;
+		listImages = value;
 	}
 
-	public IItemPainter GetExpandedIcon()
+	public IItemPainter GetDetailsImages()
 	{
-		return expandedIcon;
+		return detailsImages;
 	}
 
-	public void SetExpandedIcon(IItemPainter value)
+	public void SetDetailsImages(IItemPainter value)
 	{
-		expandedIcon = value;
+		detailsImages = value;
 	}
 
-	public IItemPainter GetSelectedIcon()
+	public IItemPainter GetNodeImages()
 	{
-		return selectedIcon;
+		return nodeImages;
 	}
 
-	public void SetSelectedIcon(IItemPainter value)
+	public void SetNodeImages(IItemPainter value)
 	{
-		selectedIcon = value;
+		nodeImages = value;
 	}
 
 	public FolderViewMode GetViewStyle()
@@ -142,34 +142,34 @@ class NodeTreeView : ScrollableCanvas
 		viewStyle = value;
 	}
 
-	public ItemCountMode GetSorter()
+	public ItemCountMode GetItemCountMode()
 	{
-		return sorter;
+		return itemCountMode;
 	}
 
-	public void SetSorter(ItemCountMode value)
+	public void SetItemCountMode(ItemCountMode value)
 	{
-		sorter = value;
+		itemCountMode = value;
 	}
 
-	public int GetScrollStep()
+	public int GetHorizontalItemCount()
 	{
-		return scrollStep;
+		return horizontalItemCount;
 	}
 
-	public void SetScrollStep(int value)
+	public void SetHorizontalItemCount(int value)
 	{
-		scrollStep = value;
+		horizontalItemCount = value;
 	}
 
-	public int GetBorderWidth()
+	public int GetCaptionLines()
 	{
-		return borderWidth;
+		return captionLines;
 	}
 
-	public void SetBorderWidth(int value)
+	public void SetCaptionLines(int value)
 	{
-		borderWidth = value;
+		captionLines = value;
 	}
 
 	public SelectMode GetSelectMode()
@@ -182,14 +182,14 @@ class NodeTreeView : ScrollableCanvas
 		selectMode = value;
 	}
 
-	public int GetToolTipDelay()
+	public int GetChildIndent()
 	{
-		return toolTipDelay;
+		return childIndent;
 	}
 
-	public void SetToolTipDelay(int value)
+	public void SetChildIndent(int value)
 	{
-		toolTipDelay = value;
+		childIndent = value;
 	}
 
 	public Color GetNormalTextColor()
@@ -323,7 +323,7 @@ class NodeTreeView : ScrollableCanvas
 	/// tree is changing underneath. The image worker is stopped before drawing and restarted
 	/// afterwards, so it picks up whatever is now visible.
 	/// </summary>
-	protected override void OnDrawOverlay(Graphics graphics)
+	protected override void OnDrawCanvas(Graphics graphics)
 	{
 		if (IsRefreshing()) return;
 		StopImageLoading();
@@ -349,7 +349,7 @@ class NodeTreeView : ScrollableCanvas
 	{
 		StopImageLoading();
 
-		int y = 8, height = 8;
+		int x = 8, y = 8;
 
 		// The wrap width leaves room for the vertical scroll bar plus 16 pixels. With a 500 pixel
 		// client area and a 17 pixel scroll bar, tiles wrap at 467.
@@ -357,10 +357,9 @@ class NodeTreeView : ScrollableCanvas
 		int maxWidth = 0;
 		using (Graphics gfx = CreateCanvasGraphics())
 		{
-			rootNodes.DrawItems(gfx, viewWidth, y, ref height, ref maxWidth);
+			rootNodes.LayoutItems(gfx, viewWidth, x, ref y, ref maxWidth);
 		}
-		Size vTS = new Size(maxWidth, height);
-		return new Size(vTS.Width + 8, vTS.Height + 8);
+		return new Size(maxWidth + 8, y + 8);
 	}
 
 	private void MeasureItemHeight()
@@ -379,10 +378,10 @@ class NodeTreeView : ScrollableCanvas
 		selectedItem = null;
 	}
 
-	public virtual void SetMaxNodeSize(int navigationPaneWidth, int navigationPaneMinimumWidth)
+	public virtual void SetImageSizes(int listSize, int detailsSize)
 	{
-		SetMaxNodeWidth(navigationPaneWidth);
-		SetMaxNodeHeight(navigationPaneMinimumWidth);
+		SetListImageSize(listSize);
+		SetDetailsImageSize(detailsSize);
 	}
 
 	/// <summary>
@@ -397,7 +396,7 @@ class NodeTreeView : ScrollableCanvas
                 bool clearComponentComponentsTree = (ns.GetViewMode() == FolderViewMode.List && includeNamespaces) || (ns.GetViewMode() == FolderViewMode.Details && includeComponents);
 
                 if (clearComponentComponentsTree)
-                    foreach (FileKind comp in ns.GetSubItems())
+                    foreach (LeafItem comp in ns.GetSubItems())
                         if (comp.GetImage() != null)
                             comp.SetImage((Image)null);
 
@@ -449,10 +448,10 @@ class NodeTreeView : ScrollableCanvas
 			case Keys.Left:
 					// Left and Right only move between tiles of a branch in Compressed mode. In
 					// other modes, and on branches, these keys do nothing.
-					if (!(GetSelectedItem() is FileKind) || GetSelectedItem().GetParentNode().GetViewMode() != FolderViewMode.List)
+					if (!(GetSelectedItem() is LeafItem) || GetSelectedItem().GetParentNode().GetViewMode() != FolderViewMode.List)
 						break;
 
-					FileKind prevComponent = GetSelectedLeaf().GetParentNode().GetSubItems().GetPreviousTile(GetSelectedLeaf());
+					LeafItem prevComponent = GetSelectedLeaf().GetParentNode().GetSubItems().GetPreviousTile(GetSelectedLeaf());
 					if (control)
 					{
 						if (prevComponent != null)
@@ -475,10 +474,10 @@ class NodeTreeView : ScrollableCanvas
 					InvalidateCanvas();
 					break;
 			case Keys.Right:
-					if (!(GetSelectedItem() is FileKind) || GetSelectedItem().GetParentNode().GetViewMode() != FolderViewMode.List)
+					if (!(GetSelectedItem() is LeafItem) || GetSelectedItem().GetParentNode().GetViewMode() != FolderViewMode.List)
 						break;
 					
-					FileKind nextComponent = GetSelectedLeaf().GetParentNode().GetSubItems().GetNextTile(GetSelectedLeaf());
+					LeafItem nextComponent = GetSelectedLeaf().GetParentNode().GetSubItems().GetNextTile(GetSelectedLeaf());
 					if (control)
 					{
 						if (nextComponent != null)
@@ -582,7 +581,7 @@ class NodeTreeView : ScrollableCanvas
 							CheckNode(GetSelectedBranch());
 						UpdateLayout();
 					}
-					else if (GetSelectedItem() is FileKind)
+					else if (GetSelectedItem() is LeafItem)
 						OnLeafClicked(GetSelectedLeaf());
 					break;
 			}
@@ -598,33 +597,33 @@ class NodeTreeView : ScrollableCanvas
 	/// Coordinates arrive in client space and are shifted into content space before hit testing. An
 	/// empty hit raises the view-changed event.
 	/// </summary>
-	protected override void OnPointerMoveAt(int x, int y)
+	protected override void OnDoubleClickAt(int x, int y)
 	{
 		x += GetViewportX();
 		y += GetViewportY();
 
-		FolderViewState hitDetails = new FolderViewState();
+		HitTestInfo hitDetails = new HitTestInfo();
 		if (GetRootNodes().HitTestItems(x, y, ref hitDetails))
 		{
-			if (hitDetails.Location != null)
+			if (hitDetails.Leaf != null)
 			{
-				OnLeafClicked(hitDetails.Location);
+				OnLeafClicked(hitDetails.Leaf);
 			}
-			else if (hitDetails.SortMode != null)
+			else if (hitDetails.Column != null)
 			{
-				if (hitDetails.RememberSettings)
+				if (hitDetails.OnResizeGrip)
 				{
-					AutoSizeColumn(hitDetails.SortMode);
-					LayoutColumn(hitDetails.SortMode);
+					AutoSizeColumn(hitDetails.Column);
+					LayoutColumn(hitDetails.Column);
 				}
 			}
-            else if (hitDetails.ViewMode != null)
+            else if (hitDetails.Node != null)
             {
                 // A branch hit counts as a click only away from its expand box, check box, tip
                 // area and column resize zone.
-                if (!(hitDetails.ShowHiddenFiles || hitDetails.ShowThumbnails || hitDetails.ShowTips || hitDetails.RememberSettings))
+                if (!(hitDetails.OnExpandBox || hitDetails.OnCheckBox || hitDetails.OnSortArrow || hitDetails.OnResizeGrip))
                 {
-                    OnBranchClicked(hitDetails.ViewMode);
+                    OnBranchClicked(hitDetails.Node);
                 }
             }
         }
@@ -657,13 +656,13 @@ class NodeTreeView : ScrollableCanvas
 		x += GetViewportX();
 		y += GetViewportY();
 
-		FolderViewState hitDetails = new FolderViewState();
+		HitTestInfo hitDetails = new HitTestInfo();
 
 		if (GetRootNodes().HitTestItems(x, y, ref hitDetails))
 		{
 			StopImageLoading();
 
-			if (hitDetails.SortMode != null)
+			if (hitDetails.Column != null)
 			{
 				bool stateChanging = false;
 
@@ -672,10 +671,10 @@ class NodeTreeView : ScrollableCanvas
 				else
 				{
 					if (GetSelectedBranch() != null)
-						stateChanging = GetSelectedBranch() != hitDetails.ViewMode || !GetSelectedBranch().GetSelected();
+						stateChanging = GetSelectedBranch() != hitDetails.Node || !GetSelectedBranch().GetSelected();
 					if (GetSelectedLeaf() != null)
 					{
-						if (GetSelectedLeaf().GetParentNode() == hitDetails.ViewMode)
+						if (GetSelectedLeaf().GetParentNode() == hitDetails.Node)
 						{
 							if (!GetSelectedLeaf().GetSelected())
 								SetItemSelection(GetSelectedLeaf(), true, true, true);
@@ -686,28 +685,28 @@ class NodeTreeView : ScrollableCanvas
 				}
 
 				if (stateChanging)
-					SetItemSelection(hitDetails.ViewMode, true, true, true);
+					SetItemSelection(hitDetails.Node, true, true, true);
 
-				if (hitDetails.RememberSettings)
+				if (hitDetails.OnResizeGrip)
 				{
-					columnDrag.BeginDrag(hitDetails.SortMode);
+					columnDrag.BeginDrag(hitDetails.Column);
 				}
-				else if (hitDetails.ShowTips)
+				else if (hitDetails.OnSortArrow)
 				{
-					OnNodeSelected(new ColumnEventArgs(hitDetails.SortMode));
+					OnNodeSelected(new ColumnEventArgs(hitDetails.Column));
 				}
 				return;
 			}
 			else
 			{
 				ItemBase newCurrentNode = null;
-				if (hitDetails.Location != null)
+				if (hitDetails.Leaf != null)
 				{
-					newCurrentNode = hitDetails.Location;
+					newCurrentNode = hitDetails.Leaf;
 				}
-				else if (hitDetails.ViewMode != null)
+				else if (hitDetails.Node != null)
 				{
-					newCurrentNode = hitDetails.ViewMode;
+					newCurrentNode = hitDetails.Node;
 				}
 
 				// A Ctrl click is left to the button-release handler, which toggles the item
@@ -721,7 +720,7 @@ class NodeTreeView : ScrollableCanvas
 					ExtendSelectionTo(newCurrentNode);
 					needToRepaint = true;
 				}
-				else if (GetSelectedItems().Count > 1 && newCurrentNode.GetSelected() && !hitDetails.ShowHiddenFiles && !hitDetails.ShowThumbnails)
+				else if (GetSelectedItems().Count > 1 && newCurrentNode.GetSelected() && !hitDetails.OnExpandBox && !hitDetails.OnCheckBox)
 				{
 					return;
 				}
@@ -733,12 +732,12 @@ class NodeTreeView : ScrollableCanvas
 
 				// A click on the expand box or the check box is repainted through the relayout
 				// below instead.
-				if (needToRepaint && !hitDetails.ShowHiddenFiles && !hitDetails.ShowThumbnails)
+				if (needToRepaint && !hitDetails.OnExpandBox && !hitDetails.OnCheckBox)
 					InvalidateCanvas();
 
-				if (hitDetails.ViewMode != null)
+				if (hitDetails.Node != null)
 				{
-					if (hitDetails.ShowHiddenFiles)
+					if (hitDetails.OnExpandBox)
 					{
 						if (GetSelectedBranch().GetExpanded())
 							CollapseNode(GetSelectedBranch());
@@ -747,7 +746,7 @@ class NodeTreeView : ScrollableCanvas
 
 						RefreshScrollBars();
 					}
-					else if (hitDetails.ShowThumbnails)
+					else if (hitDetails.OnCheckBox)
 					{
 						if (GetSelectedBranch().GetShowSubItems())
 							UncheckNode(GetSelectedBranch());
@@ -778,7 +777,7 @@ class NodeTreeView : ScrollableCanvas
 	/// OnHitTargetChanged fires when the item under the pointer changes. Leaves take priority over
 	/// headers, and headers over branches.
 	/// </summary>
-	protected override void OnCanvasMouseUpAt(MouseButtons button, int x, int y)
+	protected override void OnCanvasMouseMoveAt(MouseButtons button, int x, int y)
 	{
 		if (IsDragging())
 		{
@@ -789,33 +788,33 @@ class NodeTreeView : ScrollableCanvas
 		if (button != MouseButtons.None)
 			return;
 
-		FolderViewState ht = new FolderViewState();
+		HitTestInfo ht = new HitTestInfo();
 
 		GetRootNodes().HitTestItems(x + GetViewportX(), y + GetViewportY(), ref ht);
-		if (ht.SortMode != null && ht.RememberSettings)
+		if (ht.Column != null && ht.OnResizeGrip)
 			Cursor = Cursors.SizeWE;
 		else
 			Cursor = Cursors.Default;
 
-		if (ht.Location != null)
+		if (ht.Leaf != null)
 		{
-			if (ht.Location != hitTarget)
-				OnHitTargetChanged(ht.Location);
-			hitTarget = ht.Location;
+			if (ht.Leaf != hitTarget)
+				OnHitTargetChanged(ht.Leaf);
+			hitTarget = ht.Leaf;
 			return;
 		}
-		if (ht.SortMode != null)
+		if (ht.Column != null)
 		{
-			if (ht.SortMode != hitTarget)
-				OnHitTargetChanged(ht.SortMode);
-			hitTarget = ht.SortMode;
+			if (ht.Column != hitTarget)
+				OnHitTargetChanged(ht.Column);
+			hitTarget = ht.Column;
 			return;
 		}
-		if (ht.ViewMode != null)
+		if (ht.Node != null)
 		{
-			if (ht.ViewMode != hitTarget)
-				OnHitTargetChanged(ht.ViewMode);
-			hitTarget = ht.ViewMode;
+			if (ht.Node != hitTarget)
+				OnHitTargetChanged(ht.Node);
+			hitTarget = ht.Node;
 			return;
 		}
 
@@ -829,7 +828,7 @@ class NodeTreeView : ScrollableCanvas
 	/// the item. It replaces the selection when selecting it would mix parents, as
 	/// IsSameParentSelection decides.
 	/// </summary>
-	protected override void ResetCursorAt(MouseButtons button, int x, int y)
+	protected override void OnCanvasMouseUpAt(MouseButtons button, int x, int y)
 	{
 		StopImageLoading();
 		EndColumnDrag();
@@ -851,18 +850,18 @@ class NodeTreeView : ScrollableCanvas
 		x += GetViewportX();
 		y += GetViewportY();
 
-		FolderViewState hitDetails = new FolderViewState();
+		HitTestInfo hitDetails = new HitTestInfo();
 
 		if (GetRootNodes().HitTestItems(x, y, ref hitDetails))
 		{
 			ItemBase newCurrentNode = null;
-			if (hitDetails.Location != null)
+			if (hitDetails.Leaf != null)
 			{
-				newCurrentNode = hitDetails.Location;
+				newCurrentNode = hitDetails.Leaf;
 			}
-			else if (hitDetails.ViewMode != null)
+			else if (hitDetails.Node != null)
 			{
-				newCurrentNode = hitDetails.ViewMode;
+				newCurrentNode = hitDetails.Node;
 			}
 
 			if (addingToSelection)
@@ -917,7 +916,7 @@ class NodeTreeView : ScrollableCanvas
 
 		Point mousePos = System.Windows.Forms.Control.MousePosition;
 		mousePos = PointToClient(mousePos);
-		this.OnCanvasMouseUpAt(Control.MouseButtons, mousePos.X, mousePos.Y);
+		this.OnCanvasMouseMoveAt(Control.MouseButtons, mousePos.X, mousePos.Y);
 	}
 
 	public void RefreshScrollBars()
@@ -933,10 +932,10 @@ class NodeTreeView : ScrollableCanvas
 	{
 		int xPos = column.GetParentNode().GetBounds().X;
 
-		int Y = column.GetParentNode().GetBounds().Y, height = 0;
+		int y = column.GetParentNode().GetBounds().Y, width = 0;
 		using (System.Drawing.Graphics gfx = CreateCanvasGraphics())
 		{
-			column.GetParentNode().Layout(gfx, 0, xPos, ref Y, ref height, false);
+			column.GetParentNode().Layout(gfx, 0, xPos, ref y, ref width, false);
 		}
 
 		int viewWidth = 0;
@@ -950,11 +949,11 @@ class NodeTreeView : ScrollableCanvas
 	{
 		int xPos = branch.GetBounds().X;
 
-		int Y = branch.GetBounds().Y, height = 0;
+		int y = branch.GetBounds().Y, width = 0;
 		int viewWidth = UiHelper.GetClientBounds(this, GetBorderStyle()).Width - System.Windows.Forms.SystemInformation.VerticalScrollBarWidth - 16;
 		using (System.Drawing.Graphics gfx = CreateCanvasGraphics())
 		{
-			branch.Layout(gfx, viewWidth, xPos, ref Y, ref height, false);
+			branch.Layout(gfx, viewWidth, xPos, ref y, ref width, false);
 		}
 
 		InvalidateCanvas();
@@ -1068,9 +1067,9 @@ class NodeTreeView : ScrollableCanvas
 			if (newNode == null)
 				newNode = namespaceOrComponent.GetParentNode();
 		}
-		else if (item is FileKind)
+		else if (item is LeafItem)
 		{
-			FileKind component = item as FileKind;
+			LeafItem component = item as LeafItem;
 
 			// Leaf siblings are taken from the current leaf's parent. This holds only because the
 			// code above returns unless the leaf is the current item.
@@ -1107,10 +1106,10 @@ class NodeTreeView : ScrollableCanvas
 				return;
 			}
 
-			if (item is FileKind)
+			if (item is LeafItem)
 			{
-				FileKind firstComponent = (FileKind)selectionAnchor;
-				FileKind lastComponent = (FileKind)item;
+				LeafItem firstComponent = (LeafItem)selectionAnchor;
+				LeafItem lastComponent = (LeafItem)item;
 
 				if (firstComponent.GetParentNode() == lastComponent.GetParentNode())
 				{
@@ -1181,7 +1180,7 @@ class NodeTreeView : ScrollableCanvas
 
 		if (item.GetParentNode() != null)
 		{
-			foreach (FileKind component in item.GetParentNode().GetSubItems())
+			foreach (LeafItem component in item.GetParentNode().GetSubItems())
 				SelectItem(component);
 		}
 
@@ -1194,7 +1193,7 @@ class NodeTreeView : ScrollableCanvas
 
 	public void ToggleChildrenSelection(ItemBase item)
 	{
-		foreach (FileKind component in item.GetParentNode().GetSubItems())
+		foreach (LeafItem component in item.GetParentNode().GetSubItems())
 		{
 			if (component.GetSelected())
 				DeselectItem(component);
@@ -1263,12 +1262,12 @@ class NodeTreeView : ScrollableCanvas
 		selectedItems.Remove(item);
 	}
 
-	protected override void RedrawOnFocus()
+	protected override void OnCanvasGotFocus()
 	{
 		InvalidateCanvas();
 	}
 
-	protected override void ResetSelection()
+	protected override void OnCanvasLostFocus()
 	{
 		InvalidateCanvas();
 	}
@@ -1302,10 +1301,10 @@ class NodeTreeView : ScrollableCanvas
 		selectedItem = item;
 	}
 
-	public FileKind GetSelectedLeaf()
+	public LeafItem GetSelectedLeaf()
 	{
-		if (selectedItem is FileKind)
-			return (FileKind) selectedItem;
+		if (selectedItem is LeafItem)
+			return (LeafItem) selectedItem;
 		return null;
 	}
 
@@ -1513,8 +1512,8 @@ class NodeTreeView : ScrollableCanvas
 			TreeItem ns = (TreeItem) o;
 			return ns.IsInVerticalRange(GetViewport());
 		}
-		else if (item is FileKind)
-			return ((FileKind) item).CoversHorizontally(GetViewport());
+		else if (item is LeafItem)
+			return ((LeafItem) item).CoversHorizontally(GetViewport());
 		else
 			return false;
 	}
@@ -1524,16 +1523,16 @@ class NodeTreeView : ScrollableCanvas
         ItemBase o = item;
         if (o is TreeItem)
             ScrollBranchToTop((TreeItem) o);
-        else if (item is FileKind)
-            ScrollLeafToTop((FileKind) item);
+        else if (item is LeafItem)
+            ScrollLeafToTop((LeafItem) item);
     }
 
 	public void ScrollObjectIntoView(object target)
 	{
 		if (target is TreeItem)
 			ScrollBranchToBottom((TreeItem)target);
-		else if (target is FileKind)
-			ScrollLeafToBottom((FileKind)target);
+		else if (target is LeafItem)
+			ScrollLeafToBottom((LeafItem)target);
 	}
 
 	/// <summary>
@@ -1553,24 +1552,24 @@ class NodeTreeView : ScrollableCanvas
 		SetViewportY(sourceY - GetViewportHeight() + branch.GetItemBounds().Height + 4);
 	}
 
-	public void ScrollLeafToTop(FileKind leaf)
+	public void ScrollLeafToTop(LeafItem leaf)
 	{
 		SetViewportY(leaf.GetBounds().Y - 4);
 	}
 
-	public void ScrollLeafToBottom(FileKind leaf)
+	public void ScrollLeafToBottom(LeafItem leaf)
 	{
 		Rectangle cdnRect = leaf.GetBounds();
 		int sourceY = cdnRect.Y;
 		SetViewportY(sourceY - GetViewportHeight() + leaf.GetBounds().Height + 4);
 	}
 
-	public void ScrollLeafToLeft(FileKind leaf)
+	public void ScrollLeafToLeft(LeafItem leaf)
 	{
 		SetViewportX(leaf.GetBounds().X - 4);
 	}
 
-	public void ScrollLeafToRight(FileKind leaf)
+	public void ScrollLeafToRight(LeafItem leaf)
 	{
 		Rectangle cdnRect = leaf.GetBounds();
 		int sourceX = cdnRect.X;
@@ -1599,10 +1598,10 @@ class NodeTreeView : ScrollableCanvas
 					retval = precedingNS;
 			}
 		}
-		else if (item is FileKind)
+		else if (item is LeafItem)
 		{
-			FileKind comp = (FileKind) item;
-			FileKind precedingComponent = GetPreviousGridLeaf(comp);
+			LeafItem comp = (LeafItem) item;
+			LeafItem precedingComponent = GetPreviousGridLeaf(comp);
 
 			if (precedingComponent != null)
 				retval = precedingComponent;
@@ -1627,10 +1626,10 @@ class NodeTreeView : ScrollableCanvas
 			else
 				retval = GetNextVisibleBranch(ns);
 		}
-		else if (item is FileKind)
+		else if (item is LeafItem)
 		{
-			FileKind comp = (FileKind) item;
-			FileKind followingComponent = GetNextGridLeaf(comp);
+			LeafItem comp = (LeafItem) item;
+			LeafItem followingComponent = GetNextGridLeaf(comp);
 
 			if (followingComponent != null)
 				retval = followingComponent;
@@ -1653,7 +1652,7 @@ class NodeTreeView : ScrollableCanvas
 
 			if (lastNS.GetSubItems().Count > 0)
 			{
-				FileKind lastComp = GetGridLeafBelow(lastNS.GetSubItems().GetTile(0));
+				LeafItem lastComp = GetGridLeafBelow(lastNS.GetSubItems().GetTile(0));
 
 				if (lastComp != null)
 					retval = lastComp;
@@ -1663,9 +1662,9 @@ class NodeTreeView : ScrollableCanvas
 			else
 				retval = lastNS;
 		}
-		else if (item is FileKind)
+		else if (item is LeafItem)
 		{
-			FileKind comp = (FileKind) item;
+			LeafItem comp = (LeafItem) item;
 			retval = GetGridLeafBelow(comp);
 		}
 
@@ -1691,9 +1690,9 @@ class NodeTreeView : ScrollableCanvas
 			startY = ns.GetItemBounds().Y;
 			pageHeight = GetViewportHeight() - ns.GetItemBounds().Height - 4;
 		}
-		else if (item is FileKind)
+		else if (item is LeafItem)
 		{
-			FileKind comp = (FileKind) item;
+			LeafItem comp = (LeafItem) item;
 			startY = comp.GetBounds().Y;
 			pageHeight = GetViewportHeight() - comp.GetBounds().Height - 4;
 		}
@@ -1713,8 +1712,8 @@ class NodeTreeView : ScrollableCanvas
 			{
 				if (curNode is TreeItem)
 					tmp = (curNode as TreeItem).GetItemBounds().Y;
-				else if (curNode is FileKind)
-					tmp = (curNode as FileKind).GetBounds().Y;
+				else if (curNode is LeafItem)
+					tmp = (curNode as LeafItem).GetBounds().Y;
 
 				// The distance is measured between top edges. Page down measures from the start's
 				// top edge to each item's bottom edge.
@@ -1747,9 +1746,9 @@ class NodeTreeView : ScrollableCanvas
 			startY = ns.GetItemBounds().Y;
 			pageHeight = GetViewportHeight() - 4;
 		}
-		else if (item is FileKind)
+		else if (item is LeafItem)
 		{
-			FileKind comp = (FileKind) item;
+			LeafItem comp = (LeafItem) item;
 			startY = comp.GetBounds().Y;
 			pageHeight = GetViewportHeight() - 4;
 		}
@@ -1769,8 +1768,8 @@ class NodeTreeView : ScrollableCanvas
 			{
 				if (curNode is TreeItem)
 					tmp = (curNode as TreeItem).GetItemBounds().Bottom;
-				else if (curNode is FileKind)
-					tmp = (curNode as FileKind).GetBounds().Bottom;
+				else if (curNode is LeafItem)
+					tmp = (curNode as LeafItem).GetBounds().Bottom;
 
 				if (tmp - startY > pageHeight)
 				{
@@ -1868,9 +1867,9 @@ class NodeTreeView : ScrollableCanvas
 		return retval;
 	}
 
-	public FileKind GetPreviousGridLeaf(FileKind leaf)
+	public LeafItem GetPreviousGridLeaf(LeafItem leaf)
 	{
-		FileKind retval = null;
+		LeafItem retval = null;
 
 		TileCollection parent = leaf.GetParentNode().GetSubItems();
 		if (leaf.GetParentNode().GetViewMode() == FolderViewMode.List)
@@ -1888,9 +1887,9 @@ class NodeTreeView : ScrollableCanvas
 		return retval;
 	}
 
-	public FileKind GetNextGridLeaf(FileKind leaf)
+	public LeafItem GetNextGridLeaf(LeafItem leaf)
 	{
-		FileKind retval = null;
+		LeafItem retval = null;
 
 		var parent = leaf.GetParentNode().GetSubItems();
 		if (leaf.GetParentNode().GetViewMode() == FolderViewMode.List)
@@ -1908,9 +1907,9 @@ class NodeTreeView : ScrollableCanvas
 		return retval;
 	}
 
-	public FileKind GetGridLeafBelow(FileKind leaf)
+	public LeafItem GetGridLeafBelow(LeafItem leaf)
 	{
-		FileKind retval = null;
+		LeafItem retval = null;
 
 		TileCollection parent = leaf.GetParentNode().GetSubItems();
 		if (leaf.GetParentNode().GetViewMode() == FolderViewMode.List)
@@ -2132,11 +2131,11 @@ class NodeTreeView : ScrollableCanvas
 	/// </summary>
 	private void LoadImages()
 	{
-		List<FileKind> visibleComponents;
+		List<LeafItem> visibleComponents;
 
 		lock (imageLock)
 		{
-			visibleComponents = new List<FileKind>(pendingLeaves);
+			visibleComponents = new List<LeafItem>(pendingLeaves);
 			pendingLeaves.Clear();
 		}
 
@@ -2146,7 +2145,7 @@ class NodeTreeView : ScrollableCanvas
 		Graphics gfx = CreateCanvasGraphics();
 		gfx.TranslateTransform(-GetViewport().X, -GetViewport().Y);
 
-		foreach (FileKind component in visibleComponents)
+		foreach (LeafItem component in visibleComponents)
 		{
 			// Cancellation is checked between leaves, so a stop request waits for at most one leaf
 			// to finish drawing.
@@ -2165,7 +2164,7 @@ class NodeTreeView : ScrollableCanvas
 		SetImagesPending(false);
 	}
 
-	protected virtual void OnLeafDrawing(FileKind leaf)
+	protected virtual void OnLeafDrawing(LeafItem leaf)
 	{
 	}
 
@@ -2202,13 +2201,13 @@ class NodeTreeView : ScrollableCanvas
 	/// and only those with bsh() below zero and no bsg() value. Recursion follows only expanded
 	/// branches, so leaves under collapsed folders are never queued.
 	/// </summary>
-	private void CollectPendingLeaves(SortableItemCollection items, List<FileKind> leaves)
+	private void CollectPendingLeaves(SortableItemCollection items, List<LeafItem> leaves)
 	{
 		foreach (TreeItem childNamespace in items)
 		{
 			if (childNamespace.IsVisibleIn(GetViewport()) && childNamespace.GetShowSubItems())
 			{
-				foreach (FileKind component in childNamespace.GetSubItems())
+				foreach (LeafItem component in childNamespace.GetSubItems())
 				{
 					if (component.IsVisibleIn(GetViewport()) && component.GetImageIndex() < 0 && component.GetImage() == null)
 						leaves.Add(component);
@@ -2251,7 +2250,7 @@ class NodeTreeView : ScrollableCanvas
 	{
 	}
 
-	protected virtual void OnLeafClicked(FileKind leaf)
+	protected virtual void OnLeafClicked(LeafItem leaf)
 	{
 	}
 
@@ -2326,7 +2325,7 @@ class NodeTreeView : ScrollableCanvas
 			branch.SetShowSubItems(false);
 			checkedNodes.Remove(branch);
 
-			foreach (FileKind comp in branch.GetSubItems())
+			foreach (LeafItem comp in branch.GetSubItems())
 			{
 				if (GetSelectedItems().Contains(comp))
 					GetSelectedItems().Remove(comp);
@@ -2353,7 +2352,7 @@ class NodeTreeView : ScrollableCanvas
 		parent.RemoveItem(branch);
 	}
 
-	protected virtual void RemoveLeaf(FileKind leaf)
+	protected virtual void RemoveLeaf(LeafItem leaf)
 	{
 		if (leaf.GetSelected())
 			DeselectItem(leaf);
@@ -2461,7 +2460,7 @@ class NodeTreeView : ScrollableCanvas
 	/// <summary>
 	/// The column width is the widest of the header and all cells. The header gets 9 pixels of
 	/// padding, plus 14 when a sort arrow shows, so header text 60 wide becomes 69, or 83 with the
-	/// arrow. Cells get 8 pixels, and the first column also reserves GetMaxNodeHeight for the
+	/// arrow. Cells get 8 pixels, and the first column also reserves GetDetailsImageSize for the
 	/// image.
 	/// </summary>
 	private void AutoSizeColumn(ColumnHeader column)
@@ -2473,7 +2472,7 @@ class NodeTreeView : ScrollableCanvas
 		if (column.GetShowSortArrow()) longestWidth += 14;
 
 		int position = column.GetParentNode().GetHeaderPanel().IndexOfColumn(column);
-		foreach (FileKind component in column.GetParentNode().GetSubItems())
+		foreach (LeafItem component in column.GetParentNode().GetSubItems())
 		{
 			string propertyValue = position == 0
 				                       ? component.GetText()
@@ -2481,7 +2480,7 @@ class NodeTreeView : ScrollableCanvas
 			int propertyWidth = TextRenderer.MeasureText(gfx, propertyValue, this.Font).Width;
 			propertyWidth += 8;
 			if (position == 0)
-				propertyWidth += GetMaxNodeHeight();
+				propertyWidth += GetDetailsImageSize();
 			if (propertyWidth > longestWidth)
 				longestWidth = propertyWidth;
 		}
@@ -2497,7 +2496,7 @@ class NodeTreeView : ScrollableCanvas
 	public int GetRowHeightWithPadding()
 	{
 		int retval = 8;
-		retval += GetMaxNodeHeight();
+		retval += GetDetailsImageSize();
 		return retval;
 	}
 }

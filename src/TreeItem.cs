@@ -43,7 +43,7 @@ sealed class TreeItem : ItemBase {
         base.SetParent(view);
         m_Nodes.SetHost(view);
         m_HeaderPanel.SetView(view);
-        m_FieldItems.ApplyLayout(view);
+        m_FieldItems.SetHost(view);
     }
 
     // A selected node is drawn with the selection colours.
@@ -175,28 +175,28 @@ sealed class TreeItem : ItemBase {
     /// advanced past this node and its spacing, and width grows to the widest right edge seen, so
     /// the caller must seed both before the first call.
     /// </summary>
-    public void Layout(Graphics g, Int32 level, Int32 x, ref int y, ref int width, Boolean recurse) {
+    public void Layout(Graphics g, Int32 availableWidth, Int32 x, ref int y, ref int width, Boolean recurse) {
         string tempText = Text;
         SizeF textSize = g.MeasureString(tempText, View.Font);
         // Room for the two glyphs and their gaps ahead of the icon: 10 + 9 + 5 + 10 = 34.
         int expandWidth = 34; //10 + 9 + 5 + 10;
         Size imageSize = Size.Empty;
         // Icon width is reserved only when a custom image or a non-negative index is set for the
-        // current state; a custom image takes the indent as its square size.
+        // current state; a custom image takes the node image size as its square size.
         if (m_IsExpanded) {
             if (m_ExpandedCustomIcon != null) {
-                imageSize = new Size(View.GetNodeIndent(), View.GetNodeIndent());
+                imageSize = new Size(View.GetNodeImageSize(), View.GetNodeImageSize());
             } else {
                 if (m_ExpandedCustomIconIndex >= 0) {
-                    imageSize = View.GetSelectedIcon().GetItemSize();
+                    imageSize = View.GetNodeImages().GetItemSize();
                 }
             }
         } else {
             if (m_CollapsedCustomIcon != null) {
-                imageSize = new Size(View.GetNodeIndent(), View.GetNodeIndent());
+                imageSize = new Size(View.GetNodeImageSize(), View.GetNodeImageSize());
             } else {
                 if (m_CollapsedCustomIconIndex >= 0) {
-                    imageSize = View.GetSelectedIcon().GetItemSize();
+                    imageSize = View.GetNodeImages().GetItemSize();
                 }
             }
         }
@@ -214,7 +214,7 @@ sealed class TreeItem : ItemBase {
         }
 
         if (this.m_DisplayFields && this.m_FieldItems.Count > 0) {
-            m_FieldItemsBounds = this.m_FieldItems.LayoutTiles(level, x, rectangleSize);
+            m_FieldItemsBounds = this.m_FieldItems.LayoutTiles(availableWidth, x, rectangleSize);
         } else {
             m_FieldItemsBounds = Rectangle.Empty;
         }
@@ -240,15 +240,15 @@ sealed class TreeItem : ItemBase {
             width = RightHandBound;
         }
 
-        // Children are indented by the view's tool tip delay value; Paint uses the same value to
+        // Children are indented by the view's child indent; Paint uses the same value to
         // reach back to the connector column.
-        x = x + View.GetToolTipDelay();
+        x = x + View.GetChildIndent();
         // Eight pixels of spacing below each node.
         y = y + (Bounds.Height + 8);
 
         //now calc the bounds of the children
         if (recurse && this.m_IsExpanded) {
-            m_Nodes.DrawItems(g, level, x, ref y, ref width);
+            m_Nodes.LayoutItems(g, availableWidth, x, ref y, ref width);
         }
     }
 
@@ -387,7 +387,7 @@ sealed class TreeItem : ItemBase {
 
             // A custom image wins over an image list index when both are set.
             if (image != null || imageIndex >= 0) {
-                int y1 = m_NodeBounds.Top + (int)Math.Ceiling((m_NodeBounds.Height - View.GetNodeIndent()) / 2f);
+                int y1 = m_NodeBounds.Top + (int)Math.Ceiling((m_NodeBounds.Height - View.GetNodeImageSize()) / 2f);
 
                 if (image != null) {
                     g.DrawImageUnscaled(image, x, y1);
@@ -397,9 +397,9 @@ sealed class TreeItem : ItemBase {
                     int DrawImageX = x - ClipRectangle.X;
                     int DrawImageY = y1 - ClipRectangle.Y;
 
-                    View.GetSelectedIcon().Draw(g, DrawImageX, DrawImageY, imageIndex, m_CustomImageIndex, m_IsChecked);
+                    View.GetNodeImages().Draw(g, DrawImageX, DrawImageY, imageIndex, m_CustomImageIndex, m_IsChecked);
                 }
-                x = x + View.GetNodeIndent() + 4;
+                x = x + View.GetNodeImageSize() + 4;
             }
 
             y = m_NodeBounds.Y + 4;
@@ -465,7 +465,7 @@ sealed class TreeItem : ItemBase {
         if (topHalfLine || bottomHalfLine) {
             // The vertical line sits in the gap made by the child indent, 10 pixels right of the
             // owner's left edge.
-            left = this.m_NodeBounds.X - View.GetToolTipDelay() + 8 + 2;
+            left = this.m_NodeBounds.X - View.GetChildIndent() + 8 + 2;
             right = this.m_NodeBounds.X;
             middle = this.m_NodeBounds.Y + this.m_NodeBounds.Height / 2;
 
@@ -495,20 +495,20 @@ sealed class TreeItem : ItemBase {
     /// Checks the row first, then headers and tiles, then children, and stops at the first hit;
     /// state gets this node plus flags for a hit near either glyph.
     /// </summary>
-    public Boolean HitTest(Int32 x, Int32 y, ref FolderViewState state) {
+    public Boolean HitTest(Int32 x, Int32 y, ref HitTestInfo state) {
         Boolean found = false;
 
         if (this.m_NodeBounds.Contains(x, y)) {
             found = true;
 
-            state.ViewMode = this;
+            state.Node = this;
 
             if (this.m_HasChildren || this.m_Nodes.Count > 0) {
                 // A 9x9 glyph box grown by 3 on every side so clicks near the glyph still count.
                 Rectangle ExpandMinusBounds = new Rectangle(m_NodeBounds.X + 1 + 5, m_NodeBounds.Top + m_NodeBounds.Height / 2 - 4, 9, 9);
                 ExpandMinusBounds = GdiNative.Inflate(ExpandMinusBounds, 3, 3);
                 if (ExpandMinusBounds.Contains(x, y)) {
-                    state.ShowHiddenFiles = true;
+                    state.OnExpandBox = true;
                 }
             }
 
@@ -516,7 +516,7 @@ sealed class TreeItem : ItemBase {
                 Rectangle ExpandPlusBounds = new Rectangle(m_NodeBounds.X + 1 + 5 + 9 + 5, m_NodeBounds.Top + m_NodeBounds.Height / 2 - 4, 9, 9);
                 ExpandPlusBounds = GdiNative.Inflate(ExpandPlusBounds, 3, 3);
                 if (ExpandPlusBounds.Contains(x, y)) {
-                    state.ShowThumbnails = true;
+                    state.OnCheckBox = true;
                 }
             }
         }
@@ -526,14 +526,14 @@ sealed class TreeItem : ItemBase {
         if (!found && this.m_DisplayFields) {
             Rectangle headerRectangle = this.m_HeaderPanel.Bounds();
             if (GetViewMode() == FolderViewMode.Details && this.m_FieldItems.Count > 0 && headerRectangle.Contains(x, y)) {
-                state.ViewMode = this;
+                state.Node = this;
                 this.m_HeaderPanel.FindColumnAt(x, y, ref state);
 
                 found = true;
             }
 
             if (!found && this.m_FieldItemsBounds.Contains(x, y)) {
-                state.ViewMode = this;
+                state.Node = this;
                 this.m_FieldItems.HitTestTiles(x, y, ref state);
 
                 found = true;

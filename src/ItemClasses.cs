@@ -105,10 +105,10 @@ internal abstract class ItemBase : HeaderBase
 
 #endregion ItemBase
 
-#region FileKind
+#region LeafItem
 
 //Item that draws in large icon or details style
-internal sealed class FileKind : ItemBase
+internal sealed class LeafItem : ItemBase
 {
 	#region Fields
 
@@ -130,7 +130,7 @@ internal sealed class FileKind : ItemBase
 	#region Construction and Initialization
 
 	//Constructs the item with the given text
-	public FileKind(string text, object obj) : base(text, obj)
+	public LeafItem(string text, object obj) : base(text, obj)
 	{
 		subItems = new ItemCollection(this);
 	}
@@ -211,7 +211,7 @@ internal sealed class FileKind : ItemBase
 	}
 
 	//Determines whether the specified point is in the item or one of its subitems
-	public bool HitTest(int x, int y, ref FolderViewState hti)
+	public bool HitTest(int x, int y, ref HitTestInfo hti)
 	{
 		bool isIn = Bounds.Contains(x, y);
 		// In details view the subitem cells lie outside Bounds, so a point in any column still
@@ -232,7 +232,7 @@ internal sealed class FileKind : ItemBase
 		{
 			// The hit test info is written only on a hit; on a miss it keeps whatever the caller
 			// passed in.
-			hti.Location = this;
+			hti.Leaf = this;
 		}
 
 		return isIn;
@@ -262,7 +262,7 @@ internal sealed class FileKind : ItemBase
 	#region Rendering
 
 	//Renders the item in the owner's current view
-	public void PaintItem(Graphics graphics, Rectangle dirtyRectangle, bool isOk)
+	public void PaintItem(Graphics graphics, Rectangle dirtyRectangle, bool viewFocused)
 	{
 		// Items outside the area being repainted are skipped entirely, including the hover
 		// assignment below.
@@ -279,20 +279,20 @@ internal sealed class FileKind : ItemBase
 
 		if (Owner.GetViewMode() == FolderViewMode.List)
 		{
-			this.DrawLarge(graphics, dirtyRectangle, isOk);
+			this.DrawLarge(graphics, dirtyRectangle, viewFocused);
 			return;
 		}
-		this.DrawSmall(graphics, dirtyRectangle, isOk);
+		this.DrawSmall(graphics, dirtyRectangle, viewFocused);
 	}//PaintItem
 
 	//Paints the item when the owner is in large icon mode
-	private void DrawLarge(Graphics graphics, Rectangle dirtyRectangle, bool isOk)
+	private void DrawLarge(Graphics graphics, Rectangle dirtyRectangle, bool viewFocused)
 	{
 		RenderPalette palette = ListHost.GetPainter();
 		Rectangle itemBox = new Rectangle(Bounds.X + 1, Bounds.Y + 1, Bounds.Width - 1, Bounds.Height - 1);
 
 		//Paint the item box
-		if (isOk)
+		if (viewFocused)
 		{
 			if (Selected)
 			{
@@ -326,17 +326,17 @@ internal sealed class FileKind : ItemBase
 
 		int captionX = Bounds.X + 1;
 		// The caption sits below the icon area: an 8 px top margin, then the icon area, then a 4
-		// px gap. With Bounds.Y = 100 and a max node width of 32, the caption starts at 144.
-		int captionY = Bounds.Y + 8 + ListHost.GetMaxNodeWidth() + 4;
-		// Despite the name, this is the caption width, with a 1 px margin on each side.
-		int captionY2 = Bounds.Width - 2;
+		// px gap. With Bounds.Y = 100 and a list image size of 32, the caption starts at 144.
+		int captionY = Bounds.Y + 8 + ListHost.GetListImageSize() + 4;
+		// The caption width, with a 1 px margin on each side.
+		int captionWidth = Bounds.Width - 2;
 
-		// The height is item height times GetBorderWidth. With an item height of 16 and a value of
+		// The height is item height times GetCaptionLines. With an item height of 16 and a value of
 		// 2, the box is 32 px tall.
-		Rectangle captionBox = new Rectangle(captionX, captionY, captionY2, ListHost.GetItemHeight() * ListHost.GetBorderWidth());
+		Rectangle captionBox = new Rectangle(captionX, captionY, captionWidth, ListHost.GetItemHeight() * ListHost.GetCaptionLines());
 
 		Color captionColor;
-		if (!Selected || !isOk)
+		if (!Selected || !viewFocused)
 		{
 			captionColor = ListHost.GetNormalTextColor();
 		}
@@ -348,7 +348,7 @@ internal sealed class FileKind : ItemBase
 		TextFormatFlags flags = TextFormatFlags.EndEllipsis | TextFormatFlags.HorizontalCenter | TextFormatFlags.NoPrefix | TextFormatFlags.PreserveGraphicsTranslateTransform;
 		// A value of 1 gives a single ellipsised line; any other value lets the caption word-wrap
 		// within the box.
-		if (ListHost.GetBorderWidth() == 1)
+		if (ListHost.GetCaptionLines() == 1)
 		{
 			flags |= TextFormatFlags.SingleLine;
 		}
@@ -368,7 +368,7 @@ internal sealed class FileKind : ItemBase
 	}//DrawLarge
 
 	//Paints the item when the owner is in detail mode
-	private void DrawSmall(Graphics graphics, Rectangle dirtyRectangle, bool isOk)
+	private void DrawSmall(Graphics graphics, Rectangle dirtyRectangle, bool viewFocused)
 	{
 		RenderPalette palette = ListHost.GetPainter();
 		Rectangle headerBounds = Owner.GetHeaderPanel().Bounds();
@@ -376,7 +376,7 @@ internal sealed class FileKind : ItemBase
 		// column of the row.
 		Rectangle itemBox = new Rectangle(Bounds.X + 1, Bounds.Y + 1, headerBounds.Width - 1, Bounds.Height - 1);
 
-		if (isOk)
+		if (viewFocused)
 		{
 			if (Selected)
 			{
@@ -409,16 +409,16 @@ internal sealed class FileKind : ItemBase
 
 		// The text starts past the icon column, which is a 4 px icon margin, the icon, and a 4 px
 		// gap. With Bounds.X = 0 and an icon size of 16, the text starts at 24.
-		int textX = Bounds.X + ListHost.GetMaxNodeHeight() + 8;
+		int textX = Bounds.X + ListHost.GetDetailsImageSize() + 8;
 		int textY = Bounds.Y;
-		// This is a width despite the name. It shrinks by the same amount so the right edge stays
+		// The width shrinks by the same amount so the right edge stays
 		// at Bounds.Right.
-		int textY2 = Bounds.Width - ListHost.GetMaxNodeHeight() - 8;
+		int textWidth = Bounds.Width - ListHost.GetDetailsImageSize() - 8;
 		Rectangle captionBounds = GetCaptionBounds();
-		Rectangle captionBox = new Rectangle(textX, textY, textY2, captionBounds.Height);
+		Rectangle captionBox = new Rectangle(textX, textY, textWidth, captionBounds.Height);
 
 		Color captionColor;
-		if (!Selected || !isOk)
+		if (!Selected || !viewFocused)
 		{
 			captionColor = ListHost.GetNormalTextColor();
 		}
@@ -472,10 +472,10 @@ internal sealed class FileKind : ItemBase
 			return;
 		}
 
-		int iconSize = ListHost.GetMaxNodeWidth();
+		int iconSize = ListHost.GetListImageSize();
 		// A valid index takes precedence over iconImage, and its size is the image list's item
 		// size.
-		Size imageSize = iconIndex >= 0 ? ListHost.GetCollapsedIcon().GetItemSize() : iconImage.Size;
+		Size imageSize = iconIndex >= 0 ? ListHost.GetListImages().GetItemSize() : iconImage.Size;
 		int iconX = Bounds.X + 12;
 		if (imageSize.Width < iconSize)
 		{
@@ -497,7 +497,7 @@ internal sealed class FileKind : ItemBase
 			// uses the item coordinates unchanged.
 			iconX -= dirtyRectangle.X;
 			iconY -= dirtyRectangle.Y;
-			ListHost.GetCollapsedIcon().Draw(graphics, iconX, iconY, iconIndex, drawStyle, highlighted);
+			ListHost.GetListImages().Draw(graphics, iconX, iconY, iconIndex, drawStyle, highlighted);
 			return;
 		}
 
@@ -516,8 +516,8 @@ internal sealed class FileKind : ItemBase
 			return;
 		}
 
-		int iconSize = ListHost.GetMaxNodeHeight();
-		Size imageSize = iconIndex >= 0 ? ListHost.GetExpandedIcon().GetItemSize() : iconImage.Size;
+		int iconSize = ListHost.GetDetailsImageSize();
+		Size imageSize = iconIndex >= 0 ? ListHost.GetDetailsImages().GetItemSize() : iconImage.Size;
 		int iconX = Bounds.X + 4;
 		if (imageSize.Width < iconSize)
 		{
@@ -535,7 +535,7 @@ internal sealed class FileKind : ItemBase
 		{
 			iconX -= dirtyRectangle.X;
 			iconY -= dirtyRectangle.Y;
-			ListHost.GetExpandedIcon().Draw(graphics, iconX, iconY, iconIndex, drawStyle, highlighted);
+			ListHost.GetDetailsImages().Draw(graphics, iconX, iconY, iconIndex, drawStyle, highlighted);
 			return;
 		}
 
@@ -544,5 +544,5 @@ internal sealed class FileKind : ItemBase
 		graphics.DrawImage(iconImage, iconX, iconY, width, height);
 	}//DrawSmallIcon
 	#endregion Rendering
-}//FileKind
-#endregion FileKind
+}//LeafItem
+#endregion LeafItem
