@@ -252,7 +252,7 @@ static class FileActions
 		if (!view.CanModifyPaths(entries)) return;
 
 		string current = view.GetFirstSelectedParentPath();
-		// The picker opens at the first selected path.
+		// The picker opens at the folder that holds the first selected item.
 		string destination = FileSystemHelper.BrowseForFolder(CursorResources.SelectFolderText(), false, current);
 
 		if (String.IsNullOrEmpty(destination)) return;
@@ -395,6 +395,6 @@ static class FileActions
 
 		// The cast with as gives null for data that is not a PathNode, and the GetFullPath call
 		// would then throw.
-		RenameDialog.ShowRenameDialog((view.GetSelectedItem().GetTag() as PathNode).GetFullPath());
+		ShortcutDialog.ShowShortcutDialog((view.GetSelectedItem().GetTag() as PathNode).GetFullPath());
 	}
 }

@@ -267,7 +267,7 @@ internal sealed class FileBrowserView : NodeTreeView
         {
             return;
         }
-        if (ItemPickerForm.ShowPicker(node) == DialogResult.OK)
+        if (ColumnPickerForm.ShowPicker(node) == DialogResult.OK)
         {
             // The paint that closed the dialog may have started the image worker on these leaves.
             this.StopImageLoading();
@@ -473,7 +473,7 @@ internal sealed class FileBrowserView : NodeTreeView
         // The icon index is reset first, so a leaf that will get a thumbnail does not keep a stale
         // shell icon.
         leaf.SetImageIndex(-1);
-        bool useThumbnail = file.IsSupported();
+        bool useThumbnail = file.IsImageFile();
         if (useThumbnail)
         {
             useThumbnail = (leaf.GetParentNode().GetViewMode() == FolderViewMode.List) ? this.ShowThumbnailsInListMode() : this.ShowThumbnailsInDetailsMode();
