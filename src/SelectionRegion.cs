@@ -10,7 +10,7 @@ internal sealed class SelectionRegion {
     Control control;
     Graphics graphics;
     int startX, startY, minX, maxX, minY, maxY;
-    bool selecting, completed;
+    bool selecting, cancelled;
     Rectangle selection = Rectangle.Empty;
 
     public SelectionRegion(Control control) {
@@ -27,13 +27,13 @@ internal sealed class SelectionRegion {
     public void Begin(int x, int y) {
         startX = x;
         startY = y;
-        // The graphics object lives from Begin until EndSelection or Complete disposes it, so
+        // The graphics object lives from Begin until EndSelection or Cancel disposes it, so
         // every Begin must be paired with one of them.
         graphics = control.CreateGraphics();
         selection = Rectangle.Empty;
 
         selecting = true;
-        completed = false;
+        cancelled = false;
     }
 
     public void UpdateSelection(int x, int y) {
@@ -75,17 +75,17 @@ internal sealed class SelectionRegion {
         return selection;
     }
     /// <summary>
-    /// Cancels a visible selection and marks it completed; with an empty selection nothing changes
+    /// Cancels a visible selection and marks it cancelled; with an empty selection nothing changes
     /// and the drag stays open.
     /// </summary>
-    public void Complete() {
+    public void Cancel() {
         if (selecting) {
             if (!selection.IsEmpty) {
                 GdiNative.DrawXorRectangle(graphics, selection, 0);
                 selection = Rectangle.Empty;
                 graphics.Dispose();
                 selecting = false;
-                completed = true;
+                cancelled = true;
             }
         }
     }
@@ -94,7 +94,7 @@ internal sealed class SelectionRegion {
         return selecting;
     }
 
-    public bool WasCompleted() {
-        return completed;
+    public bool WasCancelled() {
+        return cancelled;
     }
 }

@@ -41,7 +41,7 @@ internal class ZoomPanel : ScrollableCanvas {
         switch (key) {
             case Keys.Escape:
                 if (selection.IsSelecting()) {
-                    selection.Complete();
+                    selection.Cancel();
                 }
                 break;
             case Keys.Oemplus:
@@ -82,7 +82,7 @@ internal class ZoomPanel : ScrollableCanvas {
             if (GetDragMode() == 2) {
                 // A dragged rectangle zooms to fit it; a click too small to form a rectangle falls
                 // back to a single zoom-in step at the click point.
-                if (!selection.WasCompleted() && !EndSelectionAndZoom(x, y)) {
+                if (!selection.WasCancelled() && !EndSelectionAndZoom(x, y)) {
                     // Mouse coordinates are viewport-relative, so the scroll offset is added
                     // before testing against content bounds.
                     if (GetContentBounds().Contains(x + GetViewportX(), y + GetViewportY())) {
@@ -99,7 +99,7 @@ internal class ZoomPanel : ScrollableCanvas {
 
     protected override void OnCanvasLostFocus() {
         if (selection.IsSelecting()) {
-            selection.Complete();
+            selection.Cancel();
         }
     }
 
