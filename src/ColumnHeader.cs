@@ -78,7 +78,7 @@ internal sealed class ColumnHeader : HeaderBase
 	
 	public void PaintHeader(Graphics g, Rectangle dirtyArea)
 	{
-		RenderPalette colors = this.View.GetPainter();
+		RenderPalette colors = this.View.GetPalette();
 		int textX = this.Bounds.X + 4;
 		int textY = this.Bounds.Y;
 		// Text gets 4 pixels of padding each side and 1 for the separator line, and 14 more are

@@ -288,7 +288,7 @@ internal sealed class LeafItem : ItemBase
 	//Paints the item when the owner is in large icon mode
 	private void DrawLarge(Graphics graphics, Rectangle dirtyRectangle, bool viewFocused)
 	{
-		RenderPalette palette = ListHost.GetPainter();
+		RenderPalette palette = ListHost.GetPalette();
 		Rectangle itemBox = new Rectangle(Bounds.X + 1, Bounds.Y + 1, Bounds.Width - 1, Bounds.Height - 1);
 
 		//Paint the item box
@@ -370,7 +370,7 @@ internal sealed class LeafItem : ItemBase
 	//Paints the item when the owner is in detail mode
 	private void DrawSmall(Graphics graphics, Rectangle dirtyRectangle, bool viewFocused)
 	{
-		RenderPalette palette = ListHost.GetPainter();
+		RenderPalette palette = ListHost.GetPalette();
 		Rectangle headerBounds = Owner.GetHeaderPanel().Bounds();
 		// The width comes from the header panel, not Bounds, so the selection fill spans every
 		// column of the row.

@@ -14,7 +14,7 @@ class NodeTreeView : ScrollableCanvas
 	public FolderViewMode viewStyle;
 	private ItemCountMode itemCountMode;
 	private SelectMode selectMode;
-	private RenderPalette painter;
+	private RenderPalette palette;
 	private int itemHeight;
 	private ItemBase hoverItem;
 	private HeaderBase hitTarget;
@@ -55,7 +55,7 @@ class NodeTreeView : ScrollableCanvas
 		ToolIcons.InitializeColors();
 		rootNodes = new SortableItemCollection(null);
 		rootNodes.SetHost(this);
-		painter = new RenderPalette(this);
+		palette = new RenderPalette(this);
 		columnDrag = new ColumnDragTracker(this);
 		MeasureItemHeight();
 		GetVerticalScrollBar().SmallChange = GetItemHeight();
@@ -287,9 +287,9 @@ class NodeTreeView : ScrollableCanvas
 		return itemHeight;
 	}
 
-	public RenderPalette GetPainter()
+	public RenderPalette GetPalette()
 	{
-		return painter;
+		return palette;
 	}
 
 	internal ItemBase GetHoverItem()
@@ -333,9 +333,9 @@ class NodeTreeView : ScrollableCanvas
 		// paint pass.
 		hoverItem = null;
 
-		painter.CreateResources();
+		palette.CreateResources();
 		rootNodes.PaintItems(graphics, GetViewport(), Focused);
-		painter.ReleaseResources();
+		palette.ReleaseResources();
 
 		StartImageLoading();
 	}
@@ -420,7 +420,7 @@ class NodeTreeView : ScrollableCanvas
 
 		ItemBase oldCurrentNode = GetSelectedItem();
 
-		var oldExpandedNodes = new List<ItemBase>(GetSelectedItems());
+		var oldSelectedItems = new List<ItemBase>(GetSelectedItems());
 
 		if (!shift)
 			selectionAnchor = null;
@@ -432,7 +432,7 @@ class NodeTreeView : ScrollableCanvas
 					if (control) SetSelectedItem(targetNode);
 					else if (shift) ExtendSelectionTo(targetNode);
 					else SetItemSelection(targetNode, true, true, true);
-					if (!IsItemVisible(GetSelectedItem())) ShowItem(GetSelectedItem());
+					if (!IsItemVisible(GetSelectedItem())) ScrollItemToTop(GetSelectedItem());
 					ArrangeContents();
 					InvalidateCanvas();
 					break;
@@ -441,7 +441,7 @@ class NodeTreeView : ScrollableCanvas
 					if (control) SetSelectedItem(targetNode);
 					else if (shift) ExtendSelectionTo(targetNode);
 					else SetItemSelection(targetNode, true, true, true);
-					if (!IsItemVisible(GetSelectedItem())) ScrollObjectIntoView(GetSelectedItem());
+					if (!IsItemVisible(GetSelectedItem())) ScrollItemToBottom(GetSelectedItem());
 					ArrangeContents();
 					InvalidateCanvas();
 					break;
@@ -506,7 +506,7 @@ class NodeTreeView : ScrollableCanvas
 					else SetItemSelection(targetNode, true, true, true);
 					// The viewport follows the item that had focus before the page step, not the
 					// new target.
-					ScrollObjectIntoView(oldNode1);
+					ScrollItemToBottom(oldNode1);
 					ArrangeContents();
 					InvalidateCanvas();
 					break;
@@ -516,7 +516,7 @@ class NodeTreeView : ScrollableCanvas
 					if (control) SetSelectedItem(targetNode);
 					else if (shift) ExtendSelectionTo(targetNode);
 					else SetItemSelection(targetNode, true, true, true);
-					ShowItem(oldNode2);
+					ScrollItemToTop(oldNode2);
 					ArrangeContents();
 					InvalidateCanvas();
 				break;
@@ -535,7 +535,7 @@ class NodeTreeView : ScrollableCanvas
 					if (control) SetSelectedItem(targetNode);
 					else if (shift) ExtendSelectionTo(targetNode);
 					else SetItemSelection(targetNode, true, true, true);
-					if (!IsItemVisible(GetSelectedItem())) ScrollObjectIntoView(GetSelectedItem());
+					if (!IsItemVisible(GetSelectedItem())) ScrollItemToBottom(GetSelectedItem());
 					ArrangeContents();
 					InvalidateCanvas();
 					break;
@@ -589,7 +589,7 @@ class NodeTreeView : ScrollableCanvas
 		if (GetSelectedItem() != oldCurrentNode)
 			OnSelectedItemChanged();
 
-		if (!oldExpandedNodes.SequenceEqual(GetSelectedItems()))
+		if (!oldSelectedItems.SequenceEqual(GetSelectedItems()))
 			OnSelectedItemsChanged();
 	}
 
@@ -644,7 +644,7 @@ class NodeTreeView : ScrollableCanvas
 
 		ItemBase oldCurrentNode = GetSelectedItem();
 
-		var oldExpandedNodes = new List<ItemBase>(GetSelectedItems());
+		var oldSelectedItems = new List<ItemBase>(GetSelectedItems());
 
 		bool addingToSelection = (ModifierKeys & Keys.Shift) == Keys.Shift;
 		if (!addingToSelection)
@@ -767,7 +767,7 @@ class NodeTreeView : ScrollableCanvas
 		if (GetSelectedItem() != oldCurrentNode)
 			OnSelectedItemChanged();
 
-		if (!oldExpandedNodes.SequenceEqual(GetSelectedItems()))
+		if (!oldSelectedItems.SequenceEqual(GetSelectedItems()))
 			OnSelectedItemsChanged();
 	}
 
@@ -835,7 +835,7 @@ class NodeTreeView : ScrollableCanvas
 
 		ItemBase oldCurrentNode = GetSelectedItem();
 
-		var oldExpandedNodes = new List<ItemBase>(GetSelectedItems());
+		var oldSelectedItems = new List<ItemBase>(GetSelectedItems());
 
 		bool addingToSelection = (ModifierKeys & Keys.Shift) == Keys.Shift;
 		if (!addingToSelection)
@@ -897,7 +897,7 @@ class NodeTreeView : ScrollableCanvas
 		if (GetSelectedItem() != oldCurrentNode)
 			OnSelectedItemChanged();
 
-		if (!oldExpandedNodes.SequenceEqual(GetSelectedItems()))
+		if (!oldSelectedItems.SequenceEqual(GetSelectedItems()))
 			OnSelectedItemsChanged();
 	}
 
@@ -1033,7 +1033,7 @@ class NodeTreeView : ScrollableCanvas
 		if (GetSelectedItem() == null)
 			return;
 
-		bool cdnAncestor = false;
+		bool isAncestor = false;
 
 		if (item is TreeItem)
 		{
@@ -1043,29 +1043,29 @@ class NodeTreeView : ScrollableCanvas
 				{
 					if (temp == item)
 					{
-						cdnAncestor = true;
+						isAncestor = true;
 						break;
 					}
 				}
 			}
 		}
 
-		if (item != GetSelectedItem() && !cdnAncestor)
+		if (item != GetSelectedItem() && !isAncestor)
 			return;
 
 		ItemBase newNode = null;
 		if (item is TreeItem)
 		{
-			TreeItem namespaceOrComponent = item as TreeItem;
-			SortableItemCollection siblingNodes = namespaceOrComponent.GetParentNode() == null ? GetRootNodes() : namespaceOrComponent.GetParentNode().GetChildPanel();
+			TreeItem branch = item as TreeItem;
+			SortableItemCollection siblingNodes = branch.GetParentNode() == null ? GetRootNodes() : branch.GetParentNode().GetChildPanel();
 
-			newNode = siblingNodes.GetNext(namespaceOrComponent);
+			newNode = siblingNodes.GetNext(branch);
 
             if (newNode == null)
-                newNode = siblingNodes.GetPrevious(namespaceOrComponent);
+                newNode = siblingNodes.GetPrevious(branch);
 
 			if (newNode == null)
-				newNode = namespaceOrComponent.GetParentNode();
+				newNode = branch.GetParentNode();
 		}
 		else if (item is LeafItem)
 		{
@@ -1238,8 +1238,8 @@ class NodeTreeView : ScrollableCanvas
 			TreeItem p = item.GetParentNode();
 			if (selectedItems.Count > 0)
 			{
-				ItemBase rnde = selectedItems[0];
-				if (rnde.GetParentNode() != p)
+				ItemBase first = selectedItems[0];
+				if (first.GetParentNode() != p)
 					retval = false;
 			}
 		}
@@ -1518,7 +1518,7 @@ class NodeTreeView : ScrollableCanvas
 			return false;
 	}
 
-    public void ShowItem(ItemBase item)
+    public void ScrollItemToTop(ItemBase item)
     {
         ItemBase o = item;
         if (o is TreeItem)
@@ -1527,7 +1527,7 @@ class NodeTreeView : ScrollableCanvas
             ScrollLeafToTop((LeafItem) item);
     }
 
-	public void ScrollObjectIntoView(object target)
+	public void ScrollItemToBottom(object target)
 	{
 		if (target is TreeItem)
 			ScrollBranchToBottom((TreeItem)target);
@@ -1545,11 +1545,9 @@ class NodeTreeView : ScrollableCanvas
 
 	public void ScrollBranchToBottom(TreeItem branch)
 	{
-		Rectangle cdnRect = branch.GetItemBounds();
-		int sourceY = cdnRect.Y;
 		// Puts the item's bottom edge 4 pixels above the viewport bottom. For Y 500, height 20 and
 		// a 300 pixel viewport, the viewport Y becomes 224.
-		SetViewportY(sourceY - GetViewportHeight() + branch.GetItemBounds().Height + 4);
+		SetViewportY(branch.GetItemBounds().Y - GetViewportHeight() + branch.GetItemBounds().Height + 4);
 	}
 
 	public void ScrollLeafToTop(LeafItem leaf)
@@ -1559,9 +1557,7 @@ class NodeTreeView : ScrollableCanvas
 
 	public void ScrollLeafToBottom(LeafItem leaf)
 	{
-		Rectangle cdnRect = leaf.GetBounds();
-		int sourceY = cdnRect.Y;
-		SetViewportY(sourceY - GetViewportHeight() + leaf.GetBounds().Height + 4);
+		SetViewportY(leaf.GetBounds().Y - GetViewportHeight() + leaf.GetBounds().Height + 4);
 	}
 
 	public void ScrollLeafToLeft(LeafItem leaf)
@@ -1571,11 +1567,9 @@ class NodeTreeView : ScrollableCanvas
 
 	public void ScrollLeafToRight(LeafItem leaf)
 	{
-		Rectangle cdnRect = leaf.GetBounds();
-		int sourceX = cdnRect.X;
 		// Puts the tile's right edge 4 pixels inside the viewport, the horizontal counterpart of
 		// ScrollLeafToBottom.
-		SetViewportX(sourceX - GetViewportWidth() + leaf.GetBounds().Width + 4);
+		SetViewportX(leaf.GetBounds().X - GetViewportWidth() + leaf.GetBounds().Width + 4);
 	}
 
 	public ItemBase GetPreviousItem(ItemBase item)
@@ -2043,7 +2037,7 @@ class NodeTreeView : ScrollableCanvas
 		if (GetSelectedItem() == null)
 			return;
 
-        TreeItem namespaceOrComponent = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedLeaf().GetParentNode();
+        TreeItem branch = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedLeaf().GetParentNode();
 
 		// The image worker is stopped first, as the handlers clear and refill branches it may be
 		// drawing.
@@ -2054,8 +2048,8 @@ class NodeTreeView : ScrollableCanvas
 
 		OnRefreshStarted(new EventArgs());
 
-		if (namespaceOrComponent != null)
-			handler(namespaceOrComponent);
+		if (branch != null)
+			handler(branch);
 
 		// The cancel flag is checked between branches, so Escape also stops the remaining branches
 		// of the selection.

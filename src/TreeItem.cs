@@ -258,7 +258,7 @@ sealed class TreeItem : ItemBase {
     /// node does not.
     /// </summary>
     public void Paint(Graphics g, Rectangle ClipRectangle, Boolean IsFocused) {
-        RenderPalette palette = View.GetPainter();
+        RenderPalette palette = View.GetPalette();
 
         if (IsVisibleIn(ClipRectangle)) {
             // The first visible node painted becomes the hover item when none has been set.
