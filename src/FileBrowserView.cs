@@ -376,7 +376,7 @@ internal sealed class FileBrowserView : NodeTreeView
             node.SetHasSubItems(true);
         }
 
-        node.GetChildPanel().SetComparer(this.folderComparer);
+        node.GetChildNodes().SetComparer(this.folderComparer);
         node.GetSubItems().SetSorter(this.defaultSorter);
 
         if (restoreSettings){this.RestoreNodeSettings(node);}
@@ -407,7 +407,7 @@ internal sealed class FileBrowserView : NodeTreeView
         node.SetHasChildren(FileSystemHelper.HasSubdirectories(path));
         node.SetHasSubItems(this.HasVisibleFiles(path));
 
-        node.GetChildPanel().SetComparer(this.folderComparer);
+        node.GetChildNodes().SetComparer(this.folderComparer);
         node.GetSubItems().SetSorter(this.defaultSorter);
 
         if (restoreSettings) { this.RestoreNodeSettings(node); }
@@ -518,7 +518,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
     private void LoadSubfolders(TreeItem node)
     {
-        node.GetChildPanel().Clear();
+        node.GetChildNodes().Clear();
 
         NodeContainer container = node.GetTag() as NodeContainer;
         container.GetFolders().Clear();
@@ -597,7 +597,7 @@ internal sealed class FileBrowserView : NodeTreeView
             container.AddFolder(folder);
 
             TreeItem node = new TreeItem(folder.GetName(), folder);
-            parent.GetChildPanel().AddItem(node);
+            parent.GetChildNodes().AddItem(node);
             node.SetExpanded(false);
             node.SetShowSubItems(false);
 
@@ -673,7 +673,7 @@ internal sealed class FileBrowserView : NodeTreeView
         FolderEntry folder = container.GetFolder(name);
         if (folder != null)
         {
-            TreeItem node = parent.GetChildPanel().FirstOrDefault(n => n.GetTag() == folder);
+            TreeItem node = parent.GetChildNodes().FirstOrDefault(n => n.GetTag() == folder);
             if (node != null)
                 this.RemoveBranch(node);
 
@@ -871,7 +871,7 @@ internal sealed class FileBrowserView : NodeTreeView
         // The entry is removed and re-added so the container re-keys it under the new name.
         container.RemoveFolder(folder);
 
-        TreeItem node = parent.GetChildPanel().FirstOrDefault(n => n.GetTag() == folder);
+        TreeItem node = parent.GetChildNodes().FirstOrDefault(n => n.GetTag() == folder);
 
         folder.Load(Path.Combine(parentPath, newName));
         container.AddFolder(folder);
@@ -879,7 +879,7 @@ internal sealed class FileBrowserView : NodeTreeView
         if (node != null)
         {
             node.SetText(folder.GetName());
-            parent.GetChildPanel().Reposition(node);
+            parent.GetChildNodes().Reposition(node);
 
             return true;
         }
@@ -1073,7 +1073,7 @@ internal sealed class FileBrowserView : NodeTreeView
         foreach (TreeItem node in nodes)
         {
             this.SaveNodeSettings(node);
-            this.SaveAllNodeSettings(node.GetChildPanel());
+            this.SaveAllNodeSettings(node.GetChildNodes());
         }
     }
     /// <summary>
@@ -1163,7 +1163,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
         if (node != null)
         {
-            node.GetChildPanel();
+            node.GetChildNodes();
         }
         else
         {
@@ -1252,7 +1252,7 @@ internal sealed class FileBrowserView : NodeTreeView
                 }
             }
 
-            this.RefreshIcons(node.GetChildPanel());
+            this.RefreshIcons(node.GetChildNodes());
         }
     }
 

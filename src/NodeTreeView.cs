@@ -400,7 +400,7 @@ class NodeTreeView : ScrollableCanvas
                         if (comp.GetImage() != null)
                             comp.SetImage(null);
 
-                ClearLeafImages(ns.GetChildPanel(), inListMode, inDetailsMode);
+                ClearLeafImages(ns.GetChildNodes(), inListMode, inDetailsMode);
             }
         }
     }
@@ -1057,7 +1057,7 @@ class NodeTreeView : ScrollableCanvas
 		if (item is TreeItem)
 		{
 			TreeItem branch = item as TreeItem;
-			SortableItemCollection siblingNodes = branch.GetParentNode() == null ? GetRootNodes() : branch.GetParentNode().GetChildPanel();
+			SortableItemCollection siblingNodes = branch.GetParentNode() == null ? GetRootNodes() : branch.GetParentNode().GetChildNodes();
 
 			newNode = siblingNodes.GetNext(branch);
 
@@ -1145,7 +1145,7 @@ class NodeTreeView : ScrollableCanvas
 				{
 					ClearSelection();
 
-					var parent = firstNamespace.GetParentNode() == null ? GetRootNodes() : firstNamespace.GetParentNode().GetChildPanel();
+					var parent = firstNamespace.GetParentNode() == null ? GetRootNodes() : firstNamespace.GetParentNode().GetChildNodes();
 					int firstPosition = parent.IndexOfItem(firstNamespace);
 					int lastPosition = parent.IndexOfItem(lastNamespace);
 
@@ -1184,7 +1184,7 @@ class NodeTreeView : ScrollableCanvas
 				SelectItem(component);
 		}
 
-		var childNamespaces = item.GetParentNode() == null ? GetRootNodes() : item.GetParentNode().GetChildPanel();
+		var childNamespaces = item.GetParentNode() == null ? GetRootNodes() : item.GetParentNode().GetChildNodes();
 		foreach (TreeItem childNamespace in childNamespaces)
 			SelectItem(childNamespace);
 
@@ -1201,7 +1201,7 @@ class NodeTreeView : ScrollableCanvas
 				SelectItem(component);
 		}
 
-		foreach (TreeItem childNamespace in item.GetParentNode().GetChildPanel())
+		foreach (TreeItem childNamespace in item.GetParentNode().GetChildNodes())
 		{
 			if (childNamespace.GetSelected())
 				DeselectItem(childNamespace);
@@ -1783,8 +1783,8 @@ class NodeTreeView : ScrollableCanvas
  
 	/// <summary>
 	/// Stepping up from a branch lands on the deepest last descendant of its previous sibling, or
-	/// on its parent when it is the first child. Descent follows any non-empty child panel, and
-	/// CollapseNode empties the panels of collapsed branches.
+	/// on its parent when it is the first child. Descent follows any non-empty child node list, and
+	/// CollapseNode empties the child node lists of collapsed branches.
 	/// </summary>
 	public TreeItem GetPreviousVisibleBranch(TreeItem branch)
 	{
@@ -1793,7 +1793,7 @@ class NodeTreeView : ScrollableCanvas
 
 		TreeItem retval = null;
 
-		var parent = branch.GetParentNode() != null ? branch.GetParentNode().GetChildPanel() : GetRootNodes();
+		var parent = branch.GetParentNode() != null ? branch.GetParentNode().GetChildNodes() : GetRootNodes();
 		if (parent.Count > 0)
 		{
 			int currentPosition = parent.IndexOfItem(branch);
@@ -1801,8 +1801,8 @@ class NodeTreeView : ScrollableCanvas
 			if (currentPosition > 0)
 			{
 				retval = parent.GetItemAt(currentPosition - 1);
-				while (retval.GetChildPanel().Count > 0)
-					retval = retval.GetChildPanel().GetItemAt(retval.GetChildPanel().Count - 1);
+				while (retval.GetChildNodes().Count > 0)
+					retval = retval.GetChildNodes().GetItemAt(retval.GetChildNodes().Count - 1);
 			}
 			else
 				retval = branch.GetParentNode();
@@ -1822,15 +1822,15 @@ class NodeTreeView : ScrollableCanvas
 
 		TreeItem retval = null;
 
-		if (branch.GetChildPanel().Count > 0)
+		if (branch.GetChildNodes().Count > 0)
 		{
-			retval = branch.GetChildPanel().GetItemAt(0);
+			retval = branch.GetChildNodes().GetItemAt(0);
 		}
 		else
 		{
 			while (retval == null)
 			{
-				var parent = branch.GetParentNode() == null ? GetRootNodes() : branch.GetParentNode().GetChildPanel();
+				var parent = branch.GetParentNode() == null ? GetRootNodes() : branch.GetParentNode().GetChildNodes();
 
 			    int currentPosition = parent.IndexOfItem(branch);
 				if (currentPosition < parent.Count - 1)
@@ -1851,11 +1851,11 @@ class NodeTreeView : ScrollableCanvas
 	{
 		TreeItem retval = branch;
 
-		var parent = branch.GetChildPanel();
+		var parent = branch.GetChildNodes();
 		while (parent.Count > 0)
 		{
 			retval = parent.GetItemAt(parent.Count - 1);
-			parent = retval.GetChildPanel();
+			parent = retval.GetChildNodes();
 		}
 
 		return retval;
@@ -1925,7 +1925,7 @@ class NodeTreeView : ScrollableCanvas
 		if (branch == null)
 			return null;
 
-		var parent = branch.GetParentNode() != null ? branch.GetParentNode().GetChildPanel() : rootNodes;
+		var parent = branch.GetParentNode() != null ? branch.GetParentNode().GetChildNodes() : rootNodes;
 		TreeItem preceding = parent.GetPrevious(branch);
 
 		return preceding;
@@ -1936,7 +1936,7 @@ class NodeTreeView : ScrollableCanvas
 		if (branch == null)
 			return null;
 
-		var parent = branch.GetParentNode() != null ? branch.GetParentNode().GetChildPanel() : rootNodes;
+		var parent = branch.GetParentNode() != null ? branch.GetParentNode().GetChildNodes() : rootNodes;
 		TreeItem following = parent.GetNext(branch);
 
 		return following;
@@ -1948,7 +1948,7 @@ class NodeTreeView : ScrollableCanvas
 	}
  
 	/// <summary>
-	/// Collapsing drops child panels, so a full collection frees them at once.
+	/// Collapsing drops child node lists, so a full collection frees them at once.
 	/// </summary>
 	public void CollapseAllAndCollect()
 	{
@@ -1969,7 +1969,7 @@ class NodeTreeView : ScrollableCanvas
 
 	/// <summary>
 	/// DoEvents lets Escape reach CancelRefresh during long walks. The branch is expanded before
-	/// its children are visited, because expanding can fill the child panel.
+	/// its children are visited, because expanding can fill the child node list.
 	/// </summary>
 	private void ExpandRecursive(TreeItem branch)
 	{
@@ -1980,13 +1980,13 @@ class NodeTreeView : ScrollableCanvas
 
 		ExpandNode(branch);
 
-		foreach (TreeItem childNamespace in branch.GetChildPanel())
+		foreach (TreeItem childNamespace in branch.GetChildNodes())
 			ExpandRecursive(childNamespace);
 	}
 
 	/// <summary>
 	/// Children are collapsed before the parent, because CollapseNode clears the parent's child
-	/// panel.
+	/// node list.
 	/// </summary>
 	private void CollapseRecursive(TreeItem branch)
 	{
@@ -1995,7 +1995,7 @@ class NodeTreeView : ScrollableCanvas
 		if (cancelRequested)
 			return;
 
-		foreach (TreeItem childNamespace in branch.GetChildPanel())
+		foreach (TreeItem childNamespace in branch.GetChildNodes())
 			CollapseRecursive(childNamespace);
 
 		CollapseNode(branch);
@@ -2010,7 +2010,7 @@ class NodeTreeView : ScrollableCanvas
 
 		CheckNode(branch);
 
-		foreach (TreeItem childNamespace in branch.GetChildPanel())
+		foreach (TreeItem childNamespace in branch.GetChildNodes())
 			CheckRecursive(childNamespace);
 	}
 
@@ -2023,7 +2023,7 @@ class NodeTreeView : ScrollableCanvas
 
 		UncheckNode(branch);
 
-		foreach (TreeItem childNamespace in branch.GetChildPanel())
+		foreach (TreeItem childNamespace in branch.GetChildNodes())
 			UncheckRecursive(childNamespace);
 	}
 
@@ -2209,7 +2209,7 @@ class NodeTreeView : ScrollableCanvas
 			}
 
 			if (childNamespace.GetExpanded())
-				CollectPendingLeaves(childNamespace.GetChildPanel(), leaves);
+				CollectPendingLeaves(childNamespace.GetChildNodes(), leaves);
 		}
 	}
 
@@ -2260,7 +2260,7 @@ class NodeTreeView : ScrollableCanvas
 	{
 		if (branch.GetExpanded())
 			return false;
-		if (branch.GetChildPanel().Count != 0 || branch.GetHasChildren())
+		if (branch.GetChildNodes().Count != 0 || branch.GetHasChildren())
 		{
 			branch.SetExpanded(true);
 			return true;
@@ -2270,14 +2270,14 @@ class NodeTreeView : ScrollableCanvas
 
 	/// <summary>
 	/// Collapsing discards the child items. Expanding again depends on GetHasChildren, and the
-	/// panel must then be filled again.
+	/// list must then be filled again.
 	/// </summary>
 	protected virtual void CollapseNode(TreeItem branch)
 	{
 		if (branch.GetExpanded())
 		{
 			branch.SetExpanded(false);
-			branch.GetChildPanel().Clear();
+			branch.GetChildNodes().Clear();
 		}
 	}
 
@@ -2342,7 +2342,7 @@ class NodeTreeView : ScrollableCanvas
 			DeselectItem(branch);
 
 		SelectReplacement(branch);
-		var parent = branch.GetParentNode() == null ? GetRootNodes() : branch.GetParentNode().GetChildPanel();
+		var parent = branch.GetParentNode() == null ? GetRootNodes() : branch.GetParentNode().GetChildNodes();
 		parent.RemoveItem(branch);
 	}
 

@@ -14,7 +14,7 @@ sealed class SortableItemCollection : System.Collections.CollectionBase, System.
     protected override void OnRemoveComplete(int index, object value)
     {
         TreeItem treeNode = (TreeItem)value;
-        treeNode.GetChildPanel().Clear();
+        treeNode.GetChildNodes().Clear();
         treeNode.GetSubItems().Clear();
         treeNode.SetParent((TreeItem)null);
         treeNode.SetParent((NodeTreeView)null);
@@ -28,7 +28,7 @@ sealed class SortableItemCollection : System.Collections.CollectionBase, System.
     {
         foreach (TreeItem treeNode in List)
         {
-            treeNode.GetChildPanel().Clear();
+            treeNode.GetChildNodes().Clear();
             treeNode.GetSubItems().Clear();
             treeNode.SetParent((TreeItem)null);
             treeNode.SetParent((NodeTreeView)null);
@@ -109,7 +109,7 @@ sealed class SortableItemCollection : System.Collections.CollectionBase, System.
         {
             if (treeNode.GetBounds().Right > width)
                 width = treeNode.GetBounds().Right;
-            treeNode.GetChildPanel().UpdateMaxRight(ref width);
+            treeNode.GetChildNodes().UpdateMaxRight(ref width);
         }
     }
     public void PaintItems(System.Drawing.Graphics g, System.Drawing.Rectangle rectangle,

@@ -55,7 +55,7 @@ sealed class TreeItem : ItemBase {
         return m_HeaderPanel;
     }
 
-    public SortableItemCollection GetChildPanel() {
+    public SortableItemCollection GetChildNodes() {
         return this.m_Nodes;
     }
 
@@ -454,7 +454,7 @@ sealed class TreeItem : ItemBase {
                 topHalfLine = true;
                 // Only the owner's last child draws the vertical line, which runs from just below
                 // the owner down to this row's middle.
-                if (this == OwnerNode.GetChildPanel().GetItemAt(OwnerNode.GetChildPanel().Count - 1)) {
+                if (this == OwnerNode.GetChildNodes().GetItemAt(OwnerNode.GetChildNodes().Count - 1)) {
                     bottomHalfLine = true;
                 }
                 Rectangle OwnerNodeBounds = OwnerNode.GetBounds();
