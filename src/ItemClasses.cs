@@ -264,17 +264,17 @@ internal sealed class LeafItem : ItemBase
 	//Renders the item in the owner's current view
 	public void PaintItem(Graphics graphics, Rectangle dirtyRectangle, bool viewFocused)
 	{
-		// Items outside the area being repainted are skipped entirely, including the hover
+		// Items outside the area being repainted are skipped entirely, including the first painted item
 		// assignment below.
 		if (!IsVisibleIn(dirtyRectangle))
 		{
 			return;
 		}
 
-		// When no hover item is set, the first item actually painted becomes the hover item.
-		if (ListHost.GetHoverItem() == null)
+		// When no first painted item is set, the first item actually painted becomes it.
+		if (ListHost.GetFirstPaintedItem() == null)
 		{
-			ListHost.SetHoverItem(this);
+			ListHost.SetFirstPaintedItem(this);
 		}
 
 		if (Owner.GetViewMode() == FolderViewMode.List)
@@ -454,7 +454,7 @@ internal sealed class LeafItem : ItemBase
 	}//DrawSmall
 
 	//Draws only the item's icon in the owner's current view
-	public void DrawItem(Graphics graphics, Rectangle dirtyRectangle)
+	public void DrawIcon(Graphics graphics, Rectangle dirtyRectangle)
 	{
 		if (Owner.GetViewMode() == FolderViewMode.List)
 		{
@@ -462,7 +462,7 @@ internal sealed class LeafItem : ItemBase
 			return;
 		}
 		DrawSmallIcon(graphics, dirtyRectangle);
-	}//DrawItem
+	}//DrawIcon
 
 	//Draws the icon for large icon mode
 	private void DrawLargeIcon(Graphics graphics, Rectangle dirtyRectangle)

@@ -16,7 +16,7 @@ class NodeTreeView : ScrollableCanvas
 	private SelectMode selectMode;
 	private RenderPalette palette;
 	private int itemHeight;
-	private ItemBase hoverItem;
+	private ItemBase firstPaintedItem;
 	private HeaderBase hitTarget;
 	private ItemBase selectionAnchor;
 	protected bool isRefreshing;
@@ -292,14 +292,14 @@ class NodeTreeView : ScrollableCanvas
 		return palette;
 	}
 
-	internal ItemBase GetHoverItem()
+	internal ItemBase GetFirstPaintedItem()
 	{
-		return hoverItem;
+		return firstPaintedItem;
 	}
 
-	internal void SetHoverItem(ItemBase value)
+	internal void SetFirstPaintedItem(ItemBase value)
 	{
-		hoverItem = value;
+		firstPaintedItem = value;
 	}
 
 	public int GetMaxCheckedNodes()
@@ -329,9 +329,9 @@ class NodeTreeView : ScrollableCanvas
 		StopImageLoading();
 		graphics.TranslateTransform(-GetViewportX(), -GetViewportY());
         
-		// The hover item is reset before each paint, so it only names an item met during this
+		// The first painted item is reset before each paint, so it only names an item met during this
 		// paint pass.
-		hoverItem = null;
+		firstPaintedItem = null;
 
 		palette.CreateResources();
 		rootNodes.PaintItems(graphics, GetViewport(), Focused);
@@ -962,7 +962,7 @@ class NodeTreeView : ScrollableCanvas
 	/// <summary>
 	/// Re-lays out the content but keeps one anchor item at the same distance from the viewport
 	/// top. The anchor is the selected item when it passes IsVisibleIn() for the viewport, otherwise the
-	/// hover item. Example: the anchor is at Y 300 with the viewport at 200, an offset of 100. If
+	/// first painted item. Example: the anchor is at Y 300 with the viewport at 200, an offset of 100. If
 	/// the anchor moves to 340, the viewport scrolls to 240.
 	/// </summary>
 	protected override void UpdateLayout()
@@ -980,9 +980,9 @@ class NodeTreeView : ScrollableCanvas
 		{
 			needle = GetSelectedItem();
 		}
-		else if (GetHoverItem() != null)
+		else if (GetFirstPaintedItem() != null)
 		{
-			needle = GetHoverItem();
+			needle = GetFirstPaintedItem();
 		}
 		int Y = needle != null ? needle.GetBounds().Y - GetViewportY() : 0;
 
@@ -2149,7 +2149,7 @@ class NodeTreeView : ScrollableCanvas
 			OnLeafDrawing(component);
 
 			if (component.GetImage() != null || component.GetImageIndex() >= 0)
-				component.DrawItem(gfx, GetViewport());
+				component.DrawIcon(gfx, GetViewport());
 		}
 		gfx.Dispose();
 

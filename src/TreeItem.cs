@@ -261,9 +261,9 @@ sealed class TreeItem : ItemBase {
         RenderPalette palette = View.GetPalette();
 
         if (IsVisibleIn(ClipRectangle)) {
-            // The first visible node painted becomes the hover item when none has been set.
-            if (View.GetHoverItem() == null) {
-                View.SetHoverItem(this);
+            // The first visible node painted becomes the first painted item when none has been set.
+            if (View.GetFirstPaintedItem() == null) {
+                View.SetFirstPaintedItem(this);
             }
 
             g.DrawRectangle(palette.GetLinePen(), this.m_NodeBounds);
