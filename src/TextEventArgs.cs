@@ -5,15 +5,15 @@ using System;
 /// </summary>
 internal sealed class TextEventArgs : EventArgs
 {
-    private readonly string path;
+    private readonly string text;
 
-    public TextEventArgs(string p)
+    public TextEventArgs(string text)
     {
-        path = p;
+        this.text = text;
     }
 
     public string GetText()
     {
-        return path;
+        return text;
     }
 }
