@@ -59,19 +59,19 @@ internal sealed class WindowMessageMonitor : NativeWindow, IDisposable
 		if (m.Msg == ChangeNotifyMessage)
 		{
 			FileTransfer.ShellChangeEvent shellEvent;
-			string arg1, arg2;
+			string path1, path2;
 			FileTransfer.ExtractShellHookInfo(m.WParam, m.LParam,
-			                                  out shellEvent, out arg1, out arg2);
+			                                  out shellEvent, out path1, out path2);
 			
 			// Inserted media and added drives count as creation. Removed media and removed drives
 			// count as deletion. A folder rename counts as an update only when it is a drive root,
 			// such as a changed volume label.
 			if (shellEvent == FileTransfer.ShellChangeEvent.MediaInserted || shellEvent == FileTransfer.ShellChangeEvent.DriveAdd)
-				changes.Add(new FileRecord(arg1, DateTime.Now, CapturedEventKind.DeviceArrival));
+				changes.Add(new FileRecord(path1, DateTime.Now, CapturedEventKind.DeviceArrival));
 			else if (shellEvent == FileTransfer.ShellChangeEvent.MediaRemoved || shellEvent == FileTransfer.ShellChangeEvent.DriveRemoved)
-				changes.Add(new FileRecord(arg1, DateTime.Now, CapturedEventKind.DeviceRemoval));
-			else if (shellEvent == FileTransfer.ShellChangeEvent.RenameFolder && FileSystemHelper.IsDriveRoot(arg1))
-				changes.Add(new FileRecord(arg1, DateTime.Now, CapturedEventKind.DeviceChanged));
+				changes.Add(new FileRecord(path1, DateTime.Now, CapturedEventKind.DeviceRemoval));
+			else if (shellEvent == FileTransfer.ShellChangeEvent.RenameFolder && FileSystemHelper.IsDriveRoot(path1))
+				changes.Add(new FileRecord(path1, DateTime.Now, CapturedEventKind.DeviceChanged));
 		}
 			
 		// Every message, including change notifications, is passed on to the form's normal
