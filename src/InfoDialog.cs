@@ -9,7 +9,7 @@ internal sealed class InfoDialog : HelpForm
     private System.ComponentModel.IContainer components;
     private LinkLabel lblLink;
     private System.Windows.Forms.Button btnOK;
-    private System.Windows.Forms.PictureBox panel1;
+    private System.Windows.Forms.PictureBox picIcon;
     private Button btnDonate;
     private bool showAlways;
 
@@ -17,7 +17,7 @@ internal sealed class InfoDialog : HelpForm
     {
         InitializeComponent();
         UiHelper.ConfigureDialog(this, null, null);
-        panel1.Image = SystemIcons.Information.ToBitmap();
+        picIcon.Image = SystemIcons.Information.ToBitmap();
     }
 
     private bool ShowAlways
@@ -75,7 +75,7 @@ internal sealed class InfoDialog : HelpForm
 
     private void ShowLink()
     {
-        bool x = Helpers.StartProcess("http://www.calviren.com/multiviewtree#donations", null, false, 0);
+        Helpers.StartProcess("http://www.calviren.com/multiviewtree#donations", null, false, 0);
     }
 
     /// <summary>
@@ -83,10 +83,10 @@ internal sealed class InfoDialog : HelpForm
     /// </summary>
     public static void ShowInfoDialog(bool t)
     {
-        InfoDialog x = new InfoDialog();
-        x.SetSuppressed(t);
-        x.ShowDialog();
-        x.Dispose();
+        InfoDialog dialog = new InfoDialog();
+        dialog.SetSuppressed(t);
+        dialog.ShowDialog();
+        dialog.Dispose();
     }
 
     protected override void Dispose(bool disposing)
@@ -104,9 +104,9 @@ internal sealed class InfoDialog : HelpForm
     {
         this.lblLink = new System.Windows.Forms.LinkLabel();
         this.btnOK = new System.Windows.Forms.Button();
-        this.panel1 = new System.Windows.Forms.PictureBox();
+        this.picIcon = new System.Windows.Forms.PictureBox();
         this.btnDonate = new System.Windows.Forms.Button();
-        ((System.ComponentModel.ISupportInitialize)(this.panel1)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.picIcon)).BeginInit();
         this.SuspendLayout();
         // 
         // lblLink
@@ -128,13 +128,13 @@ internal sealed class InfoDialog : HelpForm
         this.btnOK.Text = "OK";
         this.btnOK.UseVisualStyleBackColor = true;
         // 
-        // panel1
+        // picIcon
         // 
-        this.panel1.Location = new System.Drawing.Point(12, 15);
-        this.panel1.Name = "panel1";
-        this.panel1.Size = new System.Drawing.Size(32, 32);
-        this.panel1.TabIndex = 7;
-        this.panel1.TabStop = false;
+        this.picIcon.Location = new System.Drawing.Point(12, 15);
+        this.picIcon.Name = "panel1";
+        this.picIcon.Size = new System.Drawing.Size(32, 32);
+        this.picIcon.TabIndex = 7;
+        this.picIcon.TabStop = false;
         // 
         // btnDonate
         // 
@@ -153,12 +153,12 @@ internal sealed class InfoDialog : HelpForm
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.ClientSize = new System.Drawing.Size(462, 153);
         this.Controls.Add(this.btnDonate);
-        this.Controls.Add(this.panel1);
+        this.Controls.Add(this.picIcon);
         this.Controls.Add(this.btnOK);
         this.Controls.Add(this.lblLink);
         this.Name = "XmXNoticeForm";
         this.Text = "Donate today!";
-        ((System.ComponentModel.ISupportInitialize)(this.panel1)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.picIcon)).EndInit();
         this.ResumeLayout(false);
 
     }
