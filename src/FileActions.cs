@@ -41,8 +41,8 @@ static class FileActions
 	}
 
 	/// <summary>
-	/// Builds a default file name from the entry's title, or from its key when the title is empty,
-	/// and then dispatches on the entry kind. Any kind not listed in the switch does nothing.
+	/// Builds a default file name from the entry's title, or from its type name when the title is
+	/// empty, and then dispatches on the entry kind. Any kind not listed in the switch does nothing.
 	/// </summary>
 	public static void CreateFileFromTemplate(FileBrowserView view, MenuEntry entry)
 	{
@@ -53,10 +53,10 @@ static class FileActions
 		string fileName = String.Empty;
 
 		if (!String.IsNullOrEmpty(entry.GetTitle()))
-			fileName = entry.GetTitle() + ResourceStrings.GetString(102193039) + entry.GetCommand();
+			fileName = entry.GetTitle() + ResourceStrings.GetString(102193039) + entry.GetExtension();
 		else
 			fileName = String.Concat(CursorResources.NewPrefixText(),
-				ResourceStrings.GetString(102195186), entry.GetKey(), ResourceStrings.GetString(102193039), entry.GetCommand());
+				ResourceStrings.GetString(102195186), entry.GetTypeName(), ResourceStrings.GetString(102193039), entry.GetExtension());
 
 		if (Program.ShowOpenDialog(ref fileName) != DialogResult.OK)
 			return;

@@ -51,23 +51,23 @@ internal sealed class MenuEntry
     {
         title = value;
     }
-    private string key;
-    public string GetKey()
+    private string typeName;
+    public string GetTypeName()
     {
-        return key;
+        return typeName;
     }
-    public void SetKey(string value)
+    public void SetTypeName(string value)
     {
-        key = value;
+        typeName = value;
     }
-    private string command;
-    public string GetCommand()
+    private string extension;
+    public string GetExtension()
     {
-        return command;
+        return extension;
     }
-    public void SetCommand(string value)
+    public void SetExtension(string value)
     {
-        command = value;
+        extension = value;
     }
     private NewItemKind kind;
     public NewItemKind GetKind()
@@ -93,11 +93,11 @@ internal sealed class MenuEntry
     /// <summary>
     /// Creates a new instance of MenuEntry.
     /// </summary>
-    public MenuEntry(string title, string key, string command, NewItemKind kind, object value)
+    public MenuEntry(string title, string typeName, string extension, NewItemKind kind, object value)
     {
         SetTitle(title);
-        SetKey(key);
-        SetCommand(command);
+        SetTypeName(typeName);
+        SetExtension(extension);
         SetKind(kind);
         SetValue(value);
     }
@@ -202,7 +202,7 @@ internal sealed class ShellContextMenu : ContextMenuBuilderBase
                                 menuText = typeName;
                             }
                             // The first character of the extension is dropped, and the remainder
-                            // is stored as the entry's command.
+                            // is stored as the entry's extension.
                             string trimmedExtension = StringHelper.RemoveFirst(extension, 1);
                             NewItemKind kind = NewItemKind.None;
                             object value = null;
