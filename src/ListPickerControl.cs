@@ -27,9 +27,9 @@ public sealed class ListPickerControl : UserControl
 	private void TranslateText()
 	{
 		lblQuestion.Text = StatusMessages.SortBy();
-		grpBeyond.Text = StatusMessages.SortOrder();
-		rdoOnce.Text = StatusMessages.Ascending();
-		rdoAlways.Text = StatusMessages.Descending();
+		grpSortOrder.Text = StatusMessages.SortOrder();
+		rdoAscending.Text = StatusMessages.Ascending();
+		rdoDescending.Text = StatusMessages.Descending();
 	}
 
 	#endregion
@@ -74,24 +74,22 @@ public sealed class ListPickerControl : UserControl
 	}
 
 	/// <summary>
-	/// Returns true if the user wants to use the answer only once.  Returns false 
-	/// if the user wants to use the same answer for other similar choices.
+	/// Returns true if the user chose ascending order, false for descending.
 	/// </summary>
-	public bool IsUseOnce()
+	public bool IsAscending()
 	{
-		return rdoOnce.Checked;
+		return rdoAscending.Checked;
 	}
 
 	/// <summary>
-	/// Set to true if the user wants to use the answer only once.  Set to false
-	/// to use the same selected answer for other similar choices.
+	/// Set to true to check ascending order, false for descending.
 	/// </summary>
-	public void SetUseOnce(bool value)
+	public void SetAscending(bool value)
 	{
 		// Both buttons are set so the pair always shows one choice, even before the control is in
 		// a group that would clear the other.
-		rdoOnce.Checked = value;
-		rdoAlways.Checked = !value;
+		rdoAscending.Checked = value;
+		rdoDescending.Checked = !value;
 	}
 
 	#endregion
@@ -115,10 +113,10 @@ public sealed class ListPickerControl : UserControl
 	{
 		this.lblQuestion = new System.Windows.Forms.Label();
 		this.lstChoices = new System.Windows.Forms.ListBox();
-		this.grpBeyond = new System.Windows.Forms.GroupBox();
-		this.rdoAlways = new System.Windows.Forms.RadioButton();
-		this.rdoOnce = new System.Windows.Forms.RadioButton();
-		this.grpBeyond.SuspendLayout();
+		this.grpSortOrder = new System.Windows.Forms.GroupBox();
+		this.rdoDescending = new System.Windows.Forms.RadioButton();
+		this.rdoAscending = new System.Windows.Forms.RadioButton();
+		this.grpSortOrder.SuspendLayout();
 		this.SuspendLayout();
 		// 
 		// lblQuestion
@@ -138,50 +136,50 @@ public sealed class ListPickerControl : UserControl
 		this.lstChoices.Size = new System.Drawing.Size(200, 160);
 		this.lstChoices.TabIndex = 1;
 		// 
-		// grpBeyond
+		// grpSortOrder
 		// 
-		this.grpBeyond.Controls.Add(this.rdoAlways);
-		this.grpBeyond.Controls.Add(this.rdoOnce);
-		this.grpBeyond.Location = new System.Drawing.Point(0, 186);
-		this.grpBeyond.Name = "grpBeyond";
-		this.grpBeyond.Size = new System.Drawing.Size(200, 70);
-		this.grpBeyond.TabIndex = 2;
-		this.grpBeyond.TabStop = false;
-		this.grpBeyond.Text = "Beyond";
+		this.grpSortOrder.Controls.Add(this.rdoDescending);
+		this.grpSortOrder.Controls.Add(this.rdoAscending);
+		this.grpSortOrder.Location = new System.Drawing.Point(0, 186);
+		this.grpSortOrder.Name = "grpBeyond";
+		this.grpSortOrder.Size = new System.Drawing.Size(200, 70);
+		this.grpSortOrder.TabIndex = 2;
+		this.grpSortOrder.TabStop = false;
+		this.grpSortOrder.Text = "Beyond";
 		// 
-		// rdoAlways
+		// rdoDescending
 		// 
-		this.rdoAlways.AutoSize = true;
-		this.rdoAlways.Location = new System.Drawing.Point(15, 42);
-		this.rdoAlways.Name = "rdoAlways";
-		this.rdoAlways.Size = new System.Drawing.Size(91, 17);
-		this.rdoAlways.TabIndex = 1;
-		this.rdoAlways.Text = "For all choices";
-		this.rdoAlways.UseVisualStyleBackColor = true;
+		this.rdoDescending.AutoSize = true;
+		this.rdoDescending.Location = new System.Drawing.Point(15, 42);
+		this.rdoDescending.Name = "rdoAlways";
+		this.rdoDescending.Size = new System.Drawing.Size(91, 17);
+		this.rdoDescending.TabIndex = 1;
+		this.rdoDescending.Text = "For all choices";
+		this.rdoDescending.UseVisualStyleBackColor = true;
 		// 
-		// rdoOnce
+		// rdoAscending
 		// 
-		this.rdoOnce.AutoSize = true;
-		this.rdoOnce.Checked = true;
-		this.rdoOnce.Location = new System.Drawing.Point(15, 19);
-		this.rdoOnce.Name = "rdoOnce";
-		this.rdoOnce.Size = new System.Drawing.Size(84, 17);
-		this.rdoOnce.TabIndex = 0;
-		this.rdoOnce.TabStop = true;
-		this.rdoOnce.Text = "Only this time";
-		this.rdoOnce.UseVisualStyleBackColor = true;
+		this.rdoAscending.AutoSize = true;
+		this.rdoAscending.Checked = true;
+		this.rdoAscending.Location = new System.Drawing.Point(15, 19);
+		this.rdoAscending.Name = "rdoOnce";
+		this.rdoAscending.Size = new System.Drawing.Size(84, 17);
+		this.rdoAscending.TabIndex = 0;
+		this.rdoAscending.TabStop = true;
+		this.rdoAscending.Text = "Only this time";
+		this.rdoAscending.UseVisualStyleBackColor = true;
 		// 
 		// DlgChooseOne
 		// 
 		this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-		this.Controls.Add(this.grpBeyond);
+		this.Controls.Add(this.grpSortOrder);
 		this.Controls.Add(this.lstChoices);
 		this.Controls.Add(this.lblQuestion);
 		this.Name = "DlgChooseOne";
 		this.Size = new System.Drawing.Size(203, 258);
-		this.grpBeyond.ResumeLayout(false);
-		this.grpBeyond.PerformLayout();
+		this.grpSortOrder.ResumeLayout(false);
+		this.grpSortOrder.PerformLayout();
 		this.ResumeLayout(false);
 		this.PerformLayout();
 
@@ -190,9 +188,9 @@ public sealed class ListPickerControl : UserControl
 	private IContainer components;
 	private Label lblQuestion;
 	private ListBox lstChoices;
-	private GroupBox grpBeyond;
-	private RadioButton rdoAlways;
-	private RadioButton rdoOnce;
+	private GroupBox grpSortOrder;
+	private RadioButton rdoDescending;
+	private RadioButton rdoAscending;
 
 	#endregion
 }

@@ -34,28 +34,28 @@ sealed class ListPickerDialog : ButtonDialogBase
     {
         listPicker.SetSelectedItem(selectedItem);
     }
-    public bool GetUseOnce()
+    public bool GetAscending()
     {
-        return listPicker.IsUseOnce();
+        return listPicker.IsAscending();
     }
-    public void SetUseOnce(bool useOnce)
+    public void SetAscending(bool ascending)
     {
-        listPicker.SetUseOnce(useOnce);
+        listPicker.SetAscending(ascending);
     }
     /// <summary>
-    /// selectedItem and useOnce are written back only when the user confirms with OK; on any
+    /// selectedItem and ascending are written back only when the user confirms with OK; on any
     /// other result they keep their input values.
     /// </summary>
     public static System.Windows.Forms.DialogResult ShowEditor(
         System.Collections.IEnumerable dataSource, string label,
-        ref object selectedItem, ref bool useOnce,
+        ref object selectedItem, ref bool ascending,
         string helpFile, string helpKeyword, System.Windows.Forms.Form owner)
     {
         ListPickerDialog dialog = new ListPickerDialog();
         dialog.SetEditorItems(dataSource);
         dialog.SetEditorText(label);
         dialog.SetEditorValue(selectedItem);
-        dialog.SetUseOnce(useOnce);
+        dialog.SetAscending(ascending);
         dialog.SetHelpFile(helpFile);
         dialog.SetHelpKeyword(helpKeyword);
         dialog.SetOwner(owner);
@@ -63,7 +63,7 @@ sealed class ListPickerDialog : ButtonDialogBase
         if (result == System.Windows.Forms.DialogResult.OK)
         {
             selectedItem = dialog.GetEditorValue();
-            useOnce = dialog.GetUseOnce();
+            ascending = dialog.GetAscending();
         }
         // Disposed here because ShowDialog does not dispose a modal form on close.
         dialog.Dispose();
@@ -88,7 +88,7 @@ sealed class ListPickerDialog : ButtonDialogBase
         cancelButton.TabIndex = 2;
         okButton.Location = new System.Drawing.Point(222, 10);
         okButton.TabIndex = 1;
-        listPicker.SetUseOnce(true);
+        listPicker.SetAscending(true);
         listPicker.Location = new System.Drawing.Point(10, 10);
         listPicker.Name = ResourceStrings.GetString(102191406);
         listPicker.SetSelectedItem(null);
