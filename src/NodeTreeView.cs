@@ -595,7 +595,7 @@ class NodeTreeView : ScrollableCanvas
 
 	/// <summary>
 	/// Coordinates arrive in client space and are shifted into content space before hit testing. An
-	/// empty hit raises the view-changed event.
+	/// empty hit raises the double-clicked event.
 	/// </summary>
 	protected override void OnDoubleClickAt(int x, int y)
 	{
@@ -629,7 +629,7 @@ class NodeTreeView : ScrollableCanvas
         }
 		else
 		{
-			OnViewChanged(new EventArgs());
+			OnDoubleClicked(new EventArgs());
 		}
     }
 

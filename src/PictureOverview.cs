@@ -394,7 +394,7 @@ internal sealed class PictureOverview : Control
             viewer.RemoveRotated(OnViewerRotated);
             viewer.RemoveLayoutChanged2(OnViewerViewLayoutChanged);
             viewer.Resize -= OnViewerResize;
-            viewer.RemoveLayoutChanged(OnViewerLayoutChanged);
+            viewer.RemoveScrolled(OnViewerLayoutChanged);
             viewer.RemoveZoomChanged(OnViewerZoomChanged);
         }
 
@@ -416,7 +416,7 @@ internal sealed class PictureOverview : Control
             viewer.AddRotated(OnViewerRotated);
             viewer.AddLayoutChanged2(OnViewerViewLayoutChanged);
             viewer.Resize += OnViewerResize;
-            viewer.AddLayoutChanged(OnViewerLayoutChanged);
+            viewer.AddScrolled(OnViewerLayoutChanged);
             viewer.AddZoomChanged(OnViewerZoomChanged);
 
 

@@ -11,8 +11,8 @@ using Microsoft.Win32;
 /// </summary>
 internal class ScrollableCanvas : Control
 {
-	private EventHandler               evtViewChanged;
-	private EventHandler               evtLayoutChanged;
+	private EventHandler               evtDoubleClicked;
+	private EventHandler               evtScrolled;
 	private CanvasPanel                view;
 	private System.Windows.Forms.HScrollBar   hsbHorizontal;
 	private System.Windows.Forms.VScrollBar   vsbVertical;
@@ -75,27 +75,27 @@ internal class ScrollableCanvas : Control
 	/// cannot lose an update to the delegate field.
 	/// </summary>
 	[MethodImpl(MethodImplOptions.Synchronized)]
-	public void AddViewChanged(EventHandler value)
+	public void AddDoubleClicked(EventHandler value)
 	{
-		this.evtViewChanged += value;
+		this.evtDoubleClicked += value;
 	}
 
 	[MethodImpl(MethodImplOptions.Synchronized)]
-	public void RemoveViewChanged(EventHandler value)
+	public void RemoveDoubleClicked(EventHandler value)
 	{
-		this.evtViewChanged -= value;
+		this.evtDoubleClicked -= value;
 	}
 
 	[MethodImpl(MethodImplOptions.Synchronized)]
-	public void AddLayoutChanged(EventHandler value)
+	public void AddScrolled(EventHandler value)
 	{
-		this.evtLayoutChanged += value;
+		this.evtScrolled += value;
 	}
 
 	[MethodImpl(MethodImplOptions.Synchronized)]
-	public void RemoveLayoutChanged(EventHandler value)
+	public void RemoveScrolled(EventHandler value)
 	{
-		this.evtLayoutChanged -= value;
+		this.evtScrolled -= value;
 	}
 
 	protected override void OnEnter(EventArgs e)
@@ -143,14 +143,14 @@ internal class ScrollableCanvas : Control
 		}
 	}
 
-	protected virtual void OnViewChanged(EventArgs e)
+	protected virtual void OnDoubleClicked(EventArgs e)
 	{
-		this.evtViewChanged?.Invoke(this, e);
+		this.evtDoubleClicked?.Invoke(this, e);
 	}
     
-	protected virtual void OnLayoutChanged(EventArgs e)
+	protected virtual void OnScrolled(EventArgs e)
 	{
-		this.evtLayoutChanged?.Invoke(this, e);
+		this.evtScrolled?.Invoke(this, e);
 	}
 
 	private void OnViewClickEvent(object sender, EventArgs e)
@@ -166,7 +166,7 @@ internal class ScrollableCanvas : Control
 	{
 		Point pt = PointToClient(Control.MousePosition);
 	
-		// A double-click goes through OnDoubleClickAt, which decides whether ViewChanged is
+		// A double-click goes through OnDoubleClickAt, which decides whether DoubleClicked is
 		// raised.
 		OnDoubleClickAt(pt.X, pt.Y);
 	}
@@ -240,7 +240,7 @@ internal class ScrollableCanvas : Control
 	{
 		// Scroll is raised before the bar's Value takes NewValue, so comparing the two tells
 		// whether the position really moves. A no-op Scroll therefore causes no repaint and no
-		// layout notification.
+		// Scrolled notification.
 		if (this.hsbHorizontal.Value != e.NewValue)
 		{
 			// Update bounds
@@ -250,7 +250,7 @@ internal class ScrollableCanvas : Control
 			this.view.Invalidate();
 
 			// Derived class needs to know of change
-			OnLayoutChanged(new EventArgs());
+			OnScrolled(new EventArgs());
 		}
 	}
 	
@@ -271,7 +271,7 @@ internal class ScrollableCanvas : Control
 			this.view.Invalidate();
 
 			// Derived class needs to know of change
-			OnLayoutChanged(new EventArgs());
+			OnScrolled(new EventArgs());
 		}
 	}
 
@@ -358,7 +358,7 @@ internal class ScrollableCanvas : Control
 			this.view.Invalidate();
 
 			// Derived class needs to know of change
-			OnLayoutChanged(new EventArgs());
+			OnScrolled(new EventArgs());
 		}
 	}
 
@@ -372,14 +372,14 @@ internal class ScrollableCanvas : Control
 	}
 
 	/// <summary>
-	/// Raises the view changed notification unless drag mode is active and the
+	/// Raises the double-clicked notification unless drag mode is active and the
 	/// position lies inside the content area.
 	/// </summary>
 	/// <param name="x">X position.</param>
 	/// <param name="y">Y position.</param>
 	protected virtual void OnDoubleClickAt(int x, int y)
 	{
-		// In a non-zero drag mode, a double-click inside the content does not raise ViewChanged.
+		// In a non-zero drag mode, a double-click inside the content does not raise DoubleClicked.
 		// Adding the viewport offset converts view coordinates to content coordinates.
 		if (this.dragMode != 0)
 		{
@@ -389,7 +389,7 @@ internal class ScrollableCanvas : Control
 				return;
 		}
 
-		OnViewChanged(new EventArgs());
+		OnDoubleClicked(new EventArgs());
 	}
 
 	/// <summary>
@@ -487,7 +487,7 @@ internal class ScrollableCanvas : Control
 					this.view.Invalidate();
 
 					// Derived class needs to know of change
-					OnLayoutChanged(new EventArgs());
+					OnScrolled(new EventArgs());
 				}
 			}
 		}         
@@ -701,7 +701,7 @@ internal class ScrollableCanvas : Control
 			{
 				SetViewportX(this.hsbHorizontal.Value);
 				GetCanvas().Invalidate();
-				OnLayoutChanged(new EventArgs());
+				OnScrolled(new EventArgs());
 			}
 		}
 
@@ -713,7 +713,7 @@ internal class ScrollableCanvas : Control
 			{
 				SetViewportY(this.vsbVertical.Value);
 				GetCanvas().Invalidate();
-				OnLayoutChanged(new EventArgs());
+				OnScrolled(new EventArgs());
 			}
 		}
 
@@ -853,7 +853,7 @@ internal class ScrollableCanvas : Control
 	public void SetDragMode(int value)
 	{
 		// Mode 1 turns on drag scrolling and its cursors. Any non-zero mode also suppresses
-		// ViewChanged for double-clicks inside the content.
+		// DoubleClicked for double-clicks inside the content.
 		this.dragMode = value;
 	}
 
