@@ -176,8 +176,7 @@ sealed class TreeItem : ItemBase {
     /// the caller must seed both before the first call.
     /// </summary>
     public void Layout(Graphics g, Int32 availableWidth, Int32 x, ref int y, ref int width, Boolean recurse) {
-        string tempText = Text;
-        SizeF textSize = g.MeasureString(tempText, View.Font);
+        SizeF textSize = g.MeasureString(Text, View.Font);
         // Room for the two glyphs and their gaps ahead of the icon: 10 + 9 + 5 + 10 = 34.
         int expandWidth = 34; //10 + 9 + 5 + 10;
         Size imageSize = Size.Empty;
@@ -204,17 +203,17 @@ sealed class TreeItem : ItemBase {
         // wide and 15 + 8 = 23 high.
         this.m_NodeBounds = new Rectangle(x, y, expandWidth + imageSize.Width + (int)(textSize.Width) + 8, (int)(textSize.Height) + 8);
 
-        int rectangleSize = y + this.m_NodeBounds.Height;
+        int nextY = y + this.m_NodeBounds.Height;
 
         // In Details mode the headers sit directly under the row and push the tiles down, even
         // when the tiles end up hidden.
         if (m_ViewMode == FolderViewMode.Details) {
-            m_HeaderPanel.LayoutColumns(x, rectangleSize);
-            rectangleSize += m_HeaderPanel.Bounds().Height;
+            m_HeaderPanel.LayoutColumns(x, nextY);
+            nextY += m_HeaderPanel.Bounds().Height;
         }
 
         if (this.m_ShowSubItems && this.m_Tiles.Count > 0) {
-            m_TilesBounds = this.m_Tiles.LayoutTiles(availableWidth, x, rectangleSize);
+            m_TilesBounds = this.m_Tiles.LayoutTiles(availableWidth, x, nextY);
         } else {
             m_TilesBounds = Rectangle.Empty;
         }
@@ -300,25 +299,25 @@ sealed class TreeItem : ItemBase {
                 focusSelected = false;
             }
 
-            Bitmap b = null;
+            Bitmap expandIcon = null;
             // Without children the expand glyph is drawn in its disabled look, and HitTest gives
             // it no hit area.
             if (m_HasChildren || this.m_Nodes.Count > 0) {
                 if (m_IsExpanded) {
                     if (focusSelected) {
-                        b = ToolIcons.MinusHotIcon();
+                        expandIcon = ToolIcons.MinusHotIcon();
                     } else {
-                        b = ToolIcons.MinusIcon();
+                        expandIcon = ToolIcons.MinusIcon();
                     }
                 } else {
                     if (focusSelected) {
-                        b = ToolIcons.PlusHotIcon();
+                        expandIcon = ToolIcons.PlusHotIcon();
                     } else {
-                        b = ToolIcons.PlusIcon();
+                        expandIcon = ToolIcons.PlusIcon();
                     }
                 }
             } else {
-                b = ToolIcons.DisabledIcon();
+                expandIcon = ToolIcons.DisabledIcon();
             }
 
             // Glyph positions must stay in step with the hit boxes in HitTest: the expand glyph
@@ -327,29 +326,29 @@ sealed class TreeItem : ItemBase {
             int x = this.m_NodeBounds.X + 1 + 5;
 
             int y = m_NodeBounds.Top + m_NodeBounds.Height / 2 - 4;
-            g.DrawImageUnscaled(b, x, y);
+            g.DrawImageUnscaled(expandIcon, x, y);
             x = x + 14;
 
-            Bitmap b1 = null;
+            Bitmap checkIcon = null;
 
             if (m_HasSubItems || this.m_Tiles.Count > 0) {
                 if (m_ShowSubItems) {
                     if (focusSelected) {
-                        b1 = ToolIcons.ChevronUpHotIcon();
+                        checkIcon = ToolIcons.ChevronUpHotIcon();
                     } else {
-                        b1 = ToolIcons.ChevronUpIcon();
+                        checkIcon = ToolIcons.ChevronUpIcon();
                     }
                 } else {
                     if (focusSelected) {
-                        b1 = ToolIcons.ChevronDownHotIcon();
+                        checkIcon = ToolIcons.ChevronDownHotIcon();
                     } else {
-                        b1 = ToolIcons.ChevronDownIcon();
+                        checkIcon = ToolIcons.ChevronDownIcon();
                     }
                 }
             } else {
-                b1 = ToolIcons.DisabledIcon();
+                checkIcon = ToolIcons.DisabledIcon();
             }
-            g.DrawImageUnscaled(b1, x, y);
+            g.DrawImageUnscaled(checkIcon, x, y);
             x = x + 14;
 
             //image begins here
@@ -387,15 +386,15 @@ sealed class TreeItem : ItemBase {
 
             // A custom image wins over an image list index when both are set.
             if (image != null || imageIndex >= 0) {
-                int y1 = m_NodeBounds.Top + (int)Math.Ceiling((m_NodeBounds.Height - View.GetNodeImageSize()) / 2f);
+                int imageY = m_NodeBounds.Top + (int)Math.Ceiling((m_NodeBounds.Height - View.GetNodeImageSize()) / 2f);
 
                 if (image != null) {
-                    g.DrawImageUnscaled(image, x, y1);
+                    g.DrawImageUnscaled(image, x, imageY);
                 } else {
                     // Image list drawing is given coordinates relative to the clip origin, while
                     // everything else here uses absolute ones.
                     int DrawImageX = x - ClipRectangle.X;
-                    int DrawImageY = y1 - ClipRectangle.Y;
+                    int DrawImageY = imageY - ClipRectangle.Y;
 
                     View.GetNodeImages().Draw(g, DrawImageX, DrawImageY, imageIndex, m_OverlayIndex, m_Blended);
                 }
@@ -505,17 +504,17 @@ sealed class TreeItem : ItemBase {
 
             if (this.m_HasChildren || this.m_Nodes.Count > 0) {
                 // A 9x9 glyph box grown by 3 on every side so clicks near the glyph still count.
-                Rectangle ExpandMinusBounds = new Rectangle(m_NodeBounds.X + 1 + 5, m_NodeBounds.Top + m_NodeBounds.Height / 2 - 4, 9, 9);
-                ExpandMinusBounds = GdiNative.Inflate(ExpandMinusBounds, 3, 3);
-                if (ExpandMinusBounds.Contains(x, y)) {
+                Rectangle ExpandBoxBounds = new Rectangle(m_NodeBounds.X + 1 + 5, m_NodeBounds.Top + m_NodeBounds.Height / 2 - 4, 9, 9);
+                ExpandBoxBounds = GdiNative.Inflate(ExpandBoxBounds, 3, 3);
+                if (ExpandBoxBounds.Contains(x, y)) {
                     state.OnExpandBox = true;
                 }
             }
 
             if (this.m_HasSubItems || this.m_Tiles.Count > 0) {
-                Rectangle ExpandPlusBounds = new Rectangle(m_NodeBounds.X + 1 + 5 + 9 + 5, m_NodeBounds.Top + m_NodeBounds.Height / 2 - 4, 9, 9);
-                ExpandPlusBounds = GdiNative.Inflate(ExpandPlusBounds, 3, 3);
-                if (ExpandPlusBounds.Contains(x, y)) {
+                Rectangle CheckBoxBounds = new Rectangle(m_NodeBounds.X + 1 + 5 + 9 + 5, m_NodeBounds.Top + m_NodeBounds.Height / 2 - 4, 9, 9);
+                CheckBoxBounds = GdiNative.Inflate(CheckBoxBounds, 3, 3);
+                if (CheckBoxBounds.Contains(x, y)) {
                     state.OnCheckBox = true;
                 }
             }
