@@ -362,8 +362,8 @@ internal sealed class LeafItem : ItemBase
 		{
 			// The focus mark is drawn 2 px outside Bounds, so it does not overlap the filled item
 			// box.
-			Rectangle glimBox = GdiNative.Inflate(Bounds, 2, 2);
-			graphics.DrawRectangle(palette.GetAccentPen(), glimBox);
+			Rectangle focusBox = GdiNative.Inflate(Bounds, 2, 2);
+			graphics.DrawRectangle(palette.GetAccentPen(), focusBox);
 		}
 	}//DrawLarge
 
@@ -448,8 +448,8 @@ internal sealed class LeafItem : ItemBase
 
 		if (Focused)
 		{
-			Rectangle glimBox = GdiNative.Inflate(itemBox, 1, 1);
-			graphics.DrawRectangle(palette.GetAccentPen(), glimBox);
+			Rectangle focusBox = GdiNative.Inflate(itemBox, 1, 1);
+			graphics.DrawRectangle(palette.GetAccentPen(), focusBox);
 		}
 	}//DrawSmall
 
