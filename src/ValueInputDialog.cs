@@ -125,7 +125,7 @@ internal sealed class ValueInputDialog : ButtonDialogBase
     {
         // Value throws if the combo box text did not parse, so this relies on ValidateInputs
         // having rejected that input first.
-        zoomValue = (float)zoomComboBox.GetPercentValue().Value;
+        zoomValue = zoomComboBox.GetPercentValue().Value;
     }
 
     /// <summary>
