@@ -55,10 +55,10 @@ sealed class SendToMenu : ContextMenuBuilderBase
         // Items from an earlier build are removed first, so repeated builds don't duplicate
         // entries.
         this.RemoveAddedItems();
-        this.AddSendToItem(folderPath, null, folderPath);
+        this.AddSendToItems(folderPath, null, folderPath);
     }
 
-    private void AddSendToItem(string directoryPath, ToolStripMenuItem parentItem, string
+    private void AddSendToItems(string directoryPath, ToolStripMenuItem parentItem, string
         defaultSendToPath)
     {
         // Entries are ordered by file name only, so folders and files are interleaved
@@ -77,7 +77,7 @@ sealed class SendToMenu : ContextMenuBuilderBase
                 string directoryName = Path.GetFileName(path);
                 image = FileTransfer.GetFileIcon(path, false, false);
                 ToolStripMenuItem subMenu = this.AddMenuItem(directoryName, null, image, null, parentItem);
-                this.AddSendToItem(path, subMenu, defaultSendToPath);
+                this.AddSendToItems(path, subMenu, defaultSendToPath);
             }
             else if (File.Exists(path) && ((File.GetAttributes(path) & FileAttributes.Hidden) ==
                 0))
