@@ -144,16 +144,16 @@ internal static class NativeMethods
     /// </summary>
     public static string GetWin32ErrorMessage(int errorCode)
     {
-        System.Text.StringBuilder stb = new System.Text.StringBuilder(1024);
+        System.Text.StringBuilder buffer = new System.Text.StringBuilder(1024);
         int dwFlags = 0x00001000;
         IntPtr lpSource = (IntPtr)0;
         int errorLang = 0x00000000;
         int result;
 
-        result = FormatMessage((uint)dwFlags, lpSource, (uint)errorCode, (uint)errorLang, stb, (uint)stb.Capacity, (IntPtr)0);
+        result = FormatMessage((uint)dwFlags, lpSource, (uint)errorCode, (uint)errorLang, buffer, (uint)buffer.Capacity, (IntPtr)0);
         if (result != 0)
         {
-            return stb.ToString(0, result);
+            return buffer.ToString(0, result);
         }
 
         return ResourceStrings.GetString(102194542) + errorCode.ToString(ResourceStrings.GetString(102194437));
