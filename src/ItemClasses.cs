@@ -264,17 +264,17 @@ internal sealed class LeafItem : ItemBase
 	//Renders the item in the owner's current view
 	public void PaintItem(Graphics graphics, Rectangle dirtyRectangle, bool viewFocused)
 	{
-		// Items outside the area being repainted are skipped entirely, including the hover
+		// Items outside the area being repainted are skipped entirely, including the first painted item
 		// assignment below.
 		if (!IsVisibleIn(dirtyRectangle))
 		{
 			return;
 		}
 
-		// When no hover item is set, the first item actually painted becomes the hover item.
-		if (ListHost.GetHoverItem() == null)
+		// When no first painted item is set, the first item actually painted becomes it.
+		if (ListHost.GetFirstPaintedItem() == null)
 		{
-			ListHost.SetHoverItem(this);
+			ListHost.SetFirstPaintedItem(this);
 		}
 
 		if (Owner.GetViewMode() == FolderViewMode.List)
@@ -288,7 +288,7 @@ internal sealed class LeafItem : ItemBase
 	//Paints the item when the owner is in large icon mode
 	private void DrawLarge(Graphics graphics, Rectangle dirtyRectangle, bool viewFocused)
 	{
-		RenderPalette palette = ListHost.GetPainter();
+		RenderPalette palette = ListHost.GetPalette();
 		Rectangle itemBox = new Rectangle(Bounds.X + 1, Bounds.Y + 1, Bounds.Width - 1, Bounds.Height - 1);
 
 		//Paint the item box
@@ -370,7 +370,7 @@ internal sealed class LeafItem : ItemBase
 	//Paints the item when the owner is in detail mode
 	private void DrawSmall(Graphics graphics, Rectangle dirtyRectangle, bool viewFocused)
 	{
-		RenderPalette palette = ListHost.GetPainter();
+		RenderPalette palette = ListHost.GetPalette();
 		Rectangle headerBounds = Owner.GetHeaderPanel().Bounds();
 		// The width comes from the header panel, not Bounds, so the selection fill spans every
 		// column of the row.
@@ -454,7 +454,7 @@ internal sealed class LeafItem : ItemBase
 	}//DrawSmall
 
 	//Draws only the item's icon in the owner's current view
-	public void DrawItem(Graphics graphics, Rectangle dirtyRectangle)
+	public void DrawIcon(Graphics graphics, Rectangle dirtyRectangle)
 	{
 		if (Owner.GetViewMode() == FolderViewMode.List)
 		{
@@ -462,7 +462,7 @@ internal sealed class LeafItem : ItemBase
 			return;
 		}
 		DrawSmallIcon(graphics, dirtyRectangle);
-	}//DrawItem
+	}//DrawIcon
 
 	//Draws the icon for large icon mode
 	private void DrawLargeIcon(Graphics graphics, Rectangle dirtyRectangle)

@@ -14,9 +14,9 @@ class NodeTreeView : ScrollableCanvas
 	public FolderViewMode viewStyle;
 	private ItemCountMode itemCountMode;
 	private SelectMode selectMode;
-	private RenderPalette painter;
+	private RenderPalette palette;
 	private int itemHeight;
-	private ItemBase hoverItem;
+	private ItemBase firstPaintedItem;
 	private HeaderBase hitTarget;
 	private ItemBase selectionAnchor;
 	protected bool isRefreshing;
@@ -55,7 +55,7 @@ class NodeTreeView : ScrollableCanvas
 		ToolIcons.InitializeColors();
 		rootNodes = new SortableItemCollection(null);
 		rootNodes.SetHost(this);
-		painter = new RenderPalette(this);
+		palette = new RenderPalette(this);
 		columnDrag = new ColumnDragTracker(this);
 		MeasureItemHeight();
 		GetVerticalScrollBar().SmallChange = GetItemHeight();
@@ -287,19 +287,19 @@ class NodeTreeView : ScrollableCanvas
 		return itemHeight;
 	}
 
-	public RenderPalette GetPainter()
+	public RenderPalette GetPalette()
 	{
-		return painter;
+		return palette;
 	}
 
-	internal ItemBase GetHoverItem()
+	internal ItemBase GetFirstPaintedItem()
 	{
-		return hoverItem;
+		return firstPaintedItem;
 	}
 
-	internal void SetHoverItem(ItemBase value)
+	internal void SetFirstPaintedItem(ItemBase value)
 	{
-		hoverItem = value;
+		firstPaintedItem = value;
 	}
 
 	public int GetMaxCheckedNodes()
@@ -329,13 +329,13 @@ class NodeTreeView : ScrollableCanvas
 		StopImageLoading();
 		graphics.TranslateTransform(-GetViewportX(), -GetViewportY());
         
-		// The hover item is reset before each paint, so it only names an item met during this
+		// The first painted item is reset before each paint, so it only names an item met during this
 		// paint pass.
-		hoverItem = null;
+		firstPaintedItem = null;
 
-		painter.CreateResources();
+		palette.CreateResources();
 		rootNodes.PaintItems(graphics, GetViewport(), Focused);
-		painter.ReleaseResources();
+		palette.ReleaseResources();
 
 		StartImageLoading();
 	}
@@ -400,7 +400,7 @@ class NodeTreeView : ScrollableCanvas
                         if (comp.GetImage() != null)
                             comp.SetImage(null);
 
-                ClearLeafImages(ns.GetChildPanel(), inListMode, inDetailsMode);
+                ClearLeafImages(ns.GetChildNodes(), inListMode, inDetailsMode);
             }
         }
     }
@@ -420,7 +420,7 @@ class NodeTreeView : ScrollableCanvas
 
 		ItemBase oldCurrentNode = GetSelectedItem();
 
-		var oldExpandedNodes = new List<ItemBase>(GetSelectedItems());
+		var oldSelectedItems = new List<ItemBase>(GetSelectedItems());
 
 		if (!shift)
 			selectionAnchor = null;
@@ -432,7 +432,7 @@ class NodeTreeView : ScrollableCanvas
 					if (control) SetSelectedItem(targetNode);
 					else if (shift) ExtendSelectionTo(targetNode);
 					else SetItemSelection(targetNode, true, true, true);
-					if (!IsItemVisible(GetSelectedItem())) ShowItem(GetSelectedItem());
+					if (!IsItemVisible(GetSelectedItem())) ScrollItemToTop(GetSelectedItem());
 					ArrangeContents();
 					InvalidateCanvas();
 					break;
@@ -441,7 +441,7 @@ class NodeTreeView : ScrollableCanvas
 					if (control) SetSelectedItem(targetNode);
 					else if (shift) ExtendSelectionTo(targetNode);
 					else SetItemSelection(targetNode, true, true, true);
-					if (!IsItemVisible(GetSelectedItem())) ScrollObjectIntoView(GetSelectedItem());
+					if (!IsItemVisible(GetSelectedItem())) ScrollItemToBottom(GetSelectedItem());
 					ArrangeContents();
 					InvalidateCanvas();
 					break;
@@ -506,7 +506,7 @@ class NodeTreeView : ScrollableCanvas
 					else SetItemSelection(targetNode, true, true, true);
 					// The viewport follows the item that had focus before the page step, not the
 					// new target.
-					ScrollObjectIntoView(oldNode1);
+					ScrollItemToBottom(oldNode1);
 					ArrangeContents();
 					InvalidateCanvas();
 					break;
@@ -516,7 +516,7 @@ class NodeTreeView : ScrollableCanvas
 					if (control) SetSelectedItem(targetNode);
 					else if (shift) ExtendSelectionTo(targetNode);
 					else SetItemSelection(targetNode, true, true, true);
-					ShowItem(oldNode2);
+					ScrollItemToTop(oldNode2);
 					ArrangeContents();
 					InvalidateCanvas();
 				break;
@@ -535,7 +535,7 @@ class NodeTreeView : ScrollableCanvas
 					if (control) SetSelectedItem(targetNode);
 					else if (shift) ExtendSelectionTo(targetNode);
 					else SetItemSelection(targetNode, true, true, true);
-					if (!IsItemVisible(GetSelectedItem())) ScrollObjectIntoView(GetSelectedItem());
+					if (!IsItemVisible(GetSelectedItem())) ScrollItemToBottom(GetSelectedItem());
 					ArrangeContents();
 					InvalidateCanvas();
 					break;
@@ -589,7 +589,7 @@ class NodeTreeView : ScrollableCanvas
 		if (GetSelectedItem() != oldCurrentNode)
 			OnSelectedItemChanged();
 
-		if (!oldExpandedNodes.SequenceEqual(GetSelectedItems()))
+		if (!oldSelectedItems.SequenceEqual(GetSelectedItems()))
 			OnSelectedItemsChanged();
 	}
 
@@ -644,7 +644,7 @@ class NodeTreeView : ScrollableCanvas
 
 		ItemBase oldCurrentNode = GetSelectedItem();
 
-		var oldExpandedNodes = new List<ItemBase>(GetSelectedItems());
+		var oldSelectedItems = new List<ItemBase>(GetSelectedItems());
 
 		bool addingToSelection = (ModifierKeys & Keys.Shift) == Keys.Shift;
 		if (!addingToSelection)
@@ -767,7 +767,7 @@ class NodeTreeView : ScrollableCanvas
 		if (GetSelectedItem() != oldCurrentNode)
 			OnSelectedItemChanged();
 
-		if (!oldExpandedNodes.SequenceEqual(GetSelectedItems()))
+		if (!oldSelectedItems.SequenceEqual(GetSelectedItems()))
 			OnSelectedItemsChanged();
 	}
 
@@ -835,7 +835,7 @@ class NodeTreeView : ScrollableCanvas
 
 		ItemBase oldCurrentNode = GetSelectedItem();
 
-		var oldExpandedNodes = new List<ItemBase>(GetSelectedItems());
+		var oldSelectedItems = new List<ItemBase>(GetSelectedItems());
 
 		bool addingToSelection = (ModifierKeys & Keys.Shift) == Keys.Shift;
 		if (!addingToSelection)
@@ -897,7 +897,7 @@ class NodeTreeView : ScrollableCanvas
 		if (GetSelectedItem() != oldCurrentNode)
 			OnSelectedItemChanged();
 
-		if (!oldExpandedNodes.SequenceEqual(GetSelectedItems()))
+		if (!oldSelectedItems.SequenceEqual(GetSelectedItems()))
 			OnSelectedItemsChanged();
 	}
 
@@ -962,7 +962,7 @@ class NodeTreeView : ScrollableCanvas
 	/// <summary>
 	/// Re-lays out the content but keeps one anchor item at the same distance from the viewport
 	/// top. The anchor is the selected item when it passes IsVisibleIn() for the viewport, otherwise the
-	/// hover item. Example: the anchor is at Y 300 with the viewport at 200, an offset of 100. If
+	/// first painted item. Example: the anchor is at Y 300 with the viewport at 200, an offset of 100. If
 	/// the anchor moves to 340, the viewport scrolls to 240.
 	/// </summary>
 	protected override void UpdateLayout()
@@ -980,9 +980,9 @@ class NodeTreeView : ScrollableCanvas
 		{
 			needle = GetSelectedItem();
 		}
-		else if (GetHoverItem() != null)
+		else if (GetFirstPaintedItem() != null)
 		{
-			needle = GetHoverItem();
+			needle = GetFirstPaintedItem();
 		}
 		int Y = needle != null ? needle.GetBounds().Y - GetViewportY() : 0;
 
@@ -1033,7 +1033,7 @@ class NodeTreeView : ScrollableCanvas
 		if (GetSelectedItem() == null)
 			return;
 
-		bool cdnAncestor = false;
+		bool isAncestor = false;
 
 		if (item is TreeItem)
 		{
@@ -1043,29 +1043,29 @@ class NodeTreeView : ScrollableCanvas
 				{
 					if (temp == item)
 					{
-						cdnAncestor = true;
+						isAncestor = true;
 						break;
 					}
 				}
 			}
 		}
 
-		if (item != GetSelectedItem() && !cdnAncestor)
+		if (item != GetSelectedItem() && !isAncestor)
 			return;
 
 		ItemBase newNode = null;
 		if (item is TreeItem)
 		{
-			TreeItem namespaceOrComponent = item as TreeItem;
-			SortableItemCollection siblingNodes = namespaceOrComponent.GetParentNode() == null ? GetRootNodes() : namespaceOrComponent.GetParentNode().GetChildPanel();
+			TreeItem branch = item as TreeItem;
+			SortableItemCollection siblingNodes = branch.GetParentNode() == null ? GetRootNodes() : branch.GetParentNode().GetChildNodes();
 
-			newNode = siblingNodes.GetNext(namespaceOrComponent);
+			newNode = siblingNodes.GetNext(branch);
 
             if (newNode == null)
-                newNode = siblingNodes.GetPrevious(namespaceOrComponent);
+                newNode = siblingNodes.GetPrevious(branch);
 
 			if (newNode == null)
-				newNode = namespaceOrComponent.GetParentNode();
+				newNode = branch.GetParentNode();
 		}
 		else if (item is LeafItem)
 		{
@@ -1145,7 +1145,7 @@ class NodeTreeView : ScrollableCanvas
 				{
 					ClearSelection();
 
-					var parent = firstNamespace.GetParentNode() == null ? GetRootNodes() : firstNamespace.GetParentNode().GetChildPanel();
+					var parent = firstNamespace.GetParentNode() == null ? GetRootNodes() : firstNamespace.GetParentNode().GetChildNodes();
 					int firstPosition = parent.IndexOfItem(firstNamespace);
 					int lastPosition = parent.IndexOfItem(lastNamespace);
 
@@ -1184,7 +1184,7 @@ class NodeTreeView : ScrollableCanvas
 				SelectItem(component);
 		}
 
-		var childNamespaces = item.GetParentNode() == null ? GetRootNodes() : item.GetParentNode().GetChildPanel();
+		var childNamespaces = item.GetParentNode() == null ? GetRootNodes() : item.GetParentNode().GetChildNodes();
 		foreach (TreeItem childNamespace in childNamespaces)
 			SelectItem(childNamespace);
 
@@ -1201,7 +1201,7 @@ class NodeTreeView : ScrollableCanvas
 				SelectItem(component);
 		}
 
-		foreach (TreeItem childNamespace in item.GetParentNode().GetChildPanel())
+		foreach (TreeItem childNamespace in item.GetParentNode().GetChildNodes())
 		{
 			if (childNamespace.GetSelected())
 				DeselectItem(childNamespace);
@@ -1238,8 +1238,8 @@ class NodeTreeView : ScrollableCanvas
 			TreeItem p = item.GetParentNode();
 			if (selectedItems.Count > 0)
 			{
-				ItemBase rnde = selectedItems[0];
-				if (rnde.GetParentNode() != p)
+				ItemBase first = selectedItems[0];
+				if (first.GetParentNode() != p)
 					retval = false;
 			}
 		}
@@ -1518,7 +1518,7 @@ class NodeTreeView : ScrollableCanvas
 			return false;
 	}
 
-    public void ShowItem(ItemBase item)
+    public void ScrollItemToTop(ItemBase item)
     {
         ItemBase o = item;
         if (o is TreeItem)
@@ -1527,7 +1527,7 @@ class NodeTreeView : ScrollableCanvas
             ScrollLeafToTop((LeafItem) item);
     }
 
-	public void ScrollObjectIntoView(object target)
+	public void ScrollItemToBottom(object target)
 	{
 		if (target is TreeItem)
 			ScrollBranchToBottom((TreeItem)target);
@@ -1545,11 +1545,9 @@ class NodeTreeView : ScrollableCanvas
 
 	public void ScrollBranchToBottom(TreeItem branch)
 	{
-		Rectangle cdnRect = branch.GetItemBounds();
-		int sourceY = cdnRect.Y;
 		// Puts the item's bottom edge 4 pixels above the viewport bottom. For Y 500, height 20 and
 		// a 300 pixel viewport, the viewport Y becomes 224.
-		SetViewportY(sourceY - GetViewportHeight() + branch.GetItemBounds().Height + 4);
+		SetViewportY(branch.GetItemBounds().Y - GetViewportHeight() + branch.GetItemBounds().Height + 4);
 	}
 
 	public void ScrollLeafToTop(LeafItem leaf)
@@ -1559,9 +1557,7 @@ class NodeTreeView : ScrollableCanvas
 
 	public void ScrollLeafToBottom(LeafItem leaf)
 	{
-		Rectangle cdnRect = leaf.GetBounds();
-		int sourceY = cdnRect.Y;
-		SetViewportY(sourceY - GetViewportHeight() + leaf.GetBounds().Height + 4);
+		SetViewportY(leaf.GetBounds().Y - GetViewportHeight() + leaf.GetBounds().Height + 4);
 	}
 
 	public void ScrollLeafToLeft(LeafItem leaf)
@@ -1571,11 +1567,9 @@ class NodeTreeView : ScrollableCanvas
 
 	public void ScrollLeafToRight(LeafItem leaf)
 	{
-		Rectangle cdnRect = leaf.GetBounds();
-		int sourceX = cdnRect.X;
 		// Puts the tile's right edge 4 pixels inside the viewport, the horizontal counterpart of
 		// ScrollLeafToBottom.
-		SetViewportX(sourceX - GetViewportWidth() + leaf.GetBounds().Width + 4);
+		SetViewportX(leaf.GetBounds().X - GetViewportWidth() + leaf.GetBounds().Width + 4);
 	}
 
 	public ItemBase GetPreviousItem(ItemBase item)
@@ -1789,8 +1783,8 @@ class NodeTreeView : ScrollableCanvas
  
 	/// <summary>
 	/// Stepping up from a branch lands on the deepest last descendant of its previous sibling, or
-	/// on its parent when it is the first child. Descent follows any non-empty child panel, and
-	/// CollapseNode empties the panels of collapsed branches.
+	/// on its parent when it is the first child. Descent follows any non-empty child node list, and
+	/// CollapseNode empties the child node lists of collapsed branches.
 	/// </summary>
 	public TreeItem GetPreviousVisibleBranch(TreeItem branch)
 	{
@@ -1799,7 +1793,7 @@ class NodeTreeView : ScrollableCanvas
 
 		TreeItem retval = null;
 
-		var parent = branch.GetParentNode() != null ? branch.GetParentNode().GetChildPanel() : GetRootNodes();
+		var parent = branch.GetParentNode() != null ? branch.GetParentNode().GetChildNodes() : GetRootNodes();
 		if (parent.Count > 0)
 		{
 			int currentPosition = parent.IndexOfItem(branch);
@@ -1807,8 +1801,8 @@ class NodeTreeView : ScrollableCanvas
 			if (currentPosition > 0)
 			{
 				retval = parent.GetItemAt(currentPosition - 1);
-				while (retval.GetChildPanel().Count > 0)
-					retval = retval.GetChildPanel().GetItemAt(retval.GetChildPanel().Count - 1);
+				while (retval.GetChildNodes().Count > 0)
+					retval = retval.GetChildNodes().GetItemAt(retval.GetChildNodes().Count - 1);
 			}
 			else
 				retval = branch.GetParentNode();
@@ -1828,15 +1822,15 @@ class NodeTreeView : ScrollableCanvas
 
 		TreeItem retval = null;
 
-		if (branch.GetChildPanel().Count > 0)
+		if (branch.GetChildNodes().Count > 0)
 		{
-			retval = branch.GetChildPanel().GetItemAt(0);
+			retval = branch.GetChildNodes().GetItemAt(0);
 		}
 		else
 		{
 			while (retval == null)
 			{
-				var parent = branch.GetParentNode() == null ? GetRootNodes() : branch.GetParentNode().GetChildPanel();
+				var parent = branch.GetParentNode() == null ? GetRootNodes() : branch.GetParentNode().GetChildNodes();
 
 			    int currentPosition = parent.IndexOfItem(branch);
 				if (currentPosition < parent.Count - 1)
@@ -1857,11 +1851,11 @@ class NodeTreeView : ScrollableCanvas
 	{
 		TreeItem retval = branch;
 
-		var parent = branch.GetChildPanel();
+		var parent = branch.GetChildNodes();
 		while (parent.Count > 0)
 		{
 			retval = parent.GetItemAt(parent.Count - 1);
-			parent = retval.GetChildPanel();
+			parent = retval.GetChildNodes();
 		}
 
 		return retval;
@@ -1931,7 +1925,7 @@ class NodeTreeView : ScrollableCanvas
 		if (branch == null)
 			return null;
 
-		var parent = branch.GetParentNode() != null ? branch.GetParentNode().GetChildPanel() : rootNodes;
+		var parent = branch.GetParentNode() != null ? branch.GetParentNode().GetChildNodes() : rootNodes;
 		TreeItem preceding = parent.GetPrevious(branch);
 
 		return preceding;
@@ -1942,7 +1936,7 @@ class NodeTreeView : ScrollableCanvas
 		if (branch == null)
 			return null;
 
-		var parent = branch.GetParentNode() != null ? branch.GetParentNode().GetChildPanel() : rootNodes;
+		var parent = branch.GetParentNode() != null ? branch.GetParentNode().GetChildNodes() : rootNodes;
 		TreeItem following = parent.GetNext(branch);
 
 		return following;
@@ -1954,7 +1948,7 @@ class NodeTreeView : ScrollableCanvas
 	}
  
 	/// <summary>
-	/// Collapsing drops child panels, so a full collection frees them at once.
+	/// Collapsing drops child node lists, so a full collection frees them at once.
 	/// </summary>
 	public void CollapseAllAndCollect()
 	{
@@ -1975,7 +1969,7 @@ class NodeTreeView : ScrollableCanvas
 
 	/// <summary>
 	/// DoEvents lets Escape reach CancelRefresh during long walks. The branch is expanded before
-	/// its children are visited, because expanding can fill the child panel.
+	/// its children are visited, because expanding can fill the child node list.
 	/// </summary>
 	private void ExpandRecursive(TreeItem branch)
 	{
@@ -1986,13 +1980,13 @@ class NodeTreeView : ScrollableCanvas
 
 		ExpandNode(branch);
 
-		foreach (TreeItem childNamespace in branch.GetChildPanel())
+		foreach (TreeItem childNamespace in branch.GetChildNodes())
 			ExpandRecursive(childNamespace);
 	}
 
 	/// <summary>
 	/// Children are collapsed before the parent, because CollapseNode clears the parent's child
-	/// panel.
+	/// node list.
 	/// </summary>
 	private void CollapseRecursive(TreeItem branch)
 	{
@@ -2001,7 +1995,7 @@ class NodeTreeView : ScrollableCanvas
 		if (cancelRequested)
 			return;
 
-		foreach (TreeItem childNamespace in branch.GetChildPanel())
+		foreach (TreeItem childNamespace in branch.GetChildNodes())
 			CollapseRecursive(childNamespace);
 
 		CollapseNode(branch);
@@ -2016,7 +2010,7 @@ class NodeTreeView : ScrollableCanvas
 
 		CheckNode(branch);
 
-		foreach (TreeItem childNamespace in branch.GetChildPanel())
+		foreach (TreeItem childNamespace in branch.GetChildNodes())
 			CheckRecursive(childNamespace);
 	}
 
@@ -2029,7 +2023,7 @@ class NodeTreeView : ScrollableCanvas
 
 		UncheckNode(branch);
 
-		foreach (TreeItem childNamespace in branch.GetChildPanel())
+		foreach (TreeItem childNamespace in branch.GetChildNodes())
 			UncheckRecursive(childNamespace);
 	}
 
@@ -2043,7 +2037,7 @@ class NodeTreeView : ScrollableCanvas
 		if (GetSelectedItem() == null)
 			return;
 
-        TreeItem namespaceOrComponent = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedLeaf().GetParentNode();
+        TreeItem branch = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedLeaf().GetParentNode();
 
 		// The image worker is stopped first, as the handlers clear and refill branches it may be
 		// drawing.
@@ -2054,8 +2048,8 @@ class NodeTreeView : ScrollableCanvas
 
 		OnRefreshStarted(new EventArgs());
 
-		if (namespaceOrComponent != null)
-			handler(namespaceOrComponent);
+		if (branch != null)
+			handler(branch);
 
 		// The cancel flag is checked between branches, so Escape also stops the remaining branches
 		// of the selection.
@@ -2155,7 +2149,7 @@ class NodeTreeView : ScrollableCanvas
 			OnLeafDrawing(component);
 
 			if (component.GetImage() != null || component.GetImageIndex() >= 0)
-				component.DrawItem(gfx, GetViewport());
+				component.DrawIcon(gfx, GetViewport());
 		}
 		gfx.Dispose();
 
@@ -2215,7 +2209,7 @@ class NodeTreeView : ScrollableCanvas
 			}
 
 			if (childNamespace.GetExpanded())
-				CollectPendingLeaves(childNamespace.GetChildPanel(), leaves);
+				CollectPendingLeaves(childNamespace.GetChildNodes(), leaves);
 		}
 	}
 
@@ -2266,7 +2260,7 @@ class NodeTreeView : ScrollableCanvas
 	{
 		if (branch.GetExpanded())
 			return false;
-		if (branch.GetChildPanel().Count != 0 || branch.GetHasChildren())
+		if (branch.GetChildNodes().Count != 0 || branch.GetHasChildren())
 		{
 			branch.SetExpanded(true);
 			return true;
@@ -2276,14 +2270,14 @@ class NodeTreeView : ScrollableCanvas
 
 	/// <summary>
 	/// Collapsing discards the child items. Expanding again depends on GetHasChildren, and the
-	/// panel must then be filled again.
+	/// list must then be filled again.
 	/// </summary>
 	protected virtual void CollapseNode(TreeItem branch)
 	{
 		if (branch.GetExpanded())
 		{
 			branch.SetExpanded(false);
-			branch.GetChildPanel().Clear();
+			branch.GetChildNodes().Clear();
 		}
 	}
 
@@ -2348,7 +2342,7 @@ class NodeTreeView : ScrollableCanvas
 			DeselectItem(branch);
 
 		SelectReplacement(branch);
-		var parent = branch.GetParentNode() == null ? GetRootNodes() : branch.GetParentNode().GetChildPanel();
+		var parent = branch.GetParentNode() == null ? GetRootNodes() : branch.GetParentNode().GetChildNodes();
 		parent.RemoveItem(branch);
 	}
 

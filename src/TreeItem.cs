@@ -55,7 +55,7 @@ sealed class TreeItem : ItemBase {
         return m_HeaderPanel;
     }
 
-    public SortableItemCollection GetChildPanel() {
+    public SortableItemCollection GetChildNodes() {
         return this.m_Nodes;
     }
 
@@ -258,12 +258,12 @@ sealed class TreeItem : ItemBase {
     /// node does not.
     /// </summary>
     public void Paint(Graphics g, Rectangle ClipRectangle, Boolean IsFocused) {
-        RenderPalette palette = View.GetPainter();
+        RenderPalette palette = View.GetPalette();
 
         if (IsVisibleIn(ClipRectangle)) {
-            // The first visible node painted becomes the hover item when none has been set.
-            if (View.GetHoverItem() == null) {
-                View.SetHoverItem(this);
+            // The first visible node painted becomes the first painted item when none has been set.
+            if (View.GetFirstPaintedItem() == null) {
+                View.SetFirstPaintedItem(this);
             }
 
             g.DrawRectangle(palette.GetLinePen(), this.m_NodeBounds);
@@ -454,7 +454,7 @@ sealed class TreeItem : ItemBase {
                 topHalfLine = true;
                 // Only the owner's last child draws the vertical line, which runs from just below
                 // the owner down to this row's middle.
-                if (this == OwnerNode.GetChildPanel().GetItemAt(OwnerNode.GetChildPanel().Count - 1)) {
+                if (this == OwnerNode.GetChildNodes().GetItemAt(OwnerNode.GetChildNodes().Count - 1)) {
                     bottomHalfLine = true;
                 }
                 Rectangle OwnerNodeBounds = OwnerNode.GetBounds();
