@@ -392,15 +392,15 @@ class NodeTreeView : ScrollableCanvas
 	public void ClearLeafImages(SortableItemCollection branches, bool inListMode, bool inDetailsMode)
 	{
         if (inListMode || inDetailsMode) {
-            foreach (TreeItem ns in branches) {
-                bool clearImages = (ns.GetViewMode() == FolderViewMode.List && inListMode) || (ns.GetViewMode() == FolderViewMode.Details && inDetailsMode);
+            foreach (TreeItem branch in branches) {
+                bool clearImages = (branch.GetViewMode() == FolderViewMode.List && inListMode) || (branch.GetViewMode() == FolderViewMode.Details && inDetailsMode);
 
                 if (clearImages)
-                    foreach (LeafItem comp in ns.GetSubItems())
-                        if (comp.GetImage() != null)
-                            comp.SetImage(null);
+                    foreach (LeafItem leaf in branch.GetSubItems())
+                        if (leaf.GetImage() != null)
+                            leaf.SetImage(null);
 
-                ClearLeafImages(ns.GetChildNodes(), inListMode, inDetailsMode);
+                ClearLeafImages(branch.GetChildNodes(), inListMode, inDetailsMode);
             }
         }
     }
@@ -451,16 +451,16 @@ class NodeTreeView : ScrollableCanvas
 					if (!(GetSelectedItem() is LeafItem) || GetSelectedItem().GetParentNode().GetViewMode() != FolderViewMode.List)
 						break;
 
-					LeafItem prevComponent = GetSelectedLeaf().GetParentNode().GetSubItems().GetPreviousTile(GetSelectedLeaf());
+					LeafItem prevLeaf = GetSelectedLeaf().GetParentNode().GetSubItems().GetPreviousTile(GetSelectedLeaf());
 					if (control)
 					{
-						if (prevComponent != null)
-							SetSelectedItem(prevComponent);
+						if (prevLeaf != null)
+							SetSelectedItem(prevLeaf);
 					}
 					else if (shift)
-						ExtendSelectionTo(prevComponent);
+						ExtendSelectionTo(prevLeaf);
 					else
-						SetItemSelection(prevComponent, true, true, true);
+						SetItemSelection(prevLeaf, true, true, true);
 
 					// The tile is first brought into view horizontally, then vertically, because a
 					// tile grid may overflow in both directions.
@@ -477,17 +477,17 @@ class NodeTreeView : ScrollableCanvas
 					if (!(GetSelectedItem() is LeafItem) || GetSelectedItem().GetParentNode().GetViewMode() != FolderViewMode.List)
 						break;
 					
-					LeafItem nextComponent = GetSelectedLeaf().GetParentNode().GetSubItems().GetNextTile(GetSelectedLeaf());
+					LeafItem nextLeaf = GetSelectedLeaf().GetParentNode().GetSubItems().GetNextTile(GetSelectedLeaf());
 					if (control)
 					{
-						if (nextComponent != null)
-							SetSelectedItem(nextComponent);
+						if (nextLeaf != null)
+							SetSelectedItem(nextLeaf);
 						
 					}
 					else if (shift)
-						ExtendSelectionTo(nextComponent);
+						ExtendSelectionTo(nextLeaf);
 					else
-						SetItemSelection(nextComponent, true, true, true);
+						SetItemSelection(nextLeaf, true, true, true);
 
 					if (!GetSelectedLeaf().CoversVertically(GetViewport()))
 						ScrollLeafToRight(GetSelectedLeaf());
@@ -1069,18 +1069,18 @@ class NodeTreeView : ScrollableCanvas
 		}
 		else if (item is LeafItem)
 		{
-			LeafItem component = item as LeafItem;
+			LeafItem leaf = item as LeafItem;
 
 			// Leaf siblings are taken from the current leaf's parent. This holds only because the
 			// code above returns unless the leaf is the current item.
 			var siblingNodes = GetSelectedLeaf().GetParentNode().GetSubItems();
-			newNode = siblingNodes.GetNextTile(component);
+			newNode = siblingNodes.GetNextTile(leaf);
 
 			if (newNode == null)
-				newNode = siblingNodes.GetPreviousTile(component);
+				newNode = siblingNodes.GetPreviousTile(leaf);
 
 			if (newNode == null)
-				newNode = component.GetParentNode();
+				newNode = leaf.GetParentNode();
 		}
 
 		SetSelectedItem(newNode);
@@ -1108,15 +1108,15 @@ class NodeTreeView : ScrollableCanvas
 
 			if (item is LeafItem)
 			{
-				LeafItem firstComponent = (LeafItem)selectionAnchor;
-				LeafItem lastComponent = (LeafItem)item;
+				LeafItem firstLeaf = (LeafItem)selectionAnchor;
+				LeafItem lastLeaf = (LeafItem)item;
 
-				if (firstComponent.GetParentNode() == lastComponent.GetParentNode())
+				if (firstLeaf.GetParentNode() == lastLeaf.GetParentNode())
 				{
 					ClearSelection();
 
-					int firstPosition = firstComponent.GetParentNode().GetSubItems().IndexOfTile(firstComponent);
-					int lastPosition = firstComponent.GetParentNode().GetSubItems().IndexOfTile(lastComponent);
+					int firstPosition = firstLeaf.GetParentNode().GetSubItems().IndexOfTile(firstLeaf);
+					int lastPosition = firstLeaf.GetParentNode().GetSubItems().IndexOfTile(lastLeaf);
 
 					// The span is inclusive and direction-free. Anchor index 5 and target index 2
 					// select indexes 2 to 5.
@@ -1124,30 +1124,30 @@ class NodeTreeView : ScrollableCanvas
 						NumericHelper.Swap(ref firstPosition, ref lastPosition);
 
 					for (int k = firstPosition; k <= lastPosition; k += 1)
-						SelectItem(firstComponent.GetParentNode().GetSubItems().GetTile(k));
+						SelectItem(firstLeaf.GetParentNode().GetSubItems().GetTile(k));
 
 					// Only the focus moves to the target; the anchor stays, so the next shift step
 					// still spans from the same origin.
-					SetSelectedItem(lastComponent);
+					SetSelectedItem(lastLeaf);
 				}
 				else
 				{
-					SetItemSelection(lastComponent, true, true, true);
+					SetItemSelection(lastLeaf, true, true, true);
 					selectionAnchor = null;
 				}
 			}
 			else if (item is TreeItem)
 			{
-				TreeItem firstNamespace = (TreeItem)selectionAnchor;
-				TreeItem lastNamespace = (TreeItem)item;
+				TreeItem firstBranch = (TreeItem)selectionAnchor;
+				TreeItem lastBranch = (TreeItem)item;
 
-				if (firstNamespace.GetParentNode() == lastNamespace.GetParentNode())
+				if (firstBranch.GetParentNode() == lastBranch.GetParentNode())
 				{
 					ClearSelection();
 
-					var parent = firstNamespace.GetParentNode() == null ? GetRootNodes() : firstNamespace.GetParentNode().GetChildNodes();
-					int firstPosition = parent.IndexOfItem(firstNamespace);
-					int lastPosition = parent.IndexOfItem(lastNamespace);
+					var parent = firstBranch.GetParentNode() == null ? GetRootNodes() : firstBranch.GetParentNode().GetChildNodes();
+					int firstPosition = parent.IndexOfItem(firstBranch);
+					int lastPosition = parent.IndexOfItem(lastBranch);
 
 					if (lastPosition < firstPosition)
 						NumericHelper.Swap(ref firstPosition, ref lastPosition);
@@ -1155,11 +1155,11 @@ class NodeTreeView : ScrollableCanvas
 	                for (int n = firstPosition; n <= lastPosition; n += 1)
 	                    SelectItem(parent.GetItemAt(n));
 
-	                SetSelectedItem(lastNamespace);
+	                SetSelectedItem(lastBranch);
 				}
 				else
                 {
-                    SetItemSelection(lastNamespace, true, true, true);
+                    SetItemSelection(lastBranch, true, true, true);
 					selectionAnchor = null;
 				}
 			}
@@ -1180,33 +1180,33 @@ class NodeTreeView : ScrollableCanvas
 
 		if (item.GetParentNode() != null)
 		{
-			foreach (LeafItem component in item.GetParentNode().GetSubItems())
-				SelectItem(component);
+			foreach (LeafItem leaf in item.GetParentNode().GetSubItems())
+				SelectItem(leaf);
 		}
 
-		var childNamespaces = item.GetParentNode() == null ? GetRootNodes() : item.GetParentNode().GetChildNodes();
-		foreach (TreeItem childNamespace in childNamespaces)
-			SelectItem(childNamespace);
+		var childBranches = item.GetParentNode() == null ? GetRootNodes() : item.GetParentNode().GetChildNodes();
+		foreach (TreeItem childBranch in childBranches)
+			SelectItem(childBranch);
 
 		InvalidateCanvas();
 	}
 
 	public void ToggleChildrenSelection(ItemBase item)
 	{
-		foreach (LeafItem component in item.GetParentNode().GetSubItems())
+		foreach (LeafItem leaf in item.GetParentNode().GetSubItems())
 		{
-			if (component.GetSelected())
-				DeselectItem(component);
+			if (leaf.GetSelected())
+				DeselectItem(leaf);
 			else
-				SelectItem(component);
+				SelectItem(leaf);
 		}
 
-		foreach (TreeItem childNamespace in item.GetParentNode().GetChildNodes())
+		foreach (TreeItem childBranch in item.GetParentNode().GetChildNodes())
 		{
-			if (childNamespace.GetSelected())
-				DeselectItem(childNamespace);
+			if (childBranch.GetSelected())
+				DeselectItem(childBranch);
 			else
-				SelectItem(childNamespace);
+				SelectItem(childBranch);
 		}
 
 		InvalidateCanvas();
@@ -1345,8 +1345,8 @@ class NodeTreeView : ScrollableCanvas
 
 		if (GetSelectedItem() != null)
 		{
-			TreeItem startNS = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().GetParentNode();
-			retval = GetPreviousVisibleBranch(startNS) != null;
+			TreeItem startBranch = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().GetParentNode();
+			retval = GetPreviousVisibleBranch(startBranch) != null;
 		}
 
 		return retval;
@@ -1358,8 +1358,8 @@ class NodeTreeView : ScrollableCanvas
 
 		if (GetSelectedItem() != null)
 		{
-			TreeItem startNS = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().GetParentNode();
-			retval = GetNextVisibleBranch(startNS) != null;
+			TreeItem startBranch = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().GetParentNode();
+			retval = GetNextVisibleBranch(startBranch) != null;
 		}
 
 		return retval;
@@ -1371,8 +1371,8 @@ class NodeTreeView : ScrollableCanvas
 
 		if (GetSelectedItem() != null)
 		{
-			TreeItem startNS = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().GetParentNode();
-			retval = GetPreviousSibling(startNS) != null;
+			TreeItem startBranch = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().GetParentNode();
+			retval = GetPreviousSibling(startBranch) != null;
 		}
 
 		return retval;
@@ -1384,8 +1384,8 @@ class NodeTreeView : ScrollableCanvas
 
 		if (GetSelectedItem() != null)
 		{
-			TreeItem startNS = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().GetParentNode();
-			retval = GetNextSibling(startNS) != null;
+			TreeItem startBranch = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().GetParentNode();
+			retval = GetNextSibling(startBranch) != null;
 		}
 
 		return retval;
@@ -1393,17 +1393,17 @@ class NodeTreeView : ScrollableCanvas
  
 	public void SelectParent()
 	{
-		TreeItem ns = null;
+		TreeItem branch = null;
 
 		if (GetSelectedItem() != null)
-			ns = GetSelectedItem().GetParentNode();
+			branch = GetSelectedItem().GetParentNode();
 
-		if (ns != null)
+		if (branch != null)
 		{
-			SetItemSelection(ns, true, true, true);
+			SetItemSelection(branch, true, true, true);
 
-			if (!ns.IsInVerticalRange(GetViewport()))
-				ScrollBranchToTop(ns);
+			if (!branch.IsInVerticalRange(GetViewport()))
+				ScrollBranchToTop(branch);
 
 			ArrangeContents();
 			InvalidateCanvas();
@@ -1414,20 +1414,20 @@ class NodeTreeView : ScrollableCanvas
 
 	public void SelectPrevious()
 	{
-		TreeItem ns = null;
+		TreeItem branch = null;
 
 		if (GetSelectedItem() != null)
 		{
-			TreeItem startNS = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().GetParentNode();
-			ns = GetPreviousVisibleBranch(startNS);
+			TreeItem startBranch = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().GetParentNode();
+			branch = GetPreviousVisibleBranch(startBranch);
 		}
 
-		if (ns != null)
+		if (branch != null)
 		{
-			SetItemSelection(ns, true, true, true);
+			SetItemSelection(branch, true, true, true);
 
-			if (!ns.IsInVerticalRange(GetViewport()))
-				ScrollBranchToTop(ns);
+			if (!branch.IsInVerticalRange(GetViewport()))
+				ScrollBranchToTop(branch);
 
 			ArrangeContents();
 			InvalidateCanvas();
@@ -1438,20 +1438,20 @@ class NodeTreeView : ScrollableCanvas
 
 	public void SelectNext()
 	{
-		TreeItem ns = null;
+		TreeItem branch = null;
 
 		if (GetSelectedItem() != null)
 		{
-			TreeItem startNS = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().GetParentNode();
-			ns = GetNextVisibleBranch(startNS);
+			TreeItem startBranch = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().GetParentNode();
+			branch = GetNextVisibleBranch(startBranch);
 		}
 
-		if (ns != null)
+		if (branch != null)
 		{
-			SetItemSelection(ns, true, true, true);
+			SetItemSelection(branch, true, true, true);
             
-			if (!ns.IsInVerticalRange(GetViewport()))
-				ScrollBranchToBottom(ns);
+			if (!branch.IsInVerticalRange(GetViewport()))
+				ScrollBranchToBottom(branch);
 
 			ArrangeContents();
 			InvalidateCanvas();
@@ -1462,18 +1462,18 @@ class NodeTreeView : ScrollableCanvas
 
 	public void SelectPreviousSibling()
 	{
-		TreeItem namespaceStart = null;
+		TreeItem startBranch = null;
 		if (GetSelectedItem() != null)
-			namespaceStart = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().GetParentNode();
+			startBranch = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().GetParentNode();
 
-		TreeItem ns = GetPreviousSibling(namespaceStart);
+		TreeItem branch = GetPreviousSibling(startBranch);
 
-		if (ns != null)
+		if (branch != null)
 		{
-			SetItemSelection(ns, true, true, true);
+			SetItemSelection(branch, true, true, true);
             
-			if (!ns.IsInVerticalRange(GetViewport()))
-				ScrollBranchToTop(ns);
+			if (!branch.IsInVerticalRange(GetViewport()))
+				ScrollBranchToTop(branch);
 
 			ArrangeContents();
 			InvalidateCanvas();
@@ -1484,18 +1484,18 @@ class NodeTreeView : ScrollableCanvas
 
 	public void SelectNextSibling()
 	{
-		TreeItem namespaceStart = null;
+		TreeItem startBranch = null;
 		if (GetSelectedItem() != null)
-			namespaceStart = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().GetParentNode();
+			startBranch = (GetSelectedItem() is TreeItem) ? GetSelectedBranch() : GetSelectedItem().GetParentNode();
 
-		TreeItem ns = GetNextSibling(namespaceStart);
+		TreeItem branch = GetNextSibling(startBranch);
 
-		if (ns != null)
+		if (branch != null)
 		{
-			SetItemSelection(ns, true, true, true);
+			SetItemSelection(branch, true, true, true);
             
-			if (!ns.IsInVerticalRange(GetViewport()))
-				ScrollBranchToBottom(ns);
+			if (!branch.IsInVerticalRange(GetViewport()))
+				ScrollBranchToBottom(branch);
 
 			ArrangeContents();
 			InvalidateCanvas();
@@ -1509,8 +1509,8 @@ class NodeTreeView : ScrollableCanvas
 		ItemBase o = item;
 		if (o is TreeItem)
 		{
-			TreeItem ns = (TreeItem) o;
-			return ns.IsInVerticalRange(GetViewport());
+			TreeItem branch = (TreeItem) o;
+			return branch.IsInVerticalRange(GetViewport());
 		}
 		else if (item is LeafItem)
 			return ((LeafItem) item).CoversHorizontally(GetViewport());
@@ -1579,28 +1579,28 @@ class NodeTreeView : ScrollableCanvas
 		ItemBase o = item;
 		if (o is TreeItem)
 		{
-			TreeItem ns = (TreeItem) o;
-			TreeItem precedingNS = GetPreviousVisibleBranch(ns);
+			TreeItem branch = (TreeItem) o;
+			TreeItem precedingBranch = GetPreviousVisibleBranch(branch);
 
-			if (precedingNS != null)
+			if (precedingBranch != null)
 			{
 				// Moving up into a branch that shows sub-items lands on a tile from
 				// GetGridLeafBelow, not on the branch row itself.
-				if (precedingNS.GetSubItems().Count > 0)
-					retval = GetGridLeafBelow(precedingNS.GetSubItems().GetTile(0));
+				if (precedingBranch.GetSubItems().Count > 0)
+					retval = GetGridLeafBelow(precedingBranch.GetSubItems().GetTile(0));
 				else
-					retval = precedingNS;
+					retval = precedingBranch;
 			}
 		}
 		else if (item is LeafItem)
 		{
-			LeafItem comp = (LeafItem) item;
-			LeafItem precedingComponent = GetPreviousGridLeaf(comp);
+			LeafItem leaf = (LeafItem) item;
+			LeafItem precedingLeaf = GetPreviousGridLeaf(leaf);
 
-			if (precedingComponent != null)
-				retval = precedingComponent;
+			if (precedingLeaf != null)
+				retval = precedingLeaf;
 			else
-				retval = comp.GetParentNode();
+				retval = leaf.GetParentNode();
 		}
 
 		return retval;
@@ -1613,22 +1613,22 @@ class NodeTreeView : ScrollableCanvas
 		ItemBase o = item;
 		if (o is TreeItem)
 		{
-			TreeItem ns = (TreeItem) o;
+			TreeItem branch = (TreeItem) o;
 
-			if (ns.GetSubItems().Count > 0)
-				retval = ns.GetSubItems().GetTile(0);
+			if (branch.GetSubItems().Count > 0)
+				retval = branch.GetSubItems().GetTile(0);
 			else
-				retval = GetNextVisibleBranch(ns);
+				retval = GetNextVisibleBranch(branch);
 		}
 		else if (item is LeafItem)
 		{
-			LeafItem comp = (LeafItem) item;
-			LeafItem followingComponent = GetNextGridLeaf(comp);
+			LeafItem leaf = (LeafItem) item;
+			LeafItem followingLeaf = GetNextGridLeaf(leaf);
 
-			if (followingComponent != null)
-				retval = followingComponent;
+			if (followingLeaf != null)
+				retval = followingLeaf;
 			else
-				retval = GetNextVisibleBranch(comp.GetParentNode());
+				retval = GetNextVisibleBranch(leaf.GetParentNode());
 		}
 
 		return retval;
@@ -1641,25 +1641,25 @@ class NodeTreeView : ScrollableCanvas
 		ItemBase o = item;
 		if (o is TreeItem)
 		{
-			TreeItem ns = (TreeItem) o;
-			TreeItem lastNS = GetLastVisibleBranch(ns);
+			TreeItem branch = (TreeItem) o;
+			TreeItem lastBranch = GetLastVisibleBranch(branch);
 
-			if (lastNS.GetSubItems().Count > 0)
+			if (lastBranch.GetSubItems().Count > 0)
 			{
-				LeafItem lastComp = GetGridLeafBelow(lastNS.GetSubItems().GetTile(0));
+				LeafItem lastLeaf = GetGridLeafBelow(lastBranch.GetSubItems().GetTile(0));
 
-				if (lastComp != null)
-					retval = lastComp;
+				if (lastLeaf != null)
+					retval = lastLeaf;
 				else
-					retval = lastNS.GetSubItems().GetTile(0);
+					retval = lastBranch.GetSubItems().GetTile(0);
 			}
 			else
-				retval = lastNS;
+				retval = lastBranch;
 		}
 		else if (item is LeafItem)
 		{
-			LeafItem comp = (LeafItem) item;
-			retval = GetGridLeafBelow(comp);
+			LeafItem leaf = (LeafItem) item;
+			retval = GetGridLeafBelow(leaf);
 		}
 
 		return retval;
@@ -1680,15 +1680,15 @@ class NodeTreeView : ScrollableCanvas
 		ItemBase o = item;
 		if (o is TreeItem)
 		{
-			TreeItem ns = (TreeItem) o;
-			startY = ns.GetItemBounds().Y;
-			pageHeight = GetViewportHeight() - ns.GetItemBounds().Height - 4;
+			TreeItem branch = (TreeItem) o;
+			startY = branch.GetItemBounds().Y;
+			pageHeight = GetViewportHeight() - branch.GetItemBounds().Height - 4;
 		}
 		else if (item is LeafItem)
 		{
-			LeafItem comp = (LeafItem) item;
-			startY = comp.GetBounds().Y;
-			pageHeight = GetViewportHeight() - comp.GetBounds().Height - 4;
+			LeafItem leaf = (LeafItem) item;
+			startY = leaf.GetBounds().Y;
+			pageHeight = GetViewportHeight() - leaf.GetBounds().Height - 4;
 		}
 
 		ItemBase curNode = item;
@@ -1736,14 +1736,14 @@ class NodeTreeView : ScrollableCanvas
 		ItemBase o = item;
 		if (o is TreeItem)
 		{
-			TreeItem ns = (TreeItem) o;
-			startY = ns.GetItemBounds().Y;
+			TreeItem branch = (TreeItem) o;
+			startY = branch.GetItemBounds().Y;
 			pageHeight = GetViewportHeight() - 4;
 		}
 		else if (item is LeafItem)
 		{
-			LeafItem comp = (LeafItem) item;
-			startY = comp.GetBounds().Y;
+			LeafItem leaf = (LeafItem) item;
+			startY = leaf.GetBounds().Y;
 			pageHeight = GetViewportHeight() - 4;
 		}
 
@@ -1980,8 +1980,8 @@ class NodeTreeView : ScrollableCanvas
 
 		ExpandNode(branch);
 
-		foreach (TreeItem childNamespace in branch.GetChildNodes())
-			ExpandRecursive(childNamespace);
+		foreach (TreeItem childBranch in branch.GetChildNodes())
+			ExpandRecursive(childBranch);
 	}
 
 	/// <summary>
@@ -1995,8 +1995,8 @@ class NodeTreeView : ScrollableCanvas
 		if (cancelRequested)
 			return;
 
-		foreach (TreeItem childNamespace in branch.GetChildNodes())
-			CollapseRecursive(childNamespace);
+		foreach (TreeItem childBranch in branch.GetChildNodes())
+			CollapseRecursive(childBranch);
 
 		CollapseNode(branch);
 	}
@@ -2010,8 +2010,8 @@ class NodeTreeView : ScrollableCanvas
 
 		CheckNode(branch);
 
-		foreach (TreeItem childNamespace in branch.GetChildNodes())
-			CheckRecursive(childNamespace);
+		foreach (TreeItem childBranch in branch.GetChildNodes())
+			CheckRecursive(childBranch);
 	}
 
 	private void UncheckRecursive(TreeItem branch)
@@ -2023,8 +2023,8 @@ class NodeTreeView : ScrollableCanvas
 
 		UncheckNode(branch);
 
-		foreach (TreeItem childNamespace in branch.GetChildNodes())
-			UncheckRecursive(childNamespace);
+		foreach (TreeItem childBranch in branch.GetChildNodes())
+			UncheckRecursive(childBranch);
 	}
 
 	/// <summary>
@@ -2125,11 +2125,11 @@ class NodeTreeView : ScrollableCanvas
 	/// </summary>
 	private void LoadImages()
 	{
-		List<LeafItem> visibleComponents;
+		List<LeafItem> visibleLeaves;
 
 		lock (imageLock)
 		{
-			visibleComponents = new List<LeafItem>(pendingLeaves);
+			visibleLeaves = new List<LeafItem>(pendingLeaves);
 			pendingLeaves.Clear();
 		}
 
@@ -2139,17 +2139,17 @@ class NodeTreeView : ScrollableCanvas
 		Graphics gfx = CreateCanvasGraphics();
 		gfx.TranslateTransform(-GetViewport().X, -GetViewport().Y);
 
-		foreach (LeafItem component in visibleComponents)
+		foreach (LeafItem leaf in visibleLeaves)
 		{
 			// Cancellation is checked between leaves, so a stop request waits for at most one leaf
 			// to finish drawing.
 			if (IsImageLoadCancelled())
 				break;
 
-			OnLeafDrawing(component);
+			OnLeafDrawing(leaf);
 
-			if (component.GetImage() != null || component.GetImageIndex() >= 0)
-				component.DrawIcon(gfx, GetViewport());
+			if (leaf.GetImage() != null || leaf.GetImageIndex() >= 0)
+				leaf.DrawIcon(gfx, GetViewport());
 		}
 		gfx.Dispose();
 
@@ -2197,19 +2197,19 @@ class NodeTreeView : ScrollableCanvas
 	/// </summary>
 	private void CollectPendingLeaves(SortableItemCollection items, List<LeafItem> leaves)
 	{
-		foreach (TreeItem childNamespace in items)
+		foreach (TreeItem childBranch in items)
 		{
-			if (childNamespace.IsVisibleIn(GetViewport()) && childNamespace.GetShowSubItems())
+			if (childBranch.IsVisibleIn(GetViewport()) && childBranch.GetShowSubItems())
 			{
-				foreach (LeafItem component in childNamespace.GetSubItems())
+				foreach (LeafItem leaf in childBranch.GetSubItems())
 				{
-					if (component.IsVisibleIn(GetViewport()) && component.GetImageIndex() < 0 && component.GetImage() == null)
-						leaves.Add(component);
+					if (leaf.IsVisibleIn(GetViewport()) && leaf.GetImageIndex() < 0 && leaf.GetImage() == null)
+						leaves.Add(leaf);
 				}
 			}
 
-			if (childNamespace.GetExpanded())
-				CollectPendingLeaves(childNamespace.GetChildNodes(), leaves);
+			if (childBranch.GetExpanded())
+				CollectPendingLeaves(childBranch.GetChildNodes(), leaves);
 		}
 	}
 
@@ -2319,12 +2319,12 @@ class NodeTreeView : ScrollableCanvas
 			branch.SetShowSubItems(false);
 			checkedNodes.Remove(branch);
 
-			foreach (LeafItem comp in branch.GetSubItems())
+			foreach (LeafItem leaf in branch.GetSubItems())
 			{
-				if (GetSelectedItems().Contains(comp))
-					GetSelectedItems().Remove(comp);
+				if (GetSelectedItems().Contains(leaf))
+					GetSelectedItems().Remove(leaf);
 
-				if (comp == GetSelectedItem())
+				if (leaf == GetSelectedItem())
 					SetSelectedItem(branch);
 			}
 
@@ -2466,11 +2466,11 @@ class NodeTreeView : ScrollableCanvas
 		if (column.GetShowSortArrow()) longestWidth += 14;
 
 		int position = column.GetParentNode().GetHeaderPanel().IndexOfColumn(column);
-		foreach (LeafItem component in column.GetParentNode().GetSubItems())
+		foreach (LeafItem leaf in column.GetParentNode().GetSubItems())
 		{
 			string propertyValue = position == 0
-				                       ? component.GetText()
-				                       : component.GetSubItems().GetItem(position - 1).GetText();
+				                       ? leaf.GetText()
+				                       : leaf.GetSubItems().GetItem(position - 1).GetText();
 			int propertyWidth = TextRenderer.MeasureText(gfx, propertyValue, this.Font).Width;
 			propertyWidth += 8;
 			if (position == 0)
