@@ -1506,10 +1506,9 @@ class NodeTreeView : ScrollableCanvas
 
 	public bool IsItemVisible(ItemBase item)
 	{
-		ItemBase o = item;
-		if (o is TreeItem)
+		if (item is TreeItem)
 		{
-			TreeItem branch = (TreeItem) o;
+			TreeItem branch = (TreeItem) item;
 			return branch.IsInVerticalRange(GetViewport());
 		}
 		else if (item is LeafItem)
@@ -1520,9 +1519,8 @@ class NodeTreeView : ScrollableCanvas
 
     public void ScrollItemToTop(ItemBase item)
     {
-        ItemBase o = item;
-        if (o is TreeItem)
-            ScrollBranchToTop((TreeItem) o);
+        if (item is TreeItem)
+            ScrollBranchToTop((TreeItem) item);
         else if (item is LeafItem)
             ScrollLeafToTop((LeafItem) item);
     }
@@ -1576,10 +1574,9 @@ class NodeTreeView : ScrollableCanvas
 	{
 		ItemBase retval = null;
 
-		ItemBase o = item;
-		if (o is TreeItem)
+		if (item is TreeItem)
 		{
-			TreeItem branch = (TreeItem) o;
+			TreeItem branch = (TreeItem) item;
 			TreeItem precedingBranch = GetPreviousVisibleBranch(branch);
 
 			if (precedingBranch != null)
@@ -1610,10 +1607,9 @@ class NodeTreeView : ScrollableCanvas
 	{
 		ItemBase retval = null;
 
-		ItemBase o = item;
-		if (o is TreeItem)
+		if (item is TreeItem)
 		{
-			TreeItem branch = (TreeItem) o;
+			TreeItem branch = (TreeItem) item;
 
 			if (branch.GetSubItems().Count > 0)
 				retval = branch.GetSubItems().GetTile(0);
@@ -1638,10 +1634,9 @@ class NodeTreeView : ScrollableCanvas
 	{
 		ItemBase retval = null;
 
-		ItemBase o = item;
-		if (o is TreeItem)
+		if (item is TreeItem)
 		{
-			TreeItem branch = (TreeItem) o;
+			TreeItem branch = (TreeItem) item;
 			TreeItem lastBranch = GetLastVisibleBranch(branch);
 
 			if (lastBranch.GetSubItems().Count > 0)
@@ -1677,10 +1672,9 @@ class NodeTreeView : ScrollableCanvas
 
 		int startY = 0, pageHeight = 0;
 
-		ItemBase o = item;
-		if (o is TreeItem)
+		if (item is TreeItem)
 		{
-			TreeItem branch = (TreeItem) o;
+			TreeItem branch = (TreeItem) item;
 			startY = branch.GetItemBounds().Y;
 			pageHeight = GetViewportHeight() - branch.GetItemBounds().Height - 4;
 		}
@@ -1733,10 +1727,9 @@ class NodeTreeView : ScrollableCanvas
 
 		int startY = 0, pageHeight = 0;
 
-		ItemBase o = item;
-		if (o is TreeItem)
+		if (item is TreeItem)
 		{
-			TreeItem branch = (TreeItem) o;
+			TreeItem branch = (TreeItem) item;
 			startY = branch.GetItemBounds().Y;
 			pageHeight = GetViewportHeight() - 4;
 		}
