@@ -1919,9 +1919,7 @@ class NodeTreeView : ScrollableCanvas
 			return null;
 
 		var parent = branch.GetParentNode() != null ? branch.GetParentNode().GetChildNodes() : rootNodes;
-		TreeItem preceding = parent.GetPrevious(branch);
-
-		return preceding;
+		return parent.GetPrevious(branch);
 	}
 
 	private TreeItem GetNextSibling(TreeItem branch)
@@ -1930,9 +1928,7 @@ class NodeTreeView : ScrollableCanvas
 			return null;
 
 		var parent = branch.GetParentNode() != null ? branch.GetParentNode().GetChildNodes() : rootNodes;
-		TreeItem following = parent.GetNext(branch);
-
-		return following;
+		return parent.GetNext(branch);
 	}
  
 	public void ExpandAll()
