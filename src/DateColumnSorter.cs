@@ -68,7 +68,7 @@ internal sealed class TimeColumnSorter : IItemFormatter
 	#region Overrides
 
 	/// <summary>
-	/// The field name says creation time, but FormatText and Compare both use the last access time.
+	/// FormatText and Compare both use the last access time.
 	/// </summary>
 	public string ID
 	{

@@ -30,8 +30,7 @@ internal sealed class DateSorter : IItemFormatter
     // See the interface.
     public string FormatText(FileEntry entry)
     {
-        // The cell shows the creation time formatted under the current culture, although the ID
-        // names modification.
+        // The cell shows the creation time formatted under the current culture.
         return entry.CreationTime().ToString();
     }
 
