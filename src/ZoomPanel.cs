@@ -37,7 +37,7 @@ internal class ZoomPanel : ScrollableCanvas {
     /// Escape cancels a rubber-band drag; plus and minus zoom anchored at the top-left corner
     /// through SetZoom.
     /// </summary>
-    protected override void OnKeyNavigate(Keys key, bool shift, bool control, bool alt) {
+    protected override void OnKeyNavigate(Keys key, bool alt, bool control, bool shift) {
         switch (key) {
             case Keys.Escape:
                 if (selection.IsSelecting()) {
@@ -53,7 +53,7 @@ internal class ZoomPanel : ScrollableCanvas {
                 SetZoom(GetZoomFactor() / GetZoomOutFactor());
                 break;
             default:
-                base.OnKeyNavigate(key, shift, control, alt);
+                base.OnKeyNavigate(key, alt, control, shift);
                 break;
         }
     }
