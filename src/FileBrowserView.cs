@@ -267,7 +267,7 @@ internal sealed class FileBrowserView : NodeTreeView
         {
             return;
         }
-        if (ColumnPickerForm.ShowPicker(node) == DialogResult.OK)
+        if (ItemPickerForm.ShowPicker(node) == DialogResult.OK)
         {
             // The paint that closed the dialog may have started the image worker on these leaves.
             this.StopImageLoading();

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 /// <summary>
 /// Dialog for selecting a filter and maintaining the list of filters.
 /// </summary>
-internal sealed class FilterPickerDialog : ButtonDialogBase
+internal sealed class ItemPickerDialog : ButtonDialogBase
 {
 	IContainer components;
 	Label nameLabel;
@@ -20,7 +20,7 @@ internal sealed class FilterPickerDialog : ButtonDialogBase
 	/// <summary>
 	/// Constructs a new instance of this class.
 	/// </summary>
-	public FilterPickerDialog()
+	public ItemPickerDialog()
 	{
 		InitializeComponent();
 
@@ -190,7 +190,7 @@ internal sealed class FilterPickerDialog : ButtonDialogBase
 	/// <returns>The dialog result.</returns>
 	public static DialogResult ShowEditor(ref FileFilter filter)
 	{
-		FilterPickerDialog dialog = new FilterPickerDialog();
+		ItemPickerDialog dialog = new ItemPickerDialog();
 		DialogResult result;
 
 		dialog.SetSelectedItem(filter);
@@ -277,7 +277,7 @@ internal sealed class FilterPickerDialog : ButtonDialogBase
 		this.newButton.Text = "Edit...";
 		this.newButton.Click += this.OnNew;
 		
-		// FilterPickerDialog
+		// ItemPickerDialog
 		this.AutoScaleDimensions = new SizeF(6F, 13F);
 		this.AutoScaleMode = AutoScaleMode.Font;
 		this.ClientSize = new Size(410, 188);

@@ -10,7 +10,7 @@ using System.Windows.Forms;
 /// <summary>
 /// User can select which columns will be shown
 /// </summary>
-internal sealed class ColumnPickerForm : ButtonDialogBase
+internal sealed class ItemPickerForm : ButtonDialogBase
 {
     #region Variables declaration
 
@@ -45,7 +45,7 @@ internal sealed class ColumnPickerForm : ButtonDialogBase
     /// <summary>
     /// Build and initialize components
     /// </summary>
-    public ColumnPickerForm()
+    public ItemPickerForm()
     {
         InitializeComponent();
         SetCaptions();
@@ -390,7 +390,7 @@ internal sealed class ColumnPickerForm : ButtonDialogBase
     /// </summary>
     public static DialogResult ShowPicker(TreeItem item)
     {
-        ColumnPickerForm form = new ColumnPickerForm();
+        ItemPickerForm form = new ItemPickerForm();
         form.BindData(item);
 
         DialogResult result = form.ShowDialog();
@@ -569,7 +569,7 @@ internal sealed class ColumnPickerForm : ButtonDialogBase
         this.selectedLabel.TabIndex = 4;
         this.selectedLabel.Text = ResourceStrings.GetString(102201915);
         // 
-        // ColumnPickerForm
+        // ItemPickerForm
         // 
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

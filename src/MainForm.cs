@@ -1173,7 +1173,7 @@ internal sealed partial class MainForm : FullScreenForm
 	{
 		FileFilter filter = fileBrowser.GetFilter();
 		
-		if (FilterPickerDialog.ShowEditor (ref filter) == DialogResult.OK)
+		if (ItemPickerDialog.ShowEditor (ref filter) == DialogResult.OK)
 		{
 			fileBrowser.SetFilter (filter);
 			fileBrowser.RefreshNode (null);

@@ -225,7 +225,7 @@ public class FilterDialogTests
 		FileFilter picked = null;
 		bool okInside = false;
 
-		List<string> messages = Drive(() => FilterPickerDialog.ShowEditor(ref picked),
+		List<string> messages = Drive(() => ItemPickerDialog.ShowEditor(ref picked),
 			d => { okInside = Field<Button>(d, "okButton").Right <= d.ClientSize.Width; Click(d, "newButton"); return null; },
 			ok(" ", "jpg"), ok(existing.ToLower(), "jpg"), ok("Pics", "jp/g"), ok(" Pics ", "jpg"),
 			delete("No"), delete("Yes"),
