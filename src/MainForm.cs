@@ -234,8 +234,8 @@ internal sealed partial class MainForm : FullScreenForm
 		
 		if (!e.Cancel)
 		{
-			// The file browser's own menu is hidden only when this menu really opens, so two menus
-			// never show at once.
+			// The file browser's item tips are hidden only when this menu really opens, so no tip
+			// shows over the menu.
 			fileBrowser.HideItemTips();
 		}
 		
@@ -1547,8 +1547,8 @@ internal sealed partial class MainForm : FullScreenForm
 		fileBrowser.SetShowThumbnailsInDetailsMode (Program.GetSettings().GetBrowserSettings().ShowThumbnailsInDetailsMode);
 		
 		string filterName = Program.GetSettings().GetBrowserSettings().FilterName;
-		// The saved filter is found by name, so a renamed or removed filter yields whatever
-		// FindFilter returns for an unknown name.
+		// The saved filter is found by name, so a renamed or removed filter yields null, which
+		// FindByName returns for an unknown name.
 		fileBrowser.SetFilter (Program.GetFilterEntries().FindByName (filterName));
 		fileBrowser.SetImageSizes (Program.GetSettings().GetBrowserSettings().ListImageSize, Program.GetSettings().GetBrowserSettings().DetailsImageSize);
 	}
