@@ -147,9 +147,8 @@ static class Program
 	//----------
 	public static void ShowAbout()
 	{
-		bool isUnicodeEnabled = false;
 		// The about dialog is always shown with isUnicodeEnabled false.
-		AboutDialog.ShowAboutDialog(Application.ProductName, ResourceStrings.GetString(102194037), isUnicodeEnabled, CursorResources.AppIcon());
+		AboutDialog.ShowAboutDialog(Application.ProductName, ResourceStrings.GetString(102194037), false, CursorResources.AppIcon());
 	} // void
 	//----------
 	public static DialogResult ShowSaveDialog(ref string name)
