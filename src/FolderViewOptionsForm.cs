@@ -215,8 +215,7 @@ internal sealed partial class FolderViewOptionsForm : ButtonDialogBase
 
 	protected override void OnAccepted()
 	{
-		MainForm mainForm = Program.GetMainForm();
-		mainForm.Appearance = (AppearanceMode)cbxAppearanceMode.SelectedIndex;
+		Program.GetMainForm().Appearance = (AppearanceMode)cbxAppearanceMode.SelectedIndex;
 		Program.GetSettings().GetBrowserSettings().InitialFolderViewMode = (FolderViewMode)cbxInitialFolderViewMode.SelectedIndex;
 		Program.GetSettings().GetBrowserSettings().HorizontalItemCountType = rbtnHorizontalItemCountAutomatic.Checked ? ItemCountMode.Automatic : ItemCountMode.Custom;
 		Program.GetSettings().GetBrowserSettings().HorizontalItemCount = (int)nudHorizontalItemCount.Value;
