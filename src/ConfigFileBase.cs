@@ -90,9 +90,9 @@ internal class ConfigFileBase
 	public bool HasSection(string sectionName)
 	{
 		bool result = false;
-		foreach (string text in this.configuration.Sections.Keys)
+		foreach (string key in this.configuration.Sections.Keys)
 		{
-			if (text == sectionName)
+			if (key == sectionName)
 			{
 				result = true;
                 break;
