@@ -19,7 +19,7 @@ static class FileActions
 		// before the path is built.
 		string fileName = CursorResources.NewPrefixText() + ResourceStrings.GetString(102195186) + CursorResources.TextDocumentText();
 
-		if (Program.ShowSaveDialog(ref fileName) != DialogResult.OK)
+		if (Program.PromptTextDocumentName(ref fileName) != DialogResult.OK)
 			return false;
 
 		// The selected name is used as the parent folder, so the new file lands inside the
@@ -58,7 +58,7 @@ static class FileActions
 			fileName = String.Concat(CursorResources.NewPrefixText(),
 				ResourceStrings.GetString(102195186), entry.GetTypeName(), ResourceStrings.GetString(102193039), entry.GetExtension());
 
-		if (Program.ShowOpenDialog(ref fileName) != DialogResult.OK)
+		if (Program.PromptTemplateFileName(ref fileName) != DialogResult.OK)
 			return;
 
 		string destinationPath = Path.Combine(folder, fileName);
@@ -230,7 +230,7 @@ static class FileActions
 		string name = Path.GetFileName(path);
 		bool isFile = view.GetSelectedItem().GetTag() is FileEntry;
 
-		if (Program.ShowFileDialog(ref name, isFile) == DialogResult.OK)
+		if (Program.PromptNewName(ref name, isFile) == DialogResult.OK)
 		{
 			string directory = Path.GetDirectoryName(path);
 			string newPath = Path.Combine(directory, name);

@@ -151,7 +151,7 @@ static class Program
 		AboutDialog.ShowAboutDialog(Application.ProductName, ResourceStrings.GetString(102194037), false, CursorResources.AppIcon());
 	} // void
 	//----------
-	public static DialogResult ShowSaveDialog(ref string name)
+	public static DialogResult PromptTextDocumentName(ref string name)
 	{
 		//
 		return InputDialog.ShowInputDialog(
@@ -159,7 +159,7 @@ static class Program
 		CursorResources.NameDialogTitle(), CursorResources.NameDialogHint(), 256, false, Path.GetInvalidFileNameChars(), -1, -1, GetHelpFilePath(), ResourceStrings.GetString(102193942), mainForm, ref name);
 	}
 	//----------
-	public static DialogResult ShowOpenDialog(ref string name)
+	public static DialogResult PromptTemplateFileName(ref string name)
 	{
 		//
 		string baseName = Path.GetFileNameWithoutExtension(name);
@@ -170,7 +170,7 @@ static class Program
 		CursorResources.NameDialogTitle(), CursorResources.NameDialogHint(), 256, false, Path.GetInvalidFileNameChars(), 0, baseName.Length, GetHelpFilePath(), ResourceStrings.GetString(102193967), mainForm, ref name);
 	}
 	//----------
-	public static DialogResult ShowFileDialog(ref string filename, bool selectName)
+	public static DialogResult PromptNewName(ref string filename, bool selectName)
 	{
 		// -1 for start and length is passed when the name should not be preselected.
 		int selectionStart = -1;
