@@ -148,7 +148,7 @@ internal class FullScreenForm : Form
                 mnuStrip.Visible = true;
                 // Once shown, the hover area becomes everything below the menu, so moving down
                 // into the content hides it.
-                hoverWatcher.HoverBounds = MenuRect;
+                hoverWatcher.HoverBounds = BelowMenuRect;
                 menuNotShown = false;
             }
             else
@@ -180,7 +180,7 @@ internal class FullScreenForm : Form
     /// Area below the menu strip; for a 1920x1080 screen and a 24-pixel menu this is (0, 24, 1920,
     /// 1056).
     /// </summary>
-    private Rectangle MenuRect
+    private Rectangle BelowMenuRect
     {
         get
         {
