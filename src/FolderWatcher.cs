@@ -123,62 +123,38 @@ internal sealed class FolderWatcher
    // it in FullPath.
    private void OnChanged(object sender, FileSystemEventArgs e)
    {
-      object obj;
-      Monitor.Enter(obj = this.syncRoot);
-      try
+      lock (this.syncRoot)
       {
          // Timestamps use local time when the event is handled, not when the file system changed.
          this.pending.Add(new ChangeEntry(FileSystemHelper.GetLongPath(Path.Combine(this.path, e.Name)), null, DateTime.Now, ChangeKind.Changed));
-      }
-      finally
-      {
-         Monitor.Exit(obj);
       }
    }
 
    private void OnCreated(object sender, FileSystemEventArgs e)
    {
-      object obj;
-      Monitor.Enter(obj = this.syncRoot);
-      try
+      lock (this.syncRoot)
       {
          this.pending.Add(new ChangeEntry(FileSystemHelper.GetLongPath(Path.Combine(this.path, e.Name)), null, DateTime.Now, ChangeKind.Created));
-      }
-      finally
-      {
-         Monitor.Exit(obj);
       }
    }
 
    private void OnDeleted(object sender, FileSystemEventArgs e)
    {
-      object obj;
-      Monitor.Enter(obj = this.syncRoot);
-      try
+      lock (this.syncRoot)
       {
          // A deleted path cannot be expanded to its long form once the file is gone, so the path
          // is stored exactly as reported.
          this.pending.Add(new ChangeEntry(Path.Combine(this.path, e.Name), null, DateTime.Now, ChangeKind.Deleted));
       }
-      finally
-      {
-         Monitor.Exit(obj);
-      }
    }
 
    private void OnRenamed(object sender, RenamedEventArgs e)
    {
-      object obj;
-      Monitor.Enter(obj = this.syncRoot);
-      try
+      lock (this.syncRoot)
       {
          // The new path is expanded, while the old path is kept as reported because it no longer
          // exists.
          this.pending.Add(new ChangeEntry(FileSystemHelper.GetLongPath(Path.Combine(this.path, e.Name)), e.OldFullPath, DateTime.Now, ChangeKind.Renamed));
-      }
-      finally
-      {
-         Monitor.Exit(obj);
       }
    }
 
@@ -210,16 +186,10 @@ internal sealed class FolderWatcher
    public List<ChangeEntry> TakePending()
    {
       List<ChangeEntry> result;
-      object obj;
-      Monitor.Enter(obj = this.syncRoot);
-      try
+      lock (this.syncRoot)
       {
          result = new List<ChangeEntry>(this.pending);
          this.pending.Clear();
-      }
-      finally
-      {
-         Monitor.Exit(obj);
       }
       return result;
    }
@@ -237,15 +207,9 @@ internal sealed class FolderWatcher
    public bool HasPending()
    {
       bool result;
-      object obj;
-      Monitor.Enter(obj = this.syncRoot);
-      try
+      lock (this.syncRoot)
       {
          result = (this.pending.Count > 0);
-      }
-      finally
-      {
-         Monitor.Exit(obj);
       }
       return result;
    }
