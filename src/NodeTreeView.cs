@@ -24,8 +24,8 @@ class NodeTreeView : ScrollableCanvas
 	private System.Threading.Thread imageThread;
 	private bool imageLoadCancelled;
 	private bool imagesPending;
-	private FolderEventHandler columnClicked;
-	private FolderEventHandler columnResized;
+	private ColumnEventHandler columnClicked;
+	private ColumnEventHandler columnResized;
 	private EventHandler refreshStarted;
 	private EventHandler refreshEnded;
 	private ColumnDragTracker columnDrag;
@@ -2350,27 +2350,27 @@ class NodeTreeView : ScrollableCanvas
     /// lose a combined delegate.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-    public void AddColumnClicked(FolderEventHandler handler)
+    public void AddColumnClicked(ColumnEventHandler handler)
     {
-        columnClicked = (FolderEventHandler)System.Delegate.Combine(columnClicked, handler);
+        columnClicked = (ColumnEventHandler)System.Delegate.Combine(columnClicked, handler);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-    public void RemoveColumnClicked(FolderEventHandler handler)
+    public void RemoveColumnClicked(ColumnEventHandler handler)
     {
-        columnClicked = (FolderEventHandler)System.Delegate.Remove(columnClicked, handler);
+        columnClicked = (ColumnEventHandler)System.Delegate.Remove(columnClicked, handler);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-    public void AddColumnResized(FolderEventHandler handler)
+    public void AddColumnResized(ColumnEventHandler handler)
     {
-        columnResized = (FolderEventHandler)System.Delegate.Combine(columnResized, handler);
+        columnResized = (ColumnEventHandler)System.Delegate.Combine(columnResized, handler);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-    public void RemoveColumnResized(FolderEventHandler handler)
+    public void RemoveColumnResized(ColumnEventHandler handler)
     {
-        columnResized = (FolderEventHandler)System.Delegate.Remove(columnResized, handler);
+        columnResized = (ColumnEventHandler)System.Delegate.Remove(columnResized, handler);
     }
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

@@ -1,4 +1,0 @@
-/// <summary>
-/// Folder event callback carrying item event arguments.
-/// </summary>
-internal delegate void FolderEventHandler(object sender, ColumnEventArgs e);
