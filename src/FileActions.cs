@@ -170,10 +170,9 @@ static class FileActions
 				}
 				else if (value is String)
 				{
-					string s = value.ToString();
 					var ascii = new System.Text.ASCIIEncoding();
 
-					bytes = ascii.GetBytes(s);
+					bytes = ascii.GetBytes(value.ToString());
 				}
 
 				fileStream.Write(bytes, 0, bytes.Length);
