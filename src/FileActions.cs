@@ -22,8 +22,8 @@ static class FileActions
 		if (Program.ShowSaveDialog(ref fileName) != DialogResult.OK)
 			return false;
 
-		// The selected name is used as the parent folder, so the new file lands inside the
-		// selected item.
+		// The new file lands in the selected folder, or in the folder that holds the selected
+		// file.
 		fileName = Path.Combine(folder, fileName);
 
 		// Returns false both when nothing is selected and when the dialog is cancelled, so callers
