@@ -44,15 +44,11 @@ static class FileTypeLabels
 		// Mono here has no Windows registry content: no description, and the stand-in key text is no registry root.
 		if (Helpers.IsMono()) return null;
 
-		string key = ResourceStrings.GetString(102195131);
-
-		string className = (string)Microsoft.Win32.Registry.GetValue(key + extension.ToLower(), null, null);
+		string className = (string)Microsoft.Win32.Registry.GetValue(ResourceStrings.GetString(102195131) + extension.ToLower(), null, null);
 
 		if (String.IsNullOrEmpty(className)) return null;
 
-		string format = ResourceStrings.GetString(102195037);
-
-		string description = (string)Microsoft.Win32.Registry.GetValue(format + className, null, null);
+		string description = (string)Microsoft.Win32.Registry.GetValue(ResourceStrings.GetString(102195037) + className, null, null);
 
 		if (String.IsNullOrEmpty(description)) return null;
 
