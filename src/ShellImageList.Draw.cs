@@ -26,8 +26,8 @@ internal sealed partial class ShellImageList
 		return imageListSize;
 	}
 
-	//Draws the image at index with the given overlay; an active item is drawn blended
-	public void Draw(Graphics gfx, int x, int y, int index, int overlay, bool active)
+	//Draws the image at index with the given overlay, blended when asked
+	public void Draw(Graphics gfx, int x, int y, int index, int overlay, bool blended)
 	{
 		if (imageList == null || index < 0)
 		{
@@ -44,8 +44,8 @@ internal sealed partial class ShellImageList
 			parameters.Y = y;
 			parameters.BackgroundColor = -1;
 			parameters.ForegroundColor = -1;
-			//ILD_TRANSPARENT, the overlay in bits 8-11 and ILD_BLEND50 when active
-			parameters.Style = 0x1 | ((overlay & 0xF) << 8) | (active ? 0x4 : 0);
+			//ILD_TRANSPARENT, the overlay in bits 8-11 and ILD_BLEND50 when blended
+			parameters.Style = 0x1 | ((overlay & 0xF) << 8) | (blended ? 0x4 : 0);
 			imageList.Draw(ref parameters);
 		}
 		finally
