@@ -951,19 +951,19 @@ internal sealed class FileBrowserView : NodeTreeView
             string key = DisplayFormatter.GetDriveKey(path);
             if (!string.IsNullOrEmpty(key))
             {
-                FolderSettings bundle = DocumentStore.ReadEntry(key, path);
-                if (bundle != null)
+                FolderSettings settings = DocumentStore.ReadEntry(key, path);
+                if (settings != null)
                 {
                     ColumnHeader sortColumn = null;
 
                     // Columns are rebuilt in saved order with saved widths. Each saved name must
                     // exist in Program.GetFormatters(), or the indexer throws.
                     node.GetHeaderPanel().Clear();
-                    foreach (ColumnSetting item in bundle.Columns())
+                    foreach (ColumnSetting columnSetting in settings.Columns())
                     {
-                        IItemFormatter formatter = Program.GetFormatters()[item.Name()];
-                        ColumnHeader column = node.GetHeaderPanel().AddColumn(new ColumnHeader(formatter.DisplayName, formatter.ID, item.Width(), formatter.Alignment, true));
-                        if (item.Name() == bundle.SortColumn())
+                        IItemFormatter formatter = Program.GetFormatters()[columnSetting.Name()];
+                        ColumnHeader column = node.GetHeaderPanel().AddColumn(new ColumnHeader(formatter.DisplayName, formatter.ID, columnSetting.Width(), formatter.Alignment, true));
+                        if (columnSetting.Name() == settings.SortColumn())
                         {
                             sortColumn = column;
                         }
@@ -973,9 +973,9 @@ internal sealed class FileBrowserView : NodeTreeView
                     // SortAscending the ascending flag, ViewMode the view mode, IsExpanded the expanded
                     // state, and ShowFiles whether files are shown. SaveNodeSettings writes them
                     // with the same meaning.
-                    node.GetSubItems().SetSorter(new ListItemComparer(bundle.SortAscending(), bundle.SortColumn()));
-                    node.GetHeaderPanel().SetSortOrder(sortColumn, bundle.SortAscending());
-                    node.SetViewMode(bundle.ViewMode());
+                    node.GetSubItems().SetSorter(new ListItemComparer(settings.SortAscending(), settings.SortColumn()));
+                    node.GetHeaderPanel().SetSortOrder(sortColumn, settings.SortAscending());
+                    node.SetViewMode(settings.ViewMode());
 
                     // Keeps the UI responsive during a long recursive restore. Because messages
                     // are pumped here, a cancel can be processed before the check below.
@@ -983,7 +983,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
                     if (this.IsRefreshing() && !this.cancelRequested)
                     {
-                        if (bundle.ShowFiles() && node.GetHasSubItems())
+                        if (settings.ShowFiles() && node.GetHasSubItems())
                         {
                             // The number of folders showing files at once is capped. Past the cap
                             // the node stays without files and the limit handler runs.
@@ -1003,7 +1003,7 @@ internal sealed class FileBrowserView : NodeTreeView
                         // Expanding here loads subfolders, and each of them restores its own
                         // settings in turn. This makes the restore recurse down every path saved
                         // as expanded.
-                        if (bundle.IsExpanded() && node.GetHasChildren())
+                        if (settings.IsExpanded() && node.GetHasChildren())
                         {
                             node.SetExpanded(true);
                             this.monitor.AddWatcher(path);
@@ -1040,28 +1040,28 @@ internal sealed class FileBrowserView : NodeTreeView
             return;
         }
 
-        FolderSettings bundle = new FolderSettings();
+        FolderSettings settings = new FolderSettings();
 
-        ColumnSetting item;
+        ColumnSetting columnSetting;
         foreach (ColumnHeader column in node.GetHeaderPanel())
         {
-            item = new ColumnSetting();
-            item.Name(column.GetTag().ToString());
-            item.Width(column.GetWidth());
+            columnSetting = new ColumnSetting();
+            columnSetting.Name(column.GetTag().ToString());
+            columnSetting.Width(column.GetWidth());
 
-            bundle.Columns().Add(item);
+            settings.Columns().Add(columnSetting);
         }
 
-        bundle.SortColumn((node.GetSubItems().GetSorter() as ListItemComparer).GetColumnName());
-        bundle.SortAscending((node.GetSubItems().GetSorter() as ListItemComparer).IsAscending());
+        settings.SortColumn((node.GetSubItems().GetSorter() as ListItemComparer).GetColumnName());
+        settings.SortAscending((node.GetSubItems().GetSorter() as ListItemComparer).IsAscending());
 
-        bundle.ViewMode(node.GetViewMode());
+        settings.ViewMode(node.GetViewMode());
 
-        bundle.IsExpanded(node.GetExpanded());
+        settings.IsExpanded(node.GetExpanded());
 
-        bundle.ShowFiles(node.GetShowSubItems());
+        settings.ShowFiles(node.GetShowSubItems());
 
-        DocumentStore.WriteEntry(key, path, bundle);
+        DocumentStore.WriteEntry(key, path, settings);
     }
     public void SaveAllNodeSettings(SortableItemCollection nodes)
     {
