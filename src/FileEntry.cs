@@ -15,7 +15,7 @@ internal sealed class FileEntry : PathNode
     private string extension;
     private string attributeText;
     private string shortName;
-    private string displayName;
+    private string nameWithoutExtension;
     private string shortNameWithoutExtension;
     private string shortExtension;
     private LeafItem leaf;
@@ -48,7 +48,7 @@ internal sealed class FileEntry : PathNode
             this.size = info.Length;
             this.attributes = info.Attributes;
             // Values built from the name and the attributes are built again on their next read.
-            this.displayName = null;
+            this.nameWithoutExtension = null;
             this.attributeText = null;
             this.shortNameWithoutExtension = null;
             this.shortExtension = null;
@@ -126,11 +126,11 @@ internal sealed class FileEntry : PathNode
 
     public string NameWithoutExtension()
     {
-        if (string.IsNullOrEmpty(this.displayName))
+        if (string.IsNullOrEmpty(this.nameWithoutExtension))
         {
-            this.displayName = Path.GetFileNameWithoutExtension(this.name);
+            this.nameWithoutExtension = Path.GetFileNameWithoutExtension(this.name);
         }
-        return this.displayName;
+        return this.nameWithoutExtension;
     }
 
     /// <summary>
