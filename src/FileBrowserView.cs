@@ -244,11 +244,11 @@ internal sealed class FileBrowserView : NodeTreeView
         }
         // The current sort column and direction seed the dialog. The chosen formatter's key then
         // becomes the new sort column, and its header gets the sort arrow.
-        object handler = Program.GetFormatters()[(node.GetSubItems().GetSorter() as ListItemComparer).GetColumnName()];
+        object selectedFormatter = Program.GetFormatters()[(node.GetSubItems().GetSorter() as ListItemComparer).GetColumnName()];
         bool ascending = (node.GetSubItems().GetSorter() as ListItemComparer).IsAscending();
-        if (ListPickerDialog.ShowEditor(Program.GetFormatters().Values, "Sort By", ref handler, ref ascending, Program.GetHelpFilePath(), "Select a sort category:", Program.GetMainForm()) == DialogResult.OK)
+        if (ListPickerDialog.ShowEditor(Program.GetFormatters().Values, "Sort By", ref selectedFormatter, ref ascending, Program.GetHelpFilePath(), "Select a sort category:", Program.GetMainForm()) == DialogResult.OK)
         {
-            IItemFormatter formatter = handler as IItemFormatter;
+            IItemFormatter formatter = selectedFormatter as IItemFormatter;
             ColumnHeader column = node.GetHeaderPanel().FirstOrDefault(c => c.GetTag().ToString() == formatter.ID);
             node.GetSubItems().SetSorter(new ListItemComparer(ascending, formatter.ID));
             node.GetHeaderPanel().SetSortOrder(column, ascending);
