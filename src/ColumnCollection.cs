@@ -40,7 +40,7 @@ internal sealed class ColumnCollection : CollectionBase, IEnumerable<ColumnHeade
         column.SetOwner(owner);
         // The column takes whatever view was last passed to SetView, which is null if
         // SetView has not run yet.
-        column.SetParent(treeView);
+        column.SetHostView(treeView);
         base.List.Add(column);
         return column;
     }
@@ -99,7 +99,7 @@ internal sealed class ColumnCollection : CollectionBase, IEnumerable<ColumnHeade
         treeView = view;
         foreach (ColumnHeader item in List)
         {
-            item.SetParent(view);
+            item.SetHostView(view);
         }
     }
 
@@ -116,7 +116,7 @@ internal sealed class ColumnCollection : CollectionBase, IEnumerable<ColumnHeade
     {
         ColumnHeader column = (ColumnHeader)value;
         column.SetOwner(null);
-        column.SetParent((NodeTreeView)null);
+        column.SetHostView(null);
     }
 
     /// <summary>

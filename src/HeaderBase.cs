@@ -26,30 +26,30 @@ internal abstract partial class HeaderBase
 		Owner = value;
 	}
 
-	public void SetParent(TreeItem value)
+	public void SetParentNode(TreeItem value)
 	{
 		Owner = value;
 	}
 
 	//The view that hosts this item
-	public virtual NodeTreeView Parent()
+	public virtual NodeTreeView GetHostView()
 	{
 		return ListHost;
 	}
 
-	public virtual void SetParent(NodeTreeView value)
+	public virtual void SetHostView(NodeTreeView value)
 	{
 		ListHost = value;
 	}
 
 	public void SetView(NodeTreeView value)
 	{
-		SetParent(value);
+		SetHostView(value);
 	}
 
 	public NodeTreeView View
 	{
-		get { return Parent(); }
+		get { return GetHostView(); }
 	}
 
 	public TreeItem OwnerNode

@@ -16,8 +16,8 @@ sealed class SortableItemCollection : System.Collections.CollectionBase, System.
         TreeItem treeNode = (TreeItem)value;
         treeNode.GetChildNodes().Clear();
         treeNode.GetSubItems().Clear();
-        treeNode.SetParent((TreeItem)null);
-        treeNode.SetParent((NodeTreeView)null);
+        treeNode.SetParentNode(null);
+        treeNode.SetHostView(null);
         tree.GetSelectedItems().Remove(treeNode);
         tree.GetCheckedNodes().Remove(treeNode);
     }
@@ -30,8 +30,8 @@ sealed class SortableItemCollection : System.Collections.CollectionBase, System.
         {
             treeNode.GetChildNodes().Clear();
             treeNode.GetSubItems().Clear();
-            treeNode.SetParent((TreeItem)null);
-            treeNode.SetParent((NodeTreeView)null);
+            treeNode.SetParentNode(null);
+            treeNode.SetHostView(null);
             tree.GetSelectedItems().Remove(treeNode);
             tree.GetCheckedNodes().Remove(treeNode);
         }
@@ -53,8 +53,8 @@ sealed class SortableItemCollection : System.Collections.CollectionBase, System.
     }
     public void AddItem(TreeItem node)
     {
-        node.SetParent(owner);
-        node.SetParent(tree);
+        node.SetParentNode(owner);
+        node.SetHostView(tree);
         node.SetViewMode(tree.GetViewStyle());
         InsertSorted(node);
     }
@@ -139,7 +139,7 @@ sealed class SortableItemCollection : System.Collections.CollectionBase, System.
     {
         this.tree = tree;
         foreach (TreeItem node in List)
-            node.SetParent(tree);
+            node.SetHostView(tree);
     }
     public System.Collections.IComparer GetComparer()
     {

@@ -31,16 +31,16 @@ sealed class TreeItem : ItemBase {
         m_Tiles = new TileCollection(this);
     }
 
-    public override NodeTreeView Parent() {
-        return base.Parent();
+    public override NodeTreeView GetHostView() {
+        return base.GetHostView();
     }
 
     /// <summary>
     /// Passes the view to the child, column and tile collections so they share the node's host and
     /// style.
     /// </summary>
-    public override void SetParent(NodeTreeView view) {
-        base.SetParent(view);
+    public override void SetHostView(NodeTreeView view) {
+        base.SetHostView(view);
         m_Nodes.SetHost(view);
         m_HeaderPanel.SetView(view);
         m_Tiles.SetHost(view);
