@@ -236,26 +236,18 @@ internal static class BinaryCodec
    public static byte[] ConcatBuffers(List<byte[]> buffers)
    {
       long totalLength = 0L;
-      using (List<byte[]>.Enumerator enumerator = buffers.GetEnumerator())
+      foreach (byte[] buffer in buffers)
       {
-         while (enumerator.MoveNext())
-         {
-            byte[] current = enumerator.Current;
-            totalLength += current.Length;
-         }
+         totalLength += buffer.Length;
       }
       // An int-sized total beyond array limits makes this allocation throw; a null element would
       // already have thrown in the first pass.
       byte[] result = new byte[totalLength];
       int position = 0;
-      using (List<byte[]>.Enumerator enumerator2 = buffers.GetEnumerator())
+      foreach (byte[] buffer in buffers)
       {
-         while (enumerator2.MoveNext())
-         {
-            byte[] current2 = enumerator2.Current;
-            current2.CopyTo(result, position);
-            position += current2.Length;
-         }
+         buffer.CopyTo(result, position);
+         position += buffer.Length;
       }
       return result;
    }
