@@ -45,22 +45,22 @@ static class DocumentStore {
 		//
 		if (Helpers.IsNullOrEmpty(data)) return null;
 		//
-		FolderSettings bundle = new FolderSettings();
+		FolderSettings settings = new FolderSettings();
 		//
-		bundle.Deserialize(data);
+		settings.Deserialize(data);
 		//
-		return bundle;
+		return settings;
 		//
 	} // FolderSettings
 	//----------
-	public static void WriteEntry(string name, string key, FolderSettings bundle)
+	public static void WriteEntry(string name, string key, FolderSettings settings)
 	{
 		//
 		CacheFile storage = GetStorage(name);
 		//
 		key = key.ToLower();
 		//
-		byte[] data = bundle.Serialize();
+		byte[] data = settings.Serialize();
 		//
 		storage.SetPage(key, data);
 		//
