@@ -1,7 +1,7 @@
 using System.Globalization;
 
 /// <summary>
-/// Formats entries by their name and compares them by their display name.
+/// Formats entries by their name and compares them by their name without extension.
 /// </summary>
 internal sealed class NameThenExtensionSorter : IItemFormatter
 {
@@ -38,13 +38,13 @@ internal sealed class NameThenExtensionSorter : IItemFormatter
     // See the interface.
     public int Compare(FileEntry entry, FileEntry other)
     {
-        // The order follows the display name while the cell shows the result of GetName, so the
-        // visible text and the order can differ.
+        // The order follows the name without extension while the cell shows the result of GetName,
+        // so the visible text and the order can differ.
         int result = string.Compare(entry.NameWithoutExtension(),
                                     other.NameWithoutExtension(),
                                     true, CultureInfo.InvariantCulture);
 
-        // Further sort by extension if both items have the same display name.
+        // Further sort by extension if both items have the same name without extension.
         if (result == 0)
             result = string.Compare(entry.Extension(), other.Extension(), true,
                                     CultureInfo.InvariantCulture);
