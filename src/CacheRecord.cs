@@ -98,13 +98,13 @@ internal sealed class CacheRecord
 }
 
 /// <summary>
-/// Sorter for the name column
+/// Sorter for the short name column
 /// </summary>
-internal sealed class FileNameColumnSorter : IItemFormatter
+internal sealed class ShortNameColumnSorter : IItemFormatter
 {
     #region Constructors
 
-    public FileNameColumnSorter()
+    public ShortNameColumnSorter()
     {
     }
 

@@ -4,5 +4,5 @@
 internal static class ColumnKeys
 {
 	// The column whose ties are not broken by name and extension
-	public const string COL_EXTENSION = "ExtenFileName";
+	public const string COL_SHORT_NAME = "ExtenFileName";
 }

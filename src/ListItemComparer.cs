@@ -26,9 +26,9 @@ internal sealed class ListItemComparer : IComparer
         IItemFormatter formatter = Program.GetFormatters()[column];
         returnVal = formatter.Compare(xRow, yRow);
 
-        // Except for the extension column, ties fall back to name, then extension, so the order
+        // Except for the short name column, ties fall back to name, then extension, so the order
         // stays stable.
-        if (formatter.ID != ColumnKeys.COL_EXTENSION)
+        if (formatter.ID != ColumnKeys.COL_SHORT_NAME)
         {
             if (returnVal == 0)
                 returnVal = string.Compare(xRow.NameWithoutExtension(), yRow.NameWithoutExtension(), true, System.Globalization.CultureInfo.InvariantCulture);

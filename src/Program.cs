@@ -229,7 +229,7 @@ static class Program
 
 		Register(new AttributesColumnSorter());
 
-		Register(new FileNameColumnSorter());
+		Register(new ShortNameColumnSorter());
 	}
 	//----------
 	private static void Register(IItemFormatter formatter)
