@@ -114,7 +114,7 @@ internal sealed class ShortNameColumnSorter : IItemFormatter
 
     public string ID
     {
-        get { return "ExtenFileName"; }
+        get { return ColumnKeys.COL_SHORT_NAME; }
     }
 
     public string DisplayName
