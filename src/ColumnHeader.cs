@@ -113,8 +113,8 @@ internal sealed class ColumnHeader : HeaderBase
 	{
 		// The right 2 pixels are the resize grip and are tested before the body; only the x
 		// position is checked there.
-		int separatorX1 = this.Bounds.Right - 2;
-		if (NumericHelper.IsInRange(x, separatorX1, this.Bounds.Right, true))
+		int gripLeft = this.Bounds.Right - 2;
+		if (NumericHelper.IsInRange(x, gripLeft, this.Bounds.Right, true))
 		{
 			hitInfo.Column = this;
 			hitInfo.OnResizeGrip = true;
