@@ -98,13 +98,13 @@ internal sealed class CacheRecord
 }
 
 /// <summary>
-/// Sorter for the name column
+/// Sorter for the short name column
 /// </summary>
-internal sealed class FileNameColumnSorter : IItemFormatter
+internal sealed class ShortNameColumnSorter : IItemFormatter
 {
     #region Constructors
 
-    public FileNameColumnSorter()
+    public ShortNameColumnSorter()
     {
     }
 
@@ -114,7 +114,7 @@ internal sealed class FileNameColumnSorter : IItemFormatter
 
     public string ID
     {
-        get { return "ExtenFileName"; }
+        get { return ColumnKeys.COL_SHORT_NAME; }
     }
 
     public string DisplayName
