@@ -28,16 +28,13 @@ internal static class FileSystemHelper
     {
         string withSeparator = WithTrailingSeparator(name);
 
-        string[] results = null;
-
         bool found;
 
         try
         {
             // The trailing separator makes a bare drive such as "C:" mean the drive root rather
             // than the current folder on that drive.
-            results = Directory.GetDirectories(withSeparator);
-            found = !Helpers.IsNullOrEmpty(results);
+            found = !Helpers.IsNullOrEmpty(Directory.GetDirectories(withSeparator));
         }
         catch { found = false; }
 
