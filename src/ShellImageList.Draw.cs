@@ -17,13 +17,13 @@ internal sealed partial class ShellImageList
 		{
 			imageList.GetIconSize(ref cx, ref cy);
 		}
-		imageListSize = new Size(cx, cy);
+		imageSize = new Size(cx, cy);
 	}
 
 	//Size of one image of the list
 	public Size GetItemSize()
 	{
-		return imageListSize;
+		return imageSize;
 	}
 
 	//Draws the image at index with the given overlay, blended when asked

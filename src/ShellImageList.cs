@@ -16,7 +16,7 @@ internal sealed partial class ShellImageList : IItemPainter, IDisposable
 	//reference (therefore interact with/manipulate) the system image list.
 	//See: http://msdn.microsoft.com/en-us/library/windows/desktop/bb774290.aspx
 	private IImageList imageList;
-	private Size imageListSize;
+	private Size imageSize;
 
 	//Retrieves the system image list of the requested size
 	[DllImport("shell32.dll", EntryPoint = "#727")]
