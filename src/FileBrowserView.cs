@@ -146,7 +146,7 @@ internal sealed class FileBrowserView : NodeTreeView
         }
         else
         {
-            this.LoadShellIcon(leaf, leaf.GetTag() as FileEntry);
+            this.LoadShellIcon(leaf, file);
         }
     }
 
