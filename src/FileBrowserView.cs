@@ -157,8 +157,7 @@ internal sealed class FileBrowserView : NodeTreeView
     /// </summary>
     public override void SetImageSizes(int width, int height)
     {
-        Size extraLargeSize = this.extraLargePainter.GetItemSize();
-        if (width >= extraLargeSize.Width)
+        if (width >= this.extraLargePainter.GetItemSize().Width)
         {
             this.SetListImages(this.extraLargePainter);
         }
@@ -1516,8 +1515,7 @@ internal sealed class FileBrowserView : NodeTreeView
 
     public bool HasSelectedPaths()
     {
-        string[] paths = this.GetSelectedPaths();
-        return !Helpers.IsNullOrEmpty(paths);
+        return !Helpers.IsNullOrEmpty(this.GetSelectedPaths());
     }
 
     public bool IsBranchSelected()
