@@ -1039,9 +1039,9 @@ class NodeTreeView : ScrollableCanvas
 		{
 			if (item != GetSelectedItem())
 			{
-				for (TreeItem temp = GetSelectedItem().GetParentNode(); temp != null; temp = temp.GetParentNode())
+				for (TreeItem ancestor = GetSelectedItem().GetParentNode(); ancestor != null; ancestor = ancestor.GetParentNode())
 				{
-					if (temp == item)
+					if (ancestor == item)
 					{
 						isAncestor = true;
 						break;
@@ -1688,7 +1688,7 @@ class NodeTreeView : ScrollableCanvas
 		ItemBase curNode = item;
 		ItemBase prevNode = null;
 
-		int tmp = 0;
+		int itemTop = 0;
 		bool done = false;
 
 		while (!done)
@@ -1699,13 +1699,13 @@ class NodeTreeView : ScrollableCanvas
 			if (curNode != null)
 			{
 				if (curNode is TreeItem)
-					tmp = (curNode as TreeItem).GetItemBounds().Y;
+					itemTop = (curNode as TreeItem).GetItemBounds().Y;
 				else if (curNode is LeafItem)
-					tmp = (curNode as LeafItem).GetBounds().Y;
+					itemTop = (curNode as LeafItem).GetBounds().Y;
 
 				// The distance is measured between top edges. Page down measures from the start's
 				// top edge to each item's bottom edge.
-				if (startY - tmp > pageHeight)
+				if (startY - itemTop > pageHeight)
 				{
 					retval = (prevNode != item) ? prevNode : curNode;
 					done = true;
@@ -1743,7 +1743,7 @@ class NodeTreeView : ScrollableCanvas
 		ItemBase curNode = item;
 		ItemBase prevNode = null;
 
-		int tmp = 0;
+		int itemBottom = 0;
 		bool done = false;
 
 		while (!done)
@@ -1754,11 +1754,11 @@ class NodeTreeView : ScrollableCanvas
 			if (curNode != null)
 			{
 				if (curNode is TreeItem)
-					tmp = (curNode as TreeItem).GetItemBounds().Bottom;
+					itemBottom = (curNode as TreeItem).GetItemBounds().Bottom;
 				else if (curNode is LeafItem)
-					tmp = (curNode as LeafItem).GetBounds().Bottom;
+					itemBottom = (curNode as LeafItem).GetBounds().Bottom;
 
-				if (tmp - startY > pageHeight)
+				if (itemBottom - startY > pageHeight)
 				{
 					retval = (prevNode != item) ? prevNode : curNode;
 					done = true;
