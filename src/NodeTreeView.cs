@@ -975,25 +975,25 @@ class NodeTreeView : ScrollableCanvas
 			return;
 		}
 
-		ItemBase needle = null;
+		ItemBase anchor = null;
 		if (GetSelectedItem() != null && GetSelectedItem().IsVisibleIn(GetViewport()))
 		{
-			needle = GetSelectedItem();
+			anchor = GetSelectedItem();
 		}
 		else if (GetFirstPaintedItem() != null)
 		{
-			needle = GetFirstPaintedItem();
+			anchor = GetFirstPaintedItem();
 		}
-		int Y = needle != null ? needle.GetBounds().Y - GetViewportY() : 0;
+		int anchorOffset = anchor != null ? anchor.GetBounds().Y - GetViewportY() : 0;
 
 		SetContentSize(ComputeContentSize());
 		base.UpdateLayout();
 
-		if (needle != null)
+		if (anchor != null)
 		{
 			// The target value is clamped to the scroll bar's range, so an anchor near the end of
 			// shorter content cannot push the viewport past it.
-			UiHelper.ClampScrollValue(GetVerticalScrollBar(), needle.GetBounds().Y - Y);
+			UiHelper.ClampScrollValue(GetVerticalScrollBar(), anchor.GetBounds().Y - anchorOffset);
 			SetViewportY(GetVerticalScrollBar().Value);
 		}
 	}
