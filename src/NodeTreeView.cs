@@ -844,7 +844,7 @@ class NodeTreeView : ScrollableCanvas
 		bool addOrRemoveToSelection = (ModifierKeys & Keys.Control) == Keys.Control;
 		bool needToRepaint = false;
 
-		bool state;
+		bool newState;
 		bool conditional;
 
 		x += GetViewportX();
@@ -872,9 +872,9 @@ class NodeTreeView : ScrollableCanvas
 			{
 				if (button == MouseButtons.Left)
 				{
-					state = !newCurrentNode.GetSelected();
-					conditional = state && !IsSameParentSelection(newCurrentNode);
-					SetItemSelection(newCurrentNode, state, true, conditional);
+					newState = !newCurrentNode.GetSelected();
+					conditional = newState && !IsSameParentSelection(newCurrentNode);
+					SetItemSelection(newCurrentNode, newState, true, conditional);
 					needToRepaint = true;
 				}
 			}
