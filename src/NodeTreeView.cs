@@ -1145,15 +1145,15 @@ class NodeTreeView : ScrollableCanvas
 				{
 					ClearSelection();
 
-					var parent = firstBranch.GetParentNode() == null ? GetRootNodes() : firstBranch.GetParentNode().GetChildNodes();
-					int firstPosition = parent.IndexOfItem(firstBranch);
-					int lastPosition = parent.IndexOfItem(lastBranch);
+					var siblings = firstBranch.GetParentNode() == null ? GetRootNodes() : firstBranch.GetParentNode().GetChildNodes();
+					int firstPosition = siblings.IndexOfItem(firstBranch);
+					int lastPosition = siblings.IndexOfItem(lastBranch);
 
 					if (lastPosition < firstPosition)
 						NumericHelper.Swap(ref firstPosition, ref lastPosition);
 
 	                for (int n = firstPosition; n <= lastPosition; n += 1)
-	                    SelectItem(parent.GetItemAt(n));
+	                    SelectItem(siblings.GetItemAt(n));
 
 	                SetSelectedItem(lastBranch);
 				}
@@ -1786,14 +1786,14 @@ class NodeTreeView : ScrollableCanvas
 
 		TreeItem retval = null;
 
-		var parent = branch.GetParentNode() != null ? branch.GetParentNode().GetChildNodes() : GetRootNodes();
-		if (parent.Count > 0)
+		var siblings = branch.GetParentNode() != null ? branch.GetParentNode().GetChildNodes() : GetRootNodes();
+		if (siblings.Count > 0)
 		{
-			int currentPosition = parent.IndexOfItem(branch);
+			int currentPosition = siblings.IndexOfItem(branch);
 			
 			if (currentPosition > 0)
 			{
-				retval = parent.GetItemAt(currentPosition - 1);
+				retval = siblings.GetItemAt(currentPosition - 1);
 				while (retval.GetChildNodes().Count > 0)
 					retval = retval.GetChildNodes().GetItemAt(retval.GetChildNodes().Count - 1);
 			}
@@ -1823,11 +1823,11 @@ class NodeTreeView : ScrollableCanvas
 		{
 			while (retval == null)
 			{
-				var parent = branch.GetParentNode() == null ? GetRootNodes() : branch.GetParentNode().GetChildNodes();
+				var siblings = branch.GetParentNode() == null ? GetRootNodes() : branch.GetParentNode().GetChildNodes();
 
-			    int currentPosition = parent.IndexOfItem(branch);
-				if (currentPosition < parent.Count - 1)
-					retval = parent.GetItemAt(currentPosition + 1);
+			    int currentPosition = siblings.IndexOfItem(branch);
+				if (currentPosition < siblings.Count - 1)
+					retval = siblings.GetItemAt(currentPosition + 1);
 				else
 				{
 					branch = branch.GetParentNode();
@@ -1844,11 +1844,11 @@ class NodeTreeView : ScrollableCanvas
 	{
 		TreeItem retval = branch;
 
-		var parent = branch.GetChildNodes();
-		while (parent.Count > 0)
+		var children = branch.GetChildNodes();
+		while (children.Count > 0)
 		{
-			retval = parent.GetItemAt(parent.Count - 1);
-			parent = retval.GetChildNodes();
+			retval = children.GetItemAt(children.Count - 1);
+			children = retval.GetChildNodes();
 		}
 
 		return retval;
@@ -1858,18 +1858,18 @@ class NodeTreeView : ScrollableCanvas
 	{
 		LeafItem retval = null;
 
-		TileCollection parent = leaf.GetParentNode().GetSubItems();
+		TileCollection tiles = leaf.GetParentNode().GetSubItems();
 		if (leaf.GetParentNode().GetViewMode() == FolderViewMode.List)
 		{
-			int ci = parent.IndexOfTile(leaf);
-			int pos = ci - parent.GetColumnCount();
+			int index = tiles.IndexOfTile(leaf);
+			int targetIndex = index - tiles.GetColumnCount();
 			// List mode tiles form a grid, so moving one row up subtracts the column count. With
 			// 4 columns, index 6 goes to 2, and index 2 has no tile above it.
-			if (pos >= 0)
-				retval = parent.GetTile(pos);
+			if (targetIndex >= 0)
+				retval = tiles.GetTile(targetIndex);
 		}
 		else
-			retval = parent.GetPreviousTile(leaf);
+			retval = tiles.GetPreviousTile(leaf);
 
 		return retval;
 	}
@@ -1878,18 +1878,18 @@ class NodeTreeView : ScrollableCanvas
 	{
 		LeafItem retval = null;
 
-		var parent = leaf.GetParentNode().GetSubItems();
+		var tiles = leaf.GetParentNode().GetSubItems();
 		if (leaf.GetParentNode().GetViewMode() == FolderViewMode.List)
 		{
-			int ci = parent.IndexOfTile(leaf);
+			int index = tiles.IndexOfTile(leaf);
 			// One row down adds the column count. With 4 columns and 10 tiles, index 5 goes to 9,
 			// and index 6 finds nothing below.
-			int pos = ci + parent.GetColumnCount();
-			if (pos <= parent.Count - 1)
-				return parent.GetTile(pos);
+			int targetIndex = index + tiles.GetColumnCount();
+			if (targetIndex <= tiles.Count - 1)
+				return tiles.GetTile(targetIndex);
 		}
 		else
-			retval = parent.GetNextTile(leaf);
+			retval = tiles.GetNextTile(leaf);
 
 		return retval;
 	}
@@ -1898,17 +1898,17 @@ class NodeTreeView : ScrollableCanvas
 	{
 		LeafItem retval = null;
 
-		TileCollection parent = leaf.GetParentNode().GetSubItems();
+		TileCollection tiles = leaf.GetParentNode().GetSubItems();
 		if (leaf.GetParentNode().GetViewMode() == FolderViewMode.List)
 		{
-			int rows = parent.GetRowCount() - parent.GetRowIndex(leaf);
-			int ci = parent.IndexOfTile(leaf);
-			int pos = ci + (parent.GetColumnCount() * rows);
-			if (pos <= parent.Count - 1)
-				retval = parent.GetTile(pos);
+			int rows = tiles.GetRowCount() - tiles.GetRowIndex(leaf);
+			int index = tiles.IndexOfTile(leaf);
+			int targetIndex = index + (tiles.GetColumnCount() * rows);
+			if (targetIndex <= tiles.Count - 1)
+				retval = tiles.GetTile(targetIndex);
 		}
 		else
-			retval = parent.GetTile(parent.Count - 1);
+			retval = tiles.GetTile(tiles.Count - 1);
 
 		return retval;
 	}
@@ -1918,8 +1918,8 @@ class NodeTreeView : ScrollableCanvas
 		if (branch == null)
 			return null;
 
-		var parent = branch.GetParentNode() != null ? branch.GetParentNode().GetChildNodes() : rootNodes;
-		return parent.GetPrevious(branch);
+		var siblings = branch.GetParentNode() != null ? branch.GetParentNode().GetChildNodes() : rootNodes;
+		return siblings.GetPrevious(branch);
 	}
 
 	private TreeItem GetNextSibling(TreeItem branch)
@@ -1927,8 +1927,8 @@ class NodeTreeView : ScrollableCanvas
 		if (branch == null)
 			return null;
 
-		var parent = branch.GetParentNode() != null ? branch.GetParentNode().GetChildNodes() : rootNodes;
-		return parent.GetNext(branch);
+		var siblings = branch.GetParentNode() != null ? branch.GetParentNode().GetChildNodes() : rootNodes;
+		return siblings.GetNext(branch);
 	}
  
 	public void ExpandAll()
@@ -2331,8 +2331,8 @@ class NodeTreeView : ScrollableCanvas
 			DeselectItem(branch);
 
 		SelectReplacement(branch);
-		var parent = branch.GetParentNode() == null ? GetRootNodes() : branch.GetParentNode().GetChildNodes();
-		parent.RemoveItem(branch);
+		var siblings = branch.GetParentNode() == null ? GetRootNodes() : branch.GetParentNode().GetChildNodes();
+		siblings.RemoveItem(branch);
 	}
 
 	protected virtual void RemoveLeaf(LeafItem leaf)
@@ -2341,8 +2341,8 @@ class NodeTreeView : ScrollableCanvas
 			DeselectItem(leaf);
 
 		SelectReplacement(leaf);
-		var parent = leaf.GetParentNode().GetSubItems();
-		parent.RemoveTile(leaf);
+		var tiles = leaf.GetParentNode().GetSubItems();
+		tiles.RemoveTile(leaf);
 	}
 
     /// <summary>
