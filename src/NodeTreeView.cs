@@ -2048,7 +2048,7 @@ class NodeTreeView : ScrollableCanvas
 				handler(node as TreeItem);
 		}
 
-		// The flag is cleared before the layout-changed event and the scroll bar refresh, so those
+		// The flag is cleared before the refresh-ended event and the scroll bar refresh, so those
 		// steps lay out the new tree in full.
 		isRefreshing = false;
 
