@@ -299,36 +299,36 @@ internal class ScrollableCanvas : Control
 	protected virtual void OnKeyNavigate(Keys keyData, bool alt, bool control, bool shift)
 	{   
 		// Update the view bounds depending on keypress
-		bool changeWidth  = false;
-		bool changeHeight = false;
+		bool movedX = false;
+		bool movedY = false;
 		
 		// Each arrow moves one SmallChange and each page key moves one LargeChange. Home and End
 		// move only the vertical bar.
 		switch(keyData)
 		{
 			case Keys.Up:
-				changeHeight = UiHelper.AdjustScrollValue(this.vsbVertical, -this.vsbVertical.SmallChange);
+				movedY = UiHelper.AdjustScrollValue(this.vsbVertical, -this.vsbVertical.SmallChange);
 				break;
 			case Keys.Down:
-				changeHeight = UiHelper.AdjustScrollValue(this.vsbVertical, this.vsbVertical.SmallChange);
+				movedY = UiHelper.AdjustScrollValue(this.vsbVertical, this.vsbVertical.SmallChange);
 				break;
 			case Keys.Left:
-				changeWidth  = UiHelper.AdjustScrollValue(this.hsbHorizontal, -this.hsbHorizontal.SmallChange);
+				movedX = UiHelper.AdjustScrollValue(this.hsbHorizontal, -this.hsbHorizontal.SmallChange);
 				break;
 			case Keys.Right:
-				changeWidth  = UiHelper.AdjustScrollValue(this.hsbHorizontal, this.hsbHorizontal.SmallChange);
+				movedX = UiHelper.AdjustScrollValue(this.hsbHorizontal, this.hsbHorizontal.SmallChange);
 				break;
 			case Keys.PageUp:
-				changeHeight = UiHelper.AdjustScrollValue(this.vsbVertical, -this.vsbVertical.LargeChange);
+				movedY = UiHelper.AdjustScrollValue(this.vsbVertical, -this.vsbVertical.LargeChange);
 				break;
 			case Keys.PageDown:
-				changeHeight = UiHelper.AdjustScrollValue(this.vsbVertical, this.vsbVertical.LargeChange);
+				movedY = UiHelper.AdjustScrollValue(this.vsbVertical, this.vsbVertical.LargeChange);
 				break;
 			case Keys.Home:
 				if (this.vsbVertical.Value != this.vsbVertical.Minimum)
 				{
 					this.vsbVertical.Value = this.vsbVertical.Minimum;
-					changeHeight = true;
+					movedY = true;
 				}
 				break;
 			case Keys.End:
@@ -339,20 +339,20 @@ internal class ScrollableCanvas : Control
 				if (this.vsbVertical.Value != newEndPos)
 				{
 					this.vsbVertical.Value = newEndPos;
-					changeHeight = true;
+					movedY = true;
 				}
 				break;
 		}
 		
 		// Update bounds
-		if (changeWidth)
+		if (movedX)
 			this.viewBounds.X = this.hsbHorizontal.Value;
 		
-		if (changeHeight)
+		if (movedY)
 			this.viewBounds.Y = this.vsbVertical.Value;
 
 		// Repaints and notifies only when a bar position actually changed.
-		if (changeWidth || changeHeight)
+		if (movedX || movedY)
 		{
 			// Force repaint of entire view
 			this.view.Invalidate();
