@@ -131,8 +131,8 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<LeafItem>
 	{
 		// Tile width and height both start from the list image size, so tiles are laid out on a square
 		// base plus room for the label lines.
-		int rowWidth = this.view.GetListImageSize() + 24;
-		int rowHeight = this.view.GetListImageSize() + 16 + this.view.GetItemHeight() * this.view.GetCaptionLines();
+		int tileWidth = this.view.GetListImageSize() + 24;
+		int tileHeight = this.view.GetListImageSize() + 16 + this.view.GetItemHeight() * this.view.GetCaptionLines();
 		double perRow;
 		if (this.view.GetItemCountMode() == ItemCountMode.Custom)
 			this.tilesPerRow = this.view.GetHorizontalItemCount();
@@ -140,34 +140,34 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<LeafItem>
 		{
 			// Integer division already truncates, e.g. (500 - 10) / 124 = 3 tiles per row; the
 			// floor only converts the result back to int.
-			perRow = (availableWidth - x) / rowWidth;
+			perRow = (availableWidth - x) / tileWidth;
 			this.tilesPerRow = (int)Math.Floor(perRow);
 			// At least one tile per row, so narrow widths do not cause a modulo by zero below.
 			if (this.tilesPerRow == 0)
 				this.tilesPerRow = 1;
 		}
 		
-		int rowX = x;
-		int rowY = y;
+		int tileX = x;
+		int tileY = y;
 		for (int i = 0; i < this.Count; i++)
 		{
 			LeafItem node = this.GetTile(i);
-			node.SetBounds(new Rectangle(rowX, rowY, rowWidth, rowHeight));
+			node.SetBounds(new Rectangle(tileX, tileY, tileWidth, tileHeight));
 			// After every full row the cursor wraps to the left edge and moves down one row.
 			if ((i + 1) % this.tilesPerRow == 0)
 			{
-				rowX = x;
-				rowY += rowHeight;
+				tileX = x;
+				tileY += tileHeight;
 			}
 			else
-				rowX += rowWidth;
+				tileX += tileWidth;
 		}
 		
 		// With fewer tiles than fit in a row, the reported width shrinks to the tiles present;
 		// with no tiles the column count becomes 0 and the row count 0.
 		this.tilesPerRow = this.Count < this.tilesPerRow ? this.Count : this.tilesPerRow;
-		int totalWidth = rowWidth * this.tilesPerRow;
-		int totalHeight = rowHeight * this.GetRowCount();
+		int totalWidth = tileWidth * this.tilesPerRow;
+		int totalHeight = tileHeight * this.GetRowCount();
 		return new Rectangle(x, y, totalWidth, totalHeight);
 	}
 	
