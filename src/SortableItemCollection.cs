@@ -119,14 +119,14 @@ sealed class SortableItemCollection : System.Collections.CollectionBase, System.
             treeNode.Paint(g, rectangle, viewFocused);
     }
     /// <summary>
-    /// Stops at the first node that reports a hit; part is set by that node.
+    /// Stops at the first node that reports a hit; hitInfo is set by that node.
     /// </summary>
-    public bool HitTestItems(int x, int y, ref HitTestInfo part)
+    public bool HitTestItems(int x, int y, ref HitTestInfo hitInfo)
     {
         bool hit = false;
         foreach (TreeItem node in List)
         {
-            hit = node.HitTest(x, y, ref part);
+            hit = node.HitTest(x, y, ref hitInfo);
             if (hit)
                 break;
         }
