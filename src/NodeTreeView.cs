@@ -499,24 +499,24 @@ class NodeTreeView : ScrollableCanvas
 					InvalidateCanvas();
 					break;
 			case Keys.PageUp:
-					ItemBase oldNode1 = GetSelectedItem();
+					ItemBase focusBeforePageUp = GetSelectedItem();
 					targetNode = GetPageUpItem(GetSelectedItem());
 					if (control) SetSelectedItem(targetNode);
 					else if (shift) ExtendSelectionTo(targetNode);
 					else SetItemSelection(targetNode, true, true, true);
 					// The viewport follows the item that had focus before the page step, not the
 					// new target.
-					ScrollItemToBottom(oldNode1);
+					ScrollItemToBottom(focusBeforePageUp);
 					ArrangeContents();
 					InvalidateCanvas();
 					break;
 			case Keys.PageDown:
-					ItemBase oldNode2 = GetSelectedItem();
+					ItemBase focusBeforePageDown = GetSelectedItem();
 					targetNode = GetPageDownItem(GetSelectedItem());
 					if (control) SetSelectedItem(targetNode);
 					else if (shift) ExtendSelectionTo(targetNode);
 					else SetItemSelection(targetNode, true, true, true);
-					ScrollItemToTop(oldNode2);
+					ScrollItemToTop(focusBeforePageDown);
 					ArrangeContents();
 					InvalidateCanvas();
 				break;
