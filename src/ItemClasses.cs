@@ -241,8 +241,7 @@ internal sealed class LeafItem : ItemBase
 	//Determines if the item intersects with the passed rectangle, checking its subitem rectangles too
 	public override bool IsVisibleIn(Rectangle rectangle)
 	{
-		bool intersects = false;
-		intersects = Bounds.IntersectsWith(rectangle);
+		bool intersects = Bounds.IntersectsWith(rectangle);
 		if (!intersects && Owner.GetViewMode() == FolderViewMode.Details)
 		{
 			foreach (SubItem subItem in GetSubItems())
