@@ -184,21 +184,21 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<LeafItem>
 		else
 			rowHeight = this.view.GetDetailsImageSize() + 4;
 		
-		int startX = x;
-		int startY = y;
+		int cellX = x;
+		int rowY = y;
 		foreach (LeafItem node in this)
 		{
-			startX = x;
-			node.SetBounds(new Rectangle(startX, startY, this.owner.GetHeaderPanel().ColumnAt(0).GetWidth(), rowHeight));
-			startX += node.GetBounds().Width;
+			cellX = x;
+			node.SetBounds(new Rectangle(cellX, rowY, this.owner.GetHeaderPanel().ColumnAt(0).GetWidth(), rowHeight));
+			cellX += node.GetBounds().Width;
 			
-			foreach (SubItem column in node.GetSubItems())
+			foreach (SubItem cell in node.GetSubItems())
 			{
-				column.SetBounds(new Rectangle(startX, startY, column.GetTag().GetWidth(), rowHeight));
-				startX += column.GetBounds().Width;
+				cell.SetBounds(new Rectangle(cellX, rowY, cell.GetTag().GetWidth(), rowHeight));
+				cellX += cell.GetBounds().Width;
 			}
 			
-			startY += rowHeight;
+			rowY += rowHeight;
 		}
 		
 		int totalHeight = rowHeight * this.Count;
