@@ -1485,11 +1485,11 @@ internal sealed class FileBrowserView : NodeTreeView
 
     public void SelectAll()
     {
-        this.SelectAllChildren(this.GetSelectedItem());
+        this.SelectSiblings(this.GetSelectedItem());
     }
     public void InvertSelection()
     {
-        this.ToggleChildrenSelection(this.GetSelectedItem());
+        this.ToggleSiblingsSelection(this.GetSelectedItem());
     }
 
     #endregion

@@ -1174,7 +1174,7 @@ class NodeTreeView : ScrollableCanvas
 		}
 	}
 
-	public void SelectAllChildren(ItemBase item)
+	public void SelectSiblings(ItemBase item)
 	{
 		ClearSelection();
 
@@ -1191,7 +1191,7 @@ class NodeTreeView : ScrollableCanvas
 		InvalidateCanvas();
 	}
 
-	public void ToggleChildrenSelection(ItemBase item)
+	public void ToggleSiblingsSelection(ItemBase item)
 	{
 		foreach (LeafItem leaf in item.GetParentNode().GetSubItems())
 		{
