@@ -81,13 +81,13 @@ internal sealed class ColumnCollection : CollectionBase, IEnumerable<ColumnHeade
         }
     }
 
-    public void FindColumnAt(int x, int y, ref HitTestInfo state)
+    public void FindColumnAt(int x, int y, ref HitTestInfo hitInfo)
     {
         foreach (ColumnHeader item in this)
         {
             // Stops at the first column that reports a hit, so if headers overlap, the earlier one
             // in the list wins.
-            if (item.HitTestHeader(x, y, ref state))
+            if (item.HitTestHeader(x, y, ref hitInfo))
             {
                 break;
             }
