@@ -148,7 +148,7 @@ internal sealed class PictureOverview : Control
         OnResize(new EventArgs());
     }
     
-    private void OnViewerViewLayoutChanged(Object sender, EventArgs e) 
+    private void OnViewerLayoutChanged2(Object sender, EventArgs e) 
     {
         OnResize(new EventArgs());
     }
@@ -160,7 +160,7 @@ internal sealed class PictureOverview : Control
         canvas.Invalidate();
     }
 
-    private void OnViewerLayoutChanged(Object sender, EventArgs e) 
+    private void OnViewerScrolled(Object sender, EventArgs e) 
     {
         canvas.Invalidate();
     }
@@ -392,9 +392,9 @@ internal sealed class PictureOverview : Control
 
             viewer.RemoveImageChanged(OnViewerImageChanged);
             viewer.RemoveRotated(OnViewerRotated);
-            viewer.RemoveLayoutChanged2(OnViewerViewLayoutChanged);
+            viewer.RemoveLayoutChanged2(OnViewerLayoutChanged2);
             viewer.Resize -= OnViewerResize;
-            viewer.RemoveScrolled(OnViewerLayoutChanged);
+            viewer.RemoveScrolled(OnViewerScrolled);
             viewer.RemoveZoomChanged(OnViewerZoomChanged);
         }
 
@@ -414,9 +414,9 @@ internal sealed class PictureOverview : Control
 
             viewer.AddImageChanged(OnViewerImageChanged);
             viewer.AddRotated(OnViewerRotated);
-            viewer.AddLayoutChanged2(OnViewerViewLayoutChanged);
+            viewer.AddLayoutChanged2(OnViewerLayoutChanged2);
             viewer.Resize += OnViewerResize;
-            viewer.AddScrolled(OnViewerLayoutChanged);
+            viewer.AddScrolled(OnViewerScrolled);
             viewer.AddZoomChanged(OnViewerZoomChanged);
 
 
