@@ -197,7 +197,7 @@ internal sealed class PictureViewer : ZoomPanel
 	protected override void OnCanvasMouseMoveAt(MouseButtons button, int x, int y)
 	{
 		base.OnCanvasMouseMoveAt(button, x, y);
-		OnImageClick(new MouseEventArgs(button, 0, x, y, 0));
+		OnImageMouseMove(new MouseEventArgs(button, 0, x, y, 0));
 	}
 
 
@@ -385,16 +385,16 @@ internal sealed class PictureViewer : ZoomPanel
 	{
 		ImageChanged = (EventHandler)System.Delegate.Remove(ImageChanged, handler);
 	}
-	private event MouseEventHandler ImageClick;
+	private event MouseEventHandler ImageMouseMove;
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-	public void AddImageClick(MouseEventHandler handler)
+	public void AddImageMouseMove(MouseEventHandler handler)
 	{
-		ImageClick = (MouseEventHandler)System.Delegate.Combine(ImageClick, handler);
+		ImageMouseMove = (MouseEventHandler)System.Delegate.Combine(ImageMouseMove, handler);
 	}
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-	public void RemoveImageClick(MouseEventHandler handler)
+	public void RemoveImageMouseMove(MouseEventHandler handler)
 	{
-		ImageClick = (MouseEventHandler)System.Delegate.Remove(ImageClick, handler);
+		ImageMouseMove = (MouseEventHandler)System.Delegate.Remove(ImageMouseMove, handler);
 	}
 	private event EventHandler Rotated;
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -441,14 +441,14 @@ internal sealed class PictureViewer : ZoomPanel
 			LayoutChanged2(this, args);
 		}
 	}
-	protected void OnImageClick(MouseEventArgs args)
+	protected void OnImageMouseMove(MouseEventArgs args)
 	{
 		Point imagePoint = ToImagePoint(new Point(args.X, args.Y));
-		// Subscribers get the click in image coordinates, not canvas coordinates.
+		// Subscribers get the mouse position in image coordinates, not canvas coordinates.
 		MouseEventArgs newArgs = new MouseEventArgs(args.Button, args.Clicks, imagePoint.X, imagePoint.Y, args.Delta);
-		if (ImageClick != null)
+		if (ImageMouseMove != null)
 		{
-			ImageClick(this, newArgs);
+			ImageMouseMove(this, newArgs);
 		}
 	}
 }
