@@ -21,10 +21,7 @@ internal sealed class FloatingToolWindow : FloatingWindow
     /// </summary>
     protected override Point GetDefaultLocation()
     {
-        int x = Screen.PrimaryScreen.Bounds.Width;
-        int y = 10;
-
-        return new Point(x - Width, y);
+        return new Point(Screen.PrimaryScreen.Bounds.Width - Width, 10);
     }
 
     protected override Size GetDefaultSize()
