@@ -185,9 +185,7 @@ internal class ZoomPanel : ScrollableCanvas {
     }
 
     bool EndSelectionAndZoom(int x, int y) {
-        Rectangle rect = selection.EndSelection(x, y);
-
-        return ZoomToRectangle(rect);
+        return ZoomToRectangle(selection.EndSelection(x, y));
     }
 
     bool ZoomToRectangle(Rectangle rect) {
