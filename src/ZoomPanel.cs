@@ -103,7 +103,7 @@ internal class ZoomPanel : ScrollableCanvas {
         }
     }
 
-    protected override Cursor GetCursorFor(bool state) {
+    protected override Cursor GetCursorFor(bool dragging) {
         Cursor cursor = null;
         switch (GetDragMode()) {
             case 2:
@@ -115,7 +115,7 @@ internal class ZoomPanel : ScrollableCanvas {
                 break;
 
             default:
-                cursor = base.GetCursorFor(state);
+                cursor = base.GetCursorFor(dragging);
                 break;
         }
 
