@@ -742,7 +742,7 @@ partial class MainForm
 		pictureViewer.SetZoom (1f);
 		pictureViewer.SetZoomInFactor (2f);
 		pictureViewer.SetZoomOutFactor (2f);
-		pictureViewer.AddImageMouseMove (new System.Windows.Forms.MouseEventHandler (PictureViewer_ImageClick));
+		pictureViewer.AddImageMouseMove (new System.Windows.Forms.MouseEventHandler (PictureViewer_ImageMouseMove));
 		// 
 		// imageContextMenu
 		// 

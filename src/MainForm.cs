@@ -188,14 +188,14 @@ internal sealed partial class MainForm : FullScreenForm
 		UpdateControls (false);
 	}
 	
-	private void PictureViewer_ImageClick (object sender, MouseEventArgs e)
+	private void PictureViewer_ImageMouseMove (object sender, MouseEventArgs e)
 	{
 		if (pictureViewer.GetImage() == null)
 		{
 			return;
 		}
 		
-		// A position is shown only while the click lies within the image's pixel bounds. Clicks
+		// A position is shown only while the pointer lies within the image's pixel bounds. Moves
 		// outside clear the label.
 		if (NumericHelper.IsInRange (e.X, 0, pictureViewer.GetImage().Width, true) && NumericHelper.IsInRange (e.Y, 0, pictureViewer.GetImage().Height, true))
 		{

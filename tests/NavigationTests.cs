@@ -171,9 +171,9 @@ public class NavigationTests : IDisposable
 
 		Field<PictureViewer>(form, "pictureViewer").SetImage(new Bitmap(10, 8));
 		ToolStripStatusLabel position = Field<ToolStripStatusLabel>(form, "positionStatusLabel");
-		Call("PictureViewer_ImageClick", null, new MouseEventArgs(MouseButtons.Left, 1, 3, 4, 0));
+		Call("PictureViewer_ImageMouseMove", null, new MouseEventArgs(MouseButtons.Left, 1, 3, 4, 0));
 		Assert.Equal("3" + ResourceStrings.GetString(102193104) + "4", position.Text);
-		Call("PictureViewer_ImageClick", null, new MouseEventArgs(MouseButtons.Left, 1, 30, 4, 0));
+		Call("PictureViewer_ImageMouseMove", null, new MouseEventArgs(MouseButtons.Left, 1, 30, 4, 0));
 		Assert.Equal(string.Empty, position.Text);
 	}
 
