@@ -914,24 +914,24 @@ internal sealed partial class MainForm : FullScreenForm
 			return;
 		}
 		
-		bool hasSelection = fileBrowser.CanModifySelection();
+		bool canModifySelection = fileBrowser.CanModifySelection();
 		shellMenuItem.Enabled = fileBrowser.IsBranchSelected();
-		openMenuItem.Enabled = hasSelection;
-		openWithMenuItem.Enabled = hasSelection;
-		sendToMenuItem.Enabled = hasSelection;
+		openMenuItem.Enabled = canModifySelection;
+		openWithMenuItem.Enabled = canModifySelection;
+		sendToMenuItem.Enabled = canModifySelection;
 		ejectMenuItem.Enabled = FileActions.IsCdDrive (fileBrowser);
 		drivePropertiesMenuItem.Enabled = fileBrowser.IsFocusedItemSelected();
-		renameMenuItem.Enabled = hasSelection;
-		deleteMenuItem.Enabled = hasSelection;
+		renameMenuItem.Enabled = canModifySelection;
+		deleteMenuItem.Enabled = canModifySelection;
 		openSelectionMenuItem.Enabled = fileBrowser.HasSelectedPaths();
 		exitMenuItem.Enabled = true;
 		openSelectionButton.Enabled = openSelectionMenuItem.Enabled;
 		
-		cutMenuItem.Enabled = hasSelection;
-		copyMenuItem.Enabled = hasSelection;
+		cutMenuItem.Enabled = canModifySelection;
+		copyMenuItem.Enabled = canModifySelection;
 		pasteMenuItem.Enabled = fileBrowser.CanPaste();
-		copyToMenuItem.Enabled = hasSelection;
-		moveToMenuItem.Enabled = hasSelection;
+		copyToMenuItem.Enabled = canModifySelection;
+		moveToMenuItem.Enabled = canModifySelection;
 		// Select All and Invert Selection need some selected item, but not necessarily a focused
 		// selection.
 		selectAllMenuItem.Enabled = fileBrowser.GetSelectedItem() != null;
