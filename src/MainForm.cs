@@ -1546,10 +1546,9 @@ internal sealed partial class MainForm : FullScreenForm
 		fileBrowser.SetShowThumbnailsInListMode (Program.GetSettings().GetBrowserSettings().ShowThumbnailsInListMode);
 		fileBrowser.SetShowThumbnailsInDetailsMode (Program.GetSettings().GetBrowserSettings().ShowThumbnailsInDetailsMode);
 		
-		string filterName = Program.GetSettings().GetBrowserSettings().FilterName;
 		// The saved filter is found by name, so a renamed or removed filter yields null, which
 		// FindByName returns for an unknown name.
-		fileBrowser.SetFilter (Program.GetFilterEntries().FindByName (filterName));
+		fileBrowser.SetFilter (Program.GetFilterEntries().FindByName (Program.GetSettings().GetBrowserSettings().FilterName));
 		fileBrowser.SetImageSizes (Program.GetSettings().GetBrowserSettings().ListImageSize, Program.GetSettings().GetBrowserSettings().DetailsImageSize);
 	}
 	
