@@ -440,7 +440,7 @@ internal sealed class LeafItem : ItemBase
 			Rectangle subBox = new Rectangle(subBounds.X + 4, subBounds.Y, subBounds.Width - 8, subBounds.Height);
 			TextFormatFlags subFlags = TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | TextFormatFlags.PreserveGraphicsTranslateTransform;
 
-			DisplayFormatter.ApplyAlignment(currentItem.GetTag().GetStyle(), ref subFlags);
+			DisplayFormatter.ApplyAlignment(currentItem.GetColumn().GetStyle(), ref subFlags);
 			// Subitems use the caption's color, so they show the selected text color along with
 			// it.
 			TextRenderer.DrawText(graphics, currentItem.GetText(), ListHost.Font, subBox, captionColor, subFlags);

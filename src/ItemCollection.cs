@@ -45,7 +45,7 @@ internal sealed class ItemCollection : System.Collections.CollectionBase
         List.Add(entry);
         // The header is looked up by the new count, so the first entry gets header 1, not 0; the
         // entry must be added before this call.
-        entry.SetTag(this.leaf.GetParentNode().GetHeaderPanel().ColumnAt(List.Count));
+        entry.SetColumn(this.leaf.GetParentNode().GetHeaderPanel().ColumnAt(List.Count));
     }
 
     /// <summary>

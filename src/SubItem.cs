@@ -7,7 +7,7 @@ using System.Drawing;
 /// </summary>
 sealed class SubItem {
     private String m_Text;
-    private ColumnHeader m_Tag;
+    private ColumnHeader m_Column;
 
     private Rectangle m_Bounds;
 
@@ -15,12 +15,12 @@ sealed class SubItem {
         this.m_Text = text;
     }
 
-    public ColumnHeader GetTag() {
-        return m_Tag;
+    public ColumnHeader GetColumn() {
+        return m_Column;
     }
 
-    public void SetTag(ColumnHeader value) {
-        m_Tag = value;
+    public void SetColumn(ColumnHeader value) {
+        m_Column = value;
     }
 
     public String GetText() {

@@ -194,7 +194,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<LeafItem>
 			
 			foreach (SubItem column in node.GetSubItems())
 			{
-				column.SetBounds(new Rectangle(startX, startY, column.GetTag().GetWidth(), rowHeight));
+				column.SetBounds(new Rectangle(startX, startY, column.GetColumn().GetWidth(), rowHeight));
 				startX += column.GetBounds().Width;
 			}
 			
