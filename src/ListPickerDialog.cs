@@ -18,7 +18,7 @@ sealed class ListPickerDialog : ButtonDialogBase
         // Sets focus to the list when the dialog opens, so keyboard input goes there first.
         ActiveControl = listPicker;
     }
-    public void SetEditorText(string value)
+    public void SetDisplayMember(string value)
     {
         listPicker.SetDisplayMember(value);
     }
@@ -47,13 +47,13 @@ sealed class ListPickerDialog : ButtonDialogBase
     /// other result they keep their input values.
     /// </summary>
     public static System.Windows.Forms.DialogResult ShowEditor(
-        System.Collections.IEnumerable dataSource, string label,
+        System.Collections.IEnumerable dataSource, string displayMember,
         ref object selectedItem, ref bool ascending,
         string helpFile, string helpKeyword, System.Windows.Forms.Form owner)
     {
         ListPickerDialog dialog = new ListPickerDialog();
         dialog.SetEditorItems(dataSource);
-        dialog.SetEditorText(label);
+        dialog.SetDisplayMember(displayMember);
         dialog.SetEditorValue(selectedItem);
         dialog.SetAscending(ascending);
         dialog.SetHelpFile(helpFile);
