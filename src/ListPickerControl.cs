@@ -52,8 +52,8 @@ public sealed class ListPickerControl : UserControl
 	{
 		// Appends to whatever is already listed, so calling it twice shows both sets; a null value
 		// throws on enumeration.
-		foreach (object o in value)
-			lstChoices.Items.Add(o);
+		foreach (object item in value)
+			lstChoices.Items.Add(item);
 	}
 
 	/// <summary>
