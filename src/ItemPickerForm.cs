@@ -172,15 +172,15 @@ internal sealed class ItemPickerForm : ButtonDialogBase
             selectedListBox.Items.Remove(selectedListBox.SelectedItems[index]);
         }
 
-        // The available list is rebuilt from all handlers so it keeps handler order instead of
+        // The available list is rebuilt from all formatters so it keeps their order instead of
         // appending removed items at the end.
         availableListBox.Items.Clear();
-        foreach (IItemFormatter handler in Program.GetFormatters().Values)
+        foreach (IItemFormatter formatter in Program.GetFormatters().Values)
         {
             // Fill list only with items that are not selected
-            if (selectedListBox.Items.IndexOf(handler) == -1)
+            if (selectedListBox.Items.IndexOf(formatter) == -1)
             {
-                availableListBox.Items.Add(handler);
+                availableListBox.Items.Add(formatter);
             }
         }
 
@@ -251,15 +251,15 @@ internal sealed class ItemPickerForm : ButtonDialogBase
         this.selectedListBox.Items.Add(Program.GetFormatters()["LastWriteTime"]);
 
         this.availableListBox.Items.Clear();
-        foreach (IItemFormatter handler in Program.GetFormatters().Values)
+        foreach (IItemFormatter formatter in Program.GetFormatters().Values)
         {
             // Fill list only with items that are not selected
-            if (this.selectedListBox.Items.IndexOf(handler) == -1)
+            if (this.selectedListBox.Items.IndexOf(formatter) == -1)
             {
-                this.availableListBox.Items.Add(handler);
+                this.availableListBox.Items.Add(formatter);
             }
             // Resets every width, including columns not in the default set.
-            this.widths[handler.ID] = handler.Width;
+            this.widths[formatter.ID] = formatter.Width;
         }
 
         this.UpdateButtons();
@@ -275,9 +275,9 @@ internal sealed class ItemPickerForm : ButtonDialogBase
     protected override void OnAccepted()
     {
         List<string> keys = new List<string>();
-        foreach (IItemFormatter handler in this.selectedListBox.Items)
+        foreach (IItemFormatter formatter in this.selectedListBox.Items)
         {
-            keys.Add(handler.ID);
+            keys.Add(formatter.ID);
         }
 
         // Widths come from the dictionary, so edits to unselected columns are ignored.
@@ -293,10 +293,10 @@ internal sealed class ItemPickerForm : ButtonDialogBase
         item.GetHeaderPanel().Clear();
         foreach (string key in keys)
         {
-            IItemFormatter handler = Program.GetFormatters()[key];
+            IItemFormatter formatter = Program.GetFormatters()[key];
 
             item.GetHeaderPanel().
-                AddColumn(new ColumnHeader(handler.DisplayName, key, widths[handler.ID], handler.Alignment, true));
+                AddColumn(new ColumnHeader(formatter.DisplayName, key, widths[formatter.ID], formatter.Alignment, true));
         }
     }
 
@@ -370,15 +370,15 @@ internal sealed class ItemPickerForm : ButtonDialogBase
         }
 
         this.availableListBox.DisplayMember = ResourceStrings.GetString(102200100);
-        foreach (IItemFormatter handler in Program.GetFormatters().Values)
+        foreach (IItemFormatter formatter in Program.GetFormatters().Values)
         {
             // Fill list only with items that are not selected
-            if (this.selectedListBox.Items.IndexOf(handler) == -1)
+            if (this.selectedListBox.Items.IndexOf(formatter) == -1)
             {
-                this.availableListBox.Items.Add(handler);
+                this.availableListBox.Items.Add(formatter);
                 // Unselected columns start at their default width so the spinner always finds a
                 // key.
-                this.widths.Add(handler.ID, handler.Width);
+                this.widths.Add(formatter.ID, formatter.Width);
             }
         }
 
