@@ -61,7 +61,7 @@ internal sealed class ItemPickerDialog : ButtonDialogBase
 		filterList.DisplayMember = "Name";
 
 		filterList.Items.Clear();
-		// The list holds the same filter objects as the session manager, so edits made in place
+		// The list holds the same filter objects as Program.GetFilterEntries, so edits made in place
 		// also change the stored filters.
 		foreach (FileFilter item in Program.GetFilterEntries())
 			filterList.Items.Add(item);
