@@ -319,9 +319,9 @@ internal static class NativeMethods
     /// </summary>
     public static string ReadIniValue(string FilePath, string Section, string Key)
     {
-        System.Text.StringBuilder temp = new System.Text.StringBuilder(1024);
-        GetPrivateProfileString(Section, Key, String.Empty, temp, (uint)temp.Capacity, FilePath);
-        return temp.ToString();
+        System.Text.StringBuilder buffer = new System.Text.StringBuilder(1024);
+        GetPrivateProfileString(Section, Key, String.Empty, buffer, (uint)buffer.Capacity, FilePath);
+        return buffer.ToString();
     }
     #endregion
 }
