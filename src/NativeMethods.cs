@@ -491,12 +491,12 @@ internal sealed class AboutDialog : System.Windows.Forms.Form
 
     #region Public methods = Properties
 
-    public string GetTitle()
+    public string GetProduct()
     {
         return this.aProduct;
     }
 
-    public void SetTitle(string aValue)
+    public void SetProduct(string aValue)
     {
         this.aProduct = aValue;
     }
@@ -547,7 +547,7 @@ internal sealed class AboutDialog : System.Windows.Forms.Form
     {
         AboutDialog forma = new AboutDialog();
 
-        forma.SetTitle(aProducto);
+        forma.SetProduct(aProducto);
         forma.SetLinkText(aLinkText);
         forma.SetIsUnicodeEnabled(aModoUnicode);
         forma.SetIcon(aIcono);
