@@ -225,19 +225,19 @@ internal sealed class PathPickerForm : ButtonDialogBase
     {
         return path;
     }
-    public void SetPath(String item)
+    public void SetPath(String value)
     {
-        path = item;
+        path = value;
     }
-    public static DialogResult ShowPathDialog(ref String item)
+    public static DialogResult ShowPathDialog(ref String path)
     {
         PathPickerForm pathPickerForm = new PathPickerForm();
-        pathPickerForm.SetPath(item);
+        pathPickerForm.SetPath(path);
         DialogResult result = pathPickerForm.ShowDialog();
         // The caller's string is replaced only on OK; on cancel it keeps its prior value.
         if (result.Equals(DialogResult.OK))
         {
-            item = pathPickerForm.GetPath();
+            path = pathPickerForm.GetPath();
         }
         pathPickerForm.Dispose();
         return result;
