@@ -176,14 +176,14 @@ internal static class GdiNative
 	/// <summary>
 	/// A copy in 32 bpp premultiplied ARGB, the format GDI+ draws fastest.
 	/// </summary>
-	public static Bitmap ConvertBitmapToPARGB32(Bitmap b)
+	public static Bitmap ConvertBitmapToPARGB32(Bitmap bitmap)
 	{
-		Bitmap result = new Bitmap(b.Width, b.Height, PixelFormat.Format32bppPArgb);
+		Bitmap result = new Bitmap(bitmap.Width, bitmap.Height, PixelFormat.Format32bppPArgb);
 
 		using (Graphics g = Graphics.FromImage(result))
 		{
 			g.CompositingMode = CompositingMode.SourceCopy;
-			g.DrawImage(b, new System.Drawing.Rectangle(0, 0, b.Width, b.Height));
+			g.DrawImage(bitmap, new System.Drawing.Rectangle(0, 0, bitmap.Width, bitmap.Height));
 		}
 
 		return result;
@@ -192,11 +192,11 @@ internal static class GdiNative
 	/// <summary>
 	/// The bitmap as PNG bytes; FromPngBytes reads them back.
 	/// </summary>
-	public static byte[] ToPngBytes(Bitmap b)
+	public static byte[] ToPngBytes(Bitmap bitmap)
 	{
 		using (MemoryStream stream = new MemoryStream())
 		{
-			b.Save(stream, ImageFormat.Png);
+			bitmap.Save(stream, ImageFormat.Png);
 			return stream.ToArray();
 		}
 	}
