@@ -16,7 +16,7 @@ internal sealed class EntryEditorForm : ButtonDialogBase
     private Label values_label;
     private TextBox name_text_box;
     private Label name_label;
-    private CheckBox exclude_check_box;
+    private CheckBox hidden_and_system_check_box;
 
     public EntryEditorForm()
     {
@@ -33,7 +33,7 @@ internal sealed class EntryEditorForm : ButtonDialogBase
         this.Text = CursorResources.EntryEditorTitle;
         name_label.Text = CursorResources.NameLabel;
         values_label.Text = CursorResources.ValuesLabel;
-        this.exclude_check_box.Text = CursorResources.ExcludeLabel;
+        this.hidden_and_system_check_box.Text = CursorResources.ExcludeLabel;
     }
     #region Windows Form Designer generated code
 
@@ -55,7 +55,7 @@ internal sealed class EntryEditorForm : ButtonDialogBase
         this.values_label = new System.Windows.Forms.Label();
         this.name_text_box = new System.Windows.Forms.TextBox();
         this.name_label = new System.Windows.Forms.Label();
-        this.exclude_check_box = new System.Windows.Forms.CheckBox();
+        this.hidden_and_system_check_box = new System.Windows.Forms.CheckBox();
         this.SuspendLayout();
         // 
         // cancelButton
@@ -102,22 +102,22 @@ internal sealed class EntryEditorForm : ButtonDialogBase
         this.name_label.TabIndex = 0;
         this.name_label.Text = "Path";
         // 
-        // exclude_check_box
+        // hidden_and_system_check_box
         // 
-        this.exclude_check_box.AutoSize = true;
-        this.exclude_check_box.Location = new System.Drawing.Point(10, 250);
-        this.exclude_check_box.Name = "path_override_check_box";
-        this.exclude_check_box.Size = new System.Drawing.Size(232, 17);
-        this.exclude_check_box.TabIndex = 4;
-        this.exclude_check_box.Text = "Override the current Path with the selected Reference";
-        this.exclude_check_box.UseVisualStyleBackColor = true;
+        this.hidden_and_system_check_box.AutoSize = true;
+        this.hidden_and_system_check_box.Location = new System.Drawing.Point(10, 250);
+        this.hidden_and_system_check_box.Name = "path_override_check_box";
+        this.hidden_and_system_check_box.Size = new System.Drawing.Size(232, 17);
+        this.hidden_and_system_check_box.TabIndex = 4;
+        this.hidden_and_system_check_box.Text = "Override the current Path with the selected Reference";
+        this.hidden_and_system_check_box.UseVisualStyleBackColor = true;
         // 
         // EntryEditorForm
         // 
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         this.ClientSize = new System.Drawing.Size(410, 275);
-        this.Controls.Add(this.exclude_check_box);
+        this.Controls.Add(this.hidden_and_system_check_box);
         this.Controls.Add(this.name_text_box);
         this.Controls.Add(this.name_label);
         this.Controls.Add(this.values_text_box);
@@ -131,7 +131,7 @@ internal sealed class EntryEditorForm : ButtonDialogBase
         this.Controls.SetChildIndex(this.values_text_box, 0);
         this.Controls.SetChildIndex(this.name_label, 0);
         this.Controls.SetChildIndex(this.name_text_box, 0);
-        this.Controls.SetChildIndex(this.exclude_check_box, 0);
+        this.Controls.SetChildIndex(this.hidden_and_system_check_box, 0);
         this.ResumeLayout(false);
         this.PerformLayout();
 
@@ -157,7 +157,7 @@ internal sealed class EntryEditorForm : ButtonDialogBase
         // The filter must be set through SetItem before the form loads; a null item fails here.
         name_text_box.Text = filter.Name;
         values_text_box.Text = filter.JoinExtensions(null);
-        exclude_check_box.Checked = filter.ShowsHiddenAndSystem();
+        hidden_and_system_check_box.Checked = filter.ShowsHiddenAndSystem();
     }
     protected override bool ValidateInputs()
     {
@@ -220,7 +220,7 @@ internal sealed class EntryEditorForm : ButtonDialogBase
     {
         filter.Name = name_text_box.Text.Trim();
         filter.ParseExtensions(values_text_box.Text.Trim(), null);
-        filter.SetShowsHiddenAndSystem(exclude_check_box.Checked);
+        filter.SetShowsHiddenAndSystem(hidden_and_system_check_box.Checked);
     }
     public FileFilter GetItem()
     {
