@@ -40,7 +40,7 @@ internal sealed class ColumnCollection : CollectionBase, IEnumerable<ColumnHeade
         column.SetOwner(owner);
         // The column takes whatever view was last passed to SetView, which is null if
         // SetView has not run yet.
-        column.SetParent(treeView);
+        column.SetHostView(treeView);
         base.List.Add(column);
         return column;
     }
@@ -81,13 +81,13 @@ internal sealed class ColumnCollection : CollectionBase, IEnumerable<ColumnHeade
         }
     }
 
-    public void FindColumnAt(int x, int y, ref HitTestInfo state)
+    public void FindColumnAt(int x, int y, ref HitTestInfo hitInfo)
     {
         foreach (ColumnHeader item in this)
         {
             // Stops at the first column that reports a hit, so if headers overlap, the earlier one
             // in the list wins.
-            if (item.HitTestHeader(x, y, ref state))
+            if (item.HitTestHeader(x, y, ref hitInfo))
             {
                 break;
             }
@@ -99,7 +99,7 @@ internal sealed class ColumnCollection : CollectionBase, IEnumerable<ColumnHeade
         treeView = view;
         foreach (ColumnHeader item in List)
         {
-            item.SetParent(view);
+            item.SetHostView(view);
         }
     }
 
@@ -116,7 +116,7 @@ internal sealed class ColumnCollection : CollectionBase, IEnumerable<ColumnHeade
     {
         ColumnHeader column = (ColumnHeader)value;
         column.SetOwner(null);
-        column.SetParent((NodeTreeView)null);
+        column.SetHostView(null);
     }
 
     /// <summary>

@@ -19,11 +19,11 @@ static class FileActions
 		// before the path is built.
 		string fileName = CursorResources.NewPrefixText() + ResourceStrings.GetString(102195186) + CursorResources.TextDocumentText();
 
-		if (Program.ShowSaveDialog(ref fileName) != DialogResult.OK)
+		if (Program.PromptTextDocumentName(ref fileName) != DialogResult.OK)
 			return false;
 
-		// The selected name is used as the parent folder, so the new file lands inside the
-		// selected item.
+		// The new file lands in the selected folder, or in the folder that holds the selected
+		// file.
 		fileName = Path.Combine(folder, fileName);
 
 		// Returns false both when nothing is selected and when the dialog is cancelled, so callers
@@ -58,7 +58,7 @@ static class FileActions
 			fileName = String.Concat(CursorResources.NewPrefixText(),
 				ResourceStrings.GetString(102195186), entry.GetTypeName(), ResourceStrings.GetString(102193039), entry.GetExtension());
 
-		if (Program.ShowOpenDialog(ref fileName) != DialogResult.OK)
+		if (Program.PromptTemplateFileName(ref fileName) != DialogResult.OK)
 			return;
 
 		string destinationPath = Path.Combine(folder, fileName);
@@ -170,10 +170,9 @@ static class FileActions
 				}
 				else if (value is String)
 				{
-					string s = value.ToString();
 					var ascii = new System.Text.ASCIIEncoding();
 
-					bytes = ascii.GetBytes(s);
+					bytes = ascii.GetBytes(value.ToString());
 				}
 
 				fileStream.Write(bytes, 0, bytes.Length);
@@ -230,7 +229,7 @@ static class FileActions
 		string name = Path.GetFileName(path);
 		bool isFile = view.GetSelectedItem().GetTag() is FileEntry;
 
-		if (Program.ShowFileDialog(ref name, isFile) == DialogResult.OK)
+		if (Program.PromptNewName(ref name, isFile) == DialogResult.OK)
 		{
 			string directory = Path.GetDirectoryName(path);
 			string newPath = Path.Combine(directory, name);

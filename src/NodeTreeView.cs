@@ -24,8 +24,8 @@ class NodeTreeView : ScrollableCanvas
 	private System.Threading.Thread imageThread;
 	private bool imageLoadCancelled;
 	private bool imagesPending;
-	private FolderEventHandler columnClicked;
-	private FolderEventHandler columnResized;
+	private ColumnEventHandler columnClicked;
+	private ColumnEventHandler columnResized;
 	private EventHandler refreshStarted;
 	private EventHandler refreshEnded;
 	private ColumnDragTracker columnDrag;
@@ -499,24 +499,24 @@ class NodeTreeView : ScrollableCanvas
 					InvalidateCanvas();
 					break;
 			case Keys.PageUp:
-					ItemBase oldNode1 = GetSelectedItem();
+					ItemBase focusBeforePageUp = GetSelectedItem();
 					targetNode = GetPageUpItem(GetSelectedItem());
 					if (control) SetSelectedItem(targetNode);
 					else if (shift) ExtendSelectionTo(targetNode);
 					else SetItemSelection(targetNode, true, true, true);
 					// The viewport follows the item that had focus before the page step, not the
 					// new target.
-					ScrollItemToBottom(oldNode1);
+					ScrollItemToBottom(focusBeforePageUp);
 					ArrangeContents();
 					InvalidateCanvas();
 					break;
 			case Keys.PageDown:
-					ItemBase oldNode2 = GetSelectedItem();
+					ItemBase focusBeforePageDown = GetSelectedItem();
 					targetNode = GetPageDownItem(GetSelectedItem());
 					if (control) SetSelectedItem(targetNode);
 					else if (shift) ExtendSelectionTo(targetNode);
 					else SetItemSelection(targetNode, true, true, true);
-					ScrollItemToTop(oldNode2);
+					ScrollItemToTop(focusBeforePageDown);
 					ArrangeContents();
 					InvalidateCanvas();
 				break;
@@ -844,7 +844,7 @@ class NodeTreeView : ScrollableCanvas
 		bool addOrRemoveToSelection = (ModifierKeys & Keys.Control) == Keys.Control;
 		bool needToRepaint = false;
 
-		bool state;
+		bool newState;
 		bool conditional;
 
 		x += GetViewportX();
@@ -872,9 +872,9 @@ class NodeTreeView : ScrollableCanvas
 			{
 				if (button == MouseButtons.Left)
 				{
-					state = !newCurrentNode.GetSelected();
-					conditional = state && !IsSameParentSelection(newCurrentNode);
-					SetItemSelection(newCurrentNode, state, true, conditional);
+					newState = !newCurrentNode.GetSelected();
+					conditional = newState && !IsSameParentSelection(newCurrentNode);
+					SetItemSelection(newCurrentNode, newState, true, conditional);
 					needToRepaint = true;
 				}
 			}
@@ -975,25 +975,25 @@ class NodeTreeView : ScrollableCanvas
 			return;
 		}
 
-		ItemBase needle = null;
+		ItemBase anchor = null;
 		if (GetSelectedItem() != null && GetSelectedItem().IsVisibleIn(GetViewport()))
 		{
-			needle = GetSelectedItem();
+			anchor = GetSelectedItem();
 		}
 		else if (GetFirstPaintedItem() != null)
 		{
-			needle = GetFirstPaintedItem();
+			anchor = GetFirstPaintedItem();
 		}
-		int Y = needle != null ? needle.GetBounds().Y - GetViewportY() : 0;
+		int anchorOffset = anchor != null ? anchor.GetBounds().Y - GetViewportY() : 0;
 
 		SetContentSize(ComputeContentSize());
 		base.UpdateLayout();
 
-		if (needle != null)
+		if (anchor != null)
 		{
 			// The target value is clamped to the scroll bar's range, so an anchor near the end of
 			// shorter content cannot push the viewport past it.
-			UiHelper.ClampScrollValue(GetVerticalScrollBar(), needle.GetBounds().Y - Y);
+			UiHelper.ClampScrollValue(GetVerticalScrollBar(), anchor.GetBounds().Y - anchorOffset);
 			SetViewportY(GetVerticalScrollBar().Value);
 		}
 	}
@@ -1039,9 +1039,9 @@ class NodeTreeView : ScrollableCanvas
 		{
 			if (item != GetSelectedItem())
 			{
-				for (TreeItem temp = GetSelectedItem().GetParentNode(); temp != null; temp = temp.GetParentNode())
+				for (TreeItem ancestor = GetSelectedItem().GetParentNode(); ancestor != null; ancestor = ancestor.GetParentNode())
 				{
-					if (temp == item)
+					if (ancestor == item)
 					{
 						isAncestor = true;
 						break;
@@ -1145,15 +1145,15 @@ class NodeTreeView : ScrollableCanvas
 				{
 					ClearSelection();
 
-					var parent = firstBranch.GetParentNode() == null ? GetRootNodes() : firstBranch.GetParentNode().GetChildNodes();
-					int firstPosition = parent.IndexOfItem(firstBranch);
-					int lastPosition = parent.IndexOfItem(lastBranch);
+					var siblings = firstBranch.GetParentNode() == null ? GetRootNodes() : firstBranch.GetParentNode().GetChildNodes();
+					int firstPosition = siblings.IndexOfItem(firstBranch);
+					int lastPosition = siblings.IndexOfItem(lastBranch);
 
 					if (lastPosition < firstPosition)
 						NumericHelper.Swap(ref firstPosition, ref lastPosition);
 
 	                for (int n = firstPosition; n <= lastPosition; n += 1)
-	                    SelectItem(parent.GetItemAt(n));
+	                    SelectItem(siblings.GetItemAt(n));
 
 	                SetSelectedItem(lastBranch);
 				}
@@ -1174,7 +1174,7 @@ class NodeTreeView : ScrollableCanvas
 		}
 	}
 
-	public void SelectAllChildren(ItemBase item)
+	public void SelectSiblings(ItemBase item)
 	{
 		ClearSelection();
 
@@ -1191,7 +1191,7 @@ class NodeTreeView : ScrollableCanvas
 		InvalidateCanvas();
 	}
 
-	public void ToggleChildrenSelection(ItemBase item)
+	public void ToggleSiblingsSelection(ItemBase item)
 	{
 		foreach (LeafItem leaf in item.GetParentNode().GetSubItems())
 		{
@@ -1688,7 +1688,7 @@ class NodeTreeView : ScrollableCanvas
 		ItemBase curNode = item;
 		ItemBase prevNode = null;
 
-		int tmp = 0;
+		int itemTop = 0;
 		bool done = false;
 
 		while (!done)
@@ -1699,13 +1699,13 @@ class NodeTreeView : ScrollableCanvas
 			if (curNode != null)
 			{
 				if (curNode is TreeItem)
-					tmp = (curNode as TreeItem).GetItemBounds().Y;
+					itemTop = (curNode as TreeItem).GetItemBounds().Y;
 				else if (curNode is LeafItem)
-					tmp = (curNode as LeafItem).GetBounds().Y;
+					itemTop = (curNode as LeafItem).GetBounds().Y;
 
 				// The distance is measured between top edges. Page down measures from the start's
 				// top edge to each item's bottom edge.
-				if (startY - tmp > pageHeight)
+				if (startY - itemTop > pageHeight)
 				{
 					retval = (prevNode != item) ? prevNode : curNode;
 					done = true;
@@ -1743,7 +1743,7 @@ class NodeTreeView : ScrollableCanvas
 		ItemBase curNode = item;
 		ItemBase prevNode = null;
 
-		int tmp = 0;
+		int itemBottom = 0;
 		bool done = false;
 
 		while (!done)
@@ -1754,11 +1754,11 @@ class NodeTreeView : ScrollableCanvas
 			if (curNode != null)
 			{
 				if (curNode is TreeItem)
-					tmp = (curNode as TreeItem).GetItemBounds().Bottom;
+					itemBottom = (curNode as TreeItem).GetItemBounds().Bottom;
 				else if (curNode is LeafItem)
-					tmp = (curNode as LeafItem).GetBounds().Bottom;
+					itemBottom = (curNode as LeafItem).GetBounds().Bottom;
 
-				if (tmp - startY > pageHeight)
+				if (itemBottom - startY > pageHeight)
 				{
 					retval = (prevNode != item) ? prevNode : curNode;
 					done = true;
@@ -1786,14 +1786,14 @@ class NodeTreeView : ScrollableCanvas
 
 		TreeItem retval = null;
 
-		var parent = branch.GetParentNode() != null ? branch.GetParentNode().GetChildNodes() : GetRootNodes();
-		if (parent.Count > 0)
+		var siblings = branch.GetParentNode() != null ? branch.GetParentNode().GetChildNodes() : GetRootNodes();
+		if (siblings.Count > 0)
 		{
-			int currentPosition = parent.IndexOfItem(branch);
+			int currentPosition = siblings.IndexOfItem(branch);
 			
 			if (currentPosition > 0)
 			{
-				retval = parent.GetItemAt(currentPosition - 1);
+				retval = siblings.GetItemAt(currentPosition - 1);
 				while (retval.GetChildNodes().Count > 0)
 					retval = retval.GetChildNodes().GetItemAt(retval.GetChildNodes().Count - 1);
 			}
@@ -1823,11 +1823,11 @@ class NodeTreeView : ScrollableCanvas
 		{
 			while (retval == null)
 			{
-				var parent = branch.GetParentNode() == null ? GetRootNodes() : branch.GetParentNode().GetChildNodes();
+				var siblings = branch.GetParentNode() == null ? GetRootNodes() : branch.GetParentNode().GetChildNodes();
 
-			    int currentPosition = parent.IndexOfItem(branch);
-				if (currentPosition < parent.Count - 1)
-					retval = parent.GetItemAt(currentPosition + 1);
+			    int currentPosition = siblings.IndexOfItem(branch);
+				if (currentPosition < siblings.Count - 1)
+					retval = siblings.GetItemAt(currentPosition + 1);
 				else
 				{
 					branch = branch.GetParentNode();
@@ -1844,11 +1844,11 @@ class NodeTreeView : ScrollableCanvas
 	{
 		TreeItem retval = branch;
 
-		var parent = branch.GetChildNodes();
-		while (parent.Count > 0)
+		var children = branch.GetChildNodes();
+		while (children.Count > 0)
 		{
-			retval = parent.GetItemAt(parent.Count - 1);
-			parent = retval.GetChildNodes();
+			retval = children.GetItemAt(children.Count - 1);
+			children = retval.GetChildNodes();
 		}
 
 		return retval;
@@ -1858,18 +1858,18 @@ class NodeTreeView : ScrollableCanvas
 	{
 		LeafItem retval = null;
 
-		TileCollection parent = leaf.GetParentNode().GetSubItems();
+		TileCollection tiles = leaf.GetParentNode().GetSubItems();
 		if (leaf.GetParentNode().GetViewMode() == FolderViewMode.List)
 		{
-			int ci = parent.IndexOfTile(leaf);
-			int pos = ci - parent.GetColumnCount();
+			int index = tiles.IndexOfTile(leaf);
+			int targetIndex = index - tiles.GetColumnCount();
 			// List mode tiles form a grid, so moving one row up subtracts the column count. With
 			// 4 columns, index 6 goes to 2, and index 2 has no tile above it.
-			if (pos >= 0)
-				retval = parent.GetTile(pos);
+			if (targetIndex >= 0)
+				retval = tiles.GetTile(targetIndex);
 		}
 		else
-			retval = parent.GetPreviousTile(leaf);
+			retval = tiles.GetPreviousTile(leaf);
 
 		return retval;
 	}
@@ -1878,18 +1878,18 @@ class NodeTreeView : ScrollableCanvas
 	{
 		LeafItem retval = null;
 
-		var parent = leaf.GetParentNode().GetSubItems();
+		var tiles = leaf.GetParentNode().GetSubItems();
 		if (leaf.GetParentNode().GetViewMode() == FolderViewMode.List)
 		{
-			int ci = parent.IndexOfTile(leaf);
+			int index = tiles.IndexOfTile(leaf);
 			// One row down adds the column count. With 4 columns and 10 tiles, index 5 goes to 9,
 			// and index 6 finds nothing below.
-			int pos = ci + parent.GetColumnCount();
-			if (pos <= parent.Count - 1)
-				return parent.GetTile(pos);
+			int targetIndex = index + tiles.GetColumnCount();
+			if (targetIndex <= tiles.Count - 1)
+				return tiles.GetTile(targetIndex);
 		}
 		else
-			retval = parent.GetNextTile(leaf);
+			retval = tiles.GetNextTile(leaf);
 
 		return retval;
 	}
@@ -1898,17 +1898,17 @@ class NodeTreeView : ScrollableCanvas
 	{
 		LeafItem retval = null;
 
-		TileCollection parent = leaf.GetParentNode().GetSubItems();
+		TileCollection tiles = leaf.GetParentNode().GetSubItems();
 		if (leaf.GetParentNode().GetViewMode() == FolderViewMode.List)
 		{
-			int rows = parent.GetRowCount() - parent.GetRowIndex(leaf);
-			int ci = parent.IndexOfTile(leaf);
-			int pos = ci + (parent.GetColumnCount() * rows);
-			if (pos <= parent.Count - 1)
-				retval = parent.GetTile(pos);
+			int rows = tiles.GetRowCount() - tiles.GetRowIndex(leaf);
+			int index = tiles.IndexOfTile(leaf);
+			int targetIndex = index + (tiles.GetColumnCount() * rows);
+			if (targetIndex <= tiles.Count - 1)
+				retval = tiles.GetTile(targetIndex);
 		}
 		else
-			retval = parent.GetTile(parent.Count - 1);
+			retval = tiles.GetTile(tiles.Count - 1);
 
 		return retval;
 	}
@@ -1918,8 +1918,8 @@ class NodeTreeView : ScrollableCanvas
 		if (branch == null)
 			return null;
 
-		var parent = branch.GetParentNode() != null ? branch.GetParentNode().GetChildNodes() : rootNodes;
-		return parent.GetPrevious(branch);
+		var siblings = branch.GetParentNode() != null ? branch.GetParentNode().GetChildNodes() : rootNodes;
+		return siblings.GetPrevious(branch);
 	}
 
 	private TreeItem GetNextSibling(TreeItem branch)
@@ -1927,8 +1927,8 @@ class NodeTreeView : ScrollableCanvas
 		if (branch == null)
 			return null;
 
-		var parent = branch.GetParentNode() != null ? branch.GetParentNode().GetChildNodes() : rootNodes;
-		return parent.GetNext(branch);
+		var siblings = branch.GetParentNode() != null ? branch.GetParentNode().GetChildNodes() : rootNodes;
+		return siblings.GetNext(branch);
 	}
  
 	public void ExpandAll()
@@ -2048,7 +2048,7 @@ class NodeTreeView : ScrollableCanvas
 				handler(node as TreeItem);
 		}
 
-		// The flag is cleared before the layout-changed event and the scroll bar refresh, so those
+		// The flag is cleared before the refresh-ended event and the scroll bar refresh, so those
 		// steps lay out the new tree in full.
 		isRefreshing = false;
 
@@ -2331,8 +2331,8 @@ class NodeTreeView : ScrollableCanvas
 			DeselectItem(branch);
 
 		SelectReplacement(branch);
-		var parent = branch.GetParentNode() == null ? GetRootNodes() : branch.GetParentNode().GetChildNodes();
-		parent.RemoveItem(branch);
+		var siblings = branch.GetParentNode() == null ? GetRootNodes() : branch.GetParentNode().GetChildNodes();
+		siblings.RemoveItem(branch);
 	}
 
 	protected virtual void RemoveLeaf(LeafItem leaf)
@@ -2341,8 +2341,8 @@ class NodeTreeView : ScrollableCanvas
 			DeselectItem(leaf);
 
 		SelectReplacement(leaf);
-		var parent = leaf.GetParentNode().GetSubItems();
-		parent.RemoveTile(leaf);
+		var tiles = leaf.GetParentNode().GetSubItems();
+		tiles.RemoveTile(leaf);
 	}
 
     /// <summary>
@@ -2350,27 +2350,27 @@ class NodeTreeView : ScrollableCanvas
     /// lose a combined delegate.
     /// </summary>
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-    public void AddColumnClicked(FolderEventHandler handler)
+    public void AddColumnClicked(ColumnEventHandler handler)
     {
-        columnClicked = (FolderEventHandler)System.Delegate.Combine(columnClicked, handler);
+        columnClicked = (ColumnEventHandler)System.Delegate.Combine(columnClicked, handler);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-    public void RemoveColumnClicked(FolderEventHandler handler)
+    public void RemoveColumnClicked(ColumnEventHandler handler)
     {
-        columnClicked = (FolderEventHandler)System.Delegate.Remove(columnClicked, handler);
+        columnClicked = (ColumnEventHandler)System.Delegate.Remove(columnClicked, handler);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-    public void AddColumnResized(FolderEventHandler handler)
+    public void AddColumnResized(ColumnEventHandler handler)
     {
-        columnResized = (FolderEventHandler)System.Delegate.Combine(columnResized, handler);
+        columnResized = (ColumnEventHandler)System.Delegate.Combine(columnResized, handler);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-    public void RemoveColumnResized(FolderEventHandler handler)
+    public void RemoveColumnResized(ColumnEventHandler handler)
     {
-        columnResized = (FolderEventHandler)System.Delegate.Remove(columnResized, handler);
+        columnResized = (ColumnEventHandler)System.Delegate.Remove(columnResized, handler);
     }
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

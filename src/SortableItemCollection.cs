@@ -16,8 +16,8 @@ sealed class SortableItemCollection : System.Collections.CollectionBase, System.
         TreeItem treeNode = (TreeItem)value;
         treeNode.GetChildNodes().Clear();
         treeNode.GetSubItems().Clear();
-        treeNode.SetParent((TreeItem)null);
-        treeNode.SetParent((NodeTreeView)null);
+        treeNode.SetParentNode(null);
+        treeNode.SetHostView(null);
         tree.GetSelectedItems().Remove(treeNode);
         tree.GetCheckedNodes().Remove(treeNode);
     }
@@ -30,8 +30,8 @@ sealed class SortableItemCollection : System.Collections.CollectionBase, System.
         {
             treeNode.GetChildNodes().Clear();
             treeNode.GetSubItems().Clear();
-            treeNode.SetParent((TreeItem)null);
-            treeNode.SetParent((NodeTreeView)null);
+            treeNode.SetParentNode(null);
+            treeNode.SetHostView(null);
             tree.GetSelectedItems().Remove(treeNode);
             tree.GetCheckedNodes().Remove(treeNode);
         }
@@ -53,8 +53,8 @@ sealed class SortableItemCollection : System.Collections.CollectionBase, System.
     }
     public void AddItem(TreeItem node)
     {
-        node.SetParent(owner);
-        node.SetParent(tree);
+        node.SetParentNode(owner);
+        node.SetHostView(tree);
         node.SetViewMode(tree.GetViewStyle());
         InsertSorted(node);
     }
@@ -119,14 +119,14 @@ sealed class SortableItemCollection : System.Collections.CollectionBase, System.
             treeNode.Paint(g, rectangle, viewFocused);
     }
     /// <summary>
-    /// Stops at the first node that reports a hit; part is set by that node.
+    /// Stops at the first node that reports a hit; hitInfo is set by that node.
     /// </summary>
-    public bool HitTestItems(int x, int y, ref HitTestInfo part)
+    public bool HitTestItems(int x, int y, ref HitTestInfo hitInfo)
     {
         bool hit = false;
         foreach (TreeItem node in List)
         {
-            hit = node.HitTest(x, y, ref part);
+            hit = node.HitTest(x, y, ref hitInfo);
             if (hit)
                 break;
         }
@@ -139,7 +139,7 @@ sealed class SortableItemCollection : System.Collections.CollectionBase, System.
     {
         this.tree = tree;
         foreach (TreeItem node in List)
-            node.SetParent(tree);
+            node.SetHostView(tree);
     }
     public System.Collections.IComparer GetComparer()
     {
