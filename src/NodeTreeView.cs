@@ -619,8 +619,8 @@ class NodeTreeView : ScrollableCanvas
 			}
             else if (hitDetails.Node != null)
             {
-                // A branch hit counts as a click only away from its expand box, check box, tip
-                // area and column resize zone.
+                // A branch hit counts as a click only away from its expand box, check box, sort
+                // arrow and column resize grip.
                 if (!(hitDetails.OnExpandBox || hitDetails.OnCheckBox || hitDetails.OnSortArrow || hitDetails.OnResizeGrip))
                 {
                     OnBranchClicked(hitDetails.Node);
