@@ -635,7 +635,7 @@ class NodeTreeView : ScrollableCanvas
 
 	/// <summary>
 	/// A hit on a column header first makes sure the owning branch, or a leaf inside it, is
-	/// selected. It then either starts a resize drag or raises the node-selected event, and returns
+	/// selected. It then either starts a resize drag or raises the column-clicked event, and returns
 	/// before the change events at the end.
 	/// </summary>
 	protected override void OnCanvasMouseDownAt(MouseButtons button, int x, int y)
