@@ -1235,11 +1235,11 @@ class NodeTreeView : ScrollableCanvas
 		bool retval = true;
 		if (selectMode == SelectMode.SiblingsOnly)
 		{
-			TreeItem p = item.GetParentNode();
+			TreeItem parent = item.GetParentNode();
 			if (selectedItems.Count > 0)
 			{
 				ItemBase first = selectedItems[0];
-				if (first.GetParentNode() != p)
+				if (first.GetParentNode() != parent)
 					retval = false;
 			}
 		}
