@@ -1,5 +1,5 @@
 /// <summary>
-/// Event data which carries the options of its source
+/// Event data which carries the Open With handler of its source
 /// </summary>
 internal sealed class SourceEventArgs : System.EventArgs
 {
@@ -7,7 +7,7 @@ internal sealed class SourceEventArgs : System.EventArgs
 
     public SourceEventArgs(OpenWithHandler source)
     {
-        // The options are stored as given and handed back unchanged.
+        // The handler is stored as given and handed back unchanged.
         this.source = source;
     }
 
