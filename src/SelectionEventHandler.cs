@@ -1,6 +1,6 @@
 using MultiViewTree;
 
 /// <summary>
-/// Selection change callback carrying entry event arguments.
+/// Callback for a chosen menu entry, carrying entry event arguments.
 /// </summary>
 internal delegate void SelectionEventHandler(object sender, EntryEventArgs e);
