@@ -2473,7 +2473,7 @@ class NodeTreeView : ScrollableCanvas
 	}
 
 	/// <summary>
-	/// A detail row is the largest node image height plus 8 pixels, which is 58 with the default of
+	/// A detail row is the details image size plus 8 pixels, which is 58 with the default of
 	/// 50.
 	/// </summary>
 	public int GetRowHeightWithPadding()
