@@ -619,8 +619,8 @@ class NodeTreeView : ScrollableCanvas
 			}
             else if (hitDetails.Node != null)
             {
-                // A branch hit counts as a click only away from its expand box, check box, tip
-                // area and column resize zone.
+                // A branch hit counts as a click only away from its expand box, check box, sort
+                // arrow and column resize grip.
                 if (!(hitDetails.OnExpandBox || hitDetails.OnCheckBox || hitDetails.OnSortArrow || hitDetails.OnResizeGrip))
                 {
                     OnBranchClicked(hitDetails.Node);
@@ -635,7 +635,7 @@ class NodeTreeView : ScrollableCanvas
 
 	/// <summary>
 	/// A hit on a column header first makes sure the owning branch, or a leaf inside it, is
-	/// selected. It then either starts a resize drag or raises the node-selected event, and returns
+	/// selected. It then either starts a resize drag or raises the column-clicked event, and returns
 	/// before the change events at the end.
 	/// </summary>
 	protected override void OnCanvasMouseDownAt(MouseButtons button, int x, int y)
@@ -1235,11 +1235,11 @@ class NodeTreeView : ScrollableCanvas
 		bool retval = true;
 		if (selectMode == SelectMode.SiblingsOnly)
 		{
-			TreeItem p = item.GetParentNode();
+			TreeItem parent = item.GetParentNode();
 			if (selectedItems.Count > 0)
 			{
 				ItemBase first = selectedItems[0];
-				if (first.GetParentNode() != p)
+				if (first.GetParentNode() != parent)
 					retval = false;
 			}
 		}
@@ -2473,7 +2473,7 @@ class NodeTreeView : ScrollableCanvas
 	}
 
 	/// <summary>
-	/// A detail row is the largest node image height plus 8 pixels, which is 58 with the default of
+	/// A detail row is the details image size plus 8 pixels, which is 58 with the default of
 	/// 50.
 	/// </summary>
 	public int GetRowHeightWithPadding()
