@@ -64,7 +64,7 @@ internal sealed class FoldersMenuBuilder : ContextMenuBuilderBase {
     }
 
     /// <summary>
-    /// The path doubles as the item's tag, so OnItemSelected can recover it from the sender.
+    /// The path doubles as the item's tag, so OnItemSelected receives it as the tag argument.
     /// </summary>
     private void AddFolder(string folderName, string folderPath) {
         Bitmap icon = FileTransfer.GetIcon(folderPath, false, false);
