@@ -456,8 +456,7 @@ sealed class TreeItem : ItemBase {
                 if (this == OwnerNode.GetChildNodes().GetItemAt(OwnerNode.GetChildNodes().Count - 1)) {
                     bottomHalfLine = true;
                 }
-                Rectangle OwnerNodeBounds = OwnerNode.GetBounds();
-                bottom = OwnerNodeBounds.Bottom + 1;
+                bottom = OwnerBounds.Bottom + 1;
             }
         }
 
