@@ -130,7 +130,7 @@ internal sealed class LeafItem : ItemBase
 	#region Construction and Initialization
 
 	//Constructs the item with the given text
-	public LeafItem(string text, object obj) : base(text, obj)
+	public LeafItem(string text, object tag) : base(text, tag)
 	{
 		subItems = new ItemCollection(this);
 	}
