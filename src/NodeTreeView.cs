@@ -938,9 +938,9 @@ class NodeTreeView : ScrollableCanvas
 			column.GetParentNode().Layout(gfx, 0, xPos, ref y, ref width, false);
 		}
 
-		int viewWidth = 0;
-		GetRootNodes().UpdateMaxRight(ref viewWidth);
-		SetContentSize(new Size(viewWidth, GetContentSize().Height));
+		int contentWidth = 0;
+		GetRootNodes().UpdateMaxRight(ref contentWidth);
+		SetContentSize(new Size(contentWidth, GetContentSize().Height));
 
 		base.UpdateLayout();
 	}
