@@ -194,7 +194,7 @@ internal sealed class TileCollection : CollectionBase, IEnumerable<LeafItem>
 			
 			foreach (SubItem cell in node.GetSubItems())
 			{
-				cell.SetBounds(new Rectangle(cellX, rowY, cell.GetTag().GetWidth(), rowHeight));
+				cell.SetBounds(new Rectangle(cellX, rowY, cell.GetColumn().GetWidth(), rowHeight));
 				cellX += cell.GetBounds().Width;
 			}
 			
