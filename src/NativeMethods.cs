@@ -319,9 +319,9 @@ internal static class NativeMethods
     /// </summary>
     public static string ReadIniValue(string FilePath, string Section, string Key)
     {
-        System.Text.StringBuilder temp = new System.Text.StringBuilder(1024);
-        GetPrivateProfileString(Section, Key, String.Empty, temp, (uint)temp.Capacity, FilePath);
-        return temp.ToString();
+        System.Text.StringBuilder buffer = new System.Text.StringBuilder(1024);
+        GetPrivateProfileString(Section, Key, String.Empty, buffer, (uint)buffer.Capacity, FilePath);
+        return buffer.ToString();
     }
     #endregion
 }
@@ -491,12 +491,12 @@ internal sealed class AboutDialog : System.Windows.Forms.Form
 
     #region Public methods = Properties
 
-    public string GetTitle()
+    public string GetProduct()
     {
         return this.aProduct;
     }
 
-    public void SetTitle(string aValue)
+    public void SetProduct(string aValue)
     {
         this.aProduct = aValue;
     }
@@ -547,7 +547,7 @@ internal sealed class AboutDialog : System.Windows.Forms.Form
     {
         AboutDialog forma = new AboutDialog();
 
-        forma.SetTitle(aProducto);
+        forma.SetProduct(aProducto);
         forma.SetLinkText(aLinkText);
         forma.SetIsUnicodeEnabled(aModoUnicode);
         forma.SetIcon(aIcono);
