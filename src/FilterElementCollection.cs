@@ -59,8 +59,8 @@ internal sealed class FilterElementCollection : ConfigurationElementCollection
 
 	public void Add(FilterElement element)
 	{
-		// The second argument makes an existing element with the same name be replaced instead of
-		// raising an error.
+		// Passing true to BaseAdd makes adding an existing name throw instead of silently replacing
+		// the entry.
 		BaseAdd(element, true);
 	}
 
