@@ -339,7 +339,7 @@ internal sealed class AboutDialog : System.Windows.Forms.Form
     private System.Windows.Forms.Label lbVersion;
     private System.Windows.Forms.Label lbCopyRights;
     private System.Windows.Forms.PictureBox pbIcon;
-    private System.Windows.Forms.Label lbHosting;
+    private System.Windows.Forms.Label lbUnicode;
     private System.Drawing.Icon aIcon;
     private string aProduct;
     private string aLinkText;
@@ -380,7 +380,7 @@ internal sealed class AboutDialog : System.Windows.Forms.Form
         lbVersion = new System.Windows.Forms.Label();
         lbCopyRights = new System.Windows.Forms.Label();
         pbIcon = new System.Windows.Forms.PictureBox();
-        lbHosting = new System.Windows.Forms.Label();
+        lbUnicode = new System.Windows.Forms.Label();
 
         ((System.ComponentModel.ISupportInitialize)(pbIcon)).BeginInit();
         SuspendLayout();
@@ -431,17 +431,17 @@ internal sealed class AboutDialog : System.Windows.Forms.Form
         pbIcon.TabIndex = 6;
         pbIcon.TabStop = false;
 
-        lbHosting.AutoSize = true;
-        lbHosting.Location = new System.Drawing.Point(80, 151);
-        lbHosting.Name = ResourceStrings.GetString(102193822);
-        lbHosting.Size = new System.Drawing.Size(76, 13);
-        lbHosting.TabIndex = 4;
-        lbHosting.Text = ResourceStrings.GetString(102193822);
+        lbUnicode.AutoSize = true;
+        lbUnicode.Location = new System.Drawing.Point(80, 151);
+        lbUnicode.Name = ResourceStrings.GetString(102193822);
+        lbUnicode.Size = new System.Drawing.Size(76, 13);
+        lbUnicode.TabIndex = 4;
+        lbUnicode.Text = ResourceStrings.GetString(102193822);
 
         AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
         ClientSize = new System.Drawing.Size(355, 181);
-        Controls.Add(lbHosting);
+        Controls.Add(lbUnicode);
         Controls.Add(pbIcon);
         Controls.Add(lbCopyRights);
         Controls.Add(lbVersion);
@@ -468,7 +468,7 @@ internal sealed class AboutDialog : System.Windows.Forms.Form
         lbProduct.Text = System.String.IsNullOrEmpty(this.aProduct) ? System.Windows.Forms.Application.ProductName : this.aProduct;
         lbVersion.Text = StatusMessages.Version() + ResourceStrings.GetString(102195186) + System.Windows.Forms.Application.ProductVersion;
         lbCopyRights.Text = System.String.IsNullOrEmpty(aCopyright) ? Helpers.GetAssemblyCopyright(null) : this.aCopyright;
-        lbHosting.Text = aIsUnicodeEnabled ? StatusMessages.UnicodeEnabled() : StatusMessages.UnicodeNotEnabled();
+        lbUnicode.Text = aIsUnicodeEnabled ? StatusMessages.UnicodeEnabled() : StatusMessages.UnicodeNotEnabled();
         // The link is shown only when link text was set. Clicking it starts a process with that
         // text.
         if (!String.IsNullOrEmpty(aLinkText))
