@@ -59,7 +59,7 @@ sealed class SendToMenu : ContextMenuBuilderBase
     }
 
     private void AddSendToItems(string directoryPath, ToolStripMenuItem parentItem, string
-        defaultSendToPath)
+        sendToRootPath)
     {
         // Entries are ordered by file name only, so folders and files are interleaved
         // alphabetically rather than folders first.
@@ -77,7 +77,7 @@ sealed class SendToMenu : ContextMenuBuilderBase
                 string directoryName = Path.GetFileName(path);
                 image = FileTransfer.GetFileIcon(path, false, false);
                 ToolStripMenuItem subMenu = this.AddMenuItem(directoryName, null, image, null, parentItem);
-                this.AddSendToItems(path, subMenu, defaultSendToPath);
+                this.AddSendToItems(path, subMenu, sendToRootPath);
             }
             else if (File.Exists(path) && ((File.GetAttributes(path) & FileAttributes.Hidden) ==
                 0))
@@ -97,7 +97,7 @@ sealed class SendToMenu : ContextMenuBuilderBase
                 }
                 // A name found in the settings file of the top Send To folder takes precedence. An
                 // empty result falls back to the file name without its extension.
-                string itemText = this.GetLocalizedName(path, defaultSendToPath);
+                string itemText = this.GetLocalizedName(path, sendToRootPath);
                 if (string.IsNullOrEmpty(itemText))
                 {
                     itemText = fileNameWithoutExtension;
@@ -152,10 +152,10 @@ sealed class SendToMenu : ContextMenuBuilderBase
     /// Reads the display name for a file from an ini-style file in the Send To folder and resolves
     /// it as a string resource. Returns an empty string when no entry exists.
     /// </summary>
-    private string GetLocalizedName(string path, string defaultSendToPath)
+    private string GetLocalizedName(string path, string sendToRootPath)
     {
         string fileName = Path.GetFileName(path);
-        string iniPath = Path.Combine(defaultSendToPath, ResourceStrings.GetString(0x6176665));
+        string iniPath = Path.Combine(sendToRootPath, ResourceStrings.GetString(0x6176665));
         string section = ResourceStrings.GetString(0x6176677);
         string resourceReference = NativeMethods.ReadIniValue(iniPath, section, fileName);
         if (string.IsNullOrEmpty(resourceReference))
