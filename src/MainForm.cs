@@ -188,14 +188,14 @@ internal sealed partial class MainForm : FullScreenForm
 		UpdateControls (false);
 	}
 	
-	private void PictureViewer_ImageClick (object sender, MouseEventArgs e)
+	private void PictureViewer_ImageMouseMove (object sender, MouseEventArgs e)
 	{
 		if (pictureViewer.GetImage() == null)
 		{
 			return;
 		}
 		
-		// A position is shown only while the click lies within the image's pixel bounds. Clicks
+		// A position is shown only while the pointer lies within the image's pixel bounds. Moves
 		// outside clear the label.
 		if (NumericHelper.IsInRange (e.X, 0, pictureViewer.GetImage().Width, true) && NumericHelper.IsInRange (e.Y, 0, pictureViewer.GetImage().Height, true))
 		{
@@ -914,24 +914,24 @@ internal sealed partial class MainForm : FullScreenForm
 			return;
 		}
 		
-		bool hasSelection = fileBrowser.CanModifySelection();
+		bool canModifySelection = fileBrowser.CanModifySelection();
 		shellMenuItem.Enabled = fileBrowser.IsBranchSelected();
-		openMenuItem.Enabled = hasSelection;
-		openWithMenuItem.Enabled = hasSelection;
-		sendToMenuItem.Enabled = hasSelection;
+		openMenuItem.Enabled = canModifySelection;
+		openWithMenuItem.Enabled = canModifySelection;
+		sendToMenuItem.Enabled = canModifySelection;
 		ejectMenuItem.Enabled = FileActions.IsCdDrive (fileBrowser);
 		drivePropertiesMenuItem.Enabled = fileBrowser.IsFocusedItemSelected();
-		renameMenuItem.Enabled = hasSelection;
-		deleteMenuItem.Enabled = hasSelection;
+		renameMenuItem.Enabled = canModifySelection;
+		deleteMenuItem.Enabled = canModifySelection;
 		openSelectionMenuItem.Enabled = fileBrowser.HasSelectedPaths();
 		exitMenuItem.Enabled = true;
 		openSelectionButton.Enabled = openSelectionMenuItem.Enabled;
 		
-		cutMenuItem.Enabled = hasSelection;
-		copyMenuItem.Enabled = hasSelection;
+		cutMenuItem.Enabled = canModifySelection;
+		copyMenuItem.Enabled = canModifySelection;
 		pasteMenuItem.Enabled = fileBrowser.CanPaste();
-		copyToMenuItem.Enabled = hasSelection;
-		moveToMenuItem.Enabled = hasSelection;
+		copyToMenuItem.Enabled = canModifySelection;
+		moveToMenuItem.Enabled = canModifySelection;
 		// Select All and Invert Selection need some selected item, but not necessarily a focused
 		// selection.
 		selectAllMenuItem.Enabled = fileBrowser.GetSelectedItem() != null;
@@ -1546,10 +1546,9 @@ internal sealed partial class MainForm : FullScreenForm
 		fileBrowser.SetShowThumbnailsInListMode (Program.GetSettings().GetBrowserSettings().ShowThumbnailsInListMode);
 		fileBrowser.SetShowThumbnailsInDetailsMode (Program.GetSettings().GetBrowserSettings().ShowThumbnailsInDetailsMode);
 		
-		string filterName = Program.GetSettings().GetBrowserSettings().FilterName;
 		// The saved filter is found by name, so a renamed or removed filter yields null, which
 		// FindByName returns for an unknown name.
-		fileBrowser.SetFilter (Program.GetFilterEntries().FindByName (filterName));
+		fileBrowser.SetFilter (Program.GetFilterEntries().FindByName (Program.GetSettings().GetBrowserSettings().FilterName));
 		fileBrowser.SetImageSizes (Program.GetSettings().GetBrowserSettings().ListImageSize, Program.GetSettings().GetBrowserSettings().DetailsImageSize);
 	}
 	
