@@ -111,7 +111,6 @@ internal sealed class FileEntry : PathNode
     /// </summary>
     public string AttributeText()
     {
-        // Refresh does not clear this cache, so text from earlier attributes may be returned.
         if (string.IsNullOrEmpty(this.attributeText))
         {
             this.BuildAttributeText();
